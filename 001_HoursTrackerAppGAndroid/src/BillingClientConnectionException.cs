@@ -1,0 +1,8 @@
+using System;
+
+public class BillingClientConnectionException : Exception
+{
+    public BillingClientConnectionException() : base("Unable to Connect to Google Play")
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace HoursTrackerApp.GAndroid.Locations
+{
+	/// <summary>
+	/// communciate about the user changing the location preferences
+	/// </summary>
+	public class LocationPreferencesChangedNotification : Payload.NotificationBase<LocationPreferencesChangedNotification>
+	{
+	}
+}

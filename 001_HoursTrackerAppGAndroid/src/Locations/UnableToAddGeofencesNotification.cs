@@ -1,0 +1,18 @@
+using Android.Gms.Common.Apis;
+using Payload;
+
+namespace HoursTrackerApp.GAndroid.Locations
+{
+    /// <summary>
+    /// Carries the Statuses returned when adding geofences to whoever receives this notification.
+    /// </summary>
+    public class UnableToAddGeofencesNotification : NotificationBase<UnableToAddGeofencesNotification>
+    {
+        public UnableToAddGeofencesNotification(Statuses addGeofenceResult)
+        {
+            this.AddGeofenceResult = addGeofenceResult;
+        }
+
+        public Statuses AddGeofenceResult { get; }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+
+namespace com.android.datetimepickeResource.date {
+
+	/// <summary>
+	/// Lives in a namespace apart from the other picker interfaces, so implementers must import it
+	/// separately.
+	/// </summary>
+	public interface IOnDayClickListener {
+		void OnDayClick(MonthView view, com.android.datetimepicker.date.CalendarDay day);
+	}
+
+}
+
+namespace com.android.datetimepicker.date {
+
+	public interface IDatePickerController {
+		void OnYearSelected(int year);
+		void OnDayOfMonthSelected(DateTime selectedDate);
+		void RegisterOnDateChangedListener(IOnDateChangedListener listener);
+		void UnregisterOnDateChangedListener(IOnDateChangedListener listener);
+		CalendarDay GetSelectedDay();
+		int GetFirstDayOfWeek();
+		int GetMinYear();
+		int GetMaxYear();
+		void TryVibrate();
+	}
+
+	public interface IOnDateChangedListener {
+		void OnDateChanged();
+	}
+
+	public interface IOnDateSetListener {
+		void OnDateSet(DateTime selectedDateTime);
+	}
+
+}
+
+namespace com.android.datetimepicker.time {
+
+	public interface IOnTimeSetListener {
+		void OnTimeSet(RadialPickerLayout view, int hourOfDay, int minute);
+	}
+
+	public interface IOnValueSelectedListener {
+		/// <summary>
+		/// autoAdvance tells the picker to move on, for example from hours to minutes, after a
+		/// selection.
+		/// </summary>
+		void OnValueSelected(int pickerIndex, int newValue, bool autoAdvance);
+		void TimeSelectionChanged(int mCurrentHoursOfDay, int mCurrentMinutes);
+	}
+
+}

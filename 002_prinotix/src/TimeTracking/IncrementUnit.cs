@@ -1,0 +1,12 @@
+namespace TimeTracking
+{
+    /// <summary>
+    /// None is the default value.
+    /// </summary>
+    public enum IncrementUnit
+    {
+        None,
+        Minutes,
+        Hours
+    }
+}

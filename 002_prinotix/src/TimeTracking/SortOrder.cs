@@ -1,0 +1,12 @@
+namespace TimeTracking
+{
+    /// <summary>
+    /// None is the default value and means unsorted.
+    /// </summary>
+    public enum SortOrder
+    {
+        None,
+        Ascending,
+        Descending
+    }
+}

@@ -1,0 +1,11 @@
+namespace TimeTracking
+{
+    /// <summary>
+    /// Off is the default value.
+    /// </summary>
+    public enum ToggleState
+    {
+        Off,
+        On
+    }
+}
