@@ -56,7 +56,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='getAmazonLWAConsentStatusWith' and count(parameter)=3 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='kotlin.jvm.functions.Function1'] and parameter[3][@type='kotlin.jvm.functions.Function1']]"
 	[Register ("getAmazonLWAConsentStatusWith", "(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V", "")]
-	public static unsafe void GetAmazonLWAConsentStatusWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases? obj, global::Kotlin.Jvm.Functions.IFunction1? onError, global::Kotlin.Jvm.Functions.IFunction1? onSuccess)
+	public static unsafe void GetAmazonLWAConsentStatusWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases? obj, global::Kotlin.Jvm.Functions.IFunction1? onError, global::Kotlin.Jvm.Functions.IFunction1? onSuccess)
 	{
 		// The id is the method name, a dot, and the JNI descriptor. JNI finds methods by both name
 		// and descriptor, so a mismatch in either half shows up only when the call is made.
@@ -84,7 +84,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='getCustomerInfoWith' and count(parameter)=4 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='com.revenuecat.purchases.CacheFetchPolicy'] and parameter[3][@type='kotlin.jvm.functions.Function1'] and parameter[4][@type='kotlin.jvm.functions.Function1']]"
 	[Register ("getCustomerInfoWith", "(Lcom/revenuecat/purchases/Purchases;Lcom/revenuecat/purchases/CacheFetchPolicy;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V", "")]
-	public static unsafe void GetCustomerInfoWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::Com.Fenmevel.Purchases.CacheFetchPolicy fetchPolicy, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
+	public static unsafe void GetCustomerInfoWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::Com.Fenmevel.Purchases.CacheFetchPolicy fetchPolicy, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
 	{
 		// This overload carries a CacheFetchPolicy. The three-argument overload below maps to a
 		// separate Java method that has none.
@@ -107,7 +107,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='getCustomerInfoWith' and count(parameter)=3 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='kotlin.jvm.functions.Function1'] and parameter[3][@type='kotlin.jvm.functions.Function1']]"
 	[Register ("getCustomerInfoWith", "(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V", "")]
-	public static unsafe void GetCustomerInfoWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
+	public static unsafe void GetCustomerInfoWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
 	{
 		// Without a fetch policy, the Java side chooses how to fetch; nothing here decides it.
 		const string __id = "getCustomerInfoWith.(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V";
@@ -127,7 +127,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='getNonSubscriptionSkusWith' and count(parameter)=4 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='java.util.List&lt;java.lang.String&gt;'] and parameter[3][@type='kotlin.jvm.functions.Function1'] and parameter[4][@type='kotlin.jvm.functions.Function1']]"
 	[global::System.Obsolete (@"deprecated")]
 	[Register ("getNonSubscriptionSkusWith", "(Lcom/revenuecat/purchases/Purchases;Ljava/util/List;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V", "")]
-	public static unsafe void GetNonSubscriptionSkusWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::System.Collections.Generic.IList<string?>? skus, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onReceiveSkus)
+	public static unsafe void GetNonSubscriptionSkusWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::System.Collections.Generic.IList<string?>? skus, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onReceiveSkus)
 	{
 		// Marked obsolete, so callers still work but get a compiler warning.
 		const string __id = "getNonSubscriptionSkusWith.(Lcom/revenuecat/purchases/Purchases;Ljava/util/List;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V";
@@ -156,7 +156,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='getStorefrontCountryCodeWith' and count(parameter)=3 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='kotlin.jvm.functions.Function1'] and parameter[3][@type='kotlin.jvm.functions.Function1']]"
 	[Register ("getStorefrontCountryCodeWith", "(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V", "")]
-	public static unsafe void GetStorefrontCountryCodeWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
+	public static unsafe void GetStorefrontCountryCodeWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
 	{
 		const string __id = "getStorefrontCountryCodeWith.(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V";
 		try {
@@ -175,7 +175,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='getSubscriptionSkusWith' and count(parameter)=4 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='java.util.List&lt;java.lang.String&gt;'] and parameter[3][@type='kotlin.jvm.functions.Function1'] and parameter[4][@type='kotlin.jvm.functions.Function1']]"
 	[global::System.Obsolete (@"deprecated")]
 	[Register ("getSubscriptionSkusWith", "(Lcom/revenuecat/purchases/Purchases;Ljava/util/List;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V", "")]
-	public static unsafe void GetSubscriptionSkusWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::System.Collections.Generic.IList<string?>? skus, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onReceiveSkus)
+	public static unsafe void GetSubscriptionSkusWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::System.Collections.Generic.IList<string?>? skus, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onReceiveSkus)
 	{
 		// Same shape as GetNonSubscriptionSkusWith, differing only in the Java method it calls.
 		const string __id = "getSubscriptionSkusWith.(Lcom/revenuecat/purchases/Purchases;Ljava/util/List;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V";
@@ -198,7 +198,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='logInWith' and count(parameter)=4 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='kotlin.jvm.functions.Function1'] and parameter[4][@type='kotlin.jvm.functions.Function2']]"
 	[Register ("logInWith", "(Lcom/revenuecat/purchases/Purchases;Ljava/lang/String;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function2;)V", "")]
-	public static unsafe void LogInWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, string appUserID, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction2 onSuccess)
+	public static unsafe void LogInWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, string appUserID, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction2 onSuccess)
 	{
 		// onSuccess is a Function2 here, so the success callback takes two arguments. The error
 		// callback stays a Function1.
@@ -225,7 +225,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='logOutWith' and count(parameter)=3 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='kotlin.jvm.functions.Function1'] and parameter[3][@type='kotlin.jvm.functions.Function1']]"
 	[Register ("logOutWith", "(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V", "")]
-	public static unsafe void LogOutWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
+	public static unsafe void LogOutWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
 	{
 		const string __id = "logOutWith.(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V";
 		try {
@@ -244,7 +244,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='purchasePackageWith' and count(parameter)=5 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='android.app.Activity'] and parameter[3][@type='com.revenuecat.purchases.Package'] and parameter[4][@type='kotlin.jvm.functions.Function2'] and parameter[5][@type='kotlin.jvm.functions.Function2']]"
 	[global::System.Obsolete (@"deprecated")]
 	[Register ("purchasePackageWith", "(Lcom/revenuecat/purchases/Purchases;Landroid/app/Activity;Lcom/revenuecat/purchases/Package;Lkotlin/jvm/functions/Function2;Lkotlin/jvm/functions/Function2;)V", "")]
-	public static unsafe void PurchasePackageWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::Android.App.Activity activity, global::Com.Fenmevel.Purchases.Package? packageToPurchase, global::Kotlin.Jvm.Functions.IFunction2 onError, global::Kotlin.Jvm.Functions.IFunction2 onSuccess)
+	public static unsafe void PurchasePackageWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::Android.App.Activity activity, global::Com.Fenmevel.Purchases.Package? packageToPurchase, global::Kotlin.Jvm.Functions.IFunction2 onError, global::Kotlin.Jvm.Functions.IFunction2 onSuccess)
 	{
 		// Both callbacks are Function2 here, including onError, unlike the Function1 error
 		// callbacks elsewhere in this class.
@@ -270,7 +270,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='purchaseProductWith' and count(parameter)=5 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='android.app.Activity'] and parameter[3][@type='com.revenuecat.purchases.models.StoreProduct'] and parameter[4][@type='kotlin.jvm.functions.Function2'] and parameter[5][@type='kotlin.jvm.functions.Function2']]"
 	[global::System.Obsolete (@"deprecated")]
 	[Register ("purchaseProductWith", "(Lcom/revenuecat/purchases/Purchases;Landroid/app/Activity;Lcom/revenuecat/purchases/models/StoreProduct;Lkotlin/jvm/functions/Function2;Lkotlin/jvm/functions/Function2;)V", "")]
-	public static unsafe void PurchaseProductWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::Android.App.Activity activity, global::Com.Fenmevel.Purchases.Models.IStoreProduct storeProduct, global::Kotlin.Jvm.Functions.IFunction2 onError, global::Kotlin.Jvm.Functions.IFunction2 onSuccess)
+	public static unsafe void PurchaseProductWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::Android.App.Activity activity, global::Com.Fenmevel.Purchases.Models.IStoreProduct storeProduct, global::Kotlin.Jvm.Functions.IFunction2 onError, global::Kotlin.Jvm.Functions.IFunction2 onSuccess)
 	{
 		// The Java parameter type is StoreProduct, taken here as the IStoreProduct interface.
 		const string __id = "purchaseProductWith.(Lcom/revenuecat/purchases/Purchases;Landroid/app/Activity;Lcom/revenuecat/purchases/models/StoreProduct;Lkotlin/jvm/functions/Function2;Lkotlin/jvm/functions/Function2;)V";
@@ -296,7 +296,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='syncAttributesAndOfferingsIfNeededWith' and count(parameter)=3 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='kotlin.jvm.functions.Function1'] and parameter[3][@type='kotlin.jvm.functions.Function1']]"
 	[Register ("syncAttributesAndOfferingsIfNeededWith", "(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V", "")]
-	public static unsafe void SyncAttributesAndOfferingsIfNeededWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
+	public static unsafe void SyncAttributesAndOfferingsIfNeededWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
 	{
 		// Same two Function1 callbacks as LogOutWith and SyncPurchasesWith. Only the Java method
 		// name differs.
@@ -316,7 +316,7 @@ public sealed partial class ListenerConversionsKt : global::Java.Lang.Object {
 
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/class[@name='ListenerConversionsKt']/method[@name='syncPurchasesWith' and count(parameter)=3 and parameter[1][@type='com.revenuecat.purchases.Purchases'] and parameter[2][@type='kotlin.jvm.functions.Function1'] and parameter[3][@type='kotlin.jvm.functions.Function1']]"
 	[Register ("syncPurchasesWith", "(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V", "")]
-	public static unsafe void SyncPurchasesWith (global::Com.Fenmevel.Purchases.RevenueCatPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
+	public static unsafe void SyncPurchasesWith (global::Com.Fenmevel.Purchases.FenmeVelPurchases obj, global::Kotlin.Jvm.Functions.IFunction1 onError, global::Kotlin.Jvm.Functions.IFunction1 onSuccess)
 	{
 		const string __id = "syncPurchasesWith.(Lcom/revenuecat/purchases/Purchases;Lkotlin/jvm/functions/Function1;Lkotlin/jvm/functions/Function1;)V";
 		try {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 
-namespace Toolkit
+namespace prinotix.HoursTracker.Csharp.Portable.Common
 {
     /// <summary>
     /// Equality and hash depend only on Item1, the owner. The callback is ignored, so two entries
@@ -59,9 +59,9 @@ namespace Toolkit
     /// created while another is active on the same thread does nothing. Its Dispose neither flushes
     /// nor clears.
     /// </summary>
-    public sealed class DispatchScope : IDisposable
+    public sealed class NotificationCenterBufferScope : IDisposable
     {
-        static readonly ThreadLocal<DispatchScope> current = new ThreadLocal<DispatchScope>();
+        static readonly ThreadLocal<NotificationCenterBufferScope> current = new ThreadLocal<NotificationCenterBufferScope>();
 
         static readonly object Sync = new object();
 
@@ -69,7 +69,7 @@ namespace Toolkit
 
         readonly Queue<QueuedCallback> _unsubscribes = new Queue<QueuedCallback>();
 
-        public DispatchScope()
+        public NotificationCenterBufferScope()
         {
             if (current.Value != null)
             {
@@ -80,7 +80,7 @@ namespace Toolkit
             this._shouldDispose = true;
         }
 
-        public static DispatchScope Current => current.Value;
+        public static NotificationCenterBufferScope Current => current.Value;
 
         public void Dispose()
         {

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 
-namespace Toolkit
+namespace prinotix.HoursTracker.Csharp.Portable.Common
 {
     public static class CollectionExtensions2
     {
         /// <summary>
         /// Duplicates are ignored by the set. A null items sequence throws.
         /// </summary>
-        public static void AddAll<T>(this HashSet<T> c, IEnumerable<T> items)
+        public static void AddRange<T>(this HashSet<T> c, IEnumerable<T> items)
         {
             foreach (var item in items)
                 c.Add(item);
@@ -20,7 +20,7 @@ namespace Toolkit
         public static HashSet<T> WithItems<T>(this HashSet<T> c, IEnumerable<T> items)
         {
             var result = new HashSet<T>(c);
-            result.AddAll(items);
+            result.AddRange(items);
             return result;
         }
     }

@@ -3,34 +3,34 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Debug = System.Diagnostics.Debug;
 
-namespace Toolkit
+namespace prinotix.HoursTracker.Csharp.Portable.Common
 {
     /// <summary>
     /// One bus exists per T. There are two handler lists: "sticky" handlers and main-thread
     /// handlers. They share the add, remove and publish rules.
     /// </summary>
-    public sealed class EventBus<T> where T : IEquatable<T>
+    public sealed class NotificationCenter<T> where T : IEquatable<T>
     {
-        readonly List<Tuple<object, Action<object, ValueEventArgs<T>>>> _actions =
-            new List<Tuple<object, Action<object, ValueEventArgs<T>>>>();
+        readonly List<Tuple<object, Action<object, NotificationCenterEventArgs<T>>>> _actions =
+            new List<Tuple<object, Action<object, NotificationCenterEventArgs<T>>>>();
         readonly object _sync = new object();
         
-        readonly List<Tuple<object, Action<object, ValueEventArgs<T>>>> _uithreadActions =
-            new List<Tuple<object, Action<object, ValueEventArgs<T>>>>();
+        readonly List<Tuple<object, Action<object, NotificationCenterEventArgs<T>>>> _uithreadActions =
+            new List<Tuple<object, Action<object, NotificationCenterEventArgs<T>>>>();
 
-        protected EventBus()
+        protected NotificationCenter()
         {
         }
         
-        static readonly Lazy<EventBus<T>> _current = new Lazy<EventBus<T>>(() => new EventBus<T>());
+        static readonly Lazy<NotificationCenter<T>> _current = new Lazy<NotificationCenter<T>>(() => new NotificationCenter<T>());
 
-        public static EventBus<T> Current => _current.Value;
+        public static NotificationCenter<T> DefaultCenter => _current.Value;
 
-        public void SubscribeSticky(object owner, Action<object, ValueEventArgs<T>> action)
+        public void SubscribeSticky(object owner, Action<object, NotificationCenterEventArgs<T>> action)
         {
             lock (this._sync)
             {
-                var newTuple = new Tuple<object, Action<object, ValueEventArgs<T>>>(owner, action);
+                var newTuple = new Tuple<object, Action<object, NotificationCenterEventArgs<T>>>(owner, action);
                 // Tuple equality compares both the owner and the delegate, so the same owner can
                 // register different handlers.
                 if (!this._actions.Contains(newTuple))
@@ -41,11 +41,11 @@ namespace Toolkit
             }
         }
 
-        public void Subscribe(object owner, Action<object, ValueEventArgs<T>> action)
+        public void SubscribeToPosted(object owner, Action<object, NotificationCenterEventArgs<T>> action)
         {
             lock (this._sync)
             {
-                var newTuple = new Tuple<object, Action<object, ValueEventArgs<T>>>(owner, action);
+                var newTuple = new Tuple<object, Action<object, NotificationCenterEventArgs<T>>>(owner, action);
                 if (!this._uithreadActions.Contains(newTuple))
                 {
                     Debug.WriteLine($"RegisterMainThread: {owner}");
@@ -83,7 +83,7 @@ namespace Toolkit
             }
         }
 
-        public void Remove(object owner)
+        public void Unsubscribe(object owner)
         {
             if (owner == null)
             {
@@ -101,7 +101,7 @@ namespace Toolkit
         /// Owners are matched by reference, not by Equals. The list is copied so it can be modified
         /// while iterating.
         /// </summary>
-        void Remove(object owner, List<Tuple<object, Action<object, ValueEventArgs<T>>>> subscribers)
+        void Remove(object owner, List<Tuple<object, Action<object, NotificationCenterEventArgs<T>>>> subscribers)
         {
             foreach (var tuple in subscribers.ToArray())
             {
@@ -117,7 +117,7 @@ namespace Toolkit
         /// Handlers run over a snapshot, so a handler may subscribe or unsubscribe during dispatch.
         /// The snapshot is taken without the lock.
         /// </summary>
-        protected void InvokeHandlers(object sender, ValueEventArgs<T> e)
+        protected void InvokeHandlers(object sender, NotificationCenterEventArgs<T> e)
         {
             foreach (var tuple in this._uithreadActions.ToArray())
             {
@@ -125,7 +125,7 @@ namespace Toolkit
             }
         }
 
-        protected void InvokeStickyHandlers(object sender, ValueEventArgs<T> e)
+        protected void InvokeStickyHandlers(object sender, NotificationCenterEventArgs<T> e)
         {
             foreach (var tuple in this._actions.ToArray())
             {
@@ -134,24 +134,24 @@ namespace Toolkit
         }
 
         /// <summary>
-        /// Inside a DispatchScope, the value is queued as the callback owner. Consecutive publishes
+        /// Inside a NotificationCenterBufferScope, the value is queued as the callback owner. Consecutive publishes
         /// of equal values (per Equals) then deliver only once at flush. Outside a scope, delivery
         /// is immediate. Main-thread handlers always run before sticky handlers.
         /// </summary>
-        public void Publish(object sender, T value)
+        public void PostNotification(object sender, T value)
         {
-            if (DispatchScope.Current != null)
+            if (NotificationCenterBufferScope.Current != null)
             {
-                DispatchScope.Current.Post(value, v =>
+                NotificationCenterBufferScope.Current.Post(value, v =>
                 {
-                    this.InvokeHandlers(sender, new ValueEventArgs<T>(value));
-                    this.InvokeStickyHandlers(sender, new ValueEventArgs<T>(value));
+                    this.InvokeHandlers(sender, new NotificationCenterEventArgs<T>(value));
+                    this.InvokeStickyHandlers(sender, new NotificationCenterEventArgs<T>(value));
                 });
                 return;
             }
 
-            this.InvokeHandlers(sender, new ValueEventArgs<T>(value));
-            this.InvokeStickyHandlers(sender, new ValueEventArgs<T>(value));
+            this.InvokeHandlers(sender, new NotificationCenterEventArgs<T>(value));
+            this.InvokeStickyHandlers(sender, new NotificationCenterEventArgs<T>(value));
         }
     }
 }

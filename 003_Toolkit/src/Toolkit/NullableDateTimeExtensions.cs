@@ -1,20 +1,20 @@
 using System;
 
-namespace Toolkit
+namespace prinotix.HoursTracker.Csharp.Portable.Common
 {
     public static class NullableDateTimeExtensions
     {
         /// <summary>
         /// A missing value yields 0, which is the same as the epoch itself.
         /// </summary>
-        public static double ToUnixSeconds(this DateTime? c)
+        public static double ToUnixTimestamp(this DateTime? c)
         {
             if (!c.HasValue)
             {
                 return 0d;
             }
 
-            return DateTimeExtensions.ToUnixTimeSeconds(c.Value);
+            return c.Value.ToUnixTimestamp();
         }
     }
 }

@@ -1,15 +1,15 @@
 using System;
 
-namespace Toolkit
+namespace prinotix.HoursTracker.Csharp.Portable.Common
 {
     /// <summary>
     /// Wraps a single value so it can travel through standard EventHandler-style signatures.
     /// </summary>
-    public sealed class ValueEventArgs<T> : EventArgs
+    public sealed class NotificationCenterEventArgs<T> : EventArgs
     {
         private readonly T _object;
 
-        public ValueEventArgs(T obj)
+        public NotificationCenterEventArgs(T obj)
         {
             this._object = obj;
         }

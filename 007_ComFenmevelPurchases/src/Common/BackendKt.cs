@@ -1,7 +1,6 @@
 using System;
 using Android.Runtime;
 using Java.Interop;
-using Org.Json;
 
 namespace Com.Fenmevel.Purchases.Common
 {

@@ -4,7 +4,6 @@ using Com.Fenmevel.Purchases.Interfaces;
 using Java.Interop;
 using Java.Lang;
 using Java.Util;
-using Org.Json;
 
 namespace Com.Fenmevel.Purchases.Interfaces
 {

@@ -1,5 +1,6 @@
 using System;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Fenmevel.Purchases.Interfaces {
 	[global::Android.Runtime.Register ("com/fenmevel/purchases/interfaces/PurchaseCallback", DoNotGenerateAcw=true)]

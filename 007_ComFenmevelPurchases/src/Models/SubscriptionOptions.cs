@@ -12,7 +12,7 @@ namespace Com.Fenmevel.Purchases.Models
     /// exist in the app.
     /// </summary>
     [Register("com/fenmevel/purchases/models/SubscriptionOptions", DoNotGenerateAcw = true)]
-    public sealed class SubscriptionOptions : Java.Lang.Object, global::Java.Util.IList, global::Java.Util.ICollection, global::Java.Lang.IIterable, global::Kotlin.Jvm.Internal.Markers.IKMappedMarker
+    public sealed unsafe class SubscriptionOptions : Java.Lang.Object, global::Java.Util.IList, global::Java.Util.ICollection, global::Java.Lang.IIterable, global::Kotlin.Jvm.Internal.Markers.IKMappedMarker
     {
         /// <summary>
         /// A const is copied into calling assemblies at compile time, so a changed value reaches

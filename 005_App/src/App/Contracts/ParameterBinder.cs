@@ -1,11 +1,12 @@
 using System;
 using Mono.Data.Sqlite;
 using System.Data;
+using prinotix.HoursTracker.Csharp.Portable.Data.Sqlite;
 
 namespace App.Contracts
 {
     /// <summary>   "SQLite command list decorator." </summary>
-    public sealed class ParameterBinder : IValueSetter
+    public sealed class ParameterBinder : ISqliteStatementProxy
     {
         /// <summary>   The command. </summary>
         private readonly SqliteCommand _command;
@@ -25,7 +26,7 @@ namespace App.Contracts
         /// <summary>   "Adds." </summary>
         /// <param name="parameterIndex">   Zero-based index of the parameter. </param>
         /// <param name="value">            The value value. </param>
-        public void Set(int parameterIndex, byte[] value)
+        public void BindParameter(int parameterIndex, byte[] value)
         {
             // The parameter's position comes only from the order of Set calls, because
             // parameterIndex is never read; callers must bind values in the order the SQL
@@ -43,7 +44,7 @@ namespace App.Contracts
         /// <summary>   "Adds." </summary>
         /// <param name="parameterIndex">   Zero-based index of the parameter. </param>
         /// <param name="value">            The value value. </param>
-        public void Set(int parameterIndex, int value)
+        public void BindParameter(int parameterIndex, int value)
         {
             SqliteParameter paramater = this._command.CreateParameter();
             paramater.DbType = DbType.Int32;
@@ -54,7 +55,7 @@ namespace App.Contracts
         /// <summary>   "Adds." </summary>
         /// <param name="parameterIndex">   Zero-based index of the parameter. </param>
         /// <param name="value">            The value value. </param>
-        public void Set(int parameterIndex, double value)
+        public void BindParameter(int parameterIndex, double value)
         {
             SqliteParameter paramater = this._command.CreateParameter();
             paramater.DbType = DbType.Double;
@@ -65,7 +66,7 @@ namespace App.Contracts
         /// <summary>   "Adds." </summary>
         /// <param name="parameterIndex">   Zero-based index of the parameter. </param>
         /// <param name="value">            The value value. </param>
-        public void Set(int parameterIndex, string value)
+        public void BindParameter(int parameterIndex, string value)
         {
             SqliteParameter paramater = this._command.CreateParameter();
             // String type binds text; a null string is passed through unchanged as the value.

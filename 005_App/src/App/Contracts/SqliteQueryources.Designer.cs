@@ -1,4 +1,6 @@
 #pragma warning disable 1591
+using prinotix.HoursTracker.Csharp.Portable.Data;
+using prinotix.HoursTracker.Csharp.Portable.Data.Sqlite;
 
 namespace App.Contracts
 {
@@ -12,7 +14,7 @@ namespace App.Contracts
 namespace App.Contracts
 {
     /// <summary>   "Sqlite database." </summary>
-    public sealed class SqliteDatabase : IPipelineBuilder
+    public sealed class SqliteDatabase : ISqliteProxy
     {
 
         /// <summary>   The connection. </summary>
@@ -34,7 +36,7 @@ namespace App.Contracts
         /// <summary>   "Selects." </summary>
         /// <param name="sql">          "The SQL text." </param>
         /// <param name="tupleReader">  "The reader." </param>
-        public void Register(string sql, global::System.Action<IDataReader> tupleReader)
+        public void ExecNoArgVoidQuerySql(string sql, global::System.Action<ISqliteCursorProxy> tupleReader)
         {
             using (global::Mono.Data.Sqlite.SqliteCommand command = _connection.CreateCommand())
             {
@@ -51,7 +53,7 @@ namespace App.Contracts
         /// <param name="sql">              "The SQL text." </param>
         /// <param name="commandBuilder">   "Builds select commands." </param>
         /// <param name="tupleReader">      "The reader." </param>
-        public TResult Process<TResult>(string sql, global::System.Action<IValueSetter> commandBuilder, global::System.Func<IDataReader, TResult> tupleReader)
+        public TResult ExecSql<TResult>(string sql, global::System.Action<ISqliteStatementProxy> commandBuilder, global::System.Func<ISqliteCursorProxy, TResult> tupleReader)
         {
             using (global::Mono.Data.Sqlite.SqliteCommand command = _connection.CreateCommand())
             {
@@ -65,14 +67,14 @@ namespace App.Contracts
             }
         }
 
-        public void Close()
+        public void FinalizeStatements()
         {
         }
 
         /// <summary>   "Executes a command that returns no data." </summary>
         /// <param name="sql">              "The SQL text." </param>
         /// <param name="commandBuilder">   "Builds select commands." </param>
-        public void Configure(string sql, global::System.Action<IValueSetter> commandBuilder)
+        public void ExecNonQuerySql(string sql, global::System.Action<ISqliteStatementProxy> commandBuilder)
         {
             using (global::Mono.Data.Sqlite.SqliteCommand command = _connection.CreateCommand())
             {
@@ -87,9 +89,9 @@ namespace App.Contracts
         /// <param name="sql">              "The SQL text." </param>
         /// <param name="commandBuilder">   "Builds select commands." </param>
         /// <param name="tupleReader">      "The reader." </param>
-        public void Process(string sql, global::System.Action<IValueSetter> commandBuilder, global::System.Action<IDataReader> tupleReader)
+        public void ExecSql(string sql, global::System.Action<ISqliteStatementProxy> commandBuilder, global::System.Action<ISqliteCursorProxy> tupleReader)
         {
-            bool handled = Process<bool>(sql, commandBuilder, reader =>
+            bool handled = ExecSql<bool>(sql, commandBuilder, reader =>
             {
                 tupleReader.Invoke(reader);
                 return true;
@@ -100,16 +102,16 @@ namespace App.Contracts
         /// <typeparam name="TResult">  "Type of the result." </typeparam>
         /// <param name="sql">              "The SQL text." </param>
         /// <param name="tupleReader">      "The reader." </param>
-        public TResult Query<TResult>(string sql, global::System.Func<IDataReader, TResult> tupleReader)
+        public TResult ExecNoArgQuerySql<TResult>(string sql, global::System.Func<ISqliteCursorProxy, TResult> tupleReader)
         {
-            return Process<TResult>(sql, parameters => { }, tupleReader);
+            return ExecSql<TResult>(sql, parameters => { }, tupleReader);
         }
     }
 }
 namespace App.Contracts
 {
     /// <summary>   "SQLite data reader decorator." </summary>
-    public sealed class SqliteRowReader : IDataReader
+    public sealed class SqliteRowReader : ISqliteCursorProxy
     {
 
         /// <summary>   The reader. </summary>
@@ -125,7 +127,7 @@ namespace App.Contracts
         /// <summary>   "Gets a double." </summary>
         /// <param name="index">    "Zero-based index of the." </param>
         /// <returns>   "The double." </returns>
-        public double ReadDouble(int index)
+        public double GetDouble(int index)
         {
             if (_reader.IsDBNull(index))
             {
@@ -138,7 +140,7 @@ namespace App.Contracts
         /// <summary>   "Gets an int." </summary>
         /// <param name="index">    "Zero-based index of the." </param>
         /// <returns>   "The int." </returns>
-        public int ReadInt(int index)
+        public int GetInt32(int index)
         {
             if (_reader.IsDBNull(index))
             {
@@ -165,7 +167,7 @@ namespace App.Contracts
         /// <summary>   "Gets a string." </summary>
         /// <param name="index">    "Zero-based index of the." </param>
         /// <returns>   "The string." </returns>
-        public string ReadString(int index)
+        public string GetStringOrNull(int index)
         {
             if (_reader.IsDBNull(index))
             {
@@ -200,7 +202,7 @@ namespace App.Contracts
         /// <summary>   "Gets the bytes." </summary>
         /// <param name="index">    "Zero-based index of the." </param>
         /// <returns>   "An array of byte." </returns>
-        public byte[] ReadBytes(int index)
+        public byte[] GetBytesOrNull(int index)
         {
             if (_reader.IsDBNull(index))
             {
@@ -213,7 +215,7 @@ namespace App.Contracts
         /// <summary>   "Gets a float." </summary>
         /// <param name="index">    "Zero-based index of the." </param>
         /// <returns>   "The float." </returns>
-        public float ReadFloat(int index)
+        public float GetFloat(int index)
         {
             if (_reader.IsDBNull(index))
             {
@@ -227,7 +229,7 @@ namespace App.Contracts
         /// <summary>   "Reads all." </summary>
         /// <param name="tupleAcceptor">    "The tuple acceptor." </param>
         /// <param name="token">            "The token." </param>
-        public void Execute(global::System.Action tupleAcceptor, global::System.Threading.CancellationToken token = default(global::System.Threading.CancellationToken))
+        public void ForEachRead(global::System.Action tupleAcceptor, global::System.Threading.CancellationToken token = default(global::System.Threading.CancellationToken))
         {
             while (_reader.Read())
             {
@@ -243,7 +245,7 @@ namespace App.Contracts
         /// <summary>   "Reads." </summary>
         /// <param name="tupleReader">  "The tuple reader." </param>
         /// <returns>   "The default value if no row is present, else a TResult." </returns>
-        public TResult Attempt<TResult>(global::System.Func<TResult> tupleReader)
+        public TResult SingleReadOrDefault<TResult>(global::System.Func<TResult> tupleReader)
         {
             if (_reader.Read())
             {
@@ -260,7 +262,7 @@ namespace App.Contracts
         /// <exception cref="System.Exception">
         ///     Thrown when no row is present.
         /// </exception>
-        public TResult Recover<TResult>(global::System.Func<TResult> tupleReader)
+        public TResult SingleRead<TResult>(global::System.Func<TResult> tupleReader)
         {
             if (_reader.Read())
             {
@@ -357,12 +359,12 @@ namespace App.Contracts
 namespace App.Contracts
 {
     /// <summary>   "Sqlite repository." </summary>
-    public class SqliteMetricsQuery : DatabaseWrapperBase, IStatisticsQuery
+    public class SqliteMetricsQuery : SqliteDatabaseVersionDataConnector
     {
         /// <summary>   Initializes a new instance of the
         ///             <see cref="SqliteMetricsQuery"/> class. </summary>
         /// <param name="connection">   The connection. </param>
-        public SqliteMetricsQuery(IPipelineBuilder connection) : base(connection)
+        public SqliteMetricsQuery(ISqliteProxy connection) : base(connection)
         {
         }
 
@@ -371,9 +373,9 @@ namespace App.Contracts
         public double GetAverageValue()
         {
             string select = ResourceStrings.LookupString(73);
-            return SelectValue<double>(select, reader =>
+            return ExecNoArgQuerySql<double>(select, reader =>
             {
-                return reader.Attempt<double>(() => reader.ReadDouble(0));
+                return reader.SingleReadOrDefault<double>(() => reader.GetDouble(0));
             });
         }
     }
@@ -381,41 +383,49 @@ namespace App.Contracts
 namespace App.Contracts
 {
     /// <summary>   "Sqlite repository base." </summary>
-    public abstract class DatabaseWrapperBase
+    public abstract class SqliteDatabaseVersionDataConnector : IDatabaseVersionDataConnector
     {
         /// <summary>   The connection. </summary>
-        private readonly IPipelineBuilder _connection;
+        private readonly ISqliteProxy _connection;
 
-        protected readonly object syncLock = new object();
+        protected readonly object _lockObject = new object();
 
         /// <summary>   Initializes a new instance of the
-        ///             <see cref="DatabaseWrapperBase"/> class. </summary>
+        ///             <see cref="SqliteDatabaseVersionDataConnector"/> class. </summary>
         /// <param name="connection">   The connection. </param>
-        protected DatabaseWrapperBase(IPipelineBuilder connection)
+        protected SqliteDatabaseVersionDataConnector(ISqliteProxy connection)
         {
             _connection = connection;
         }
 
-        /// <summary>   "Closes the connection." </summary>
-        public virtual void Initialize()
+        /// <summary>   "Releases the statements that the connection holds." </summary>
+        public virtual void FinalizeStatements()
         {
-            _connection.Close();
+            _connection.FinalizeStatements();
+        }
+
+        /// <summary>   "Reads the schema version; zero if no row is present." </summary>
+        public double GetDatabaseVersion()
+        {
+            return ExecNoArgQuerySql(
+                "SELECT versionNumber FROM DatabaseVersion",
+                reader => reader.SingleReadOrDefault(() => reader.GetDouble(0)));
         }
 
         /// <summary>   "Executes a command that returns no data." </summary>
         /// <param name="sql">              "The SQL text." </param>
         /// <param name="commandBuilder">       "The builder." </param>
-        protected void ExecuteCommand(string sql, global::System.Action<IValueSetter> commandBuilder)
+        protected void ExecNonQuerySql(string sql, global::System.Action<ISqliteStatementProxy> commandBuilder)
         {
-            _connection.Configure(sql, commandBuilder);
+            _connection.ExecNonQuerySql(sql, commandBuilder);
         }
 
         /// <summary>   "Selects." </summary>
         /// <param name="sql">          "The SQL text." </param>
         /// <param name="tupleReader">  "The reader." </param>
-        protected void ReadRows(string sql, global::System.Action<IDataReader> tupleReader)
+        protected void ExecNoArgVoidQuerySql(string sql, global::System.Action<ISqliteCursorProxy> tupleReader)
         {
-            _connection.Register(sql, tupleReader);
+            _connection.ExecNoArgVoidQuerySql(sql, tupleReader);
         }
 
         /// <summary>   "Selects." </summary>
@@ -423,18 +433,18 @@ namespace App.Contracts
         /// <param name="sql">              "The SQL text." </param>
         /// <param name="tupleReader">      "The reader." </param>
         /// <returns>   "The result of the reader." </returns>
-        protected TResult SelectValue<TResult>(string sql, global::System.Func<IDataReader, TResult> tupleReader)
+        protected TResult ExecNoArgQuerySql<TResult>(string sql, global::System.Func<ISqliteCursorProxy, TResult> tupleReader)
         {
-            return _connection.Query<TResult>(sql, tupleReader);
+            return _connection.ExecNoArgQuerySql<TResult>(sql, tupleReader);
         }
 
         /// <summary>   "Selects." </summary>
         /// <param name="sql">              "The SQL text." </param>
         /// <param name="commandBuilder">   "Sets the command." </param>
         /// <param name="tupleReader">      "The reader." </param>
-        protected void QueryRows(string sql, global::System.Action<IValueSetter> commandBuilder, global::System.Action<IDataReader> tupleReader)
+        protected void ExecSql(string sql, global::System.Action<ISqliteStatementProxy> commandBuilder, global::System.Action<ISqliteCursorProxy> tupleReader)
         {
-            _connection.Process(sql, commandBuilder, tupleReader);
+            _connection.ExecSql(sql, commandBuilder, tupleReader);
         }
 
         /// <summary>   "Selects." </summary>
@@ -443,9 +453,9 @@ namespace App.Contracts
         /// <param name="commandBuilder">   "Sets the command." </param>
         /// <param name="tupleReader">      "The reader." </param>
         /// <returns>   "The result of the reader." </returns>
-        protected TResult QueryValue<TResult>(string sql, global::System.Action<IValueSetter> commandBuilder, global::System.Func<IDataReader, TResult> tupleReader)
+        protected TResult ExecSql<TResult>(string sql, global::System.Action<ISqliteStatementProxy> commandBuilder, global::System.Func<ISqliteCursorProxy, TResult> tupleReader)
         {
-            return _connection.Process<TResult>(sql, commandBuilder, tupleReader);
+            return _connection.ExecSql<TResult>(sql, commandBuilder, tupleReader);
         }
     }
 }

@@ -13,5 +13,25 @@ namespace prinotix.HoursTracker.Csharp.Portable.Business
             var localTime = date.ToLocalTimeFast();
             return HoursTrackerBootstrap.SharedInstance.TimeStringFormatter.GetShortTimeString(localTime);
         }
+
+        /// <summary>
+        /// The later of the two instants; a missing value yields the other.
+        /// </summary>
+        public static DateTime? LaterDate(this DateTime? date, DateTime? other)
+        {
+            if (!date.HasValue) return other;
+            if (!other.HasValue) return date;
+            return other.Value.IsAfter(date.Value) ? other : date;
+        }
+
+        /// <summary>
+        /// The earlier of the two instants; a missing value yields the other.
+        /// </summary>
+        public static DateTime? EarlierDate(this DateTime? date, DateTime? other)
+        {
+            if (!date.HasValue) return other;
+            if (!other.HasValue) return date;
+            return other.Value.IsBefore(date.Value) ? other : date;
+        }
     }
 }

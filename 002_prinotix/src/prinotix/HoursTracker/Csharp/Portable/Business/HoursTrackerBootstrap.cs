@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using UserSettings;
+using static prinotix.HoursTracker.Csharp.Portable.Business.UserSettings;
 using prinotix.HoursTracker.Csharp.Portable.Common;
 
 namespace prinotix.HoursTracker.Csharp.Portable.Business

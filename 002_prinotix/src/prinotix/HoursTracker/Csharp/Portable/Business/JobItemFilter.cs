@@ -1,4 +1,5 @@
 using prinotix.HoursTracker.Csharp.Portable.Common;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace prinotix.HoursTracker.Csharp.Portable.Business
@@ -57,7 +58,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Business
             where TCollectionType : class, IFilterableJobItem
         {
             // Wraps the collection so the covariant overload can filter it in place.
-            Apply(filterableItems.AsCovariantCollection());
+            Apply((ICovariantCollection<IFilterableJobItem>)filterableItems.AsCovariantCollection());
         }
 
         /// <inheritdoc />

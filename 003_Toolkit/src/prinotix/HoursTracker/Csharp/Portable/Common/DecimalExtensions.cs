@@ -22,6 +22,14 @@ namespace prinotix.HoursTracker.Csharp.Portable.Common
 		}
 
 		/// <summary>
+		/// The stored form keeps no sign, so the value is read back as positive.
+		/// </summary>
+		public static decimal DecimalFromComponents(this UInt64 mantissa, SByte exponent)
+		{
+			return DecimalFromComponents(mantissa, exponent, false);
+		}
+
+		/// <summary>
 		/// Splits the decimal into the components described by the java.math.BigDecimal calling convention.
 		/// </summary>
 		/// <param name="value">Value.</param>

@@ -92,7 +92,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
                                 stream.WriteByte(taxableHour);
                                 break;
                             case Business.AdjustmentAmountPer.Unit:
-                            case Business.AdjustmentAmountPer.Flat:
+                            case Business.AdjustmentAmountPer.FlatAmount:
                                 ulong unit;
                                 ulong amount;
                                 sbyte exponent;
@@ -233,7 +233,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
                                     adjustment.Taxable = taxableHour;
                                     break;
                                 case Business.AdjustmentAmountPer.Unit:
-                                case Business.AdjustmentAmountPer.Flat:
+                                case Business.AdjustmentAmountPer.FlatAmount:
                                     var units2 = (ulong) Math.Max(0, reader.ReadInt32());
                                     exponent = reader.ReadSByte();
                                     var amountPerUnitOrMinute = DecimalExtensions.DecimalFromComponents(units2, exponent);
@@ -245,7 +245,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
                                     var taxable = reader.ReadByte() != 0;
                                     if (kind == Business.AdjustmentKind.AddEarnings)
                                     {
-                                        if (perType == Business.AdjustmentAmountPer.Flat)
+                                        if (perType == Business.AdjustmentAmountPer.FlatAmount)
                                         {
                                             adjustment = Business.Adjustment.CreateAddEarningsAdjustmentWithFlatEarnings(flatEarnings2);
                                         }
@@ -259,7 +259,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
                                     }
                                     else if (kind == Business.AdjustmentKind.SubtractEarnings)
                                     {
-                                        if (perType == Business.AdjustmentAmountPer.Flat)
+                                        if (perType == Business.AdjustmentAmountPer.FlatAmount)
                                         {
                                             adjustment = Business.Adjustment.CreateSubtractEarningsAdjustmentWithFlatEarnings(flatEarnings2);
                                         }

@@ -370,7 +370,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
 
         /// <summary>
         /// A stored range of None with no valid static dates (either one 0 or negative) falls back
-        /// to PreviousMonth. This way an incomplete custom range never reaches the export as zero
+        /// to Last30Days. This way an incomplete custom range never reaches the export as zero
         /// dates.
         /// </summary>
         public ExportConfig GetExportConfig()
@@ -382,13 +382,13 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
             exportConfig.MessageBodyIndex = exportConfigData.MessageBodyIndex;
             exportConfig.AttachmentIndex = exportConfigData.AttachmentIndex;
             exportConfig.ComputedDateRange = (ExportComputedDateRange) exportConfigData.ComputedDateRange;
-            if (exportConfig.ComputedDateRange == ExportComputedDateRange.None)
+            if (exportConfig.ComputedDateRange == ExportComputedDateRange.ExportComputedDateRangeNone)
             {
                 // Both dates must be positive. One missing date discards the custom range
                 // entirely.
                 if (exportConfigData.ExportFromDate <= 0 || exportConfigData.ExportToDate <= 0)
                 {
-                    exportConfig.ComputedDateRange = ExportComputedDateRange.PreviousMonth;
+                    exportConfig.ComputedDateRange = ExportComputedDateRange.ExportComputedDateRangeLast30Days;
                 }
                 else
                 {
@@ -426,11 +426,11 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
         /// <summary>
         /// Static dates are saved only when a custom range (None) is selected, and 0 is saved
         /// otherwise. GetExportConfig reads that 0 as "no custom dates" and falls back to
-        /// PreviousMonth.
+        /// Last30Days.
         /// </summary>
         public void UpdateExportConfig(ExportConfig exportConfig)
         {
-            var customDatesSelected = exportConfig.ComputedDateRange == ExportComputedDateRange.None;
+            var customDatesSelected = exportConfig.ComputedDateRange == ExportComputedDateRange.ExportComputedDateRangeNone;
             _dataConnector.UpdateExportConfigData(
                 exportConfig.EmailAddress,
                 exportConfig.Subject,
@@ -591,7 +591,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
             // then break or pause from the stored pause start. Any other clock state leaves the
             // job clocked out, even when a start time is stored. The false argument is passed
             // through to ClockInAsOfDate.
-            if (jobData.ClockState == JobClockState.Running || 
+            if (jobData.ClockState == JobClockState.ClockedIn || 
                 jobData.ClockState == JobClockState.OnBreak || 
                 jobData.ClockState == JobClockState.Paused)
             {

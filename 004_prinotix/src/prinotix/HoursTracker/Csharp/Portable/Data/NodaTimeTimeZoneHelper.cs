@@ -23,10 +23,10 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
             long unixMilliseconds = (long) (unixTime*1000);
             var instant = Instant.FromUnixTimeMilliseconds(unixMilliseconds);
 
-            // Returns the offset for timeZoneId resolved through the cached default zone, as a
-            // TimeSpan.
+            // Returns the offset of timeZoneId at that instant, as a TimeSpan; each zone is
+            // resolved once and cached. An id unknown to the tz database throws.
             return NodaDefaultTimeZoneCache.GetValueWithCachedTimeZone
-                (defaultTz => defaultTz.GetOffsetsWithCaching(timeZoneId).Offset.ToTimeSpan());
+                (defaultTz => instant.InZone(_cache.GetOrAdd(timeZoneId, id => DateTimeZoneProviders.Tzdb[id])).Offset.ToTimeSpan());
         }
     }
 }

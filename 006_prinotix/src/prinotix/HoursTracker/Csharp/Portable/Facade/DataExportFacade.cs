@@ -124,13 +124,13 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 			// same job or date would show up in several blocks.
 			switch (exportConfig.GroupBy)
 			{
-				case ExportGroupBy.Job:
+				case ExportGroupBy.ExportGroupByJobThenDay:
 					return
 						views.
 							OrderBy(view => view.JobName).
 							ThenBy(view => view.DateTimeEnded).
 							ToList();
-				case ExportGroupBy.Date:
+				case ExportGroupBy.ExportGroupByDayThenJob:
 					return
 						views.
 							OrderBy(view => view.DateTimeEnded).
@@ -370,7 +370,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 
 			foreach (Adjustment adjustment in adjustments)
 			{
-				if (adjustment.Kind != AdjustmentKind.Subtract_Time || adjustment.Note != "paused")
+				if (adjustment.Kind != AdjustmentKind.SubtractTime || adjustment.Note != "paused")
 				{
 					continue;
 				}
@@ -409,11 +409,11 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 			collapsedAdjustments.Sort(
 				(obj1, obj2) =>
 				{
-					if (obj1.Kind == AdjustmentKind.Pause && obj2.Kind != AdjustmentKind.Pause)
+					if (obj1.Kind == AdjustmentKind.Break && obj2.Kind != AdjustmentKind.Break)
 					{
 						return -1;
 					}
-					else if (obj1.Kind != AdjustmentKind.Pause && obj2.Kind == AdjustmentKind.Pause)
+					else if (obj1.Kind != AdjustmentKind.Break && obj2.Kind == AdjustmentKind.Break)
 					{
 						return 1;
 					}
@@ -445,7 +445,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 					// Amount 15 per hour is written as "15h"; amount 2 for 3 units is written as
 					// "2x3".
 					return string.Format("{0}h", adjustment.Amount);
-				case AdjustmentAmountPer.Units:
+				case AdjustmentAmountPer.Unit:
 					return string.Format("{0}x{1}", adjustment.Amount, adjustment.Units);
 			}
 
@@ -460,7 +460,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 					return string.Format(
 						", {0} per hour",
 						HoursTrackerBootstrap.SharedInstance.FormatMoney(adjustment.Amount));
-				case AdjustmentAmountPer.Units:
+				case AdjustmentAmountPer.Unit:
 					return string.Format(
 						", {0}x{1}",
 						HoursTrackerBootstrap.SharedInstance.FormatMoney(adjustment.Amount),
@@ -592,7 +592,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 
 						switch (aj.Kind)
 						{
-							case AdjustmentKind.Add_Time:
+							case AdjustmentKind.AddTime:
 								{
 									// Time added
 									string description = string.Format(
@@ -607,7 +607,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 									miscStrings.Add(description);
 								}
 								break;
-							case AdjustmentKind.Add_Earnings:
+							case AdjustmentKind.AddEarnings:
 								{
 									// Money added
 									string description = string.Format(
@@ -628,7 +628,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 									miscStrings.Add(description);
 								}
 								break;
-							case AdjustmentKind.Pause:
+							case AdjustmentKind.Break:
 								{
 									// A break 
 									decimal duration = adjustmentDuration * -1;
@@ -662,7 +662,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 									miscStrings.Add(description);
 								}
 								break;
-							case AdjustmentKind.Subtract_Earnings:
+							case AdjustmentKind.SubtractEarnings:
 								{
 									// Money subtracted
 									decimal money = adjustmentEarnings * -1;
@@ -684,7 +684,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 									miscStrings.Add(description);
 								}
 								break;
-							case AdjustmentKind.Subtract_Time:
+							case AdjustmentKind.SubtractTime:
 								{
 									decimal duration = adjustmentDuration * -1;
 									string description = string.Format(
@@ -699,7 +699,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 									miscStrings.Add(description);
 								}
 								break;
-							case AdjustmentKind.Tips:
+							case AdjustmentKind.Tip:
 								{
 									// Tips
 									string description = string.Format(
@@ -846,7 +846,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 					}
 					StringBuilder item;
 					string startString;
-					if (exportConfig.GroupBy == ExportGroupBy.Job)
+					if (exportConfig.GroupBy == ExportGroupBy.ExportGroupByJobThenDay)
 					{
 						item = new StringBuilder("\t");
 						startString = fromTimeBlockFormatter(view.DateTimeStarted.ToLocalTimeFast());
@@ -861,7 +861,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 					}
 					if (exportConfig.RollUpEntriesByDay)
 					{
-						if (exportConfig.GroupBy == ExportGroupBy.Job)
+						if (exportConfig.GroupBy == ExportGroupBy.ExportGroupByJobThenDay)
 						{
 							item.Append(fromTimeBlockFormatter(view.DateTimeStarted.ToLocalTimeFast()));
 						}
@@ -921,7 +921,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 
 							switch (aj.Kind)
 							{
-								case AdjustmentKind.Add_Time:
+								case AdjustmentKind.AddTime:
 									{
 										// Time added
 										adjustmentsString += string.Format(
@@ -930,7 +930,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 												adjustmentDuration));
 									}
 									break;
-								case AdjustmentKind.Add_Earnings:
+								case AdjustmentKind.AddEarnings:
 									{
 										// Money added
 										string description = string.Format(
@@ -944,7 +944,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 										adjustmentsString += description;
 									}
 									break;
-								case AdjustmentKind.Subtract_Earnings:
+								case AdjustmentKind.SubtractEarnings:
 									{
 										// Money subtracted
 										string description = string.Format(
@@ -958,7 +958,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 										adjustmentsString += description;
 									}
 									break;
-								case AdjustmentKind.Subtract_Time:
+								case AdjustmentKind.SubtractTime:
 									{
 										decimal duration = adjustmentDuration * -1;
 										string description = string.Format(
@@ -967,7 +967,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 										adjustmentsString += description;
 									}
 									break;
-								case AdjustmentKind.Pause:
+								case AdjustmentKind.Break:
 									{
 										// A break
 										if (!exportConfig.RollUpEntriesByDay)
@@ -992,7 +992,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 												aj.Units);
 									}
 									break;
-								case AdjustmentKind.Tips:
+								case AdjustmentKind.Tip:
 									{
 										adjustmentsString +=
 											string.Format(
@@ -1126,7 +1126,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
 
 		private string GetBlockLabel(ExportConfig exportConfig, ITimeWorkedEntryView view, Func<DateTime, string> dateOnlyFormatter)
 		{
-			if (exportConfig.GroupBy == ExportGroupBy.Job)
+			if (exportConfig.GroupBy == ExportGroupBy.ExportGroupByJobThenDay)
 			{
 				string tags;
 				if (exportConfig.IncludeTags && view.JobTagNames != null && view.JobTagNames.Count > 0)

@@ -37,6 +37,11 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
             }
         }
 
+        public void SaveJobFilter(Filter filter)
+        {
+            SaveFilter(filter, _dataManager.InsertJobFilter, _dataManager.UpdateJobFilter);
+        }
+
         public void DeleteJobFilter(int filterId)
         {
             _dataManager.DeleteJobFilter(filterId);
@@ -47,6 +52,11 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
             return _dataManager.GetAllJobFilters();
         }
 
+        public void SaveEntryFilter(JobItemFilter filter)
+        {
+            SaveFilter(filter, _dataManager.InsertEntryFilter, _dataManager.UpdateEntryFilter);
+        }
+
         public void DeleteEntryFilter(int filterId)
         {
             _dataManager.DeleteEntryFilter(filterId);
@@ -55,6 +65,11 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
         public IEnumerable<JobItemFilter> GetEntryFilters()
         {
             return _dataManager.GetAllEntryFilters();
+        }
+
+        public void SavePayPeriodFilter(JobItemFilter filter)
+        {
+            SaveFilter(filter, _dataManager.InsertPayPeriodFilter, _dataManager.UpdatePayPeriodFilter);
         }
 
         public void DeletePayPeriodFilter(int filterId)

@@ -186,7 +186,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
                         offset = (-1*(currentDayOfWeek - periodEndDateDay)) + 7;
                     return entryJustAnchorDateLocal.AddDays(offset);
                 }
-                case JobPaymentFrequency.Biweekly:
+                case JobPaymentFrequency.BiWeekly:
                 {
                     if (seedPayPeriodEndDate.HasValue)
                     {
@@ -256,7 +256,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
                         DateTimeKind.Local);
                 }
 
-                case JobPaymentFrequency.Biweekly4Week:
+                case JobPaymentFrequency.EveryFourWeeks:
                 {
                     if (seedPayPeriodEndDate.HasValue)
                     {

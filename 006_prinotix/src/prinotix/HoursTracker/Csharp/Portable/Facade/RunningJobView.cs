@@ -34,7 +34,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
         {
             DateTime? runningJobSince = Job.CurrentDateTimeStarted;
             // When the minimum quantity hour per day is not expected, or the job has not been clocked in, abort
-            if ((runningJobSince == null) || (Job.ExpectedMinutesWorkedPerDay <= 0) || (Job.ClockState != JobClockState.On))
+            if ((runningJobSince == null) || (Job.ExpectedMinutesWorkedPerDay <= 0) || (Job.ClockState != JobClockState.ClockedIn))
             {
                 return null;
             }
@@ -105,7 +105,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
             }
 
             if (_job.ClockState == JobClockState.Paused ||
-                _job.ClockState == JobClockState.PauseOvertime)
+                _job.ClockState == JobClockState.OnBreak)
             {
                 // Assumes CurrentPauseDateTimeStarted is set whenever the clock is paused.
                 var currentPausedTime = testDateTime.ToUniversalTimeFast() - _job.CurrentPauseDateTimeStarted.Value.ToUniversalTimeFast();

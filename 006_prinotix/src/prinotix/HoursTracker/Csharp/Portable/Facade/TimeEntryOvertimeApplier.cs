@@ -124,8 +124,8 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade {
                     continue;
                 }
 
-			    if (timeWorkedEntry.DailyOvertime.Rate1 == OvertimeRate.DoNotApplyOvertime && timeWorkedEntry.DailyOvertime.Rate2 == OvertimeRate.DoNotApplyOvertime
-			        && timeWorkedEntry.WeeklyOvertime.Rate1 == OvertimeRate.DoNotApplyOvertime && timeWorkedEntry.WeeklyOvertime.Rate2 == OvertimeRate.DoNotApplyOvertime)
+			    if (timeWorkedEntry.DailyOvertime.Rate1 == OvertimeRate.NoOvertime && timeWorkedEntry.DailyOvertime.Rate2 == OvertimeRate.NoOvertime
+			        && timeWorkedEntry.WeeklyOvertime.Rate1 == OvertimeRate.NoOvertime && timeWorkedEntry.WeeklyOvertime.Rate2 == OvertimeRate.NoOvertime)
 			    {
 			        // With all four rates off there is nothing to apply and the entry's hours are
 			        // likewise kept out of the totals.
@@ -187,7 +187,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade {
 			decimal overtimeRate1 = Decimal.Zero;
             switch (overtimeSettings.Rate1)
             {
-                case OvertimeRate.DoNotApplyOvertime:
+                case OvertimeRate.NoOvertime:
                     overtimeRate1 = 1.0m;
                     break;
                 case OvertimeRate.TimeAndAHalf:
@@ -200,7 +200,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade {
             decimal overtimeRate2 = default(decimal);
             switch (overtimeSettings.Rate2)
             {
-                case OvertimeRate.DoNotApplyOvertime:
+                case OvertimeRate.NoOvertime:
                     overtimeRate2 = 1.0m;
                     break;
                 case OvertimeRate.TimeAndAHalf:
@@ -229,7 +229,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade {
 
             decimal overtimeHours = default(decimal);
             //case 1, when easy math to grab as much as possible of the threshold 2 overtime requirement that isn't there already
-            if (overtimeSettings.Rate2 != OvertimeRate.DoNotApplyOvertime
+            if (overtimeSettings.Rate2 != OvertimeRate.NoOvertime
                 && dateHours > threshold2)
             {
                 //case 1 is where I assume that we are already at our highest threshold from the threshold 1 effort.
@@ -249,10 +249,10 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade {
                 RecordOvertimePortionForEntryView(view, overtimeSettings.Rate2, overtimeAdjustmentAmount, duration);
             }
 			//threshold 1 and 2 but threshold 1 hasn't been reached yet and/or we want threshold 2 rate for threshold 1 overtime
-            else if (totalHoursForDate > threshold2 && overtimeSettings.Rate2 != OvertimeRate.DoNotApplyOvertime || totalHoursForDate > threshold1 && overtimeSettings.Rate1 != OvertimeRate.DoNotApplyOvertime)
+            else if (totalHoursForDate > threshold2 && overtimeSettings.Rate2 != OvertimeRate.NoOvertime || totalHoursForDate > threshold1 && overtimeSettings.Rate1 != OvertimeRate.NoOvertime)
             {
                 decimal overtimeAmountTrailingThreshold2;
-                if ((overtimeSettings.Rate2 == OvertimeRate.DoNotApplyOvertime))
+                if ((overtimeSettings.Rate2 == OvertimeRate.NoOvertime))
                 {
                     overtimeAmountTrailingThreshold2 = default(decimal);
                 }
@@ -291,7 +291,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade {
                 }
 
                 decimal overtimeAmountTrailingThreshold1;
-                if (overtimeSettings.Rate1 == OvertimeRate.DoNotApplyOvertime)
+                if (overtimeSettings.Rate1 == OvertimeRate.NoOvertime)
                 {
                     overtimeAmountTrailingThreshold1 = default(decimal);
                 }
@@ -403,7 +403,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade {
 
                     break;
                 case JobPaymentFrequency.BiWeekly:
-                case JobPaymentFrequency.SpecialBiWeeklyQuarterly:
+                case JobPaymentFrequency.EveryFourWeeks:
                     
                     // Bi-weekly kinds take the weekday of the seed pay period end date, so a
                     // missing seed date throws here.

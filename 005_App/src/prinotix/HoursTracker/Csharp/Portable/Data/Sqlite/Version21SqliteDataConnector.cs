@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Mono.Data.Sqlite;
+using App.Contracts;
 using prinotix.HoursTracker.Csharp.Portable.Business;
 using prinotix.HoursTracker.Csharp.Portable.Common;
 using Environment = System.Environment;
@@ -884,7 +885,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
 				ExpectedMinutesWorkedPerDay = 0,
 				CurrentTagNames = null,
 				CurrentAdjustments = null,
-				ClockState = currentDateTimeStartedSince1970 > 0 ? JobClockState.Working : JobClockState.Stopped,
+				ClockState = currentDateTimeStartedSince1970 > 0 ? JobClockState.ClockedIn : JobClockState.ClockedOut,
 				CurrentPauseDateTimeStartedSince1970 = 0
 			};
 		}

@@ -734,9 +734,9 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
                         ClockState =
                             currentDateTimeStarted > 0.0
                                 ?
-                                    JobClockState.Clocked
+                                    JobClockState.ClockedIn
                                 :
-                                    JobClockState.NotClocked,
+                                    JobClockState.ClockedOut,
                         CurrentPauseDateTimeStartedSince1970 = 0
                     };
         }

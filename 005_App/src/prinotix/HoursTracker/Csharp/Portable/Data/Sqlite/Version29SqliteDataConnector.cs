@@ -417,7 +417,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
                            
                            CurrentTagNames = null,
                            CurrentAdjustments = null,
-                           ClockState = currentDateTimeStarted > 0 ? JobClockState.Clocked_In : JobClockState.Clocked_Out,
+                           ClockState = currentDateTimeStarted > 0 ? JobClockState.ClockedIn : JobClockState.ClockedOut,
                            CurrentPauseDateTimeStartedSince1970 = 0
                        };            
         }
