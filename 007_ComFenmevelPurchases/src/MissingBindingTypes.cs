@@ -5,6 +5,10 @@ using System.Collections.Generic;
 using Android.Runtime;
 using Java.Interop;
 
+delegate void _JniMarshal_PPL_V (IntPtr jnienv, IntPtr klass, IntPtr p0);
+delegate void _JniMarshal_PPLL_V (IntPtr jnienv, IntPtr klass, IntPtr p0, IntPtr p1);
+delegate void _JniMarshal_PPLZ_V (IntPtr jnienv, IntPtr klass, IntPtr p0, bool p1);
+
 namespace Com.Fenmevel.Purchases {
 
 	[global::Android.Runtime.Register ("com/fenmevel/purchases/AmazonLWAConsentStatus", DoNotGenerateAcw=true)]
