@@ -1,0 +1,1057 @@
+// Plain stand-in for Android.App (Mono.Android): Application, Activity, Service, fragments, dialogs,
+// notifications, alarms and pending intents, and the attributes that declare components. There is no
+// system behind it: lifecycle methods run only when whoever plays Android's part calls the Perform...
+// helpers, FindViewById<T> creates one T per id per root view, dialogs and notifications show nothing,
+// and alarms are not kept.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App {
+
+	public enum Result {
+		Canceled = 0,
+		FirstUser = 1,
+		Ok = -1,
+	}
+
+	public partial class Application : ContextWrapper {
+		static Application current;
+
+		public Application ()
+		{
+			current = this;
+		}
+
+		protected Application (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+			current = this;
+		}
+
+		/// <summary>The application object created last in the process.</summary>
+		public static Context Context => current;
+
+		public virtual void OnCreate ()
+		{
+		}
+
+		public virtual void OnTerminate ()
+		{
+		}
+
+		public virtual void OnLowMemory ()
+		{
+		}
+
+		public virtual void OnTrimMemory (TrimMemory level)
+		{
+		}
+	}
+
+	public enum TrimMemory {
+		RunningModerate = 5,
+		RunningLow = 10,
+		RunningCritical = 15,
+		UiHidden = 20,
+		Background = 40,
+		Moderate = 60,
+		Complete = 80,
+	}
+
+	public partial class Activity : ContextThemeWrapper {
+		View contentView;
+		readonly FragmentManager fragmentManager;
+
+		public Activity ()
+		{
+			fragmentManager = new FragmentManager (this);
+		}
+
+		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+			fragmentManager = new FragmentManager (this);
+		}
+
+		public virtual Intent Intent { get; set; }
+
+		public Application Application => Application.Context as Application;
+
+		public bool IsFinishing { get; private set; }
+
+		public bool IsDestroyed { get; private set; }
+
+		public virtual FragmentManager FragmentManager => fragmentManager;
+
+		public virtual LayoutInflater LayoutInflater => new LayoutInflater (this);
+
+		public virtual MenuInflater MenuInflater => new MenuInflater (this);
+
+		public virtual ActionBar ActionBar { get; } = new ActionBar ();
+
+		public virtual Window Window { get; } = new Window ();
+
+		public virtual string Title { get; set; }
+
+		public virtual Java.Lang.ICharSequence TitleFormatted { get; set; }
+
+		public Result ResultCode { get; private set; }
+
+		public Intent ResultData { get; private set; }
+
+		public virtual View CurrentFocus => null;
+
+		public virtual ComponentName CallingActivity => null;
+
+		/// <summary>The view set by SetContentView; a plain layout until one is set.</summary>
+		public View ContentView => contentView ?? (contentView = new FrameLayout (this));
+
+		public virtual void SetContentView (int layoutResID)
+		{
+			contentView = new FrameLayout (this) { Id = layoutResID };
+		}
+
+		public virtual void SetContentView (View view)
+		{
+			contentView = view;
+		}
+
+		public T FindViewById<T> (int id) where T : View => ContentView.FindViewById<T> (id);
+
+		public View FindViewById (int id) => ContentView.FindViewById (id);
+
+		public void RunOnUiThread (Action action) => action ();
+
+		public virtual void Finish () => IsFinishing = true;
+
+		public void SetResult (Result resultCode) => ResultCode = resultCode;
+
+		public void SetResult (Result resultCode, Intent data)
+		{
+			ResultCode = resultCode;
+			ResultData = data;
+		}
+
+		public virtual void StartActivityForResult (Intent intent, int requestCode) => StartActivity (intent);
+
+		public void StartActivityForResult (Type activityType, int requestCode) => StartActivityForResult (new Intent (this, activityType), requestCode);
+
+		public virtual void StartIntentSenderForResult (IntentSender intent, int requestCode, Intent fillInIntent, ActivityFlags flagsMask, ActivityFlags flagsValues, int extraFlags)
+		{
+		}
+
+		public void RequestPermissions (string [] permissions, int requestCode)
+		{
+		}
+
+		public virtual bool ShouldShowRequestPermissionRationale (string permission) => false;
+
+		public virtual void InvalidateOptionsMenu ()
+		{
+		}
+
+		public virtual void OnBackPressed () => Finish ();
+
+		public void SetTitle (int titleId) => Title = GetString (titleId);
+
+		protected virtual void OnCreate (Bundle savedInstanceState)
+		{
+		}
+
+		protected virtual void OnStart ()
+		{
+		}
+
+		protected virtual void OnRestart ()
+		{
+		}
+
+		protected virtual void OnResume ()
+		{
+		}
+
+		protected virtual void OnPostResume ()
+		{
+		}
+
+		protected virtual void OnPause ()
+		{
+		}
+
+		protected virtual void OnStop ()
+		{
+		}
+
+		protected virtual void OnDestroy ()
+		{
+			IsDestroyed = true;
+		}
+
+		protected virtual void OnNewIntent (Intent intent)
+		{
+		}
+
+		protected virtual void OnSaveInstanceState (Bundle outState)
+		{
+		}
+
+		protected virtual void OnRestoreInstanceState (Bundle savedInstanceState)
+		{
+		}
+
+		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent data)
+		{
+		}
+
+		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, Permission [] grantResults)
+		{
+		}
+
+		public virtual bool OnCreateOptionsMenu (IMenu menu) => false;
+
+		public virtual bool OnPrepareOptionsMenu (IMenu menu) => false;
+
+		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
+
+		public virtual void OnAttachedToWindow ()
+		{
+		}
+
+		public virtual void OnConfigurationChanged (Android.Content.Res.Configuration newConfig)
+		{
+		}
+
+		// The calls Android makes into an activity, for whoever plays Android's part.
+		public void PerformCreate (Bundle savedInstanceState) => OnCreate (savedInstanceState);
+		public void PerformStart () => OnStart ();
+		public void PerformRestart () => OnRestart ();
+		public void PerformResume () => OnResume ();
+		public void PerformPause () => OnPause ();
+		public void PerformStop () => OnStop ();
+		public void PerformDestroy () => OnDestroy ();
+		public void PerformActivityResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
+	}
+
+	public partial class ActionBar : Java.Lang.Object {
+		public bool Visible { get; private set; } = true;
+		public string Title { get; set; }
+		public string Subtitle { get; set; }
+		public int NavigationMode { get; set; }
+		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) {}
+		public void SetHomeButtonEnabled (bool enabled) {}
+		public void SetDisplayShowTitleEnabled (bool showTitle) {}
+		public void SetDisplayShowHomeEnabled (bool showHome) {}
+		public void SetIcon (int resId) {}
+		public void Hide () => Visible = false;
+		public void Show () => Visible = true;
+	}
+
+	public partial class Service : ContextWrapper {
+		public Service ()
+		{
+		}
+
+		protected Service (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		public Application Application => Application.Context as Application;
+
+		public virtual void OnCreate ()
+		{
+		}
+
+		public virtual StartCommandResult OnStartCommand (Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
+
+		public virtual IBinder OnBind (Intent intent) => null;
+
+		public virtual bool OnUnbind (Intent intent) => false;
+
+		public virtual void OnDestroy ()
+		{
+		}
+
+		public void StartForeground (int id, Notification notification)
+		{
+		}
+
+		public void StopForeground (bool removeNotification)
+		{
+		}
+
+		public void StopSelf ()
+		{
+		}
+
+		public void StopSelf (int startId)
+		{
+		}
+	}
+
+	public abstract partial class IntentService : Service {
+		protected IntentService ()
+		{
+		}
+
+		protected IntentService (string name)
+		{
+		}
+
+		protected IntentService (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		protected abstract void OnHandleIntent (Intent intent);
+
+		/// <summary>Runs the work that Android would run on the service's worker thread.</summary>
+		public void PerformHandleIntent (Intent intent) => OnHandleIntent (intent);
+	}
+
+	public enum StartCommandResult {
+		StickyCompatibility = 0,
+		Sticky = 1,
+		NotSticky = 2,
+		RedeliverIntent = 3,
+	}
+
+	[Flags]
+	public enum StartCommandFlags {
+		Redelivery = 1,
+		Retry = 2,
+	}
+
+	public partial class FragmentManager : Java.Lang.Object {
+		readonly Activity activity;
+		readonly Dictionary<string, Fragment> byTag = new Dictionary<string, Fragment> ();
+		readonly Dictionary<int, Fragment> byId = new Dictionary<int, Fragment> ();
+
+		public FragmentManager (Activity activity)
+		{
+			this.activity = activity;
+		}
+
+		public FragmentTransaction BeginTransaction () => new FragmentTransaction (this);
+
+		public Fragment FindFragmentByTag (string tag) => tag != null && byTag.TryGetValue (tag, out var f) ? f : null;
+
+		public Fragment FindFragmentById (int id) => byId.TryGetValue (id, out var f) ? f : null;
+
+		public bool ExecutePendingTransactions () => false;
+
+		public void PopBackStack ()
+		{
+		}
+
+		public int BackStackEntryCount => 0;
+
+		internal void Add (int containerViewId, Fragment fragment, string tag)
+		{
+			fragment.Attach (activity, this, tag, containerViewId);
+			if (tag != null)
+				byTag [tag] = fragment;
+			if (containerViewId != 0)
+				byId [containerViewId] = fragment;
+		}
+
+		internal void Remove (Fragment fragment)
+		{
+			if (fragment.Tag != null)
+				byTag.Remove (fragment.Tag);
+			if (fragment.Id != 0)
+				byId.Remove (fragment.Id);
+		}
+	}
+
+	/// <summary>Adds and removes fragments at once: no fragment lifecycle runs.</summary>
+	public partial class FragmentTransaction : Java.Lang.Object {
+		readonly FragmentManager manager;
+
+		internal FragmentTransaction (FragmentManager manager)
+		{
+			this.manager = manager;
+		}
+
+		public FragmentTransaction Add (Fragment fragment, string tag) { manager.Add (0, fragment, tag); return this; }
+
+		public FragmentTransaction Add (int containerViewId, Fragment fragment) { manager.Add (containerViewId, fragment, null); return this; }
+
+		public FragmentTransaction Add (int containerViewId, Fragment fragment, string tag) { manager.Add (containerViewId, fragment, tag); return this; }
+
+		public FragmentTransaction Replace (int containerViewId, Fragment fragment) { manager.Add (containerViewId, fragment, null); return this; }
+
+		public FragmentTransaction Replace (int containerViewId, Fragment fragment, string tag) { manager.Add (containerViewId, fragment, tag); return this; }
+
+		public FragmentTransaction Remove (Fragment fragment) { manager.Remove (fragment); return this; }
+
+		public FragmentTransaction Show (Fragment fragment) => this;
+
+		public FragmentTransaction Hide (Fragment fragment) => this;
+
+		public FragmentTransaction AddToBackStack (string name) => this;
+
+		public FragmentTransaction SetTransition (FragmentTransit transit) => this;
+
+		public int Commit () => 0;
+
+		public int CommitAllowingStateLoss () => 0;
+	}
+
+	public enum FragmentTransit {
+		None = 0,
+		FragmentOpen = 4097,
+		FragmentClose = 8194,
+		FragmentFade = 4099,
+	}
+
+	public partial class Fragment : Java.Lang.Object {
+		public Fragment ()
+		{
+		}
+
+		protected Fragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		public Activity Activity { get; private set; }
+
+		public Context Context => Activity;
+
+		public FragmentManager FragmentManager { get; private set; }
+
+		public FragmentManager ChildFragmentManager => FragmentManager;
+
+		public string Tag { get; private set; }
+
+		public int Id { get; private set; }
+
+		public Bundle Arguments { get; set; }
+
+		public bool IsAdded => Activity != null;
+
+		public bool IsVisible => IsAdded;
+
+		public bool IsDetached => Activity == null;
+
+		public bool RetainInstance { get; set; }
+
+		public bool HasOptionsMenu { get; private set; }
+
+		public Fragment TargetFragment { get; private set; }
+
+		public int TargetRequestCode { get; private set; }
+
+		public View View { get; private set; }
+
+		public Android.Content.Res.Resources Resources => Activity?.Resources;
+
+		internal void Attach (Activity activity, FragmentManager manager, string tag, int id)
+		{
+			Activity = activity;
+			FragmentManager = manager;
+			Tag = tag;
+			Id = id;
+		}
+
+		public string GetString (int resId) => resId.ToString ();
+
+		public string GetString (int resId, params Java.Lang.Object [] formatArgs) => resId.ToString ();
+
+		public void SetHasOptionsMenu (bool hasMenu) => HasOptionsMenu = hasMenu;
+
+		public void SetTargetFragment (Fragment fragment, int requestCode)
+		{
+			TargetFragment = fragment;
+			TargetRequestCode = requestCode;
+		}
+
+		public void StartActivity (Intent intent) => Activity?.StartActivity (intent);
+
+		public void StartActivityForResult (Intent intent, int requestCode) => Activity?.StartActivityForResult (intent, requestCode);
+
+		public virtual void OnAttach (Activity activity)
+		{
+		}
+
+		public virtual void OnAttach (Context context)
+		{
+		}
+
+		public virtual void OnCreate (Bundle savedInstanceState)
+		{
+		}
+
+		public virtual View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+
+		public virtual void OnViewCreated (View view, Bundle savedInstanceState)
+		{
+		}
+
+		public virtual void OnActivityCreated (Bundle savedInstanceState)
+		{
+		}
+
+		public virtual void OnStart ()
+		{
+		}
+
+		public virtual void OnResume ()
+		{
+		}
+
+		public virtual void OnPause ()
+		{
+		}
+
+		public virtual void OnStop ()
+		{
+		}
+
+		public virtual void OnDestroyView ()
+		{
+		}
+
+		public virtual void OnDestroy ()
+		{
+		}
+
+		public virtual void OnDetach ()
+		{
+		}
+
+		public virtual void OnSaveInstanceState (Bundle outState)
+		{
+		}
+
+		public virtual void OnActivityResult (int requestCode, Result resultCode, Intent data)
+		{
+		}
+
+		public virtual void OnCreateOptionsMenu (IMenu menu, MenuInflater inflater)
+		{
+		}
+
+		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
+
+		public virtual void OnPrepareOptionsMenu (IMenu menu)
+		{
+		}
+
+		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, Permission [] grantResults)
+		{
+		}
+	}
+
+	public partial class ListFragment : Fragment {
+		public ListFragment ()
+		{
+		}
+
+		protected ListFragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		public IListAdapter ListAdapter { get; set; }
+
+		public ListView ListView { get; private set; }
+
+		public virtual void OnListItemClick (ListView l, View v, int position, long id)
+		{
+		}
+
+		public void SetListShown (bool shown)
+		{
+		}
+
+		public void SetEmptyText (string text)
+		{
+		}
+	}
+
+	public partial class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener {
+		public DialogFragment ()
+		{
+		}
+
+		protected DialogFragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		public Dialog Dialog { get; private set; }
+
+		public bool Cancelable { get; set; } = true;
+
+		public bool ShowsDialog { get; set; } = true;
+
+		public bool Shown { get; private set; }
+
+		public virtual Dialog OnCreateDialog (Bundle savedInstanceState) => null;
+
+		public virtual void Show (FragmentManager manager, string tag)
+		{
+			manager?.BeginTransaction ().Add (this, tag).Commit ();
+			Shown = true;
+		}
+
+		public virtual int Show (FragmentTransaction transaction, string tag)
+		{
+			transaction?.Add (this, tag).Commit ();
+			Shown = true;
+			return 0;
+		}
+
+		public virtual void Dismiss ()
+		{
+			Shown = false;
+			FragmentManager?.BeginTransaction ().Remove (this).Commit ();
+		}
+
+		public virtual void DismissAllowingStateLoss () => Dismiss ();
+
+		public void SetStyle (DialogFragmentStyle style, int theme)
+		{
+		}
+
+		public virtual void OnCancel (IDialogInterface dialog)
+		{
+		}
+
+		public virtual void OnDismiss (IDialogInterface dialog)
+		{
+		}
+	}
+
+	public enum DialogFragmentStyle {
+		Normal = 0,
+		NoTitle = 1,
+		NoFrame = 2,
+		NoInput = 3,
+	}
+
+	public partial class Dialog : Java.Lang.Object, IDialogInterface {
+		public Dialog (Context context)
+		{
+			Context = context;
+		}
+
+		public Dialog (Context context, int themeResId) : this (context)
+		{
+		}
+
+		public Context Context { get; }
+
+		public bool IsShowing { get; private set; }
+
+		public Window Window { get; } = new Window ();
+
+		public event EventHandler CancelEvent;
+
+		public event EventHandler DismissEvent;
+
+		public event EventHandler ShowEvent;
+
+		public virtual void Show ()
+		{
+			IsShowing = true;
+			ShowEvent?.Invoke (this, EventArgs.Empty);
+		}
+
+		public virtual void Hide () => IsShowing = false;
+
+		public virtual void Dismiss ()
+		{
+			IsShowing = false;
+			DismissEvent?.Invoke (this, EventArgs.Empty);
+		}
+
+		public virtual void Cancel ()
+		{
+			CancelEvent?.Invoke (this, EventArgs.Empty);
+			Dismiss ();
+		}
+
+		public void SetCancelable (bool flag)
+		{
+		}
+
+		public void SetCanceledOnTouchOutside (bool cancel)
+		{
+		}
+
+		public void SetTitle (string title)
+		{
+		}
+
+		public void SetTitle (int titleId)
+		{
+		}
+
+		public void SetContentView (int layoutResID)
+		{
+		}
+
+		public void SetContentView (View view)
+		{
+		}
+
+		public T FindViewById<T> (int id) where T : View => null;
+	}
+
+	public partial class AlertDialog : Dialog {
+		protected AlertDialog (Context context) : base (context)
+		{
+		}
+
+		public Button GetButton (int whichButton) => new Button (Context);
+
+		public void SetMessage (string message)
+		{
+		}
+
+		public void SetView (View view)
+		{
+		}
+
+		/// <summary>Keeps what is set; Create makes a dialog that shows nothing.</summary>
+		public partial class Builder : Java.Lang.Object {
+			public Builder (Context context)
+			{
+				Context = context;
+			}
+
+			public Builder (Context context, int themeResId) : this (context)
+			{
+			}
+
+			public Context Context { get; }
+			public string Title { get; private set; }
+			public string Message { get; private set; }
+			public View View { get; private set; }
+			public bool Cancelable { get; private set; } = true;
+
+			public Builder SetTitle (string title) { Title = title; return this; }
+			public Builder SetTitle (int titleId) { Title = titleId.ToString (); return this; }
+			public Builder SetTitle (Java.Lang.ICharSequence title) { Title = title?.ToString (); return this; }
+			public Builder SetMessage (string message) { Message = message; return this; }
+			public Builder SetMessage (int messageId) { Message = messageId.ToString (); return this; }
+			public Builder SetMessage (Java.Lang.ICharSequence message) { Message = message?.ToString (); return this; }
+			public Builder SetView (View view) { View = view; return this; }
+			public Builder SetView (int layoutResId) => this;
+			public Builder SetIcon (int iconId) => this;
+			public Builder SetCancelable (bool cancelable) { Cancelable = cancelable; return this; }
+			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
+			public Builder SetPositiveButton (int textId, EventHandler<DialogClickEventArgs> handler) => this;
+			public Builder SetPositiveButton (string text, IDialogInterfaceOnClickListener listener) => this;
+			public Builder SetPositiveButton (int textId, IDialogInterfaceOnClickListener listener) => this;
+			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
+			public Builder SetNegativeButton (int textId, EventHandler<DialogClickEventArgs> handler) => this;
+			public Builder SetNegativeButton (string text, IDialogInterfaceOnClickListener listener) => this;
+			public Builder SetNegativeButton (int textId, IDialogInterfaceOnClickListener listener) => this;
+			public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
+			public Builder SetNeutralButton (int textId, EventHandler<DialogClickEventArgs> handler) => this;
+			public Builder SetItems (string [] items, EventHandler<DialogClickEventArgs> handler) => this;
+			public Builder SetOnCancelListener (IDialogInterfaceOnCancelListener listener) => this;
+			public Builder SetOnDismissListener (IDialogInterfaceOnDismissListener listener) => this;
+
+			public AlertDialog Create () => new AlertDialog (Context);
+
+			public AlertDialog Show ()
+			{
+				var dialog = Create ();
+				dialog.Show ();
+				return dialog;
+			}
+		}
+	}
+
+	public partial class ProgressDialog : AlertDialog {
+		public ProgressDialog (Context context) : base (context)
+		{
+		}
+
+		public bool Indeterminate { get; set; }
+
+		public void SetProgressStyle (ProgressDialogStyle style)
+		{
+		}
+	}
+
+	public enum ProgressDialogStyle {
+		Spinner = 0,
+		Horizontal = 1,
+	}
+
+	public partial class Notification : Java.Lang.Object {
+		public NotificationFlags Flags { get; set; }
+
+		public PendingIntent ContentIntent { get; set; }
+	}
+
+	[Flags]
+	public enum NotificationFlags {
+		ShowLights = 1,
+		OngoingEvent = 2,
+		Insistent = 4,
+		OnlyAlertOnce = 8,
+		AutoCancel = 16,
+		NoClear = 32,
+		ForegroundService = 64,
+	}
+
+	public enum NotificationImportance {
+		Unspecified = -1000,
+		None = 0,
+		Min = 1,
+		Low = 2,
+		Default = 3,
+		High = 4,
+		Max = 5,
+	}
+
+	public enum NotificationPriority {
+		Min = -2,
+		Low = -1,
+		Default = 0,
+		High = 1,
+		Max = 2,
+	}
+
+	public enum NotificationVisibility {
+		Secret = -1,
+		Private = 0,
+		Public = 1,
+	}
+
+	[Flags]
+	public enum NotificationDefaults {
+		Sound = 1,
+		Vibrate = 2,
+		Lights = 4,
+		All = -1,
+	}
+
+	public sealed partial class NotificationChannel : Java.Lang.Object {
+		public NotificationChannel (string id, string name, NotificationImportance importance)
+		{
+			Id = id;
+			Name = name;
+			Importance = importance;
+		}
+
+		public string Id { get; }
+		public string Name { get; set; }
+		public NotificationImportance Importance { get; set; }
+		public string Description { get; set; }
+		public Android.Net.Uri Sound { get; private set; }
+		public bool LightsEnabled { get; private set; }
+		public bool VibrationEnabled { get; private set; }
+		public bool ShowBadge { get; private set; } = true;
+
+		public void SetSound (Android.Net.Uri sound, Android.Media.AudioAttributes audioAttributes) => Sound = sound;
+		public void EnableLights (bool lights) => LightsEnabled = lights;
+		public void EnableVibration (bool vibration) => VibrationEnabled = vibration;
+		public void SetShowBadge (bool showBadge) => ShowBadge = showBadge;
+	}
+
+	/// <summary>Keeps the channels it is given; notifications show nothing.</summary>
+	public partial class NotificationManager : Java.Lang.Object {
+		readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel> ();
+
+		public IList<NotificationChannel> NotificationChannels {
+			get { lock (channels) return new List<NotificationChannel> (channels.Values); }
+		}
+
+		public void CreateNotificationChannel (NotificationChannel channel)
+		{
+			lock (channels)
+				channels [channel.Id] = channel;
+		}
+
+		public NotificationChannel GetNotificationChannel (string channelId)
+		{
+			lock (channels)
+				return channels.TryGetValue (channelId, out var channel) ? channel : null;
+		}
+
+		public void DeleteNotificationChannel (string channelId)
+		{
+			lock (channels)
+				channels.Remove (channelId);
+		}
+
+		public void Notify (int id, Notification notification)
+		{
+		}
+
+		public void Notify (string tag, int id, Notification notification)
+		{
+		}
+
+		public void Cancel (int id)
+		{
+		}
+
+		public void Cancel (string tag, int id)
+		{
+		}
+
+		public void CancelAll ()
+		{
+		}
+
+		public bool AreNotificationsEnabled () => false;
+	}
+
+	[Flags]
+	public enum PendingIntentFlags {
+		OneShot = 0x40000000,
+		NoCreate = 0x20000000,
+		CancelCurrent = 0x10000000,
+		UpdateCurrent = 0x08000000,
+		Immutable = 0x04000000,
+		Mutable = 0x02000000,
+	}
+
+	public sealed partial class PendingIntent : Java.Lang.Object {
+		PendingIntent (Context context, int requestCode, Intent intent, PendingIntentFlags flags)
+		{
+			Context = context;
+			RequestCode = requestCode;
+			Intent = intent;
+			Flags = flags;
+		}
+
+		public Context Context { get; }
+		public int RequestCode { get; }
+		public Intent Intent { get; }
+		public PendingIntentFlags Flags { get; }
+
+		public IntentSender IntentSender => new IntentSender ();
+
+		public static PendingIntent GetActivity (Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent (context, requestCode, intent, flags);
+
+		public static PendingIntent GetBroadcast (Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent (context, requestCode, intent, flags);
+
+		public static PendingIntent GetService (Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent (context, requestCode, intent, flags);
+
+		public static PendingIntent GetForegroundService (Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent (context, requestCode, intent, flags);
+
+		public void Cancel ()
+		{
+		}
+
+		public void Send ()
+		{
+		}
+	}
+
+	public enum AlarmType {
+		RtcWakeup = 0,
+		Rtc = 1,
+		ElapsedRealtimeWakeup = 2,
+		ElapsedRealtime = 3,
+	}
+
+	/// <summary>Alarms are accepted and never fire.</summary>
+	public partial class AlarmManager : Java.Lang.Object {
+		public const long IntervalFifteenMinutes = 900000;
+		public const long IntervalHalfHour = 1800000;
+		public const long IntervalHour = 3600000;
+		public const long IntervalDay = 86400000;
+
+		public void Set (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
+		public void SetExact (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
+		public void SetExactAndAllowWhileIdle (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
+		public void SetAndAllowWhileIdle (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
+		public void SetRepeating (AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) {}
+		public void SetInexactRepeating (AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) {}
+		public void Cancel (PendingIntent operation) {}
+		public bool CanScheduleExactAlarms () => false;
+	}
+
+	public enum LaunchMode {
+		Multiple = 0,
+		SingleTop = 1,
+		SingleTask = 2,
+		SingleInstance = 3,
+	}
+
+	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false)]
+	public sealed partial class ActivityAttribute : Attribute {
+		public bool AllowEmbedded { get; set; }
+		public bool AlwaysRetainTaskState { get; set; }
+		public bool ClearTaskOnLaunch { get; set; }
+		public ConfigChanges ConfigurationChanges { get; set; }
+		public bool Enabled { get; set; }
+		public bool ExcludeFromRecents { get; set; }
+		public bool Exported { get; set; }
+		public bool FinishOnTaskLaunch { get; set; }
+		public bool HardwareAccelerated { get; set; }
+		public string Icon { get; set; }
+		public string Label { get; set; }
+		public LaunchMode LaunchMode { get; set; }
+		public bool MainLauncher { get; set; }
+		public string Name { get; set; }
+		public bool NoHistory { get; set; }
+		public string ParentActivity { get; set; }
+		public Type ParentActivityType { get; set; }
+		public string Permission { get; set; }
+		public string Process { get; set; }
+		public ScreenOrientation ScreenOrientation { get; set; }
+		public string TaskAffinity { get; set; }
+		public string Theme { get; set; }
+		public SoftInput WindowSoftInputMode { get; set; }
+	}
+
+	[AttributeUsage (AttributeTargets.Assembly | AttributeTargets.Class, AllowMultiple = false)]
+	public sealed partial class ApplicationAttribute : Attribute {
+		public bool AllowBackup { get; set; }
+		public Type BackupAgent { get; set; }
+		public bool Debuggable { get; set; }
+		public string Description { get; set; }
+		public bool Enabled { get; set; }
+		public bool HardwareAccelerated { get; set; }
+		public string Icon { get; set; }
+		public string Label { get; set; }
+		public bool LargeHeap { get; set; }
+		public string Logo { get; set; }
+		public string Name { get; set; }
+		public bool Persistent { get; set; }
+		public string Process { get; set; }
+		public bool RestoreAnyVersion { get; set; }
+		public bool SupportsRtl { get; set; }
+		public string Theme { get; set; }
+		public bool UsesCleartextTraffic { get; set; }
+	}
+
+	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false)]
+	public sealed partial class ServiceAttribute : Attribute {
+		public bool Enabled { get; set; }
+		public bool Exported { get; set; }
+		public ForegroundService ForegroundServiceType { get; set; }
+		public string Icon { get; set; }
+		public bool IsolatedProcess { get; set; }
+		public string Label { get; set; }
+		public string Name { get; set; }
+		public string Permission { get; set; }
+		public string Process { get; set; }
+	}
+
+	[AttributeUsage (AttributeTargets.Assembly, AllowMultiple = true)]
+	public sealed partial class UsesPermissionAttribute : Attribute {
+		public UsesPermissionAttribute ()
+		{
+		}
+
+		public UsesPermissionAttribute (string name)
+		{
+			Name = name;
+		}
+
+		public string Name { get; set; }
+		public int MaxSdkVersion { get; set; }
+	}
+}

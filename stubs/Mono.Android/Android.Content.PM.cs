@@ -1,0 +1,92 @@
+// Plain stand-in for Android.Content.PM (Mono.Android): the package manager and the enums of the
+// manifest attributes. There is no system behind it: the package manager knows no package, so
+// GetPackageInfo returns null, and every permission check answers Denied.
+using System;
+
+namespace Android.Content.PM {
+
+	public enum Permission {
+		Denied = -1,
+		Granted = 0,
+	}
+
+	[Flags]
+	public enum PackageInfoFlags {
+		Activities = 1,
+		Receivers = 2,
+		Services = 4,
+		Providers = 8,
+		Instrumentation = 16,
+		Signatures = 64,
+		MetaData = 128,
+		Permissions = 4096,
+	}
+
+	[Flags]
+	public enum ConfigChanges {
+		Mcc = 1,
+		Mnc = 2,
+		Locale = 4,
+		Touchscreen = 8,
+		Keyboard = 16,
+		KeyboardHidden = 32,
+		Navigation = 64,
+		Orientation = 128,
+		ScreenLayout = 256,
+		UiMode = 512,
+		ScreenSize = 1024,
+		SmallestScreenSize = 2048,
+		Density = 4096,
+		LayoutDirection = 8192,
+		FontScale = 1073741824,
+	}
+
+	public enum ScreenOrientation {
+		Unspecified = -1,
+		Landscape = 0,
+		Portrait = 1,
+		User = 2,
+		Behind = 3,
+		Sensor = 4,
+		Nosensor = 5,
+		SensorLandscape = 6,
+		SensorPortrait = 7,
+		FullSensor = 10,
+		Locked = 14,
+	}
+
+	[Flags]
+	public enum ForegroundService {
+		None = 0,
+		TypeDataSync = 1,
+		TypeMediaPlayback = 2,
+		TypePhoneCall = 4,
+		TypeLocation = 8,
+		TypeSpecialUse = 1073741824,
+	}
+
+	public partial class PackageInfo : Java.Lang.Object {
+		public string PackageName { get; set; }
+		public string VersionName { get; set; }
+		public int VersionCode { get; set; }
+		public long LongVersionCode { get; set; }
+		public long FirstInstallTime { get; set; }
+		public long LastUpdateTime { get; set; }
+	}
+
+	/// <summary>Knows no package: lookups return null and checks answer Denied.</summary>
+	public partial class PackageManager : Java.Lang.Object {
+		public const string FeatureLocation = "android.hardware.location";
+		public const string FeatureLocationGps = "android.hardware.location.gps";
+
+		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) => null;
+
+		public virtual Intent GetLaunchIntentForPackage (string packageName) => null;
+
+		public virtual bool HasSystemFeature (string name) => false;
+
+		public virtual Permission CheckPermission (string permName, string pkgName) => Permission.Denied;
+
+		public virtual string GetInstallerPackageName (string packageName) => null;
+	}
+}
