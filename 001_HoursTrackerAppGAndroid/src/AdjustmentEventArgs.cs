@@ -1,5 +1,5 @@
 using System;
-using DataAdjustment = Payload.TimeAdjustment;
+using DataAdjustment = prinotix.HoursTracker.Csharp.Portable.Business.Adjustment;
 
 namespace HoursTrackerApp.GAndroid
 {

@@ -4,25 +4,25 @@ using System.Linq;
 using System.Threading.Tasks;
 using Android.Util;
 using Android.App;
-using HoursTracker.Common.PortableServices;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Common.Text;
-using HoursTrackerApp.GAndroid.Common.Time;
-using HoursTrackerApp.GAndroid.Common.UI;
+using prinotix.HoursTracker.Csharp.Portable.Common;
+using prinotix.HoursTracker.Csharp.Portable.Common;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 using Android.Widget;
-using HoursTrackerApp.GAndroid.Common.Views;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Graphics;
-using HoursTrackerApp.GAndroid.Data.Sqlite.Entries;
+using prinotix.HoursTracker.Csharp.Portable.Data;
 using HoursTrackerApp.GAndroid.Entries;
 using Android.Text;
-using HoursTracker.Common;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 using Android.Graphics.Drawables;
 using Android.Text.Style;
 using System.Collections;
 using Flurry.Analytics;
-using HoursTracker.Common.Services;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 using Android.OS;
 using Payload;
 
@@ -87,31 +87,31 @@ namespace HoursTrackerApp.GAndroid
                 // Types not listed below are logged under their class name. A split break gets an
                 // extra suffix.
                 var type = a.GetType().Name;
-                switch (a.AdjustmentTypeValue)
+                switch (a.Kind)
                 {
-                    case AdjustmentType.Additional: type = StringTable.GetText(11350); break;
-                    case AdjustmentType.Subtract: type = StringTable.GetText(11424); break;
+                    case AdjustmentType.AddTime: type = StringTable.GetText(11350); break;
+                    case AdjustmentType.SubtractTime: type = StringTable.GetText(11424); break;
                     case AdjustmentType.Break: type = StringTable.GetText(11365); break;
-                    case AdjustmentType.RegularPay: type = StringTable.GetText(11376); break;
-                    case AdjustmentType.Bonus: type = StringTable.GetText(11327); break;
-                    case AdjustmentType.Tips: type = StringTable.GetText(11449); break;
-                    case AdjustmentType.Expense: type = StringTable.GetText(11391); break;
+                    case AdjustmentType.Mileage: type = StringTable.GetText(11376); break;
+                    case AdjustmentType.AddEarnings: type = StringTable.GetText(11327); break;
+                    case AdjustmentType.Tip: type = StringTable.GetText(11449); break;
+                    case AdjustmentType.SubtractEarnings: type = StringTable.GetText(11391); break;
                 }
                 if (a.SplitEntry) type += StringTable.GetText(11458);
                 FlurryAgent.LogEvent(StringTable.GetText(11471), new KeyValuePair<string, string>(StringTable.GetText(11510), type));
-                if (a.AdjustmentTypeValue == AdjustmentType.Break)
+                if (a.Kind == AdjustmentType.Break)
                 {
                     // Among breaks, the one with the latest start wins, together with its length.
                     // A break with no end records a length of 0.
                     if (!dateTimeStarted.HasValue
-                        || DateFormatter.LaterOf(a.DateTimeStarted, dateTimeStarted) == a.DateTimeStarted)
+                        || DateTimeExtensions.LaterDate(a.DateTimeStarted, dateTimeStarted) == a.DateTimeStarted)
                     {
                         dateTimeStarted = a.DateTimeStarted;
                         // Hours and minutes become seconds: 1 h 15 min is 4500.
                         durationSeconds = (a.DateTimeEnded.HasValue) ? (a.Hours * 3600 + a.Minutes * 60) : 0;
                     }
                 }
-                if (a.AdjustmentTypeValue == AdjustmentType.RegularPay)
+                if (a.Kind == AdjustmentType.Mileage)
                 {
                     regularPayAmount = a.Amount;
                 }
@@ -122,14 +122,14 @@ namespace HoursTrackerApp.GAndroid
                 // its own last break. AddPresetsBasedOnEntry reads them back with the same key
                 // format.
                 var key = String.Format(StringTable.GetText(11519), job.JobName);
-                AppServices2.UserSettingsProvider.SetSetting(String.Format(StringTable.GetText(11572), key, StringTable.GetText(11585)), DateConverter.ToEpochSeconds(dateTimeStarted).ToString());
-                AppServices2.UserSettingsProvider.SetSetting(String.Format(StringTable.GetText(11572), key, StringTable.GetText(11596)), durationSeconds.ToString());
+                AppServices2.UserSettingsProvider.WriteSettingWithName(String.Format(StringTable.GetText(11572), key, StringTable.GetText(11585)), NullableDateTimeExtensions.ToUnixTimestamp(dateTimeStarted).ToString());
+                AppServices2.UserSettingsProvider.WriteSettingWithName(String.Format(StringTable.GetText(11572), key, StringTable.GetText(11596)), durationSeconds.ToString());
             }
             if (regularPayAmount.HasValue)
             {
                 // The last regular pay amount goes into one setting shared by all jobs;
                 // DefaultRegularPayAdjustment reads it back.
-                AppServices2.UserSettingsProvider.SetSetting(StringTable.GetText(11621), regularPayAmount.Value.ToString());
+                AppServices2.UserSettingsProvider.WriteSettingWithName(StringTable.GetText(11621), regularPayAmount.Value.ToString());
             }
         }
 
@@ -154,7 +154,7 @@ namespace HoursTrackerApp.GAndroid
             // A start that is unset, or that differs from the picked time, is replaced. An equal
             // time changes nothing and raises no event.
             if (adjustment.DateTimeStarted == null
-                || !DateFormatter.AreEqual(adjustment.DateTimeStarted, pickedDateTime))
+                || !DateTimeKindExtensions.IsSameTime(adjustment.DateTimeStarted, pickedDateTime))
             {
                 adjustment.DateTimeStarted = pickedDateTime;
                 var startButton = adjustmentViews[ArrayHelper.IndexOf(draftEntry.Adjustments, adjustment).Value].FindViewById<Button>(Resource.Id.adjustmentStartButton);
@@ -166,7 +166,7 @@ namespace HoursTrackerApp.GAndroid
         void SetDateTimeEnded(TimeAdjustment adjustment, DateTime pickedDateTime)
         {
             if (adjustment.DateTimeEnded == null
-                || !DateFormatter.AreEqual(adjustment.DateTimeEnded, pickedDateTime))
+                || !DateTimeKindExtensions.IsSameTime(adjustment.DateTimeEnded, pickedDateTime))
             {
                 adjustment.DateTimeEnded = pickedDateTime;
                 var endButton = adjustmentViews[ArrayHelper.IndexOf(draftEntry.Adjustments, adjustment).Value].FindViewById<Button>(Resource.Id.adjustmentEndButton);
@@ -210,24 +210,24 @@ namespace HoursTrackerApp.GAndroid
 				decimal duration = 0.0m;
 				foreach (var a in draftEntry.Adjustments)
 				{
-					if (a.AffectsTimeWorked(draftEntry))
+					if (a.AdjustsTime)
 					{
-                        switch (a.AdjustmentTypeValue) {
-                            case AdjustmentType.RegularPay:
-                            case AdjustmentType.Bonus:
-                            case AdjustmentType.Expense:
-                            case AdjustmentType.Tips:
+                        switch (a.Kind) {
+                            case AdjustmentType.Mileage:
+                            case AdjustmentType.AddEarnings:
+                            case AdjustmentType.SubtractEarnings:
+                            case AdjustmentType.Tip:
                                 break;
-                            case AdjustmentType.Additional:
+                            case AdjustmentType.AddTime:
                                 duration += new decimal(a.Hours) + new decimal(a.Minutes) / 60;
                                 break;
-                            case AdjustmentType.Subtract:
+                            case AdjustmentType.SubtractTime:
                                 duration -= new decimal(a.Hours) + new decimal(a.Minutes) / 60;
                                 break;
                             case AdjustmentType.Break:
                                 // A break that counts toward time worked must have both a start
                                 // and an end here.
-                                duration -= DurationCalculator.FractionalHoursForDuration(a.DateTimeStarted.Value, a.DateTimeEnded.Value, (DurationMode)DurationModes.Standard);
+                                duration -= TimeWorkedCalculator.GetFractionalDurationAsDecimal(a.DateTimeStarted.Value, a.DateTimeEnded.Value, NoneRoundingStrategy.Default);
                                 break;
                         }
 					}
@@ -238,7 +238,7 @@ namespace HoursTrackerApp.GAndroid
 				if (draftEntry.DateTimeStarted != DateTime.MinValue
 					&& draftEntry.DateTimeEnded != DateTime.MinValue)
 				{
-					return DurationCalculator.FractionalHoursForDuration(draftEntry.DateTimeStarted, draftEntry.DateTimeEnded, (DurationMode)DurationModes.Standard) + duration;
+					return TimeWorkedCalculator.GetFractionalDurationAsDecimal(draftEntry.DateTimeStarted, draftEntry.DateTimeEnded, NoneRoundingStrategy.Default) + duration;
 				}
 			}
 			return 0.0m;
@@ -248,7 +248,7 @@ namespace HoursTrackerApp.GAndroid
 		{
             if (editingAdjustment != null)
             {
-                if (editingAdjustment.AdjustmentTypeValue == AdjustmentType.Break)
+                if (editingAdjustment.Kind == AdjustmentType.Break)
                 {
                     // Both constants are 0, so either test matches the start usage. The duration
                     // button of a break does not set editTimePickerUsage, so it keeps the last
@@ -321,7 +321,7 @@ namespace HoursTrackerApp.GAndroid
                     }
                     if (endDate != DateTime.MinValue)
                     {
-                        var durationSec = Math.Abs(Math.Max(0.0, DateFormatter.ToEpochSeconds(endDate) - DateFormatter.ToEpochSeconds(lastDateTime.Value)));
+                        var durationSec = Math.Abs(Math.Max(0.0, DateTimeKindExtensions.ToUnixTimestamp(endDate) - DateTimeKindExtensions.ToUnixTimestamp(lastDateTime.Value)));
                         // The preset start is halfway between the last adjustment time and the
                         // entry end: last 12:00 and end 17:00 give 14:30. Max clamps an end
                         // earlier than the last time to 0, which puts the start on the last time.
@@ -332,7 +332,7 @@ namespace HoursTrackerApp.GAndroid
                         // With no end and no expected minutes, this is the distance from the entry
                         // start to the last time. When the last time is later, the preset lands on
                         // it: entry 9:00 and last 11:00 give 11:00.
-                        var durationSec = Math.Abs(DateFormatter.ToEpochSeconds(draftEntry.DateTimeStarted) - DateFormatter.ToEpochSeconds(lastDateTime.Value));
+                        var durationSec = Math.Abs(DateTimeKindExtensions.ToUnixTimestamp(draftEntry.DateTimeStarted) - DateTimeKindExtensions.ToUnixTimestamp(lastDateTime.Value));
                         start = draftEntry.DateTimeStarted.AddSeconds(durationSec);
                     }
                 }
@@ -345,18 +345,18 @@ namespace HoursTrackerApp.GAndroid
             // the start picked above is kept.
             if (draftEntry.DateTimeStarted != DateTime.MinValue)
             {
-                var startedSecondsString = AppServices2.UserSettingsProvider.GetSetting(String.Format(StringTable.GetText(11572), key, StringTable.GetText(11585)));
-                var endedSecondsString = AppServices2.UserSettingsProvider.GetSetting(String.Format(StringTable.GetText(11572), key, StringTable.GetText(11596)));
+                var startedSecondsString = AppServices2.UserSettingsProvider.GetSettingValueForName(String.Format(StringTable.GetText(11572), key, StringTable.GetText(11585)));
+                var endedSecondsString = AppServices2.UserSettingsProvider.GetSettingValueForName(String.Format(StringTable.GetText(11572), key, StringTable.GetText(11596)));
                 Double lastStartedSeconds;
                 if (Double.TryParse(startedSecondsString, out lastStartedSeconds))
                 {
-                    var lastStarted = UnixTimeConverter.FromEpochSeconds(lastStartedSeconds);
+                    var lastStarted = DateTimeHelper.DateFromUnixTimestamp(lastStartedSeconds);
                     // Only the hour and minute of the saved break start are kept, moved onto the
                     // entry's date as UTC. They replace the preset only when they fall after the
                     // entry start; otherwise the start chosen above stays.
                     var lastStartedDate = new DateTime(draftEntry.DateTimeStarted.Year, draftEntry.DateTimeStarted.Month, draftEntry.DateTimeStarted.Day,
                         lastStarted.Hour, lastStarted.Minute, 0, 0, DateTimeKind.Utc);
-                    if (DateFormatter.IsAfter(lastStartedDate, draftEntry.DateTimeStarted))
+                    if (DateTimeKindExtensions.IsAfter(lastStartedDate, draftEntry.DateTimeStarted))
                     {
                         start = lastStartedDate;
                     }
@@ -367,7 +367,7 @@ namespace HoursTrackerApp.GAndroid
                     {
                         // With no saved start, the preset start defaults to the entry's midpoint:
                         // 9:00–17:00 gives 13:00.
-                        var durationSec = Math.Max(0.0, DateFormatter.ToEpochSeconds(draftEntry.DateTimeEnded) - DateFormatter.ToEpochSeconds(draftEntry.DateTimeStarted));
+                        var durationSec = Math.Max(0.0, DateTimeKindExtensions.ToUnixTimestamp(draftEntry.DateTimeEnded) - DateTimeKindExtensions.ToUnixTimestamp(draftEntry.DateTimeStarted));
                         start = draftEntry.DateTimeStarted.AddSeconds(durationSec / 2.0);
                     }
                     else if (this.job.ExpectedMinutesWorkedPerDay > 0)
@@ -393,7 +393,7 @@ namespace HoursTrackerApp.GAndroid
                     if (Double.TryParse(endedSecondsString, out lastDurationSeconds) && lastDurationSeconds > 0)
                     {
                         var lastEndedDate = start.Value.Add(TimeSpan.FromSeconds(lastDurationSeconds));
-                        if (DateFormatter.IsBefore(lastEndedDate, draftEntry.DateTimeEnded))
+                        if (DateTimeKindExtensions.IsBefore(lastEndedDate, draftEntry.DateTimeEnded))
                         {
                             end = lastEndedDate;
                         }
@@ -417,7 +417,7 @@ namespace HoursTrackerApp.GAndroid
 			{
 				if (!editingAdjustment.DateTimeStarted.HasValue)
 				{
-					return (draftEntry.DateTimeStarted == DateTime.MinValue) ? LocalTimeConverter.ToLocalDate(DateTime.UtcNow) : draftEntry.DateTimeStarted;
+					return (draftEntry.DateTimeStarted == DateTime.MinValue) ? DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow) : draftEntry.DateTimeStarted;
 				}
 				else
 				{
@@ -435,7 +435,7 @@ namespace HoursTrackerApp.GAndroid
 				{
 					if (!editingAdjustment.DateTimeStarted.HasValue)
 					{
-						return (draftEntry.DateTimeEnded == DateTime.MinValue) ? LocalTimeConverter.ToLocalDate(DateTime.UtcNow) : draftEntry.DateTimeEnded;
+						return (draftEntry.DateTimeEnded == DateTime.MinValue) ? DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow) : draftEntry.DateTimeEnded;
 					}
 					else
 					{
@@ -453,7 +453,7 @@ namespace HoursTrackerApp.GAndroid
             {
                 // All breaks are cleared of strike-through first, so only the adjustments passed
                 // in stay marked.
-                if (list[i].AdjustmentTypeValue == AdjustmentType.Break)
+                if (list[i].Kind == AdjustmentType.Break)
                 {
                     ShowBreakAsInvalid(i, false);
                 }
@@ -492,7 +492,7 @@ namespace HoursTrackerApp.GAndroid
             {
                 var adjustment = editingAdjustment;
                 editingAdjustment = null;
-                if (!DateFormatter.AreEqual(adjustment.DateTimeStarted, pickedDateTime))
+                if (!DateTimeKindExtensions.IsSameTime(adjustment.DateTimeStarted, pickedDateTime))
                 {
                     adjustment.DateTimeStarted = pickedDateTime;
                     var durationButton = adjustmentViews[ArrayHelper.IndexOf(draftEntry.Adjustments, adjustment).Value].FindViewById<Button>(Resource.Id.durationButton);
@@ -506,7 +506,7 @@ namespace HoursTrackerApp.GAndroid
             {
                 var adjustment = editingAdjustment;
                 editingAdjustment = null;
-                if (!DateFormatter.AreEqual(adjustment.DateTimeEnded, pickedDateTime))
+                if (!DateTimeKindExtensions.IsSameTime(adjustment.DateTimeEnded, pickedDateTime))
                 {
                     adjustment.DateTimeEnded = pickedDateTime;
                     var durationButton = adjustmentViews[ArrayHelper.IndexOf(draftEntry.Adjustments, adjustment).Value].FindViewById<Button>(Resource.Id.durationButton);
@@ -518,7 +518,7 @@ namespace HoursTrackerApp.GAndroid
         
         public int AddBreak(bool splitEntry = false)
         {
-            var breakAdjustment = TimeAdjustment.CreateBreak(null, null);
+            var breakAdjustment = TimeAdjustment.CreateBreakAdjustment(null, null);
             // The break is added to the entry first, so the index and the presets can see it.
             draftEntry.AddAdjustment(breakAdjustment);
             int index = draftEntry.Adjustments.Count - 1;
@@ -544,11 +544,11 @@ namespace HoursTrackerApp.GAndroid
             headerLabel.Text = adjustment.SplitEntry ? StringTable.GetText(11667) : StringTable.GetText(11656);
             startButton.Text = adjustment.DateTimeStarted != null ? TimeFormatter.FormattedDateTime(adjustment.DateTimeStarted.Value) : String.Empty;
             endButton.Text = adjustment.DateTimeEnded != null ? TimeFormatter.FormattedDateTime(adjustment.DateTimeEnded.Value) : String.Empty;
-            if (adjustment.AffectsTimeWorked(draftEntry))
+            if (adjustment.AdjustsTime)
             {
                 // A break that counts toward time worked needs both times set, because both are
                 // read with .Value.
-                durationButton.Text = durationFormatter.DisplayStringFromFractionalHoursDuration(DurationCalculator.FractionalHoursForDuration(adjustment.DateTimeStarted.Value, adjustment.DateTimeEnded.Value, (DurationMode)DurationModes.Standard));
+                durationButton.Text = durationFormatter.DisplayStringFromFractionalHoursDuration(TimeWorkedCalculator.GetFractionalDurationAsDecimal(adjustment.DateTimeStarted.Value, adjustment.DateTimeEnded.Value, NoneRoundingStrategy.Default));
             }
             else
             {
@@ -559,31 +559,31 @@ namespace HoursTrackerApp.GAndroid
         int SettingForAdjustmentType(AdjustmentType adjustmentType)
         {
             String key = String.Format(StringTable.GetText(11690), (int)adjustmentType);
-            return AppServices2.UserSettingsProvider.GetSettingInt(key);
+            return AppServices2.UserSettingsProvider.GetSettingIntValueForName(key);
         }
         int SettingForAdjustmentAmountPer(AdjustmentType adjustmentType)
         {
             String key = String.Format(StringTable.GetText(11757), (int)adjustmentType);
-            return AppServices2.UserSettingsProvider.GetSettingInt(key);
+            return AppServices2.UserSettingsProvider.GetSettingIntValueForName(key);
         }
         void SetSettingForAdjustmentTypeTaxable(AdjustmentType adjustmentType, bool value)
         {
             // This uses the same key format as SettingForAdjustmentType, which is where
             // AddAdjustment reads the taxable choice back.
             String key = String.Format(StringTable.GetText(11690), (int)adjustmentType);
-            AppServices2.UserSettingsProvider.SetSetting(key, (value) ? StringTable.GetText(11247) : StringTable.GetText(7071));
+            AppServices2.UserSettingsProvider.WriteSettingWithName(key, (value) ? StringTable.GetText(11247) : StringTable.GetText(7071));
         }
         void SetSettingForAdjustmentAmountPer(AdjustmentType adjustmentType, AmountPerUnit value)
         {
             String key = String.Format(StringTable.GetText(11757), (int)adjustmentType);
             // The unit is stored as its integer value; AddAdjustment applies it only when it is
             // positive.
-            AppServices2.UserSettingsProvider.SetSetting(key, "" + (int)value);
+            AppServices2.UserSettingsProvider.WriteSettingWithName(key, "" + (int)value);
         }
 
         TimeAdjustment DefaultRegularPayAdjustment()
         {
-            var setting = AppServices2.UserSettingsProvider.GetSetting(StringTable.GetText(11621));
+            var setting = AppServices2.UserSettingsProvider.GetSettingValueForName(StringTable.GetText(11621));
             decimal regularRate;
             if (setting != null)
             {
@@ -594,14 +594,14 @@ namespace HoursTrackerApp.GAndroid
             {
                 regularRate = 0;
             }
-            return TimeAdjustment.CreateRegularPay(regularRate, 0);
+            return TimeAdjustment.CreateMileageAdjustmentWithAmountPerUnit(regularRate, 0);
         }
 
         public View AddAdjustment()
         {
             // 0 means the user has never picked a type. A new adjustment then starts as tips, and
             // its type spinner opens by itself.
-            int lastAdjustmentType = AppServices2.UserSettingsProvider.GetSettingInt(StringTable.GetText(11828));
+            int lastAdjustmentType = AppServices2.UserSettingsProvider.GetSettingIntValueForName(StringTable.GetText(11828));
             TimeAdjustment adjustment = null;
             if (lastAdjustmentType > 0)
             {
@@ -609,36 +609,36 @@ namespace HoursTrackerApp.GAndroid
                 {
                     case AdjustmentType.Break:
                         break;
-                    case AdjustmentType.Bonus:
-                        adjustment = TimeAdjustment.CreateBonusPerUnit(0, 1);
+                    case AdjustmentType.AddEarnings:
+                        adjustment = TimeAdjustment.CreateAddEarningsAdjustmentWithAmountPerUnit(0, 1);
                         break;
-                    case AdjustmentType.Expense:
-                        adjustment = TimeAdjustment.CreateExpensePerUnit(0, 1);
+                    case AdjustmentType.SubtractEarnings:
+                        adjustment = TimeAdjustment.CreateSubtractEarningsAdjustmentWithAmountPerUnit(0, 1);
                         break;
-                    case AdjustmentType.Additional:
-                        adjustment = TimeAdjustment.CreateAdditional(0, 0);
+                    case AdjustmentType.AddTime:
+                        adjustment = TimeAdjustment.CreateAddTimeAdjustment(0, 0);
                         break;
-                    case AdjustmentType.Subtract:
-                        adjustment = TimeAdjustment.CreateSubtract(0, 0);
+                    case AdjustmentType.SubtractTime:
+                        adjustment = TimeAdjustment.CreateSubtractTimeAdjustment(0, 0);
                         break;
-                    case AdjustmentType.Tips:
-                        adjustment = TimeAdjustment.CreateTips(0);
+                    case AdjustmentType.Tip:
+                        adjustment = TimeAdjustment.CreateTipAdjustment(0);
                         break;
-                    case AdjustmentType.RegularPay:
+                    case AdjustmentType.Mileage:
                         adjustment = DefaultRegularPayAdjustment();
                         break;
                 }
             }
             else
             {
-                adjustment = TimeAdjustment.CreateTips(0);
+                adjustment = TimeAdjustment.CreateTipAdjustment(0);
             }
 
-            int typeIndex = SettingForAdjustmentType(adjustment.AdjustmentTypeValue);
+            int typeIndex = SettingForAdjustmentType(adjustment.Kind);
             // A saved value of 0 means no saved choice. Otherwise 2 marks the type as taxable and
             // any other positive value as not taxable.
             if (typeIndex > 0) adjustment.Taxable = typeIndex == 2;
-            int amountIndex = SettingForAdjustmentAmountPer(adjustment.AdjustmentTypeValue);
+            int amountIndex = SettingForAdjustmentAmountPer(adjustment.Kind);
             // Only a positive saved amount-per value replaces the default.
             if (amountIndex > 0) adjustment.AmountPer = (AmountPerUnit)amountIndex;
 
@@ -655,97 +655,97 @@ namespace HoursTrackerApp.GAndroid
             // time types the hours and minutes carry over. Other switches start from zero, or from
             // the saved regular pay. A pair not listed leaves replacementAdjustment null, and then
             // nothing changes.
-            switch (adjustment.AdjustmentTypeValue)
+            switch (adjustment.Kind)
             {
-                case AdjustmentType.RegularPay:
+                case AdjustmentType.Mileage:
                     switch (newType)
                     {
-                        case AdjustmentType.Bonus:
-                            replacementAdjustment = TimeAdjustment.CreateBonusPerUnit(adjustment.Amount, adjustment.Units);
+                        case AdjustmentType.AddEarnings:
+                            replacementAdjustment = TimeAdjustment.CreateAddEarningsAdjustmentWithAmountPerUnit(adjustment.Amount, adjustment.Units);
                             break;
-                        case AdjustmentType.Additional:
-                            replacementAdjustment = TimeAdjustment.CreateAdditional(0, 0);
+                        case AdjustmentType.AddTime:
+                            replacementAdjustment = TimeAdjustment.CreateAddTimeAdjustment(0, 0);
                             break;
-                        case AdjustmentType.Subtract:
-                            replacementAdjustment = TimeAdjustment.CreateSubtract(0, 0);
+                        case AdjustmentType.SubtractTime:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractTimeAdjustment(0, 0);
                             break;
-                        case AdjustmentType.Expense:
-                            replacementAdjustment = TimeAdjustment.CreateExpensePerUnit(adjustment.Amount, adjustment.Units);
+                        case AdjustmentType.SubtractEarnings:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractEarningsAdjustmentWithAmountPerUnit(adjustment.Amount, adjustment.Units);
                             break;
-                        case AdjustmentType.Tips:
-                            replacementAdjustment = TimeAdjustment.CreateTips(0);
+                        case AdjustmentType.Tip:
+                            replacementAdjustment = TimeAdjustment.CreateTipAdjustment(0);
                             break;
                     }
                     break;
-                case AdjustmentType.Tips:
+                case AdjustmentType.Tip:
                     switch (newType)
                     {
-                        case AdjustmentType.Bonus:
-                            replacementAdjustment = TimeAdjustment.CreateBonus(adjustment.Amount);
+                        case AdjustmentType.AddEarnings:
+                            replacementAdjustment = TimeAdjustment.CreateAddEarningsAdjustmentWithFlatEarnings(adjustment.Amount);
                             break;
-                        case AdjustmentType.Additional:
-                            replacementAdjustment = TimeAdjustment.CreateAdditional(0, 0);
+                        case AdjustmentType.AddTime:
+                            replacementAdjustment = TimeAdjustment.CreateAddTimeAdjustment(0, 0);
                             break;
-                        case AdjustmentType.Expense:
-                            replacementAdjustment = TimeAdjustment.CreateExpense(adjustment.Amount);
+                        case AdjustmentType.SubtractEarnings:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractEarningsAdjustmentWithFlatEarnings(adjustment.Amount);
                             break;
-                        case AdjustmentType.Subtract:
-                            replacementAdjustment = TimeAdjustment.CreateSubtract(0, 0);
+                        case AdjustmentType.SubtractTime:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractTimeAdjustment(0, 0);
                             break;
-                        case AdjustmentType.RegularPay:
+                        case AdjustmentType.Mileage:
                             replacementAdjustment = DefaultRegularPayAdjustment();
                             break;
                     }
                     break;
-                case AdjustmentType.Bonus:
+                case AdjustmentType.AddEarnings:
                     switch (newType)
                     {
-                        case AdjustmentType.Additional:
-                            replacementAdjustment = TimeAdjustment.CreateAdditional(0, 0);
+                        case AdjustmentType.AddTime:
+                            replacementAdjustment = TimeAdjustment.CreateAddTimeAdjustment(0, 0);
                             break;
-                        case AdjustmentType.Expense:
+                        case AdjustmentType.SubtractEarnings:
                             // The amount unit carries over by calling the matching Expense
                             // factory.
                             switch (adjustment.AmountPer)
                             {
-                                case AmountPerUnit.Flat:
-                                    replacementAdjustment = TimeAdjustment.CreateExpense(adjustment.Amount);
+                                case AmountPerUnit.FlatAmount:
+                                    replacementAdjustment = TimeAdjustment.CreateSubtractEarningsAdjustmentWithFlatEarnings(adjustment.Amount);
                                     break;
-                                case AmountPerUnit.PerHour:
-                                    replacementAdjustment = TimeAdjustment.CreateExpensePerHour(adjustment.Amount);
+                                case AmountPerUnit.Hour:
+                                    replacementAdjustment = TimeAdjustment.CreateSubtractEarningsAdjustmentWithAmountPerHour(adjustment.Amount);
                                     break;
-                                case AmountPerUnit.PerUnit:
-                                    replacementAdjustment = TimeAdjustment.CreateExpensePerUnit(adjustment.Amount, adjustment.Units);
+                                case AmountPerUnit.Unit:
+                                    replacementAdjustment = TimeAdjustment.CreateSubtractEarningsAdjustmentWithAmountPerUnit(adjustment.Amount, adjustment.Units);
                                     break;
                             }
                             break;
-                        case AdjustmentType.Subtract:
-                            replacementAdjustment = TimeAdjustment.CreateSubtract(0, 0);
+                        case AdjustmentType.SubtractTime:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractTimeAdjustment(0, 0);
                             break;
-                        case AdjustmentType.Tips:
-                            replacementAdjustment = TimeAdjustment.CreateTips(adjustment.Amount);
+                        case AdjustmentType.Tip:
+                            replacementAdjustment = TimeAdjustment.CreateTipAdjustment(adjustment.Amount);
                             break;
-                        case AdjustmentType.RegularPay:
+                        case AdjustmentType.Mileage:
                             replacementAdjustment = DefaultRegularPayAdjustment();
                             break;
                     }
                     break;
-                case AdjustmentType.Additional:
+                case AdjustmentType.AddTime:
                     switch (newType)
                     {
-                        case AdjustmentType.Bonus:
-                            replacementAdjustment = TimeAdjustment.CreateBonus(0);
+                        case AdjustmentType.AddEarnings:
+                            replacementAdjustment = TimeAdjustment.CreateAddEarningsAdjustmentWithFlatEarnings(0);
                             break;
-                        case AdjustmentType.Expense:
-                            replacementAdjustment = TimeAdjustment.CreateExpense(0);
+                        case AdjustmentType.SubtractEarnings:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractEarningsAdjustmentWithFlatEarnings(0);
                             break;
-                        case AdjustmentType.Subtract:
-                            replacementAdjustment = TimeAdjustment.CreateSubtract(adjustment.Hours, adjustment.Minutes);
+                        case AdjustmentType.SubtractTime:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractTimeAdjustment(adjustment.Hours, adjustment.Minutes);
                             break;
-                        case AdjustmentType.Tips:
-                            replacementAdjustment = TimeAdjustment.CreateTips(0);
+                        case AdjustmentType.Tip:
+                            replacementAdjustment = TimeAdjustment.CreateTipAdjustment(0);
                             break;
-                        case AdjustmentType.RegularPay:
+                        case AdjustmentType.Mileage:
                             replacementAdjustment = DefaultRegularPayAdjustment();
                             break;
                     }
@@ -753,64 +753,64 @@ namespace HoursTrackerApp.GAndroid
                 case AdjustmentType.Break:
                     switch (newType)
                     {
-                        case AdjustmentType.Subtract:
-                            replacementAdjustment = TimeAdjustment.CreateSubtract(adjustment.Hours, adjustment.Minutes);
+                        case AdjustmentType.SubtractTime:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractTimeAdjustment(adjustment.Hours, adjustment.Minutes);
                             break;
-                        case AdjustmentType.Tips:
-                            replacementAdjustment = TimeAdjustment.CreateTips(0);
+                        case AdjustmentType.Tip:
+                            replacementAdjustment = TimeAdjustment.CreateTipAdjustment(0);
                             break;
-                        case AdjustmentType.RegularPay:
+                        case AdjustmentType.Mileage:
                             replacementAdjustment = DefaultRegularPayAdjustment();
                             break;
                     }
                     break;
-                case AdjustmentType.Expense:
+                case AdjustmentType.SubtractEarnings:
                     switch (newType)
                     {
-                        case AdjustmentType.Bonus:
+                        case AdjustmentType.AddEarnings:
                             switch (adjustment.AmountPer)
                             {
-                                case AmountPerUnit.Flat:
-                                    replacementAdjustment = TimeAdjustment.CreateBonus(adjustment.Amount);
+                                case AmountPerUnit.FlatAmount:
+                                    replacementAdjustment = TimeAdjustment.CreateAddEarningsAdjustmentWithFlatEarnings(adjustment.Amount);
                                     break;
-                                case AmountPerUnit.PerHour:
-                                    replacementAdjustment = TimeAdjustment.CreateBonusPerHour(adjustment.Amount);
+                                case AmountPerUnit.Hour:
+                                    replacementAdjustment = TimeAdjustment.CreateAddEarningsAdjustmentWithAmountPerHour(adjustment.Amount);
                                     break;
-                                case AmountPerUnit.PerUnit:
-                                    replacementAdjustment = TimeAdjustment.CreateBonusPerUnit(adjustment.Amount, adjustment.Units);
+                                case AmountPerUnit.Unit:
+                                    replacementAdjustment = TimeAdjustment.CreateAddEarningsAdjustmentWithAmountPerUnit(adjustment.Amount, adjustment.Units);
                                     break;
                             }
                             break;
-                        case AdjustmentType.Additional:
-                            replacementAdjustment = TimeAdjustment.CreateAdditional(0, 0);
+                        case AdjustmentType.AddTime:
+                            replacementAdjustment = TimeAdjustment.CreateAddTimeAdjustment(0, 0);
                             break;
-                        case AdjustmentType.Subtract:
-                            replacementAdjustment = TimeAdjustment.CreateSubtract(0, 0);
+                        case AdjustmentType.SubtractTime:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractTimeAdjustment(0, 0);
                             break;
-                        case AdjustmentType.Tips:
-                            replacementAdjustment = TimeAdjustment.CreateTips(0);
+                        case AdjustmentType.Tip:
+                            replacementAdjustment = TimeAdjustment.CreateTipAdjustment(0);
                             break;
-                        case AdjustmentType.RegularPay:
+                        case AdjustmentType.Mileage:
                             replacementAdjustment = DefaultRegularPayAdjustment();
                             break;
                     }
                     break;
-                case AdjustmentType.Subtract:
+                case AdjustmentType.SubtractTime:
                     switch (newType)
                     {
-                        case AdjustmentType.Bonus:
-                            replacementAdjustment = TimeAdjustment.CreateBonus(0);
+                        case AdjustmentType.AddEarnings:
+                            replacementAdjustment = TimeAdjustment.CreateAddEarningsAdjustmentWithFlatEarnings(0);
                             break;
-                        case AdjustmentType.Additional:
-                            replacementAdjustment = TimeAdjustment.CreateAdditional(adjustment.Hours, adjustment.Minutes);
+                        case AdjustmentType.AddTime:
+                            replacementAdjustment = TimeAdjustment.CreateAddTimeAdjustment(adjustment.Hours, adjustment.Minutes);
                             break;
-                        case AdjustmentType.Expense:
-                            replacementAdjustment = TimeAdjustment.CreateExpense(0);
+                        case AdjustmentType.SubtractEarnings:
+                            replacementAdjustment = TimeAdjustment.CreateSubtractEarningsAdjustmentWithFlatEarnings(0);
                             break;
-                        case AdjustmentType.Tips:
-                            replacementAdjustment = TimeAdjustment.CreateTips(0);
+                        case AdjustmentType.Tip:
+                            replacementAdjustment = TimeAdjustment.CreateTipAdjustment(0);
                             break;
-                        case AdjustmentType.RegularPay:
+                        case AdjustmentType.Mileage:
                             replacementAdjustment = DefaultRegularPayAdjustment();
                             break;
                     }
@@ -821,7 +821,7 @@ namespace HoursTrackerApp.GAndroid
                 // Note and taxable flag carry over across every switch.
                 replacementAdjustment.Note = adjustment.Note;
                 replacementAdjustment.Taxable = adjustment.Taxable;
-                draftEntry.ReplaceAdjustment(idx.Value, replacementAdjustment);
+                draftEntry.ReplaceAdjustmentAtIndex(idx.Value, replacementAdjustment);
                 View child = CreateAdjustmentView(replacementAdjustment);
                 adjustmentViews[idx.Value] = child;
                 // The new view is inserted at the old position before the old one is removed, so
@@ -847,16 +847,16 @@ namespace HoursTrackerApp.GAndroid
                     activity.RunOnUiThread(() => adjustmentType.PerformClick())
                 );
             }
-            adjustmentType.SetSelection(ArrayHelper.IndexOf(adjustmentTypeValues, adjustment.AdjustmentTypeValue).Value);
+            adjustmentType.SetSelection(ArrayHelper.IndexOf(adjustmentTypeValues, adjustment.Kind).Value);
             adjustmentType.ItemSelected += (sender, e) =>
                 {
                     AdjustmentType adj = adjustmentTypeValues[adjustmentType.SelectedItemPosition];
                     // The chosen type is remembered as the default for the next new adjustment,
                     // even when it matches the current type.
-                    AppServices2.UserSettingsProvider.SetSetting(StringTable.GetText(11828), ((int)adj).ToString());
+                    AppServices2.UserSettingsProvider.WriteSettingWithName(StringTable.GetText(11828), ((int)adj).ToString());
                     // The listener also fires for the spinner's initial selection. This comparison
                     // keeps that from replacing the adjustment.
-                    if (adjustment.AdjustmentTypeValue != adj)
+                    if (adjustment.Kind != adj)
                     {
                         SwitchAdjustmentView(view, adjustment, adj);
                     }
@@ -882,10 +882,10 @@ namespace HoursTrackerApp.GAndroid
                     OnAdjustmentRemoved(adjustment);
                 };
 
-            switch (adjustment.AdjustmentTypeValue)
+            switch (adjustment.Kind)
             {
-                case AdjustmentType.Bonus:
-                case AdjustmentType.Expense:
+                case AdjustmentType.AddEarnings:
+                case AdjustmentType.SubtractEarnings:
                     {
                         var per = view.FindViewById<Spinner>(Resource.Id.expensePer);
                         per.PopulateFromArray(activity, amountPerUnits.Select(x => x.ToUpper()).ToArray());
@@ -893,20 +893,20 @@ namespace HoursTrackerApp.GAndroid
                         RegisterForAdjustmentChangesAmountPer(adjustment, per, view);
                         break;
                     }
-                case AdjustmentType.Additional:
-                case AdjustmentType.Subtract:
+                case AdjustmentType.AddTime:
+                case AdjustmentType.SubtractTime:
                     {
                         timeLayout.Visibility = ViewStates.Visible;
                         RegisterForAdjustmentChangesTime(adjustment, view);
                         break;
                     }
-                case AdjustmentType.RegularPay:
+                case AdjustmentType.Mileage:
                     {
                         positiveLayout.Visibility = ViewStates.Visible;
                         RegisterForAdjustmentChangesPositive(adjustment, view);
                         break;
                     }
-                case AdjustmentType.Tips:
+                case AdjustmentType.Tip:
                     {
                         earnedLayout.Visibility = ViewStates.Visible;
                         PopulateEarnedLayout(adjustment, view);
@@ -919,7 +919,7 @@ namespace HoursTrackerApp.GAndroid
         View AddAdjustmentView(TimeAdjustment adjustment, bool animateAppearance)
         {
             // Breaks use their own layout, and a break view is never animated on appearance.
-            if (adjustment.AdjustmentTypeValue == AdjustmentType.Break)
+            if (adjustment.Kind == AdjustmentType.Break)
             {
                 return AddBreakAdjustmentView(adjustment);
             }
@@ -933,7 +933,7 @@ namespace HoursTrackerApp.GAndroid
         {
             var clockButton = newView.FindViewById<Button>(Resource.Id.timeDurationButton);
             var noteLabel = newView.FindViewById<EditText>(Resource.Id.timeNote);
-            if (adjustment.AffectsTimeWorked(draftEntry))
+            if (adjustment.AdjustsTime)
             {
                 // Hours and minutes are shown as fractional hours: 2 h 15 min is 2.25.
                 clockButton.Text = durationFormatter.DisplayStringFromFractionalHoursDuration(new decimal(adjustment.Hours) + new decimal(adjustment.Minutes) / 60);
@@ -975,13 +975,13 @@ namespace HoursTrackerApp.GAndroid
 			checkBox.CheckedChange += (sender, e) =>
 			{
 				adjustment.Taxable = e.IsChecked;
-				SetSettingForAdjustmentTypeTaxable(adjustment.AdjustmentTypeValue, adjustment.Taxable);
+				SetSettingForAdjustmentTypeTaxable(adjustment.Kind, adjustment.Taxable);
 			};
 			note.AfterTextChanged += (sender, e) =>
 			{
 				adjustment.Note = note.Text;
 			};
-            amount.Init(() => (double)adjustment.Amount, () => AppServices.CurrencyFormatter.FormatCurrency(adjustment.Amount), (cc) => adjustment.Amount = cc, AppServices.CurrencyFormatter.Culture.NumberFormat.CurrencyDecimalDigits);
+            amount.Init(() => (double)adjustment.Amount, () => AppServices.SharedInstance.FormatMoney(adjustment.Amount), (cc) => adjustment.Amount = cc, AppServices.SharedInstance.MoneyFormattingCulture.NumberFormat.CurrencyDecimalDigits);
             // GetValue runs after Init, so the field shows the current amount.
             amount.GetValue();
             amount.AfterTextChanged += (sender, e) =>
@@ -993,17 +993,17 @@ namespace HoursTrackerApp.GAndroid
         void UpdateTotalText(TimeAdjustment adjustment, TextView totalLabel)
         {
             decimal amount, total;
-            adjustment.CalculateTotals(draftEntry, out amount, out total);
+            adjustment.AppliedToItem(draftEntry, out amount, out total);
             // A zero total is shown in red. Totals are shown as absolute values, so a negative
             // total appears without its sign.
             if (total == decimal.Zero)
             {
-                var text = new SpannableString(AppServices.CurrencyFormatter.FormatCurrency(Math.Abs(total)));
+                var text = new SpannableString(AppServices.SharedInstance.FormatMoney(Math.Abs(total)));
                 text.SetSpan(new ForegroundColorSpan(Color.Rgb(255, 0, 0)), 0, text.Length(), 0);
                 totalLabel.SetText(text, TextView.BufferType.Spannable);
                 return;
             }
-            totalLabel.Text = AppServices.CurrencyFormatter.FormatCurrency(Math.Abs(total));
+            totalLabel.Text = AppServices.SharedInstance.FormatMoney(Math.Abs(total));
         }
 
         void RegisterForAdjustmentChangesPositive(TimeAdjustment adjustment, View newView)
@@ -1014,7 +1014,7 @@ namespace HoursTrackerApp.GAndroid
             var note = newView.FindViewById<EditText>(Resource.Id.positiveNote);
             var total = newView.FindViewById<TextView>(Resource.Id.positiveTotal);
 
-            units.Init(() => adjustment.Units, () => AppServices.CurrencyFormatter.FormatNumber(adjustment.Units), (cc) =>
+            units.Init(() => adjustment.Units, () => AppServices.SharedInstance.FormatFloatingDecimal(adjustment.Units), (cc) =>
                 {
                     adjustment.Units = cc;
                     UpdateTotalText(adjustment, total);
@@ -1024,12 +1024,12 @@ namespace HoursTrackerApp.GAndroid
                 {
                     adjustment.Amount = cc;
                     UpdateTotalText(adjustment, total);
-                }, AppServices.CurrencyFormatter.Culture.NumberFormat.CurrencyDecimalDigits);
+                }, AppServices.SharedInstance.MoneyFormattingCulture.NumberFormat.CurrencyDecimalDigits);
 
 			checkBox.CheckedChange += (sender, e) =>
 			{
 				adjustment.Taxable = e.IsChecked;
-				SetSettingForAdjustmentTypeTaxable(adjustment.AdjustmentTypeValue, adjustment.Taxable);
+				SetSettingForAdjustmentTypeTaxable(adjustment.Kind, adjustment.Taxable);
 			};
 			note.AfterTextChanged += (sender, e) =>
 			{
@@ -1084,20 +1084,20 @@ namespace HoursTrackerApp.GAndroid
             per.ItemSelected += (sender, e) =>
                 {
                     var value = amountMultiplierValues[per.SelectedItemPosition];
-                    SetSettingForAdjustmentAmountPer(adjustment.AdjustmentTypeValue, value);
+                    SetSettingForAdjustmentAmountPer(adjustment.Kind, value);
                     adjustment.AmountPer = value;
                     // The quantity field, its label and the total are shown only for per-unit
                     // amounts. Flat and per-hour amounts show only the price.
-                    bool perUnit = adjustment.AmountPer == AmountPerUnit.PerUnit;
+                    bool perUnit = adjustment.AmountPer == AmountPerUnit.Unit;
                     switch (adjustment.AmountPer)
                     {
-                        case AmountPerUnit.Flat:
+                        case AmountPerUnit.FlatAmount:
                             amountPer.Text = StringTable.GetText(41739);
                             break;
-                        case AmountPerUnit.PerHour:
+                        case AmountPerUnit.Hour:
                             amountPer.Text = StringTable.GetText(41752);
                             break;
-                        case AmountPerUnit.PerUnit:
+                        case AmountPerUnit.Unit:
                             amountPer.Text = StringTable.GetText(41783);
                             break;
                     }
@@ -1108,7 +1108,7 @@ namespace HoursTrackerApp.GAndroid
                     UpdateAmountPerViews(adjustment, per, newView);
                 };
 
-            qty.Init(() => adjustment.Units, () => AppServices.CurrencyFormatter.FormatNumber(adjustment.Units), (cc) =>
+            qty.Init(() => adjustment.Units, () => AppServices.SharedInstance.FormatFloatingDecimal(adjustment.Units), (cc) =>
                 {
                     adjustment.Units = cc;
                     UpdateTotalText(adjustment, total);
@@ -1118,12 +1118,12 @@ namespace HoursTrackerApp.GAndroid
                 {
                     adjustment.Amount = cc;
                     UpdateTotalText(adjustment, total);
-                }, AppServices.CurrencyFormatter.Culture.NumberFormat.CurrencyDecimalDigits);
+                }, AppServices.SharedInstance.MoneyFormattingCulture.NumberFormat.CurrencyDecimalDigits);
 
             checkBox.CheckedChange += (sender, e) =>
             {
                 adjustment.Taxable = e.IsChecked;
-                SetSettingForAdjustmentTypeTaxable(adjustment.AdjustmentTypeValue, adjustment.Taxable);
+                SetSettingForAdjustmentTypeTaxable(adjustment.Kind, adjustment.Taxable);
             };
             note.AfterTextChanged += (sender, e) =>
             {

@@ -79,8 +79,8 @@ namespace HoursTrackerApp.GAndroid
         /// </summary>
         static AppContext()
         {
-            Task.Run(() => TimeZoneHelper.Initialize(dtz => { }));
-            AppServices.SetInstance(new AppServices());
+            Task.Run(() => NodaDefaultTimeZoneCache.ExecuteWithZone(dtz => { }));
+            AppServices.SetSingleInstance(new AppServices());
             InitializeDurationFormatter();
             new UmAlQuraCalendar();
             LocationTracker.Instance.SetUp(false);
@@ -88,25 +88,25 @@ namespace HoursTrackerApp.GAndroid
             AppServices2.UserSettingsProvider = SharedDataStoreInstance;
 
             // Display preference changes rebuild both the currency and duration formatters.
-            MessageBus<DisplayPreferencesChangedNotification>.Default2.Register(
+            NotificationCenter<DisplayPreferencesChangedNotification>.DefaultCenter.SubscribeSticky(
                 new object(),
                 (s, e) =>
                     {
-                        AppServices.CurrencyFormatter.Reset();
+                        AppServices.SharedInstance.ResetSettingsDrivenBehaviors();
                         InitializeDurationFormatter();
                     });
 
-            MessageBus<AppScope>.Default2.Subscribe(
+            NotificationCenter<AppScope>.DefaultCenter.SubscribeToPosted(
                 new object(),
                 OnJobsCollectionChanged);
 
-            MessageBus<JobClockedOutNotification>.Default2.Subscribe(
+            NotificationCenter<JobClockedOutNotification>.DefaultCenter.SubscribeToPosted(
                 new object(),
-                (s, e) => LocationTrackerReceiver.JobWasClockedOut(e.Notification.Job));
+                (s, e) => LocationTrackerReceiver.JobWasClockedOut(e.Object.Job));
 
-            MessageBus<JobClockedInNotification>.Default2.Subscribe(
+            NotificationCenter<JobClockedInNotification>.DefaultCenter.SubscribeToPosted(
                 new object(),
-                (s, e) => LocationTrackerReceiver.JobWasClockedIn(e.Notification.Job));
+                (s, e) => LocationTrackerReceiver.JobWasClockedIn(e.Object.Job));
         }
 
         public static ISharedDataManager SharedDataManager => SharedDataStoreInstance;
@@ -119,17 +119,17 @@ namespace HoursTrackerApp.GAndroid
         /// </summary>
         public static void BounceClockedInNotificationAndWidgetService()
         {
-            BounceClockedInNotificationQueue.Clear();
+            BounceClockedInNotificationQueue.CancelPending();
             BounceClockedInNotificationQueue.Enqueue(
                 context => 
                     {
-                        if (context.IsCancelled)
+                        if (context.IsCanceled)
                         {
                             return;
                         }
 
                         Thread.Sleep(TimeSpan.FromMilliseconds(300));
-                        if (context.IsCancelled)
+                        if (context.IsCanceled)
                         {
                             return;
                         }
@@ -153,11 +153,11 @@ namespace HoursTrackerApp.GAndroid
         /// </summary>
         public static void HandleNotifications(IEnumerable<JobUiView> jobViews)
         {
-            BounceNotificationsQueue.Clear();
+            BounceNotificationsQueue.CancelPending();
             BounceNotificationsQueue.Enqueue(
                 context =>
                     {
-                        if (context.IsCancelled)
+                        if (context.IsCanceled)
                         {
                             return;
                         }
@@ -172,7 +172,7 @@ namespace HoursTrackerApp.GAndroid
                         var iteration = 0;
                         foreach (var jobUiView in jobViews)
                         {
-                            if (context.IsCancelled)
+                            if (context.IsCanceled)
                             {
                                 return;
                             }
@@ -227,11 +227,11 @@ namespace HoursTrackerApp.GAndroid
 
                             if (needsPerDayTimeReachedNotification)
                             {
-                                if (DateFormatter.IsAfter(timePerDayReachedTime, LocalTimeConverter.ToLocalDate(DateTime.UtcNow)))
+                                if (DateTimeKindExtensions.IsAfter(timePerDayReachedTime, DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow)))
                                 {
                                     // AlarmManager takes wall-clock milliseconds, hence seconds
                                     // times 1000. RtcWakeup wakes the device when the alarm fires.
-                                    var alarmTime = System.Convert.ToInt64(DateFormatter.ToEpochSeconds(timePerDayReachedTime) * 1000);
+                                    var alarmTime = System.Convert.ToInt64(DateTimeKindExtensions.ToUnixTimestamp(timePerDayReachedTime) * 1000);
                                     alarmManager.Set(AlarmType.RtcWakeup, alarmTime, pendingIntentImmediate);
 
                                     // The warning fires 15 minutes before the target time. If that
@@ -239,9 +239,9 @@ namespace HoursTrackerApp.GAndroid
                                     // example, with the target at 17:00 and the time now 16:50,
                                     // only the 17:00 alarm is set.
                                     var notificationTime = timePerDayReachedTime.Subtract(TimeSpan.FromMinutes(15));
-                                    if (DateFormatter.IsAfter(notificationTime, LocalTimeConverter.ToLocalDate(DateTime.UtcNow)))
+                                    if (DateTimeKindExtensions.IsAfter(notificationTime, DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow)))
                                     {
-                                        var notificationAlarmTime = System.Convert.ToInt64(DateFormatter.ToEpochSeconds(notificationTime) * 1000);
+                                        var notificationAlarmTime = System.Convert.ToInt64(DateTimeKindExtensions.ToUnixTimestamp(notificationTime) * 1000);
                                         alarmManager.Set(AlarmType.RtcWakeup, notificationAlarmTime, pendingIntentNear);
                                     }
                                 }
@@ -259,7 +259,7 @@ namespace HoursTrackerApp.GAndroid
         /// loading the jobs does not delay them. The backup call runs on a pool thread and is not
         /// awaited.
         /// </summary>
-        private static async void OnJobsCollectionChanged(object sender, MessageArgs<AppScope> e)
+        private static async void OnJobsCollectionChanged(object sender, NotificationCenterEventArgs<AppScope> e)
         {
             DataChanged = true;
             TaskExtensions.Forget(Task.Run(() => BackupManagerInstance.Value.DataChanged()));
@@ -358,7 +358,7 @@ namespace HoursTrackerApp.GAndroid
                     var connection = new SqliteConnection(connectionString);
                     connection.Open();
                     var verifier = new DatabaseVerifier(new SqliteConnectionAdapter(connection));
-                    var proposedVersion = verifier.GetSchemaVersion();
+                    var proposedVersion = verifier.GetDatabaseVersion();
                     if (proposedVersion <= 0)
                     {
                         throw new Exception(StringTable.GetText(41461));
@@ -396,10 +396,10 @@ namespace HoursTrackerApp.GAndroid
                 // Listeners are bounced only after a successful swap so they reload from the
                 // restored file. The AppScope bounce also reaches OnJobsCollectionChanged, which
                 // reschedules alarms and requests a backup.
-                MessageBus<DisplayPreferencesChangedNotification>.Default2.Bounce(null, new DisplayPreferencesChangedNotification());
-                MessageBus<LocationPreferencesChangedNotification>.Default2.Bounce(null, new LocationPreferencesChangedNotification());
-                MessageBus<FilterTypeMessage>.Default2.Bounce(null, new FilterTypeMessage());
-                MessageBus<AppScope>.Default2.Bounce(null, new AppScope());
+                NotificationCenter<DisplayPreferencesChangedNotification>.DefaultCenter.PostNotification(null, new DisplayPreferencesChangedNotification());
+                NotificationCenter<LocationPreferencesChangedNotification>.DefaultCenter.PostNotification(null, new LocationPreferencesChangedNotification());
+                NotificationCenter<FilterTypeMessage>.DefaultCenter.PostNotification(null, new FilterTypeMessage());
+                NotificationCenter<AppScope>.DefaultCenter.PostNotification(null, new AppScope());
             }
             return success;
         }
@@ -473,19 +473,19 @@ namespace HoursTrackerApp.GAndroid
                 // the job summary name or the user email resets the database, deletes the file and
                 // recopies the seed. Because the file was just deleted, _firstLaunch becomes true
                 // and the schema upgrade treats it as a new install.
-                if (string.IsNullOrEmpty(((ISqlRepository)_dataLayerSql).GetSetting(StringTable.GetText(2695))))
+                if (string.IsNullOrEmpty(((ISqlRepository)_dataLayerSql).GetSettingValueForName(StringTable.GetText(2695))))
                 {
-                    if (string.IsNullOrEmpty(((ISqlRepository)_dataLayerSql).GetSetting(StringTable.GetText(2766))))
+                    if (string.IsNullOrEmpty(((ISqlRepository)_dataLayerSql).GetSettingValueForName(StringTable.GetText(2766))))
                     {
                         var looksLikeTestData = false;
-                        var jobSummary = ((ISqlRepository)_dataLayerSql).GetJobSummary(12);
+                        var jobSummary = ((ISqlRepository)_dataLayerSql).GetJobData(12);
                         if (jobSummary != null && jobSummary.JobName == StringTable.GetText(2835))
                         {
                             looksLikeTestData = true;
                         }
                         else
                         {
-                            var user = ((ISqlRepository)_dataLayerSql).GetUser();
+                            var user = ((ISqlRepository)_dataLayerSql).GetExportConfigData();
                             if (user != null && user.EmailAddress == StringTable.GetText(2898))
                             {
                                 looksLikeTestData = true;
@@ -495,7 +495,7 @@ namespace HoursTrackerApp.GAndroid
                         if (looksLikeTestData)
                         {
                             FlurryAgent.LogEvent(StringTable.GetText(2973));
-                            ((IDatabaseResetter)_dataLayerSql).ResetDatabase();
+                            ((IDatabaseResetter)_dataLayerSql).FinalizeStatements();
                             _connection.Dispose();
                             _connection.Close();
 
@@ -512,7 +512,7 @@ namespace HoursTrackerApp.GAndroid
                 }
 
                 // This is read after any reset so the GUID belongs to the file that stays in use.
-                _databaseGuid = _dataLayer.GetSetting(StringTable.GetText(3028));
+                _databaseGuid = _dataLayer.GetSettingValueForName(StringTable.GetText(3028));
 
                 // This is set last, so an exception anywhere above leaves the database to be set
                 // up again on the next access.
@@ -528,44 +528,44 @@ namespace HoursTrackerApp.GAndroid
         /// </summary>
         private static void UpgradeDatabaseSchema(bool isNewInstall)
         {
-            var lastVersion = _dataLayer.GetSchemaVersion();
+            var lastVersion = _dataLayer.GetDatabaseVersion();
             var databaseGuidCreated = false;
 
             if (lastVersion < 30)
             {
                 CreateDatabaseGuid();
                 databaseGuidCreated = true;
-                _dataLayer.SetSchemaVersion(30);
+                _dataLayer.UpdateDatabaseVersion(30);
             }
 
             if (lastVersion < 32)
             {
-                _dataLayerSql.UpgradeToVersion32();
-                _dataLayer.SetSchemaVersion(32);
+                _dataLayerSql.AddCurrentTagNamesToJobTable();
+                _dataLayer.UpdateDatabaseVersion(32);
             }
 
             if (lastVersion < 33)
             {
-                _dataLayerSql.UpgradeToVersion33();
-                _dataLayer.SetSchemaVersion(33);
+                _dataLayerSql.AddAdjustmentsToTimeWorkedEntryTable();
+                _dataLayer.UpdateDatabaseVersion(33);
             }
 
             if (lastVersion < 34)
             {
-                _dataLayerSql.UpgradeToVersion34();
-                _dataLayer.SetSchemaVersion(34);
+                _dataLayerSql.AddAdjustmentsToJobTable();
+                _dataLayer.UpdateDatabaseVersion(34);
             }
 
             if (lastVersion < 35)
             {
-                _dataLayerSql.UpgradeToVersion35();
-                _dataLayer.SetSchemaVersion(35);
+                _dataLayerSql.AddPauseSupportColumnsToJobTable();
+                _dataLayer.UpdateDatabaseVersion(35);
             }
 
             if (lastVersion < 36)
             {
-                _dataLayerSql.UpgradeToVersion36();
-                _dataLayer.SetSchemaVersion(36);
+                _dataLayerSql.AddSystemTagsToFiltersTables();
+                _dataLayer.UpdateDatabaseVersion(36);
             }
 
             // A freshly copied seed that is already at version 30 or above skips the first step,
@@ -579,7 +579,7 @@ namespace HoursTrackerApp.GAndroid
 
         private static void CreateDatabaseGuid()
         {
-            _dataLayer.SetSetting(StringTable.GetText(3028), Guid.NewGuid().ToString(StringTable.GetText(3053)));
+            _dataLayer.WriteSettingWithName(StringTable.GetText(3028), Guid.NewGuid().ToString(StringTable.GetText(3053)));
         }
 
         public static string GetDatabaseFilepath()
@@ -618,7 +618,7 @@ namespace HoursTrackerApp.GAndroid
             }
             else
             {
-                _dataLayer.DataLayer = _dataLayerSql;
+                _dataLayer.DataConnector = _dataLayerSql;
             }
         }
 
@@ -628,21 +628,21 @@ namespace HoursTrackerApp.GAndroid
         /// </summary>
         private class SharedDataStore : ISharedDataManager, IUserSettingsProvider
         {
-            public IEnumerable<SyncItem> GetJobs(CancellationToken cancellationToken)
+            public IEnumerable<SyncItem> GetTimeWorkedEntriesForPayCalcs(CancellationToken cancellationToken)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetJobs(cancellationToken);
+                    return _dataLayer.GetTimeWorkedEntriesForPayCalcs(cancellationToken);
                 }
             }
 
-            public double GetSchemaVersion()
+            public double GetDatabaseVersion()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetSchemaVersion();
+                    return _dataLayer.GetDatabaseVersion();
                 }
             }
 
@@ -655,435 +655,435 @@ namespace HoursTrackerApp.GAndroid
                 }
             }
 
-            public Job GetJobById(int jobId)
+            public Job GetJob(int jobId)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetJobById(jobId);
+                    return _dataLayer.GetJob(jobId);
                 }
             }
 
-            public void UpdateJobs(List<Job> jobs, List<Job> otherJobs)
+            public void PopulateIdleAndRunningJobs(List<Job> jobs, List<Job> otherJobs)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.UpdateJobs(jobs, otherJobs);
+                    _dataLayer.PopulateIdleAndRunningJobs(jobs, otherJobs);
                 }
             }
 
-            public void AddJob(Job job)
+            public void InsertIntoDatabase(Job job)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.AddJob(job);
+                    _dataLayer.InsertIntoDatabase(job);
                 }
             }
 
-            public void UpdateJob(Job job)
+            public void Update(Job job)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.UpdateJob(job);
+                    _dataLayer.Update(job);
                 }
             }
 
-            public void DeleteJob(Job job)
+            public void Delete(Job job)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.DeleteJob(job);
+                    _dataLayer.Delete(job);
                 }
             }
 
-            public void AddEntry(TimeEntry entry)
+            public void InsertTimeWorkedEntryIntoDatabase(TimeEntry entry)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.AddEntry(entry);
+                    _dataLayer.InsertTimeWorkedEntryIntoDatabase(entry);
                 }
             }
 
-            public void UpdateEntry(TimeEntry entry)
+            public void UpdateTimeWorkedEntry(TimeEntry entry)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.UpdateEntry(entry);
+                    _dataLayer.UpdateTimeWorkedEntry(entry);
                 }
             }
 
-            public void DeleteEntry(int entryId)
+            public void DeleteTimeWorkedEntryById(int entryId)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.DeleteEntry(entryId);
+                    _dataLayer.DeleteTimeWorkedEntryById(entryId);
                 }
             }
 
-            public void RemoveEntry(TimeEntry entry)
+            public void DeleteTimeWorkedEntry(TimeEntry entry)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.RemoveEntry(entry);
+                    _dataLayer.DeleteTimeWorkedEntry(entry);
                 }
             }
 
-            public IEnumerable<TimeEntry> GetEntriesSince(Job job, DateTime since, CancellationToken cancellationToken)
+            public IEnumerable<TimeEntry> GetNewerTimeWorkedEntriesByJob(Job job, DateTime since, CancellationToken cancellationToken)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetEntriesSince(job, since, cancellationToken);
+                    return _dataLayer.GetNewerTimeWorkedEntriesByJob(job, since, cancellationToken);
                 }
             }
 
-            public IEnumerable<TimeEntry> GetEntriesForJob(Job job, CancellationToken cancellationToken)
+            public IEnumerable<TimeEntry> GetTimeWorkedEntryByJob(Job job, CancellationToken cancellationToken)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetEntriesForJob(job, cancellationToken);
+                    return _dataLayer.GetTimeWorkedEntryByJob(job, cancellationToken);
                 }
             }
 
-            public TimeEntry GetEntryById(int entryId)
+            public TimeEntry TimeWorkedEntryWithId(int entryId)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetEntryById(entryId);
+                    return _dataLayer.TimeWorkedEntryWithId(entryId);
                 }
             }
 
-            public void DeleteJobById(int jobId)
+            public void UpdateLastActivityDateForJobWithId(int jobId)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.DeleteJobById(jobId);
+                    _dataLayer.UpdateLastActivityDateForJobWithId(jobId);
                 }
             }
 
-            public IEnumerable<SyncItem> GetEntriesInRange(bool includeAll, DateTime? from, DateTime? to)
+            public IEnumerable<SyncItem> GetTimeWorkedEntriesForExport(bool includeAll, DateTime? from, DateTime? to)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetEntriesInRange(includeAll, from, to);
+                    return _dataLayer.GetTimeWorkedEntriesForExport(includeAll, from, to);
                 }
             }
 
-            public ClockState GetClockState()
+            public ClockState GetExportConfig()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetClockState();
+                    return _dataLayer.GetExportConfig();
                 }
             }
 
-            public void ClearEntries()
+            public void DeleteExportJobs()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.ClearEntries();
+                    _dataLayer.DeleteExportJobs();
                 }
             }
 
-            public void ClockInJob(Job job)
+            public void InsertExportJob(Job job)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.ClockInJob(job);
+                    _dataLayer.InsertExportJob(job);
                 }
             }
 
-            public IEnumerable<Job> GetAllJobs()
+            public IEnumerable<Job> GetExportJobs()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetAllJobs();
+                    return _dataLayer.GetExportJobs();
                 }
             }
 
-            public void SetClockState(ClockState clockState)
+            public void UpdateExportConfig(ClockState clockState)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.SetClockState(clockState);
+                    _dataLayer.UpdateExportConfig(clockState);
                 }
             }
 
-            public void ClockOutJob(Job job)
+            public void UpdateTimeWorkedRatesByJob(Job job)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.ClockOutJob(job);
+                    _dataLayer.UpdateTimeWorkedRatesByJob(job);
                 }
             }
 
-            public decimal GetJobEarnings(Job job)
+            public decimal GetTimeWorkedTodaySum(Job job)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetJobEarnings(job);
+                    return _dataLayer.GetTimeWorkedTodaySum(job);
                 }
             }
 
-            public string GetSetting(string key)
+            public string GetSettingValueForName(string key)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetSetting(key);
+                    return _dataLayer.GetSettingValueForName(key);
                 }
             }
 
-            public int GetSettingAsInt(string key)
+            public int GetSettingIntValueForName(string key)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetSettingAsInt(key);
+                    return _dataLayer.GetSettingIntValueForName(key);
                 }
             }
 
-            public void SetSetting(string key, string value)
+            public void WriteSettingWithName(string key, string value)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.SetSetting(key, value);
+                    _dataLayer.WriteSettingWithName(key, value);
                 }
             }
 
-            public string[] GetSettingKeys()
+            public string[] GetEntryTagNames()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetSettingKeys();
+                    return _dataLayer.GetEntryTagNames();
                 }
             }
 
-            public string[] GetDatabaseNames()
+            public string[] GetJobTagNames()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetDatabaseNames();
+                    return _dataLayer.GetJobTagNames();
                 }
             }
 
-            public void DeleteSetting(string key)
+            public void AddEntryTagWithName(string key)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.DeleteSetting(key);
+                    _dataLayer.AddEntryTagWithName(key);
                 }
             }
 
-            public void ClearSetting(string key)
+            public void AddJobTagWithName(string key)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.ClearSetting(key);
+                    _dataLayer.AddJobTagWithName(key);
                 }
             }
 
-            public void PurgeStaleEntries()
+            public void RemoveUnusedEntryTags()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.PurgeStaleEntries();
+                    _dataLayer.RemoveUnusedEntryTags();
                 }
             }
 
-            public void VacuumDatabase()
+            public void RemoveUnusedJobTags()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.VacuumDatabase();
+                    _dataLayer.RemoveUnusedJobTags();
                 }
             }
 
-            public void SetClockOutTime(int jobId, DateTime time)
+            public void DeleteTimeWorkedEntriesByJobAndDate(int jobId, DateTime time)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.SetClockOutTime(jobId, time);
+                    _dataLayer.DeleteTimeWorkedEntriesByJobAndDate(jobId, time);
                 }
             }
 
-            public void PruneEntriesBefore(DateTime time)
+            public void DeleteTimeWorkedEntriesForAllJobsByDate(DateTime time)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.PruneEntriesBefore(time);
+                    _dataLayer.DeleteTimeWorkedEntriesForAllJobsByDate(time);
                 }
             }
 
-            public IEnumerable<EntryRecord> GetAllEntries()
+            public IEnumerable<EntryRecord> GetAllJobFilters()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetAllEntries();
+                    return _dataLayer.GetAllJobFilters();
                 }
             }
 
-            public EntryRecord GetEntry(int id)
+            public EntryRecord GetJobFilter(int id)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetEntry(id);
+                    return _dataLayer.GetJobFilter(id);
                 }
             }
 
-            public IEnumerable<EntryFilter> GetAllReminders()
+            public IEnumerable<EntryFilter> GetAllEntryFilters()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetAllReminders();
+                    return _dataLayer.GetAllEntryFilters();
                 }
             }
 
-            public EntryFilter GetReminder(int id)
+            public EntryFilter GetEntryFilter(int id)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetReminder(id);
+                    return _dataLayer.GetEntryFilter(id);
                 }
             }
 
-            public IEnumerable<EntryFilter> GetAllAlerts()
+            public IEnumerable<EntryFilter> GetAllPayPeriodFilters()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetAllAlerts();
+                    return _dataLayer.GetAllPayPeriodFilters();
                 }
             }
 
-            public EntryFilter GetAlert(int id)
+            public EntryFilter GetPayPeriodFilter(int id)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    return _dataLayer.GetAlert(id);
+                    return _dataLayer.GetPayPeriodFilter(id);
                 }
             }
 
-            public void SaveEntryRecord(EntryRecord item)
+            public void InsertJobFilter(EntryRecord item)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.SaveEntryRecord(item);
+                    _dataLayer.InsertJobFilter(item);
                 }
             }
 
-            public void AddReminder(EntryFilter item)
+            public void InsertEntryFilter(EntryFilter item)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.AddReminder(item);
+                    _dataLayer.InsertEntryFilter(item);
                 }
             }
 
-            public void UpdateReminder(EntryFilter item)
+            public void InsertPayPeriodFilter(EntryFilter item)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.UpdateReminder(item);
+                    _dataLayer.InsertPayPeriodFilter(item);
                 }
             }
 
-            public void UpdateEntryRecord(EntryRecord item)
+            public void UpdateJobFilter(EntryRecord item)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.UpdateEntryRecord(item);
+                    _dataLayer.UpdateJobFilter(item);
                 }
             }
 
-            public void DeleteReminder(EntryFilter item)
+            public void UpdateEntryFilter(EntryFilter item)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.DeleteReminder(item);
+                    _dataLayer.UpdateEntryFilter(item);
                 }
             }
 
-            public void SaveReminder(EntryFilter item)
+            public void UpdatePayPeriodFilter(EntryFilter item)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.SaveReminder(item);
+                    _dataLayer.UpdatePayPeriodFilter(item);
                 }
             }
 
-            public void DeleteReminderById(int id)
+            public void DeleteJobFilter(int id)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.DeleteReminderById(id);
+                    _dataLayer.DeleteJobFilter(id);
                 }
             }
 
-            public void MarkReminderRead(int id)
+            public void DeleteEntryFilter(int id)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.MarkReminderRead(id);
+                    _dataLayer.DeleteEntryFilter(id);
                 }
             }
 
-            public void MarkAlertRead(int id)
+            public void DeletePayPeriodFilter(int id)
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.MarkAlertRead(id);
+                    _dataLayer.DeletePayPeriodFilter(id);
                 }
             }
 
-            public void ResetAll()
+            public void UpdateLastActivityDateForAllJobs()
             {
                 lock (InitLocker)
                 {
                     EnsureInitialized();
-                    _dataLayer.ResetAll();
+                    _dataLayer.UpdateLastActivityDateForAllJobs();
                 }
             }
         }

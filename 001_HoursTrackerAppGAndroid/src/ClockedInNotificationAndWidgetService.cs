@@ -98,7 +98,7 @@ namespace HoursTrackerApp.GAndroid
                     UpdateWidgets(widgetIds);
                 }
 
-                int notificationSettings = AppServices2.UserSettingsProvider.GetUserSetting<int>("showNotifications");
+                int notificationSettings = AppServices2.UserSettingsProvider.GetSettingIntValueForName("showNotifications");
                 NotificationManagerUtil.RunWithNotificationManager(this, notificationManager =>
                 {
                     // With NoNotification nothing is posted, but the alarm is still rescheduled
@@ -169,9 +169,9 @@ namespace HoursTrackerApp.GAndroid
                 am.Cancel(pending);
 
                 //  set for the next minute...
-                DateTime atTime = DateFormatter.ConvertToUtcDateTime(DateTime.UtcNow);
+                DateTime atTime = DateTimeKindExtensions.ToUniversalTimeFast(DateTime.UtcNow);
                 atTime = atTime.Add(TimeSpan.FromMinutes(1));
-                long timeInMillis = Convert.ToInt64(DateFormatter.ToUnixTimeSeconds(atTime) * 1000d);
+                long timeInMillis = Convert.ToInt64(DateTimeKindExtensions.ToUnixTimestamp(atTime) * 1000d);
                 // The alarm is one-shot and uses wall-clock time without waking the device. The
                 // chain of minute refreshes continues only while each run reschedules it.
                 am.Set(AlarmType.Rtc, timeInMillis, pending);
@@ -196,7 +196,7 @@ namespace HoursTrackerApp.GAndroid
                 {
                     // Stops cancelling partway through when the operation is cancelled; the
                     // remaining job notifications stay.
-                    if (cancellation.IsOperationCancelled)
+                    if (cancellation.IsCanceled)
                     {
                         return;
                     }
@@ -228,14 +228,14 @@ namespace HoursTrackerApp.GAndroid
             // Request code 0 with UpdateCurrent reuses one PendingIntent for every summary build.
             PendingIntent contentIntent = PendingIntent.GetActivity(this, 0, notificationIntent, PendingIntentFlags.UpdateCurrent);
 
-            var builder = new NotificationCompat.Builder(Application.Context, NotificationSettings.ClockedInNotificationChannelId)
+            var builder = new NotificationCompat.Builder(Application.Context, NotificationManagerUtil.Channels.OngoingClockedInJob)
                 .SetContentIntent(contentIntent)
                 .SetSmallIcon(Resource.Drawable.icon_black)
                 .SetOngoing(true)
                 .SetOnlyAlertOnce(true)
                 .SetPriority(NotificationCompat.PriorityLow)
                 .SetAutoCancel(false)
-                .SetContentTitle(string.Format("{0} {1} clocked in", activeCount, PluralFormatter.Format2("Job", activeCount, null)))
+                .SetContentTitle(string.Format("{0} {1} clocked in", activeCount, StringExtensions.Pluralize("Job", activeCount, null)))
                 .SetContentText("Clock in details available while this notification is available");
 
             return builder.Build();
@@ -248,7 +248,7 @@ namespace HoursTrackerApp.GAndroid
 
             var jobIntent = JobItemActivity.CreatePendingIntent(Application.Context, jobItem.Job.JobId, null, null, null, id);
 
-            var builder = new NotificationCompat.Builder(Application.Context, NotificationSettings.ClockedInNotificationChannelId)
+            var builder = new NotificationCompat.Builder(Application.Context, NotificationManagerUtil.Channels.OngoingClockedInJob)
                 .SetContentIntent(jobIntent)
                 .SetOngoing(true)
                 .SetOnlyAlertOnce(true)
@@ -279,7 +279,7 @@ namespace HoursTrackerApp.GAndroid
 
             switch (jobItem.Job.ClockState)
             {
-                case JobClockState.NotClockedIn:
+                case JobClockState.ClockedOut:
                     builder = builder.SetSmallIcon(Resource.Drawable.icon_black);
                     break;
                 case JobClockState.ClockedIn:
@@ -307,7 +307,7 @@ namespace HoursTrackerApp.GAndroid
 
                         builder = builder.SetContentTitle(title)
                             .SetContentText(text)
-                            .SetWhen((long)(DateConverter.ToUnixTimeSeconds(jobItem.Job.ClockInTimeDate) * 1000d))
+                            .SetWhen((long)(NullableDateTimeExtensions.ToUnixTimestamp(jobItem.Job.CurrentDateTimeStarted) * 1000d))
                             .AddAction(Resource.Drawable.ic_notification_stop, "Clock out", clockOutNotificationIntent)
                             .AddAction(Resource.Mipmap.ic_history_black_48dp, "Take Break", breakNotificationIntent)
                             .AddAction(Resource.Mipmap.ic_pause_black_48dp, "Pause", pauseNotificationIntent);
@@ -333,7 +333,7 @@ namespace HoursTrackerApp.GAndroid
                             .SetContentText(text)
                             .AddAction(Resource.Drawable.ic_notification_start, "Resume", resumeNotificationIntent)
                             .AddAction(Resource.Drawable.ic_notification_stop, "Clock out", clockOutNotificationIntent)
-                            .SetWhen((long)(DateConverter.ToUnixTimeSeconds(jobItem.Job.ClockInTimeDate) * 1000d));
+                            .SetWhen((long)(NullableDateTimeExtensions.ToUnixTimestamp(jobItem.Job.CurrentDateTimeStarted) * 1000d));
 
                         SetSmallIcon(builder, jobItem);
                         break;
@@ -356,7 +356,7 @@ namespace HoursTrackerApp.GAndroid
                             .SetContentText(text)
                             .AddAction(Resource.Drawable.ic_notification_start, "Resume", resumeNotificationIntent)
                             .AddAction(Resource.Drawable.ic_notification_stop, "Clock out", clockOutNotificationIntent)
-                            .SetWhen((long)(DateConverter.ToUnixTimeSeconds(jobItem.Job.ClockInTimeDate) * 1000d));
+                            .SetWhen((long)(NullableDateTimeExtensions.ToUnixTimestamp(jobItem.Job.CurrentDateTimeStarted) * 1000d));
 
                         SetSmallIcon(builder, jobItem);
                         break;
@@ -449,13 +449,13 @@ namespace HoursTrackerApp.GAndroid
             _taskQueue.StartTaskLoopIfNotRunning();
 
             // Not awaited; the real work runs later on the shared queue.
-            System.Threading.Tasks.Task t = _taskQueue.EnqueueTask(HandleNotificationCreationAction);
+            System.Threading.Tasks.Task t = _taskQueue.Enqueue(HandleNotificationCreationAction);
             return StartCommandResult.Sticky;
         }
 
         private void HandleNotificationCreationAction(OperationContext ct)
         {
-            if (ct.IsOperationCancelled)
+            if (ct.IsCanceled)
             {
                 // basically this bails out before doing the work below.
                 return;
@@ -480,7 +480,7 @@ namespace HoursTrackerApp.GAndroid
 
             if (anyClockedIn)
             {
-                int notificationSettings = AppServices2.UserSettingsProvider.GetUserSetting<int>("showNotifications");
+                int notificationSettings = AppServices2.UserSettingsProvider.GetSettingIntValueForName("showNotifications");
                 // widgets need the service in the foreground, so a notification has to be shown anyway.
                 if (haveWidgets && notificationSettings == NoNotification)
                 {
@@ -501,7 +501,7 @@ namespace HoursTrackerApp.GAndroid
                                 {
                                     // Returning here leaves _isStarted false and no alarm set, so
                                     // a later start command redoes the work.
-                                    if (ct.IsOperationCancelled)
+                                    if (ct.IsCanceled)
                                     {
                                         return;
                                     }

@@ -6,8 +6,8 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using HoursTrackerApp.Facade;
-using HoursTrackerApp.Facade.Dto;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 using HoursTrackerApp.GAndroid.HoursTrackerCloud;
 
 namespace HoursTrackerApp.GAndroid {

@@ -67,10 +67,10 @@ namespace HoursTrackerApp.GAndroid
             FlurryAgent.LogEvent("In App Purchase - Premium Upgrade Clicked");
             // The continuation may not run on the UI thread, so the purchase screen is started
             // through RunOnUiThread. t.Result rethrows if the inventory sync failed.
-            var task = BillingService.SyncInAppBillingInventory()
+            var task = BillingService.GetServiceManagerAsync()
                 .ContinueWith(t =>
                 {
-                    var pendingIntent = t.Result.CreateInAppPremiumUpgradePendingIntent();
+                    var pendingIntent = t.Result.GetProPurchaseIntent();
 
                     if (pendingIntent != null)
                     {
@@ -92,10 +92,10 @@ namespace HoursTrackerApp.GAndroid
         {
             FlurryAgent.LogEvent("In App Purchase - Show Dialog");
             FlurryAgent.LogEvent("In App Purchase - Personal Upgrade Clicked");
-            var task = BillingService.SyncInAppBillingInventory()
+            var task = BillingService.GetServiceManagerAsync()
                 .ContinueWith(t =>
                 {
-                    var pendingIntent = t.Result.CreateInAppPersonalUpgradePendingIntent();
+                    var pendingIntent = t.Result.GetAddOnPurchaseIntent();
 
                     if (pendingIntent != null)
                     {
@@ -120,7 +120,7 @@ namespace HoursTrackerApp.GAndroid
             {
                 if (resultCode == Result.Ok)
                 {
-                    if (!BillingService.ProcessOnActivityResult(data))
+                    if (!BillingService.HandleActivityResult(data))
                     {
                         AndroidLog.Error(GetType().Name, "processActivityResult returned false {0}", requestCode);
                     }
@@ -151,13 +151,13 @@ namespace HoursTrackerApp.GAndroid
                 // SynchronizePurchasesAgain is called.
                 _inAppPurchaseSyncronized = true;
 
-                BillingService.SyncPurchases().EatErrors();
+                BillingService.RefreshPurchasesAsync().EatErrors();
             }
         }
 
         private bool IsGoogleDriveSyncTurnedOn()
         {
-            return AppServices2.UserSettingsProvider.GetUserSetting(SettingsConstants.DriveFilesBackupSettingName)
+            return AppServices2.UserSettingsProvider.GetSettingValueForName(SettingsConstants.DriveFilesBackupSettingName)
                 == BooleanSetting.On;
         }
 
@@ -183,7 +183,7 @@ namespace HoursTrackerApp.GAndroid
                     {
                         credentialsProblem = true;
                     }
-                    else if (!AndroidHoursTrackerCloud.IsPlayGamesSignedIn())
+                    else if (!AndroidHoursTrackerCloud.IsCloudSubscribed())
                     {
                         authProblem = true;
                     }
@@ -223,10 +223,10 @@ namespace HoursTrackerApp.GAndroid
             {
                 if (AndroidHoursTrackerCloudClient.AreCredentialsAvailable())
                 {
-                    if (AndroidHoursTrackerCloud.IsPlayGamesSignedIn())
+                    if (AndroidHoursTrackerCloud.IsCloudSubscribed())
                     {
                         var dt = PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context)
-                            .GetDateTime(PreferencesConstants.LastAutomaticBackupTime);
+                            .GetDateTime(AndroidHoursTrackerCloud.LastAutomaticBackupKey);
 
                         // Backs up if no backup was ever recorded or more than 4 hours (14400 s)
                         // have passed. After a data change it also backs up once 2 minutes have

@@ -15,7 +15,7 @@ using Android.Locations;
 
 using HoursTrackerApp.GAndroid.Locations;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Payload;
+using Payload;
 
 namespace HoursTrackerApp.GAndroid
 {
@@ -105,14 +105,14 @@ namespace HoursTrackerApp.GAndroid
             {
                 // Pin and reset are disabled and dimmed to alpha 80 of 255 while there is no
                 // location near a real point.
-                var enabled = pinItem.SetEnabled(!GeoPoint.IsNearNullIsland(_jobCoordinate));
+                var enabled = pinItem.SetEnabled(!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate));
                 pinItem.Icon.SetAlpha(pinItem.IsEnabled ? 255 : 80);
             }
 
             var resetItem = menu.FindItem(Resource.Id.menu_reset_location);
             if (resetItem != null)
             {
-                var enabled = resetItem.SetEnabled(!GeoPoint.IsNearNullIsland(_jobCoordinate));
+                var enabled = resetItem.SetEnabled(!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate));
                 resetItem.Icon.SetAlpha(resetItem.IsEnabled ? 255 : 80);
             }
 
@@ -139,7 +139,7 @@ namespace HoursTrackerApp.GAndroid
         /// </summary>
         private bool ConfirmStopTrackingLocation(int requestCode)
         {
-            if (!GeoPoint.IsNearNullIsland(_jobCoordinate))
+            if (!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate))
             {
                 GenericDialogFragment
                     .Create(this, requestCode, null, string.Format(GetString(Resource.String.message_edit_location_are_you_sure_stop_tracking), _jobName), GetString(Resource.String.button_yes), GetString(Resource.String.button_no), null)
@@ -193,7 +193,7 @@ namespace HoursTrackerApp.GAndroid
                         break;
 
                     case Resource.Id.menu_reset_location:
-                        if (GeoPoint.IsNearNullIsland(_jobCoordinate))
+                        if (LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate))
                         {
                             // nothing to reset!
                             break;
@@ -236,7 +236,7 @@ namespace HoursTrackerApp.GAndroid
                         case GenericDialogButton.PositiveButton:
                             // An empty coordinate removes the marker and circle, hides the pin
                             // controls and moves the camera to the current position.
-                            _jobCoordinate = GeoPoint.Empty;
+                            _jobCoordinate = LocationCoordinate2D.InvalidCoordinate;
                             UpdateMapLocation();
 
                             // Set after UpdateMapLocation, because that call always sets accuracy
@@ -308,12 +308,12 @@ namespace HoursTrackerApp.GAndroid
                 // near 0,0.
                 if (coord.Length < 2)
                 {
-                    _jobCoordinate = GeoPoint.Empty;
+                    _jobCoordinate = LocationCoordinate2D.InvalidCoordinate;
                 }
                 else
                 {
-                    _jobCoordinate = (GeoPoint.IsNearNullIsland(coord[0], coord[1]))
-                        ? GeoPoint.Empty
+                    _jobCoordinate = (LocationCoordinate2D.IsInvalid(coord[0], coord[1]))
+                        ? LocationCoordinate2D.InvalidCoordinate
                         : GeoPoint.Create(coord[0], coord[1]);
                 }
                 // The defaults apply when the caller omits an extra. They are accuracy 500, radius
@@ -455,7 +455,7 @@ namespace HoursTrackerApp.GAndroid
 
             EnableMyLocation(true);
 
-            if (!GeoPoint.IsNearNullIsland(_jobCoordinate))
+            if (!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate))
             {
                 UpdateLocationMarker();
                 UpdateLocationAreaCircle();
@@ -480,7 +480,7 @@ namespace HoursTrackerApp.GAndroid
         {
             if (LocationTrackerReceiver.CurrentLocation != null)
             {
-                var location = new LatLng(LocationTrackerReceiver.CurrentLocation.CreatedCoordinate.Latitude, LocationTrackerReceiver.CurrentLocation.CreatedCoordinate.Longitude);
+                var location = new LatLng(LocationTrackerReceiver.CurrentLocation.Coordinate.Latitude, LocationTrackerReceiver.CurrentLocation.Coordinate.Longitude);
                 _googleMap.AnimateCamera(CameraUpdateFactory.NewLatLngZoom(location, 15.0f));
             }
         }
@@ -526,7 +526,7 @@ namespace HoursTrackerApp.GAndroid
                 _jobMarker.Remove();
             }
 
-            if (!GeoPoint.IsNearNullIsland(_jobCoordinate))
+            if (!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate))
             {
                 var loc = new LatLng(_jobCoordinate.Latitude, _jobCoordinate.Longitude);
                 var options = new MarkerOptions();
@@ -551,7 +551,7 @@ namespace HoursTrackerApp.GAndroid
             UpdateLocationMarker();
             UpdateLocationAreaCircle();
 
-            if (!GeoPoint.IsNearNullIsland(_jobCoordinate))
+            if (!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate))
             {
                 TogglePin(true);
             }
@@ -571,7 +571,7 @@ namespace HoursTrackerApp.GAndroid
                 return;
             }
 
-            if (GeoPoint.IsNearNullIsland(_jobCoordinate))
+            if (LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate))
             {
                 if (_youAreHereCircle != null)
                 {

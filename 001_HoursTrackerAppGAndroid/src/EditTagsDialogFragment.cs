@@ -72,7 +72,7 @@ namespace HoursTrackerApp.GAndroid
                 Resource.Id.SectionHeader_Title,
                 false);
 
-            _tagsList.SetItems(_tags, hideHeaders: true);
+            _tagsList.SetItems(_tags, true);
             _tagsListView.Adapter = _tagsList;
 
             _tagsListView.ItemClick += (sender, e) =>
@@ -152,7 +152,7 @@ namespace HoursTrackerApp.GAndroid
                 if (!tagState.Selected)
                 {
                     tagState.Selected = !tagState.Selected;
-                    _tagsList.SetItems(_tags, hideHeaders: true);
+                    _tagsList.SetItems(_tags, true);
                 }
             }
             else
@@ -160,7 +160,7 @@ namespace HoursTrackerApp.GAndroid
                 _tags.Add(new TagState(tagName, true, false, false));
                 SortTags();
 
-                _tagsList.SetItems(_tags, hideHeaders: true);
+                _tagsList.SetItems(_tags, true);
             }
         }
 
@@ -252,7 +252,7 @@ namespace HoursTrackerApp.GAndroid
             // During OnCreateDialog the adapter does not exist yet, so nothing is refreshed.
             if (_tagsList != null && anyChanges)
             {
-                _tagsList.SetItems(_tags, hideHeaders: true);
+                _tagsList.SetItems(_tags, true);
             }
         }
         public override void OnResume()

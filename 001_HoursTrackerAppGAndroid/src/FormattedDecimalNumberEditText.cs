@@ -117,7 +117,7 @@ namespace HoursTrackerApp.GAndroid
             if (value == 0m && IsFocused)
                 Text = "";
             else
-                Text = string.Format(AppServices.CurrencyFormatter.FormatProvider, formatOnFocus, value);
+                Text = string.Format(AppServices.SharedInstance.MoneyFormattingCulture, formatOnFocus, value);
 
             SetSelection(Text.Length);
         }

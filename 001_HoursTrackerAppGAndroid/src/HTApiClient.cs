@@ -31,7 +31,7 @@ namespace HoursTrackerApp.GAndroid
             // Each value is URL-encoded so spaces or symbols in a version string cannot break the
             // query.
             uriBuilder.Query = $"package={WebUtility.UrlEncode(appPackage)}" +
-                               $"&app_edition={WebUtility.UrlEncode(AppEditionFormatter.GetAppEdition())}" +
+                               $"&app_edition={WebUtility.UrlEncode(InAppBilling.InAppPurchasesHelper.GetAppEditionString())}" +
                                $"&versioncode={WebUtility.UrlEncode(appVersionCode)}" +
                                $"&android_version={WebUtility.UrlEncode(androidVersion)}" +
                                $"&beta_tester={WebUtility.UrlEncode(isBetatester ? "yes" : "no")}";

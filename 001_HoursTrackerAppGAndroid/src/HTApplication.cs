@@ -9,7 +9,7 @@ using Android.Runtime;
 using Android.Support.V4.App;
 using Android.Support.V4.Content;
 
-using HoursTrackerApp.Data;
+using prinotix.HoursTracker.Csharp.Portable.Data;
 using HoursTrackerApp.GAndroid.Locations;
 
 namespace HoursTrackerApp.GAndroid

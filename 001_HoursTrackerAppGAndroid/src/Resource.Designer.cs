@@ -252,6 +252,36 @@ namespace HoursTrackerApp.GAndroid {
 			
 			private Color() {
 			}
+			
+			public const int TextItems = 2131230781;
+			
+			public const int black = 2131230782;
+			
+			public const int body_background_normal = 2131230783;
+			
+			public const int date_picker_text_color_activated = 2131230784;
+			
+			public const int datetimepicker_date_header_dark = 2131230785;
+			
+			public const int datetimepicker_date_picker_background_dark = 2131230786;
+			
+			public const int earned_purple_text_view = 2131230787;
+			
+			public const int gray = 2131230788;
+			
+			public const int graytouch1 = 2131230789;
+			
+			public const int light_teal = 2131230790;
+			
+			public const int material_grey_600 = 2131230791;
+			
+			public const int normal_text_color = 2131230792;
+			
+			public const int selected_text_color = 2131230793;
+			
+			public const int selected_text_color_dark = 2131230794;
+			
+			public const int time_picker_header_text_color_normal = 2131230795;
 		}
 		
 		public class Dimension {
@@ -946,6 +976,30 @@ namespace HoursTrackerApp.GAndroid {
 			
 			private Drawable() {
 			}
+			
+			public const int GpsIcon = 2130837788;
+			
+			public const int Icon = 2130837789;
+			
+			public const int greenbackdown = 2130837790;
+			
+			public const int ic_error_white_18dp = 2130837791;
+			
+			public const int ic_notification_start = 2130837792;
+			
+			public const int ic_notification_stop = 2130837793;
+			
+			public const int icon_black = 2130837794;
+			
+			public const int offlineBackUp = 2130837795;
+			
+			public const int redbackdown = 2130837796;
+			
+			public const int timepicker_button_darkrfull = 2130837797;
+			
+			public const int timepicker_button_fullrectengle = 2130837798;
+			
+			public const int yellowBackdown = 2130837799;
 		}
 		
 		public class Id {
@@ -2120,6 +2174,512 @@ namespace HoursTrackerApp.GAndroid {
 			
 			private Id() {
 			}
+			
+			public const int AddClockAdjustmentLayout = 2131493446;
+			
+			public const int AdjustmentLinearLayout = 2131493447;
+			
+			public const int BreakAtButton = 2131493448;
+			
+			public const int BreakNowButton = 2131493449;
+			
+			public const int CalendarButtonContainer = 2131493450;
+			
+			public const int CalendarView = 2131493451;
+			
+			public const int ClearButtonContainer = 2131493452;
+			
+			public const int ClockAdjustmentsLayout = 2131493453;
+			
+			public const int ClockInDateButton = 2131493454;
+			
+			public const int ClockInLabel = 2131493455;
+			
+			public const int ClockInMenuItemEdit = 2131493456;
+			
+			public const int ClockInMenuItemUndo = 2131493457;
+			
+			public const int ClockOutDateButton = 2131493458;
+			
+			public const int ClockOutLabel = 2131493459;
+			
+			public const int ClockOutNowButton = 2131493460;
+			
+			public const int CommentTextView = 2131493461;
+			
+			public const int DateTimesTextView = 2131493462;
+			
+			public const int DayOfWeekView = 2131493463;
+			
+			public const int DetailTextSwitcher = 2131493464;
+			
+			public const int DoubleTimeDurationTextView = 2131493465;
+			
+			public const int DoubleTimeEarnedTextView = 2131493466;
+			
+			public const int DoubleTimeHourlyRateTextView = 2131493467;
+			
+			public const int EarningsAmount = 2131493468;
+			
+			public const int EarningsTextView = 2131493469;
+			
+			public const int EditTags_Add = 2131493470;
+			
+			public const int EditTags_TagEditor = 2131493471;
+			
+			public const int EditTags_TagsList = 2131493472;
+			
+			public const int HourlyRateTextView = 2131493473;
+			
+			public const int HoursEditText = 2131493474;
+			
+			public const int JobDetailsScrollview = 2131493475;
+			
+			public const int JobName = 2131493476;
+			
+			public const int JobNameView = 2131493477;
+			
+			public const int JobTypeTextView = 2131493478;
+			
+			public const int MenuItemAmend = 2131493479;
+			
+			public const int MenuItemDelete = 2131493480;
+			
+			public const int MinutesEditText = 2131493481;
+			
+			public const int PauseAtButton = 2131493482;
+			
+			public const int PauseNowButton = 2131493483;
+			
+			public const int ResumeAtButton = 2131493484;
+			
+			public const int ResumeNowButton = 2131493485;
+			
+			public const int SectionHeader_Title = 2131493486;
+			
+			public const int StopClockAtButton = 2131493487;
+			
+			public const int StraightTimeDurationTextView = 2131493488;
+			
+			public const int StraightTimeEarnedTextView = 2131493489;
+			
+			public const int StraightTimeHourlyRateTextView = 2131493490;
+			
+			public const int TagListView = 2131493491;
+			
+			public const int TagsButton = 2131493492;
+			
+			public const int TimeAndAHalfDurationTextView = 2131493493;
+			
+			public const int TimeAndAHalfEarnedTextView = 2131493494;
+			
+			public const int TimeAndAHalfHourlyRateTextView = 2131493495;
+			
+			public const int TimeFlipper = 2131493496;
+			
+			public const int TimeView = 2131493497;
+			
+			public const int TotalDurationTextView = 2131493498;
+			
+			public const int TotalEarnedTextView = 2131493499;
+			
+			public const int UnpauseAtButton = 2131493500;
+			
+			public const int UnpauseNowButton = 2131493501;
+			
+			public const int actionAddEntry = 2131493502;
+			
+			public const int actionCopyJob = 2131493503;
+			
+			public const int actionDeleteJob = 2131493504;
+			
+			public const int actionDeleteOldEntries = 2131493505;
+			
+			public const int actionEditJob = 2131493506;
+			
+			public const int actionSelectAll = 2131493507;
+			
+			public const int action_delete = 2131493508;
+			
+			public const int action_edit = 2131493509;
+			
+			public const int action_export = 2131493510;
+			
+			public const int action_select_all = 2131493511;
+			
+			public const int action_tagger = 2131493512;
+			
+			public const int adViewProvider = 2131493513;
+			
+			public const int adjustmentAmountPer = 2131493514;
+			
+			public const int adjustmentEndButton = 2131493515;
+			
+			public const int adjustmentHeader = 2131493516;
+			
+			public const int adjustmentStartButton = 2131493517;
+			
+			public const int adjustmentTaxable = 2131493518;
+			
+			public const int adjustmentTimeChange = 2131493519;
+			
+			public const int adjustmentType = 2131493520;
+			
+			public const int amount = 2131493521;
+			
+			public const int amountEarned = 2131493522;
+			
+			public const int amountPerLabel = 2131493523;
+			
+			public const int animDayPickerDayOfMonthText = 2131493524;
+			
+			public const int break_button_1 = 2131493525;
+			
+			public const int break_button_2 = 2131493526;
+			
+			public const int break_button_3 = 2131493527;
+			
+			public const int break_button_4 = 2131493528;
+			
+			public const int break_button_5 = 2131493529;
+			
+			public const int break_button_6 = 2131493530;
+			
+			public const int cancel = 2131493531;
+			
+			public const int cancelButton = 2131493532;
+			
+			public const int cancelIcon = 2131493533;
+			
+			public const int clockInDetailRelativeLayout = 2131493534;
+			
+			public const int clockInDetail_textview_1 = 2131493535;
+			
+			public const int clockInDetail_textview_2 = 2131493536;
+			
+			public const int clockInDetail_textview_3 = 2131493537;
+			
+			public const int clockInDetail_textview_4 = 2131493538;
+			
+			public const int clockInDetail_textview_5 = 2131493539;
+			
+			public const int clockInDetail_textview_6 = 2131493540;
+			
+			public const int container = 2131493541;
+			
+			public const int date_animator = 2131493542;
+			
+			public const int datepicker_viewpager = 2131493543;
+			
+			public const int datetimepicker_header = 2131493544;
+			
+			public const int details_textview_1 = 2131493545;
+			
+			public const int details_textview_2 = 2131493546;
+			
+			public const int details_textview_3 = 2131493547;
+			
+			public const int details_textview_4 = 2131493548;
+			
+			public const int details_textview_5 = 2131493549;
+			
+			public const int details_textview_6 = 2131493550;
+			
+			public const int done = 2131493551;
+			
+			public const int doneButton = 2131493552;
+			
+			public const int durationButton = 2131493553;
+			
+			public const int earnedAmount = 2131493554;
+			
+			public const int earnedNote = 2131493555;
+			
+			public const int earnedTaxable = 2131493556;
+			
+			public const int editJobBindTimeEntryMinutesPerDayButton = 2131493557;
+			
+			public const int editJobCorrectedTimeSpinner = 2131493558;
+			
+			public const int editJobHourlyRateEditText = 2131493559;
+			
+			public const int editJobLocationButton = 2131493560;
+			
+			public const int editJobNameEditText = 2131493561;
+			
+			public const int editJobPayDeductionsEditText = 2131493562;
+			
+			public const int editJobRoundTimeSpinner = 2131493563;
+			
+			public const int editJobSetOvertimeButton = 2131493564;
+			
+			public const int editJobSetPayPeriodButton = 2131493565;
+			
+			public const int editJobSetWeeklyOvertimeButton = 2131493566;
+			
+			public const int editJobTagsButton = 2131493567;
+			
+			public const int editJobTaxesEditText = 2131493568;
+			
+			public const int editclockin_clockindetail = 2131493569;
+			
+			public const int editclockin_earnings = 2131493570;
+			
+			public const int editclockin_editcomment = 2131493571;
+			
+			public const int editclockin_hourlyearnings = 2131493572;
+			
+			public const int editclockin_job_container = 2131493573;
+			
+			public const int editclockin_jobname = 2131493574;
+			
+			public const int editclockin_pct_timeperday_progressbar = 2131493575;
+			
+			public const int editclockin_stop_clock = 2131493576;
+			
+			public const int editclockin_stop_clock_image = 2131493577;
+			
+			public const int editclockin_stop_clock_in_future = 2131493578;
+			
+			public const int editclockin_stop_clock_in_future_image = 2131493579;
+			
+			public const int editclockin_stop_clock_in_future_label = 2131493580;
+			
+			public const int editclockin_stop_clock_label = 2131493581;
+			
+			public const int editclockin_timeworked = 2131493582;
+			
+			public const int editlocation_map = 2131493583;
+			
+			public const int editlocation_searchbar = 2131493584;
+			
+			public const int editlocation_searchbutton = 2131493585;
+			
+			public const int editlocation_searchlayout = 2131493586;
+			
+			public const int editlocation_seekbar = 2131493587;
+			
+			public const int entriesListFragment = 2131493588;
+			
+			public const int expensePer = 2131493589;
+			
+			public const int export_data_attachment_spinner = 2131493590;
+			
+			public const int export_data_bg_action_export = 2131493591;
+			
+			public const int export_data_date_range_container = 2131493592;
+			
+			public const int export_data_date_range_spinner = 2131493593;
+			
+			public const int export_data_dates_container = 2131493594;
+			
+			public const int export_data_email_edit_text = 2131493595;
+			
+			public const int export_data_export_selection_or_full_container = 2131493596;
+			
+			public const int export_data_export_selection_or_full_text = 2131493597;
+			
+			public const int export_data_group_by_spinner = 2131493598;
+			
+			public const int export_data_include_comments_cb = 2131493599;
+			
+			public const int export_data_include_earnings_cb = 2131493600;
+			
+			public const int export_data_include_tags_cb = 2131493601;
+			
+			public const int export_data_jobs_dialog_button = 2131493602;
+			
+			public const int export_data_message_body_spinner = 2131493603;
+			
+			public const int export_data_roll_up_by_cb = 2131493604;
+			
+			public const int export_data_spanning_from = 2131493605;
+			
+			public const int export_data_spanning_to = 2131493606;
+			
+			public const int export_data_subject_edit_text = 2131493607;
+			
+			public const int jobCommentsEntry = 2131493608;
+			
+			public const int jobControlsFragment = 2131493609;
+			
+			public const int job_layout_1 = 2131493610;
+			
+			public const int job_layout_2 = 2131493611;
+			
+			public const int job_layout_3 = 2131493612;
+			
+			public const int job_layout_4 = 2131493613;
+			
+			public const int job_layout_5 = 2131493614;
+			
+			public const int job_layout_6 = 2131493615;
+			
+			public const int job_name_textview_1 = 2131493616;
+			
+			public const int job_name_textview_2 = 2131493617;
+			
+			public const int job_name_textview_3 = 2131493618;
+			
+			public const int job_name_textview_4 = 2131493619;
+			
+			public const int job_name_textview_5 = 2131493620;
+			
+			public const int job_name_textview_6 = 2131493621;
+			
+			public const int menu_layer = 2131493622;
+			
+			public const int menu_reset_location = 2131493623;
+			
+			public const int menu_search = 2131493624;
+			
+			public const int menu_tracking_pin = 2131493625;
+			
+			public const int menu_update_crosshair = 2131493626;
+			
+			public const int message = 2131493627;
+			
+			public const int no_thanks = 2131493628;
+			
+			public const int no_thanks_container = 2131493629;
+			
+			public const int note = 2131493630;
+			
+			public const int open_app_layout = 2131493631;
+			
+			public const int pause_button_1 = 2131493632;
+			
+			public const int pause_button_2 = 2131493633;
+			
+			public const int pause_button_3 = 2131493634;
+			
+			public const int pause_button_4 = 2131493635;
+			
+			public const int pause_button_5 = 2131493636;
+			
+			public const int pause_button_6 = 2131493637;
+			
+			public const int personal_upsell_container = 2131493638;
+			
+			public const int personal_upsell_price = 2131493639;
+			
+			public const int personal_upsell_price_container = 2131493640;
+			
+			public const int pickers = 2131493641;
+			
+			public const int positiveAmount = 2131493642;
+			
+			public const int positiveNote = 2131493643;
+			
+			public const int positiveTaxable = 2131493644;
+			
+			public const int positiveTotal = 2131493645;
+			
+			public const int positiveUnits = 2131493646;
+			
+			public const int premium_too_many_jobs_warning = 2131493647;
+			
+			public const int premium_too_many_jobs_warning_text = 2131493648;
+			
+			public const int premium_upsell_container = 2131493649;
+			
+			public const int premium_upsell_price = 2131493650;
+			
+			public const int price = 2131493651;
+			
+			public const int progress_bar_1 = 2131493652;
+			
+			public const int progress_bar_2 = 2131493653;
+			
+			public const int progress_bar_3 = 2131493654;
+			
+			public const int progress_bar_4 = 2131493655;
+			
+			public const int progress_bar_5 = 2131493656;
+			
+			public const int progress_bar_6 = 2131493657;
+			
+			public const int quantity = 2131493658;
+			
+			public const int quantityLabel = 2131493659;
+			
+			public const int recordingnowlongpressmessage = 2131493660;
+			
+			public const int recordingnowlongpressmessage_hidetips = 2131493661;
+			
+			public const int recordingnowlongpressmessage_okay = 2131493662;
+			
+			public const int removeBreakButton = 2131493663;
+			
+			public const int removeButton = 2131493664;
+			
+			public const int selectRowCheckedTextView = 2131493665;
+			
+			public const int start_clock_button_1 = 2131493666;
+			
+			public const int start_clock_button_2 = 2131493667;
+			
+			public const int start_clock_button_3 = 2131493668;
+			
+			public const int start_clock_button_4 = 2131493669;
+			
+			public const int start_clock_button_5 = 2131493670;
+			
+			public const int start_clock_button_6 = 2131493671;
+			
+			public const int stop_clock_button_1 = 2131493672;
+			
+			public const int stop_clock_button_2 = 2131493673;
+			
+			public const int stop_clock_button_3 = 2131493674;
+			
+			public const int stop_clock_button_4 = 2131493675;
+			
+			public const int stop_clock_button_5 = 2131493676;
+			
+			public const int stop_clock_button_6 = 2131493677;
+			
+			public const int summary_rate_1 = 2131493678;
+			
+			public const int summary_rate_1_dollars = 2131493679;
+			
+			public const int summary_rate_1_time = 2131493680;
+			
+			public const int summary_rate_2 = 2131493681;
+			
+			public const int summary_rate_2_dollars = 2131493682;
+			
+			public const int summary_rate_2_time = 2131493683;
+			
+			public const int summary_rate_3 = 2131493684;
+			
+			public const int summary_rate_3_dollars = 2131493685;
+			
+			public const int summary_rate_3_time = 2131493686;
+			
+			public const int summary_total_dollars = 2131493687;
+			
+			public const int summary_total_time = 2131493688;
+			
+			public const int textSwitcher2 = 2131493689;
+			
+			public const int timeDisplayBackground = 2131493690;
+			
+			public const int timeDurationButton = 2131493691;
+			
+			public const int timeNote = 2131493692;
+			
+			public const int timePerDayProgressBar = 2131493693;
+			
+			public const int time_picker_header = 2131493694;
+			
+			public const int time_picker_month = 2131493695;
+			
+			public const int total = 2131493696;
+			
+			public const int tv = 2131493697;
+			
+			public const int x = 2131493698;
 		}
 		
 		public class Integer {
@@ -2350,6 +2910,74 @@ namespace HoursTrackerApp.GAndroid {
 			
 			private Layout() {
 			}
+			
+			public const int AppWidget1x1 = 2130968678;
+			
+			public const int AppWidget1xN = 2130968679;
+			
+			public const int ClockOutNowAccessoryDialog = 2130968680;
+			
+			public const int CustomTitleBarView = 2130968681;
+			
+			public const int DateTimePickerFragment_TimeView = 2130968682;
+			
+			public const int EditClockInView = 2130968683;
+			
+			public const int EditJobActionbarLayout = 2130968684;
+			
+			public const int EditJobActionbarLayout_EditJob = 2130968685;
+			
+			public const int EditJobLayout = 2130968686;
+			
+			public const int EditTags = 2130968687;
+			
+			public const int EditTags_ListFooter = 2130968688;
+			
+			public const int EndBreakAtAccessoryDialog = 2130968689;
+			
+			public const int EndBreakNowAccessoryDialog = 2130968690;
+			
+			public const int SectionHeader = 2130968691;
+			
+			public const int SimpleMultipleChoiceRow = 2130968692;
+			
+			public const int SpinnerCustomTextAppearance = 2130968693;
+			
+			public const int StopClockAtAccessoryDialog = 2130968694;
+			
+			public const int TimeWorkedEntryAdjustmentListItem = 2130968695;
+			
+			public const int TotalListItem = 2130968696;
+			
+			public const int UnpauseAtAccessoryDialog = 2130968697;
+			
+			public const int UnpauseNowAccessoryDialog = 2130968698;
+			
+			public const int activity_edit_location = 2130968699;
+			
+			public const int activity_job_item = 2130968700;
+			
+			public const int adjustment = 2130968701;
+			
+			public const int adjustmenttime = 2130968702;
+			
+			public const int datetimepicker_dialog = 2130968703;
+			
+			public const int editDuration = 2130968704;
+			
+			public const int export_data = 2130968705;
+			
+			public const int job_controls_fragment = 2130968706;
+			
+			public const int unfinished_simpletextview = 2130968707;
+			
+			public const int unfinished_undupecontrol = 2130968708;
+			
+			public const int upsell_dialog = 2130968709;
+			
+			public const int view_clocked_in_job_list_row = 2130968710;
+			
+			public const int SpinnerItem = 2130968711;
 		}
 		
 		public class Menu {
@@ -2394,6 +3022,20 @@ namespace HoursTrackerApp.GAndroid {
 			
 			private Menu() {
 			}
+			
+			public const int editlocation_options_menu = 2131558417;
+			
+			public const int export_data_activity_menu = 2131558418;
+			
+			public const int joblist_clock_in_menu = 2131558419;
+			
+			public const int menu_job_item_items = 2131558420;
+			
+			public const int time_entry_options_actions = 2131558421;
+			
+			public const int time_entry_options_list_fragment = 2131558422;
+			
+			public const int time_worked_entry_detail_menu = 2131558423;
 		}
 		
 		public class Mipmap {
@@ -2410,6 +3052,10 @@ namespace HoursTrackerApp.GAndroid {
 			
 			private Mipmap() {
 			}
+			
+			public const int ic_history_black_48dp = 2130903043;
+			
+			public const int ic_pause_black_48dp = 2130903044;
 		}
 		
 		public class String {
@@ -2526,6 +3172,110 @@ namespace HoursTrackerApp.GAndroid {
 			
 			private String() {
 			}
+			
+			public const int CalendarSyncNotificationChannel = 2131165237;
+			
+			public const int EntriesListFragment_entriesEmptyMessage = 2131165238;
+			
+			public const int JobTitleNotification_deletedDemoJob = 2131165239;
+			
+			public const int LocationArrivalAlarmNotificationChannel = 2131165240;
+			
+			public const int LocationDepartureAlarmNotificationChannel = 2131165241;
+			
+			public const int OtherNotificationChannel = 2131165242;
+			
+			public const int ReportGeneratorNotificationChannel = 2131165243;
+			
+			public const int add = 2131165244;
+			
+			public const int automaticallyUpdatesLocationNoLocationSummary = 2131165245;
+			
+			public const int automaticallyUpdatesLocationSummary = 2131165246;
+			
+			public const int button_no = 2131165247;
+			
+			public const int button_yes = 2131165248;
+			
+			public const int cancel = 2131165249;
+			
+			public const int clock = 2131165250;
+			
+			public const int delete = 2131165251;
+			
+			public const int delete_entry_confirmation_header = 2131165252;
+			
+			public const int delete_entry_confirmation_message = 2131165253;
+			
+			public const int dlg_apply_new_rate_to_last_years_entries_message = 2131165254;
+			
+			public const int dlg_apply_new_rate_to_last_years_entries_title = 2131165255;
+			
+			public const int dlg_button_apply = 2131165256;
+			
+			public const int dlg_button_dont_apply = 2131165257;
+			
+			public const int edit_entry_time_out_of_range = 2131165258;
+			
+			public const int edit_entry_time_prompt = 2131165259;
+			
+			public const int enjoying_hours_tracker = 2131165260;
+			
+			public const int first_3_jobs_are_free_print = 2131165261;
+			
+			public const int free_premium_limit_reached = 2131165262;
+			
+			public const int hourlyRateDisplayFormat = 2131165263;
+			
+			public const int hours_tracker_cloud_plans_uri = 2131165264;
+			
+			public const int hours_tracker_cloud_token_expiration = 2131165265;
+			
+			public const int hours_tracker_cloud_tokens = 2131165266;
+			
+			public const int it_seems_like_you_have_too_many_jobs_for_a_premium_license_premium_is_limited_to_jobs_print = 2131165267;
+			
+			public const int label_enable_tracking_location = 2131165268;
+			
+			public const int location_permissions_required_message = 2131165269;
+			
+			public const int location_permissions_required_title = 2131165270;
+			
+			public const int message_edit_location_are_you_sure_reset = 2131165271;
+			
+			public const int message_edit_location_are_you_sure_stop_tracking = 2131165272;
+			
+			public const int message_edit_location_should_auto_update = 2131165273;
+			
+			public const int metadataJobLocationDisplaySummary = 2131165274;
+			
+			public const int notSetLabel = 2131165275;
+			
+			public const int noteSelected = 2131165276;
+			
+			public const int premium_license = 2131165277;
+			
+			public const int replacementString = 2131165278;
+			
+			public const int test_notification_channel = 2131165279;
+			
+			public const int text_cloudCommunicationFailed = 2131165280;
+			
+			public const int text_invalidLoginCredentials = 2131165281;
+			
+			public const int text_okay = 2131165282;
+			
+			public const int timePerDayFormat = 2131165283;
+			
+			public const int tried_premium = 2131165284;
+			
+			public const int undo_clock_in_warning_message = 2131165285;
+			
+			public const int undo_clock_in_warning_title = 2131165286;
+			
+			public const int toast_job_saved = 2131165287;
+			
+			public const int toast_no_changes_saved = 2131165288;
 		}
 		
 		public class Style {

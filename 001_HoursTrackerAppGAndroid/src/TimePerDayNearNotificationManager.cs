@@ -25,7 +25,7 @@ namespace HoursTrackerApp.GAndroid
 				.PutExtra("JobId", jobId)
 				.PutExtra("jobName", jobName)
 				.PutExtra("timeWorked", Convert.ToDouble(timeWorked))
-				.PutExtra("timeDone", timeDone.ToUnixDateLong());
+				.PutExtra("timeDone", timeDone.ToUnixTimestamp());
 		}
 
 		public override void OnReceive(Context context, Intent intent)
@@ -40,7 +40,7 @@ namespace HoursTrackerApp.GAndroid
 			var jobId = intent.GetIntExtra("JobId", 0);
 			var jobName = intent.GetStringExtra("jobName");
 			var timeWorked = intent.GetDoubleExtra("timeWorked", 0);
-			var sTimeDone = intent.GetDoubleExtra("timeDone", 0).ToUnixDateTime().ToHumanToday();
+			var sTimeDone = DateTimeHelper.DateFromUnixTimestamp(intent.GetDoubleExtra("timeDone", 0)).ToHumanToday();
 			var sTimeWorked = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(Convert.ToDecimal(timeWorked));
 
 			// Near-target ids are 10000000 + jobId, and reached-target ids are 1 + jobId. For job
@@ -50,7 +50,7 @@ namespace HoursTrackerApp.GAndroid
 
 			var pendingIntent = JobItemActivity.CreatePendingIntent(context, jobId, null, null, null, notificationId);
 
-			var notification = new NotificationCompat.Builder(context, NotificationChannels.NearLimitChannelId)
+			var notification = new NotificationCompat.Builder(context, Locations.NotificationManagerUtil.Channels.TimePerDayNear)
 				.SetTicker($"{sTimeWorked}/{sTimeDone} worked for {jobName}")
 				.SetContentTitle($"You've worked {sTimeWorked} today for {jobName}")
 				.SetContentText($"You've worked {sTimeWorked} for {sTimeDone}.")

@@ -45,7 +45,7 @@ namespace HoursTrackerApp.GAndroid
 
 			var pendingIntent = JobItemActivity.CreatePendingIntent(context, jobId, null, null, null, notificationId);
 
-			var notification = new NotificationCompat.Builder(context, NotificationChannels.ReachedTargetChannelId)
+			var notification = new NotificationCompat.Builder(context, Locations.NotificationManagerUtil.Channels.TimePerDayReached)
 				.SetTicker($"Reached {sTimeWorked}/day target for {jobName}")
 				.SetContentTitle($"Reached {sTimeWorked}/day target for {jobName}")
 				.SetContentText($"You've reached your daily target for {jobName}.")

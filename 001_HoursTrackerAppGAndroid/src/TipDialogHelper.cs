@@ -21,13 +21,13 @@ namespace HoursTrackerApp.GAndroid
 			// A tip id of "Export" gives the key "Has User Seen Export Tip". RecordTipAsShown
 			// builds the same key.
 			var hasUserSeenTipKey = $"Has User Seen {tipId} Tip";
-			var hasUserSeenTip = AppServices2.UserSettingsProvider.GetIntValue(hasUserSeenTipKey);
+			var hasUserSeenTip = AppServices2.UserSettingsProvider.GetSettingIntValueForName(hasUserSeenTipKey);
 			// Show returns without waiting for the user, so the tip counts as seen once it is
 			// displayed, even if it is never read.
 			if (hasUserSeenTip == 0)
 			{
 				tipDialogFactory().Show();
-				AppServices2.UserSettingsProvider.SetValue(hasUserSeenTipKey, "1");
+				AppServices2.UserSettingsProvider.WriteSettingWithName(hasUserSeenTipKey, "1");
 			}
 		}
 
@@ -40,7 +40,7 @@ namespace HoursTrackerApp.GAndroid
 		public static void ShowTipOnceAfterTrigger(string triggerId, string tipId, Func<AlertDialog.Builder> tipDialogFactory)
 		{
 			var hasUserSeenTipKey = $"Has User Seen {tipId} Tip";
-			var hasUserSeenTip = AppServices2.UserSettingsProvider.GetIntValue(hasUserSeenTipKey);
+			var hasUserSeenTip = AppServices2.UserSettingsProvider.GetSettingIntValueForName(hasUserSeenTipKey);
 			// This check looks for 1, while ShowTipOnce looks for 0. A stored value other than 0
 			// or 1 hides the tip there but not here.
 			if (hasUserSeenTip == 1)
@@ -50,13 +50,13 @@ namespace HoursTrackerApp.GAndroid
 
 			//Check if the user has reached the correct position in the app to see this tip.
 			var sourceTriggerKey = $"Has {triggerId} Tip Trigger";
-			var hasUserReachedTipTrigger = AppServices2.UserSettingsProvider.GetIntValue(sourceTriggerKey);
+			var hasUserReachedTipTrigger = AppServices2.UserSettingsProvider.GetSettingIntValueForName(sourceTriggerKey);
 			// Until RecordTipTrigger has run for this trigger, nothing is shown and the tip stays
 			// unseen, so a later call can still show it.
 			if (hasUserReachedTipTrigger == 1)
 			{
 				tipDialogFactory().Show();
-				AppServices2.UserSettingsProvider.SetValue(hasUserSeenTipKey, "1");
+				AppServices2.UserSettingsProvider.WriteSettingWithName(hasUserSeenTipKey, "1");
 			}
 		}
 
@@ -66,7 +66,7 @@ namespace HoursTrackerApp.GAndroid
 		public static void RecordTipTrigger(string triggerId)
 		{
 			var sourceTriggerKey = $"Has {triggerId} Tip Trigger";
-			AppServices2.UserSettingsProvider.SetValue(sourceTriggerKey, "1");
+			AppServices2.UserSettingsProvider.WriteSettingWithName(sourceTriggerKey, "1");
 		}
 
 		/// <summary>
@@ -76,7 +76,7 @@ namespace HoursTrackerApp.GAndroid
 		public static void RecordTipAsShown(string tipId)
 		{
 			var hasUserSeenTipKey = $"Has User Seen {tipId} Tip";
-			AppServices2.UserSettingsProvider.SetValue(hasUserSeenTipKey, "1");
+			AppServices2.UserSettingsProvider.WriteSettingWithName(hasUserSeenTipKey, "1");
 		}
 	}
 }

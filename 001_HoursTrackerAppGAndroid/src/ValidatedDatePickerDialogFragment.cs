@@ -13,7 +13,7 @@ namespace HoursTrackerApp.GAndroid
 	/// reached only from OnDismiss with an in-range date. The host activity must implement
 	/// IValidatedDatePickerController.
 	/// </summary>
-	public class ValidatedDatePickerDialogFragment : com.android.datetimepicker.date.DatePickerDialog
+	public class ValidatedDatePickerDialogFragment : HoursTrackerApp.GAndroid.DateTimePicker.DateTimePickerDialog
 	{
 		private IValidatedDatePickerController _ValidatedDatePickerController;
 		private string _DismissWithInvalidSelectionMessage;
@@ -62,9 +62,9 @@ namespace HoursTrackerApp.GAndroid
 			if (!IsValidSelection(selection))
 			{
 				var minimumDateTimeValue = _ValidatedDatePickerController.GetMinimumDateTime(this);
-				var minimumDateTime = minimumDateTimeValue.Apply(p => p.ToLocalDate());
+				var minimumDateTime = minimumDateTimeValue.SelectOrDefault(p => p.ToLocalTimeFast());
 				var maximumDateTimeValue = _ValidatedDatePickerController.GetMaximumDateTime(this);
-				var maximumDateTime = maximumDateTimeValue.Apply(p => p.ToLocalDate());
+				var maximumDateTime = maximumDateTimeValue.SelectOrDefault(p => p.ToLocalTimeFast());
 
 				var message = _PromptMessage;
 				if (minimumDateTime.HasValue)
@@ -102,12 +102,12 @@ namespace HoursTrackerApp.GAndroid
 				_DismissWithInvalidSelectionMessage = savedInstanceState.GetString("dismissWithInvalidSelectionMessage");
 				_PromptMessage = savedInstanceState.GetString("promptMessage");
 				// A restored selection takes the place of the controller's default.
-				_SelectionTime = savedInstanceState.GetDouble("selectionTime").ToUnixDateTime().ToCalendarDate();
+				_SelectionTime = DateTimeHelper.DateFromUnixTimestamp(savedInstanceState.GetDouble("selectionTime")).JustLocalDate();
 				DialogFragmentTag = savedInstanceState.GetInt("DialogFragmentTag");
 			}
 			else
 			{
-				_SelectionTime = _ValidatedDatePickerController.GetDefaultDateForDatePicker(this).ToCalendarDate();
+				_SelectionTime = _ValidatedDatePickerController.GetDefaultDateForDatePicker(this).JustLocalDate();
 			}
 
 			// This must run before base.OnCreateView so the picker opens on the selection.
@@ -121,7 +121,7 @@ namespace HoursTrackerApp.GAndroid
 			base.OnSaveInstanceState(outState);
 			outState.PutString("dismissWithInvalidSelectionMessage", _DismissWithInvalidSelectionMessage);
 			outState.PutString("promptMessage", _PromptMessage);
-			outState.PutDouble("selectionTime", _SelectionTime.ToUnixDateLong());
+			outState.PutDouble("selectionTime", _SelectionTime.ToUnixTimestamp());
 			outState.PutInt("DialogFragmentTag", DialogFragmentTag);
 		}
 
@@ -144,8 +144,8 @@ namespace HoursTrackerApp.GAndroid
 		private bool IsValidSelection(DateTime selection)
 		{
 			// Limits are reduced to local dates, so only the calendar day is compared.
-			var minimum = _ValidatedDatePickerController.GetMinimumDateTime(this).Apply(s => s.ToLocalDate());
-			var maximum = _ValidatedDatePickerController.GetMaximumDateTime(this).Apply(s => s.ToLocalDate());
+			var minimum = _ValidatedDatePickerController.GetMinimumDateTime(this).SelectOrDefault(s => s.ToLocalTimeFast());
+			var maximum = _ValidatedDatePickerController.GetMaximumDateTime(this).SelectOrDefault(s => s.ToLocalTimeFast());
 
 			return selection.IsInRange(minimum, maximum, true);
 		}

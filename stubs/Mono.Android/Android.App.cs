@@ -36,6 +36,9 @@ namespace Android.App {
 		/// <summary>The application object created last in the process.</summary>
 		public static Context Context => current;
 
+		/// <summary>Work posted here runs on the thread pool.</summary>
+		public static System.Threading.SynchronizationContext SynchronizationContext { get; } = new System.Threading.SynchronizationContext ();
+
 		public virtual void OnCreate ()
 		{
 		}
@@ -84,6 +87,10 @@ namespace Android.App {
 		public bool IsFinishing { get; private set; }
 
 		public bool IsDestroyed { get; private set; }
+
+		public bool IsResumed { get; private set; }
+
+		public bool IsStarted { get; private set; }
 
 		public virtual FragmentManager FragmentManager => fragmentManager;
 
@@ -162,6 +169,10 @@ namespace Android.App {
 		{
 		}
 
+		protected virtual void OnPostCreate (Bundle savedInstanceState)
+		{
+		}
+
 		protected virtual void OnStart ()
 		{
 		}
@@ -226,17 +237,76 @@ namespace Android.App {
 		}
 
 		// The calls Android makes into an activity, for whoever plays Android's part.
-		public void PerformCreate (Bundle savedInstanceState) => OnCreate (savedInstanceState);
-		public void PerformStart () => OnStart ();
+		public void PerformCreate (Bundle savedInstanceState)
+		{
+			OnCreate (savedInstanceState);
+			OnPostCreate (savedInstanceState);
+		}
+
+		public void PerformStart ()
+		{
+			OnStart ();
+			IsStarted = true;
+			foreach (var fragment in fragmentManager.Fragments)
+				fragment.OnStart ();
+		}
+
 		public void PerformRestart () => OnRestart ();
-		public void PerformResume () => OnResume ();
-		public void PerformPause () => OnPause ();
-		public void PerformStop () => OnStop ();
-		public void PerformDestroy () => OnDestroy ();
+		public void PerformResume ()
+		{
+			OnResume ();
+			IsResumed = true;
+			foreach (var fragment in fragmentManager.Fragments)
+				fragment.OnResume ();
+		}
+
+		public void PerformPause ()
+		{
+			foreach (var fragment in fragmentManager.Fragments)
+				fragment.OnPause ();
+			IsResumed = false;
+			OnPause ();
+		}
+		public void PerformStop ()
+		{
+			foreach (var fragment in fragmentManager.Fragments)
+				fragment.OnStop ();
+			IsStarted = false;
+			OnStop ();
+		}
+
+		public void PerformDestroy ()
+		{
+			foreach (var fragment in fragmentManager.Fragments)
+				fragmentManager.Remove (fragment);
+			OnDestroy ();
+		}
 		public void PerformActivityResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
 	}
 
+	[Flags]
+	public enum ActionBarDisplayOptions {
+		UseLogo = 1,
+		ShowHome = 2,
+		HomeAsUp = 4,
+		ShowTitle = 8,
+		ShowCustom = 16,
+	}
+
 	public partial class ActionBar : Java.Lang.Object {
+		public ActionBarDisplayOptions DisplayOptions { get; private set; }
+		public View CustomView { get; private set; }
+		public void SetDisplayOptions (ActionBarDisplayOptions options, ActionBarDisplayOptions mask) => DisplayOptions = (DisplayOptions & ~mask) | (options & mask);
+		public void SetCustomView (View view) => CustomView = view;
+		public void SetCustomView (View view, LayoutParams layoutParams) => CustomView = view;
+		public void SetCustomView (int resId) {}
+
+		public new partial class LayoutParams : ViewGroup.MarginLayoutParams {
+			public LayoutParams (int width, int height) : base (width, height)
+			{
+			}
+		}
+
 		public bool Visible { get; private set; } = true;
 		public string Title { get; set; }
 		public string Subtitle { get; set; }
@@ -348,6 +418,11 @@ namespace Android.App {
 
 		public int BackStackEntryCount => 0;
 
+		readonly List<Fragment> added = new List<Fragment> ();
+
+		internal IList<Fragment> Fragments => added.ToArray ();
+
+		/// <summary>Attaches the fragment and runs its creation at once, then brings it to the activity's state.</summary>
 		internal void Add (int containerViewId, Fragment fragment, string tag)
 		{
 			fragment.Attach (activity, this, tag, containerViewId);
@@ -355,6 +430,12 @@ namespace Android.App {
 				byTag [tag] = fragment;
 			if (containerViewId != 0)
 				byId [containerViewId] = fragment;
+			added.Add (fragment);
+			fragment.PerformCreate (containerViewId == 0 ? null : activity.FindViewById<ViewGroup> (containerViewId));
+			if (activity.IsStarted)
+				fragment.OnStart ();
+			if (activity.IsResumed)
+				fragment.OnResume ();
 		}
 
 		internal void Remove (Fragment fragment)
@@ -363,6 +444,8 @@ namespace Android.App {
 				byTag.Remove (fragment.Tag);
 			if (fragment.Id != 0)
 				byId.Remove (fragment.Id);
+			if (added.Remove (fragment))
+				fragment.PerformDestroy ();
 		}
 	}
 
@@ -434,6 +517,8 @@ namespace Android.App {
 
 		public bool IsVisible => IsAdded;
 
+		public bool IsResumed => Activity?.IsResumed ?? false;
+
 		public bool IsDetached => Activity == null;
 
 		public bool RetainInstance { get; set; }
@@ -444,7 +529,7 @@ namespace Android.App {
 
 		public int TargetRequestCode { get; private set; }
 
-		public View View { get; private set; }
+		public View View { get; protected set; }
 
 		public Android.Content.Res.Resources Resources => Activity?.Resources;
 
@@ -454,6 +539,28 @@ namespace Android.App {
 			FragmentManager = manager;
 			Tag = tag;
 			Id = id;
+		}
+
+		internal virtual void PerformCreate (ViewGroup container)
+		{
+			OnAttach (Activity);
+			OnAttach ((Context) Activity);
+			OnCreate (null);
+			View = OnCreateView (Activity.LayoutInflater, container, null);
+			if (View != null) {
+				container?.AddView (View);
+				OnViewCreated (View, null);
+			}
+			OnActivityCreated (null);
+		}
+
+		internal void PerformDestroy ()
+		{
+			if (View != null)
+				OnDestroyView ();
+			OnDestroy ();
+			OnDetach ();
+			Activity = null;
 		}
 
 		public string GetString (int resId) => resId.ToString ();
@@ -554,21 +661,38 @@ namespace Android.App {
 		{
 		}
 
-		public IListAdapter ListAdapter { get; set; }
+		IListAdapter listAdapter;
+
+		public IListAdapter ListAdapter {
+			get => listAdapter;
+			set {
+				listAdapter = value;
+				if (ListView != null)
+					ListView.Adapter = value;
+			}
+		}
 
 		public ListView ListView { get; private set; }
+
+		public bool ListShown { get; private set; } = true;
+
+		public string EmptyText { get; private set; }
+
+		/// <summary>The fragment's view is a plain list; a tapped row reaches OnListItemClick.</summary>
+		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+		{
+			ListView = new ListView (Activity) { Adapter = listAdapter };
+			ListView.ItemClick += (sender, e) => OnListItemClick (ListView, e.View, e.Position, e.Id);
+			return ListView;
+		}
 
 		public virtual void OnListItemClick (ListView l, View v, int position, long id)
 		{
 		}
 
-		public void SetListShown (bool shown)
-		{
-		}
+		public void SetListShown (bool shown) => ListShown = shown;
 
-		public void SetEmptyText (string text)
-		{
-		}
+		public void SetEmptyText (string text) => EmptyText = text;
 	}
 
 	public partial class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener {
@@ -581,6 +705,25 @@ namespace Android.App {
 		}
 
 		public Dialog Dialog { get; private set; }
+
+		internal override void PerformCreate (ViewGroup container)
+		{
+			if (!ShowsDialog) {
+				base.PerformCreate (container);
+				return;
+			}
+			OnAttach (Activity);
+			OnAttach ((Context) Activity);
+			OnCreate (null);
+			Dialog = OnCreateDialog (null);
+			if (Dialog == null) {
+				View = OnCreateView (Activity.LayoutInflater, null, null);
+				if (View != null)
+					OnViewCreated (View, null);
+			}
+			OnActivityCreated (null);
+			Dialog?.Show ();
+		}
 
 		public bool Cancelable { get; set; } = true;
 
@@ -948,6 +1091,30 @@ namespace Android.App {
 		}
 	}
 
+	/// <summary>Keeps the intents added to it; the pending intent opens the last of them.</summary>
+	public sealed partial class TaskStackBuilder : Java.Lang.Object {
+		readonly Context context;
+		readonly List<Intent> intents = new List<Intent> ();
+
+		TaskStackBuilder (Context context)
+		{
+			this.context = context;
+		}
+
+		public static TaskStackBuilder Create (Context context) => new TaskStackBuilder (context);
+
+		public int IntentCount => intents.Count;
+
+		public TaskStackBuilder AddNextIntent (Intent nextIntent)
+		{
+			intents.Add (nextIntent);
+			return this;
+		}
+
+		public PendingIntent GetPendingIntent (int requestCode, PendingIntentFlags flags) =>
+			PendingIntent.GetActivity (context, requestCode, intents.Count == 0 ? null : intents [intents.Count - 1], flags);
+	}
+
 	public enum AlarmType {
 		RtcWakeup = 0,
 		Rtc = 1,
@@ -1004,6 +1171,7 @@ namespace Android.App {
 		public string TaskAffinity { get; set; }
 		public string Theme { get; set; }
 		public SoftInput WindowSoftInputMode { get; set; }
+		public UiOptions UiOptions { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Assembly | AttributeTargets.Class, AllowMultiple = false)]

@@ -20,6 +20,7 @@ namespace Android.Content.PM {
 		Signatures = 64,
 		MetaData = 128,
 		Permissions = 4096,
+		MatchDefaultOnly = 65536,
 	}
 
 	[Flags]
@@ -65,6 +66,21 @@ namespace Android.Content.PM {
 		TypeSpecialUse = 1073741824,
 	}
 
+	[Flags]
+	public enum UiOptions {
+		None = 0,
+		SplitActionBarWhenNarrow = 1,
+	}
+
+	public partial class ResolveInfo : Java.Lang.Object {
+		public ActivityInfo ActivityInfo { get; set; }
+	}
+
+	public partial class ActivityInfo : Java.Lang.Object {
+		public string PackageName { get; set; }
+		public string Name { get; set; }
+	}
+
 	public partial class PackageInfo : Java.Lang.Object {
 		public string PackageName { get; set; }
 		public string VersionName { get; set; }
@@ -82,6 +98,8 @@ namespace Android.Content.PM {
 		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) => null;
 
 		public virtual Intent GetLaunchIntentForPackage (string packageName) => null;
+
+		public virtual System.Collections.Generic.IList<ResolveInfo> QueryIntentActivities (Intent intent, PackageInfoFlags flags) => new System.Collections.Generic.List<ResolveInfo> ();
 
 		public virtual bool HasSystemFeature (string name) => false;
 

@@ -19,6 +19,12 @@ namespace Android.Content.Res {
 
 		public string [] GetStringArray (int id) => new string [0];
 
+		public int GetIdentifier (string name, string defType, string defPackage) => 0;
+
+		public string GetResourceEntryName (int resid) => resid.ToString ();
+
+		public ColorStateList GetColorStateList (int id) => new ColorStateList ();
+
 		public int [] GetIntArray (int id) => new int [0];
 
 		public string GetQuantityString (int id, int quantity) => id.ToString ();
@@ -109,5 +115,12 @@ namespace Android.Content.Res {
 		Random = 1,
 		Streaming = 2,
 		Buffer = 3,
+	}
+}
+
+namespace Android.Content.Res {
+
+	public partial class ColorStateList : Java.Lang.Object {
+		public static ColorStateList ValueOf (Android.Graphics.Color color) => new ColorStateList ();
 	}
 }

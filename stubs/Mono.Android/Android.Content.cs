@@ -175,6 +175,21 @@ namespace Android.Content {
 
 		public virtual Permission CheckSelfPermission (string permission) => Permission.Denied;
 
+		/// <summary>The folder that stands for the app's private files; set by whoever plays Android's part.</summary>
+		public static string FilesDirectory { get; set; } = System.IO.Path.Combine (System.IO.Path.GetTempPath (), "app-files");
+
+		public virtual System.IO.Stream OpenFileOutput (string name, FileCreationMode mode)
+		{
+			System.IO.Directory.CreateDirectory (FilesDirectory);
+			return new System.IO.FileStream (System.IO.Path.Combine (FilesDirectory, name), mode == FileCreationMode.Append ? System.IO.FileMode.Append : System.IO.FileMode.Create);
+		}
+
+		public virtual Java.IO.File GetFileStreamPath (string name) => new Java.IO.File (System.IO.Path.Combine (FilesDirectory, name));
+
+		public virtual void GrantUriPermission (string toPackage, Android.Net.Uri uri, ActivityFlags modeFlags)
+		{
+		}
+
 		public Res.TypedArray ObtainStyledAttributes (int [] attrs) => new Res.TypedArray ();
 	}
 
@@ -208,6 +223,12 @@ namespace Android.Content {
 			Type = cls;
 		}
 
+		public ComponentName (Context pkg, string cls)
+		{
+			PackageName = pkg?.PackageName;
+			ClassName = cls;
+		}
+
 		public ComponentName (string pkg, string cls)
 		{
 			PackageName = pkg;
@@ -224,6 +245,7 @@ namespace Android.Content {
 
 	public partial class Intent : Java.Lang.Object {
 		public const string ActionView = "android.intent.action.VIEW";
+		public const string ActionSync = "android.intent.action.SYNC";
 		public const string ActionSend = "android.intent.action.SEND";
 		public const string ActionSendMultiple = "android.intent.action.SEND_MULTIPLE";
 		public const string ActionMain = "android.intent.action.MAIN";
@@ -352,6 +374,10 @@ namespace Android.Content {
 
 		public int [] GetIntArrayExtra (string name) => extras?.GetIntArray (name);
 
+		public double [] GetDoubleArrayExtra (string name) => extras?.GetDoubleArray (name);
+
+		public Intent PutExtra (string name, double [] value) { EnsureExtras ().PutDoubleArray (name, value); return this; }
+
 		public long GetLongExtra (string name, long defaultValue) => extras == null ? defaultValue : extras.GetLong (name, defaultValue);
 
 		public bool GetBooleanExtra (string name, bool defaultValue) => extras == null ? defaultValue : extras.GetBoolean (name, defaultValue);
@@ -369,6 +395,19 @@ namespace Android.Content {
 		public static Intent CreateChooser (Intent target, string title) => new Intent (target);
 
 		public override string ToString () => $"Intent {{ act={Action} cmp={Component?.ClassName} }}";
+	}
+
+	public partial class IntentSender : Java.Lang.Object {
+	}
+
+	public partial class ActivityNotFoundException : Exception {
+		public ActivityNotFoundException ()
+		{
+		}
+
+		public ActivityNotFoundException (string message) : base (message)
+		{
+		}
 	}
 
 	public partial class IntentFilter : Java.Lang.Object {
@@ -583,6 +622,9 @@ namespace Android.Content {
 
 			public ISharedPreferencesEditor Remove (string key) => Put (key, null);
 		}
+	}
+
+	public abstract partial class ContentProvider : Java.Lang.Object {
 	}
 
 	public partial class ContentResolver : Java.Lang.Object {

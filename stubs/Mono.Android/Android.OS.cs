@@ -190,6 +190,10 @@ namespace Android.OS {
 	public partial interface IBinder : IJavaObject {
 	}
 
+	public partial interface IInterface : IJavaObject {
+		IBinder AsBinder ();
+	}
+
 	public partial class Binder : Java.Lang.Object, IBinder {
 		public Binder ()
 		{
@@ -244,6 +248,23 @@ namespace Android.OS {
 		public void RemoveCallbacksAndMessages (Java.Lang.Object token)
 		{
 		}
+	}
+
+	/// <summary>There is no vibrator: vibrations are counted and nothing moves.</summary>
+	public partial class Vibrator : Java.Lang.Object {
+		public int VibrationCount { get; private set; }
+
+		public bool HasVibrator => false;
+
+		public void Vibrate (long milliseconds) => VibrationCount++;
+	}
+
+	/// <summary>There is no external storage: it reports itself removed.</summary>
+	public partial class Environment : Java.Lang.Object {
+		public const string MediaMounted = "mounted";
+		public const string MediaRemoved = "removed";
+
+		public static string ExternalStorageState => MediaRemoved;
 	}
 
 	public partial class CancellationSignal : Java.Lang.Object {

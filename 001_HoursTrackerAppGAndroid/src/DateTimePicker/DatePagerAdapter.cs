@@ -82,7 +82,7 @@ namespace HoursTrackerApp.GAndroid.DateTimePicker
 			clearButtonContainer.Click += OnModeButtonClicked;
 			calendarButtonContainer.Click -= OnModeButtonClicked;
 
-			timeView.Text = DateFormatter.ToShortTimeString(date);
+			timeView.Text = DateTimeExtensions.ToLocalShortTimeString(date);
 			dayOfWeekView.Text = DateTimeFormatInfo.CurrentInfo.GetAbbreviatedDayName(date.DayOfWeek);
 
 			calendarButtonContainer.Visibility = ViewStates.Gone;
@@ -96,7 +96,7 @@ namespace HoursTrackerApp.GAndroid.DateTimePicker
 			// reused view.
 			var view = inflater.Inflate(Resource.Layout.DateTimePickerFragment_TimeView, null);
 			
-			if (_mode == DatePagerAdapterDisplayMode.Clock)
+			if (_mode == DatePagerAdapterDisplayMode.Time)
 				InitializeClockView(view, _dates[position]);
 			else
 				InitializeCalendarView(view, _dates[position]);

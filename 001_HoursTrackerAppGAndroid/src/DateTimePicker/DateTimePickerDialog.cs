@@ -272,7 +272,7 @@ namespace HoursTrackerApp.GAndroid.DateTimePicker
         {
             // The date is converted to local time before it is split into calendar fields. Only
             // hour and minute go to the dial's start values.
-            dateTime = Payload.LocalTimeConverter.ToLocalDate(dateTime);
+            dateTime = DateTimeKindExtensions.ToLocalTimeFast(dateTime);
             mCalendarDateAndTime.Set(CalendarField.Year, dateTime.Year);
             mCalendarDateAndTime.Set(CalendarField.Month, dateTime.Month - 1);
             mCalendarDateAndTime.Set(CalendarField.DayOfMonth, dateTime.Day);

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 using prinotix.HoursTracker.Csharp.Portable.Business;
 
-using HoursTrackerApp.Facade;
-using HoursTrackerApp.Facade.Dto;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 
 namespace HoursTrackerApp.GAndroid.DateTimePicker {
 	

@@ -23,7 +23,7 @@ namespace HoursTrackerApp.GAndroid.Entries
             get
             {
                 var bytes = _bundle.GetByteArray("Adjustments");
-                var list = new List<TimeAdjustment>(_formatter.Decode(bytes, null));
+                var list = new List<TimeAdjustment>(_formatter.AdjustmentsFromData(bytes, null));
 
                 // A decoded start or end equal to timestamp 0 is treated as unset and returned as
                 // null. A real time at that instant would also read back as null.
@@ -40,7 +40,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 
                 return list;
             }
-            set { _bundle.PutByteArray("Adjustments", _formatter.Encode(value.ToArray())); }
+            set { _bundle.PutByteArray("Adjustments", _formatter.SerializeAdjustmentsToBinary(value.ToArray())); }
         }
     }
 }

@@ -35,7 +35,7 @@ namespace HoursTrackerApp.GAndroid.Entries
             // Each read builds a new set, so changes to the returned set are not stored. Assign
             // the property to save them.
             get { return new HashSet<string>(_bundle.GetStringArray("TagNames")); }
-            set { _bundle.PutStringArray("TagNames", ArrayHelper.WrapSequence(value).ToArray()); }
+            set { _bundle.PutStringArray("TagNames", EnumerableExtensions.NullToEmpty(value).ToArray()); }
         }
 
         public string Comment
@@ -48,7 +48,7 @@ namespace HoursTrackerApp.GAndroid.Entries
         {
             // Stored as a JavaScript timestamp, e.g. 0 is 1970-01-01 UTC. It is converted to local
             // time on read.
-            get { return LocalTimeConverter.ToLocalDate(_bundle.GetDouble("StartTime").FromJavascriptTimestamp()); }
+            get { return DateTimeKindExtensions.ToLocalTimeFast(_bundle.GetDouble("StartTime").FromJavascriptTimestamp()); }
             set { _bundle.PutDouble("StartTime", value.ToJavascriptTimestamp()); }
         }
 
@@ -60,7 +60,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 
         public DateTime EndTime
         {
-            get { return LocalTimeConverter.ToLocalDate(_bundle.GetDouble("EndTime").FromJavascriptTimestamp()); }
+            get { return DateTimeKindExtensions.ToLocalTimeFast(_bundle.GetDouble("EndTime").FromJavascriptTimestamp()); }
             set { _bundle.PutDouble("EndTime", value.ToJavascriptTimestamp()); }
         }
 

@@ -37,13 +37,13 @@ namespace HoursTrackerApp.GAndroid.Entries
 		{
 			// The static field lets a new instance unregister the previous one from the message
 			// bus, so only the latest instance receives save notifications.
-			MessageBus<AppScope>.Default2.Unregister(_lastInstance);
+			NotificationCenter<AppScope>.DefaultCenter.RemoveSticky(_lastInstance);
 			_lastInstance = this;
 		}
 
 		public EntriesListFragment()
 		{
-			MessageBus<AppScope>.Default2.Unregister(_lastInstance);
+			NotificationCenter<AppScope>.DefaultCenter.RemoveSticky(_lastInstance);
 			_lastInstance = this;
 		}
 
@@ -74,9 +74,9 @@ namespace HoursTrackerApp.GAndroid.Entries
 		{
 			return new UserAndSystemTagSet(
 				new TagSet(
-					tags: new HashSet<string>(_tags.Value),
-					personTags: new HashSet<string>(),
-					organizationTags: new HashSet<string>()));
+					new HashSet<string>(_tags.Value),
+					new HashSet<string>(),
+					new HashSet<string>()));
 		}
 
 		public void SetSelectedTags(HashSet<string> selectedTags, HashSet<string> selectedSystemTags_discarded)
@@ -86,17 +86,17 @@ namespace HoursTrackerApp.GAndroid.Entries
 				// The subscription is dropped while each entry is saved so the saves do not
 				// trigger a reload per entry. ResetData below also runs when no tags were chosen,
 				// refreshing the tag cache either way.
-				MessageBus<AppScope>.Default2.Unsubscribe(this);
+				NotificationCenter<AppScope>.DefaultCenter.Unsubscribe(this);
 				foreach (var selectedEntry in _selectedEntries)
 				{
-					var timeEntry = SharedTimeEntryFacade.SharedInstance.GetTimeEntry(selectedEntry.TimeWorkedEntryView.TimeWorkedEntryId);
+					var timeEntry = SharedTimeEntryFacade.SharedInstance.GetTimeWorkedEntry(selectedEntry.TimeWorkedEntryView.TimeWorkedEntryId);
 					if (timeEntry.TagNames == null)
 						timeEntry.TagNames = new HashSet<string>();
-					CollectionExtensions.AddAll(timeEntry.TagNames, selectedTags);
-					SharedTimeEntryFacade.SharedInstance.AddOrUpdateTimeEntry(timeEntry);
+					CollectionExtensions2.AddRange(timeEntry.TagNames, selectedTags);
+					SharedTimeEntryFacade.SharedInstance.SaveEntry(timeEntry);
 				}
-				MessageBus<AppScope>.Default2.Subscribe(this, OnSaveOperationCompleted);
-				Toast.MakeText(Activity, String.Format(StringTable.GetText(23264), _selectedEntries.Count, PluralFormatter.Format2(StringTable.GetText(19775), _selectedEntries.Count, StringTable.GetText(19786))), ToastLength.Short).Show();
+				NotificationCenter<AppScope>.DefaultCenter.SubscribeToPosted(this, OnSaveOperationCompleted);
+				Toast.MakeText(Activity, String.Format(StringTable.GetText(23264), _selectedEntries.Count, StringExtensions.Pluralize(StringTable.GetText(19775), _selectedEntries.Count, StringTable.GetText(19786))), ToastLength.Short).Show();
 			}
 			ResetData();
 			FinishActionMode();
@@ -201,9 +201,9 @@ namespace HoursTrackerApp.GAndroid.Entries
 			FlurryAgent.LogEvent(StringTable.GetText(19396), new KeyValuePair<string, string>(StringTable.GetText(4960), StringTable.GetText(39760)));
 			Task.Run(() =>
 			{
-				MessageBus<AppScope>.Default2.Unregister(this);
+				NotificationCenter<AppScope>.DefaultCenter.RemoveSticky(this);
 				SharedTimeEntryFacade.SharedInstance.DeleteTimeEntries(timeWorkedEntryUiViews.Select(x => x.TimeWorkedEntryView));
-				MessageBus<AppScope>.Default2.Subscribe(this, OnSaveOperationCompleted);
+				NotificationCenter<AppScope>.DefaultCenter.SubscribeToPosted(this, OnSaveOperationCompleted);
 				Activity.RunOnUiThread(() =>
 				{
 					// Finish the action mode so it doesn't highlight some of the list items when the list gets refreshed
@@ -214,7 +214,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 			});
 		}
 
-		void OnSaveOperationCompleted(object sender, MessageArgs<AppScope> args)
+		void OnSaveOperationCompleted(object sender, NotificationCenterEventArgs<AppScope> args)
 		{
 			lock (_syncObject)
 			{
@@ -233,8 +233,8 @@ namespace HoursTrackerApp.GAndroid.Entries
 			base.OnCreate(savedInstanceState);
 			// The host activity must implement IEntriesListFragmentController or this cast throws.
 			_controller = (IEntriesListFragmentController)Activity;
-			MessageBus<AppScope>.Default2.Unregister(this);
-			MessageBus<AppScope>.Default2.Subscribe(this, OnSaveOperationCompleted);
+			NotificationCenter<AppScope>.DefaultCenter.RemoveSticky(this);
+			NotificationCenter<AppScope>.DefaultCenter.SubscribeToPosted(this, OnSaveOperationCompleted);
 			ResetData();
 
 			// See if data was saved indicating time entries were selected
@@ -266,7 +266,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 		{
 			// PublicationOnly lets concurrent first reads each run the query, and the first result
 			// wins. Replacing the Lazy discards any cached tag list.
-			_tags = new Lazy<string[]>(() => AppContext.SharedDataManager.GetTimeEntryTagNamesInUse(), LazyThreadSafetyMode.PublicationOnly); // This can take a little bit of time
+			_tags = new Lazy<string[]>(() => AppContext.SharedDataManager.GetEntryTagNames(), LazyThreadSafetyMode.PublicationOnly); // This can take a little bit of time
 		}
 
 		public override void OnViewCreated(View view, Android.OS.Bundle savedInstanceState)
@@ -346,14 +346,14 @@ namespace HoursTrackerApp.GAndroid.Entries
 					// calling this for that reason.
 					if (_selectedEntries.Count > 0)
 					{
-						reloadOperation.MarkAsFinished();
+						reloadOperation.CancellationToken = new CancellationToken(true);
 						return;
 					}
 					// Pending reloads are cancelled before the new one is queued, so only the
 					// latest reload reaches the adapter.
 					_entriesSummarizingAdapter.NotifyDataSetInvalidated();
-					_saveOperationQueue.CancelOperations();
-					var unused = _saveOperationQueue.EnqueueOperation(reloadOperation);
+					_saveOperationQueue.CancelPending();
+					var unused = _saveOperationQueue.Enqueue(reloadOperation);
 				}
 			}
 		}
@@ -453,6 +453,18 @@ namespace HoursTrackerApp.GAndroid.Entries
 			base.OnSaveInstanceState(outState);
 		}
 
+		/// <summary>
+		/// Checks every row that holds an entry, which selects all the entries the list shows.
+		/// </summary>
+		private void SelectAll(SummarizingEntriesListAdapter<EntriesListAdapter, TimeWorkedEntryUiView> adapter)
+		{
+			for (var i = 0; i < adapter.Count; i++)
+			{
+				if (adapter[i] != null)
+					ListView.SetItemChecked(i, true);
+			}
+		}
+
 		private void UpdateActionModeSubtitle(ActionMode mode)
 		{
 			if (_selectedEntries == null)
@@ -466,7 +478,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 				mode.Subtitle = null;
 				return;
 			}
-			mode.Subtitle = String.Format(StringTable.GetText(39937), selectedCount, PluralFormatter.Format2(StringTable.GetText(19775), selectedCount, StringTable.GetText(19786)));
+			mode.Subtitle = String.Format(StringTable.GetText(39937), selectedCount, StringExtensions.Pluralize(StringTable.GetText(19775), selectedCount, StringTable.GetText(19786)));
 		}
 	}
 }

@@ -1,5 +1,5 @@
 using System;
-using HoursTrackerApp.GAndroid.Entities;
+using prinotix.HoursTracker.Csharp.Portable.Business;
 
 namespace HoursTrackerApp.GAndroid.Entries
 {
@@ -45,15 +45,15 @@ namespace HoursTrackerApp.GAndroid.Entries
 			// Totals are summed exactly and then formatted once. For example, 7.5 + 1.25 + 0 hours
 			// gives one string for 8.75 rather than a sum of separately formatted parts.
 			this.FormattedTotalHours = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration (entriesSummary.StraightTimeHours + entriesSummary.TimeAndAHalfHours + entriesSummary.DoubleTimeHours);
-			this.FormattedTotalEarnings = Payload.AppServices.CurrencyFormatter.Format (entriesSummary.StraightTimeEarnings + entriesSummary.TimeAndAHalfEarnings + entriesSummary.DoubleTimeEarnings);
+			this.FormattedTotalEarnings = AppServices.SharedInstance.FormatMoney(entriesSummary.StraightTimeEarnings + entriesSummary.TimeAndAHalfEarnings + entriesSummary.DoubleTimeEarnings);
 			// Every bucket is formatted even when its Has flag is false, so zero buckets still get
 			// a display string.
 			this.FormattedStraightTimeHours = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration (entriesSummary.StraightTimeHours);
-			this.FormattedStraightTimeEarnings = Payload.AppServices.CurrencyFormatter.Format (entriesSummary.StraightTimeEarnings);
+			this.FormattedStraightTimeEarnings = AppServices.SharedInstance.FormatMoney(entriesSummary.StraightTimeEarnings);
 			this.FormattedTimeAndAHalfHours = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration (entriesSummary.TimeAndAHalfHours);
-			this.FormattedTimeAndAHalfEarnings = Payload.AppServices.CurrencyFormatter.Format (entriesSummary.TimeAndAHalfEarnings);
+			this.FormattedTimeAndAHalfEarnings = AppServices.SharedInstance.FormatMoney(entriesSummary.TimeAndAHalfEarnings);
 			this.FormattedDoubleTimeHours = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration (entriesSummary.DoubleTimeHours);
-			this.FormattedDoubleTimeEarnings = Payload.AppServices.CurrencyFormatter.Format (entriesSummary.DoubleTimeEarnings);
+			this.FormattedDoubleTimeEarnings = AppServices.SharedInstance.FormatMoney(entriesSummary.DoubleTimeEarnings);
 		}
 		/// <summary>
 		/// This uses the same rule as EntriesSummary, applied to the flags copied at construction.

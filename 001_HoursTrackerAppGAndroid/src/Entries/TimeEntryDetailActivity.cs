@@ -12,8 +12,8 @@ using Android.Text;
 using Android.Graphics;
 using Android.Text.Style;
 
-using HoursTrackerApp.Portable;
-using HoursTrackerApp.Portable.Entries;
+using prinotix.HoursTracker.Csharp.Portable.Business;
+using prinotix.HoursTracker.Csharp.Portable.Business;
 using HoursTrackerApp.GAndroid.Model;
 using Payload;
 using System.Threading;
@@ -72,13 +72,13 @@ namespace HoursTrackerApp.GAndroid.Entries
 			// Only the most recently constructed instance stays registered on the message bus, so
 			// an older screen left in memory stops receiving data-available messages. Both
 			// constructors do this because either path can create the activity.
-			MessageBus<AppScope>.Default2.Unregister (_lastInstance);
+			NotificationCenter<AppScope>.DefaultCenter.RemoveSticky (_lastInstance);
 			_lastInstance = this;
 		}
 
 		public TimeEntryDetailActivity ()
 		{
-			MessageBus<AppScope>.Default2.Unregister (_lastInstance);
+			NotificationCenter<AppScope>.DefaultCenter.RemoveSticky (_lastInstance);
 			_lastInstance = this;
 		}
 
@@ -133,8 +133,8 @@ namespace HoursTrackerApp.GAndroid.Entries
 
 			// Unregistering first keeps a re-created activity from being registered twice and
 			// getting the handler called more than once per message.
-			MessageBus<AppScope>.Default2.Unregister (this);
-			MessageBus<AppScope>.Default2.Register (this, HandleDataManagerAvailable);
+			NotificationCenter<AppScope>.DefaultCenter.RemoveSticky (this);
+			NotificationCenter<AppScope>.DefaultCenter.SubscribeSticky (this, HandleDataManagerAvailable);
 			FlurryAgent.LogEventOnce ("View_Individual_Entry");
 		}
 
@@ -155,7 +155,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 		/// reload goes through RunOnUiThread. If the screen is not resumed, the flag makes OnResume
 		/// do the reload instead.
 		/// </summary>
-		private void HandleDataManagerAvailable (object sender, MessageArgs<AppScope> args)
+		private void HandleDataManagerAvailable (object sender, NotificationCenterEventArgs<AppScope> args)
 		{
 			lock (_managerAvailableLock) {
 				_managerIsAvailable = true;
@@ -199,7 +199,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 			}
 			else if (item.ItemId == Resource.Id.MenuItemDelete) {
 				var dialog = new DeleteEntryDialogFragment ();
-				dialog.Show (FragmentManager, DeleteEntryDialogFragment.DeleteEntryDialogFragmentTag);
+				dialog.Show (FragmentManager, nameof(DeleteEntryDialogFragment));
 			}
 
 			// The base handler still runs for every item, including Home/Up, which has no case
@@ -277,10 +277,10 @@ namespace HoursTrackerApp.GAndroid.Entries
 					var itemView = LayoutInflater.Inflate (Resource.Layout.TimeWorkedEntryAdjustmentListItem, _adjustmentLinearLayout, false);
 					var earningsFormatted = new SpannableStringBuilder ("");
 					decimal fractionalHours, moneyEarned;
-					adjustment.GetFractionalHoursAndMoneyAmounts (viewModel.TimeWorkedEntryView, out fractionalHours, out moneyEarned);
-					switch (adjustment.AdjustmentType)
+					adjustment.AppliedToItem(viewModel.TimeWorkedEntryView, out fractionalHours, out moneyEarned);
+					switch (adjustment.Kind)
 					{
-					case AdjustmentType.AbsoluteTime:
+					case AdjustmentType.Break:
 						// Minus-type amounts come back negative, so Math.Abs shows the size and
 						// the wording ("removed") gives the sign. For example, -1.5 hours is shown
 						// as 1.5 hours removed.
@@ -291,30 +291,30 @@ namespace HoursTrackerApp.GAndroid.Entries
 						earningsFormatted.AppendWithColor (" to ", Color.Rgb (170, 170, 170));
 						earningsFormatted.Append (adjustment.DateTimeEnded.Value.FormattedAsDateTimeWithStackedDateAndTime ());
 						break;
-					case AdjustmentType.MoneyBonus:
-						earningsFormatted.AppendWithColor (AppServices.CurrencyFormatter.MoneyDisplayStringDecimalsOnlyIfNonZero (moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
+					case AdjustmentType.Tip:
+						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
 						earningsFormatted.Append (" as a bonus");
 						break;
-					case AdjustmentType.MoneyAdjustmentPlus:
-						earningsFormatted.AppendWithColor (AppServices.CurrencyFormatter.MoneyDisplayStringDecimalsOnlyIfNonZero (moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
+					case AdjustmentType.AddEarnings:
+						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
 						earningsFormatted.Append (" added");
 						break;
-					case AdjustmentType.MoneyAdjustmentMinus:
-						earningsFormatted.AppendWithColor (AppServices.CurrencyFormatter.MoneyDisplayStringDecimalsOnlyIfNonZero (Math.Abs (moneyEarned)), Color.Rgb(153, 34, 0));
+					case AdjustmentType.SubtractEarnings:
+						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(Math.Abs (moneyEarned)), Color.Rgb(153, 34, 0));
 						earningsFormatted.Append (" removed");
 						break;
-					case AdjustmentType.DurationAdjustmentPlus:
+					case AdjustmentType.AddTime:
 						earningsFormatted.Append (AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration (fractionalHours) + " added");
 						break;
-					case AdjustmentType.DurationAdjustmentMinus:
+					case AdjustmentType.SubtractTime:
 						earningsFormatted.Append (AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration (Math.Abs(fractionalHours)) + " removed");
 						break;
-					case AdjustmentType.PieceRateMultiple:
-						earningsFormatted.AppendWithColor (AppServices.CurrencyFormatter.MoneyDisplayStringDecimalsOnlyIfNonZero (moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
+					case AdjustmentType.Mileage:
+						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
 						earningsFormatted.Append (" for ");
-						earningsFormatted.AppendWithColor (AppServices.CurrencyFormatter.ToStringTrimmed (adjustment.Amount), Resources.GetColor (Resource.Color.earned_purple_text_view));
+						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(adjustment.Amount), Resources.GetColor (Resource.Color.earned_purple_text_view));
 						earningsFormatted.AppendWithColor ("x", Color.Rgb (170, 170, 170));
-						earningsFormatted.Append (AppServices.CurrencyFormatter.ToStringTrimmed (adjustment.Units));
+						earningsFormatted.Append (AppServices.SharedInstance.FormatFloatingDecimal(adjustment.Units));
 						break;
 					}				
 					if (!string.IsNullOrEmpty (adjustment.Note))

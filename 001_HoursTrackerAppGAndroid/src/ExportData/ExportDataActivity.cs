@@ -11,10 +11,10 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 using HoursTrackerApp.GAndroid.Model;
 using Payload;
-using TaskExtensions = HoursTrackerApp.GAndroid.Common.TaskExtensions;
+using TaskExtensions = HoursTrackerApp.GAndroid.TaskExtensions;
 
 namespace HoursTrackerApp.GAndroid.ExportData
 {
@@ -79,7 +79,7 @@ namespace HoursTrackerApp.GAndroid.ExportData
         {
             // This blocks until the job list has loaded.
             availableJobs = HoursTrackerUiModel.JobsAtoZ.Result.Select(view => view.Job);
-            selectedJobs = ArrayHelper.WrapSequence<Job>(exportJobs);
+            selectedJobs = EnumerableExtensions.NullToEmpty<Job>(exportJobs);
         }
 
         /// <summary>
@@ -95,14 +95,14 @@ namespace HoursTrackerApp.GAndroid.ExportData
             exportJobs = selectedJobs.ToList();
             // The stored export job list is rebuilt from scratch each time. An empty pick turns
             // off export by job, which means all jobs are exported.
-            AppContext.SharedDataManager.ClearExportJobs();
+            AppContext.SharedDataManager.DeleteExportJobs();
 
             if (exportJobs.Any())
             {
                 exportSettings.ExportByJob = true;
 
                 foreach (var job in exportJobs)
-                    AppContext.SharedDataManager.AddExportJob(job);
+                    AppContext.SharedDataManager.InsertExportJob(job);
             }
             else
             {
@@ -147,7 +147,7 @@ namespace HoursTrackerApp.GAndroid.ExportData
                 if (exportSettings.StaticFromDate != null)
                     return exportSettings.StaticFromDate.Value;
 
-                return LocalTimeConverter.ToLocalDate(DateTime.UtcNow);
+                return DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow);
             }
             
             // The To picker falls back to the From date, then to today. The From picker falls back
@@ -156,7 +156,7 @@ namespace HoursTrackerApp.GAndroid.ExportData
             {
                 if (exportSettings.StaticFromDate != null)
                     return exportSettings.StaticFromDate.Value;
-                return LocalTimeConverter.ToLocalDate(DateTime.UtcNow);
+                return DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow);
             }
             
             return exportSettings.StaticToDate.Value;
@@ -171,7 +171,7 @@ namespace HoursTrackerApp.GAndroid.ExportData
             {
                 // Dates are compared by their date key, so picking the same day again leaves the
                 // settings and views untouched.
-                if (exportSettings.StaticFromDate == null || LocalTimeConverter.ToDateKey(exportSettings.StaticFromDate.Value) != LocalTimeConverter.ToDateKey(pickedDateTime))
+                if (exportSettings.StaticFromDate == null || DateTimeKindExtensions.JustLocalDate(exportSettings.StaticFromDate.Value) != DateTimeKindExtensions.JustLocalDate(pickedDateTime))
                 {
                     exportSettings.StaticFromDate = pickedDateTime;
                     MapToUi();
@@ -180,7 +180,7 @@ namespace HoursTrackerApp.GAndroid.ExportData
             // max date
             else if (picker.DialogFragmentTag == ToDatePickerTag)
             {
-                if (exportSettings.StaticToDate == null || LocalTimeConverter.ToDateKey(exportSettings.StaticToDate.Value) != LocalTimeConverter.ToDateKey(pickedDateTime))
+                if (exportSettings.StaticToDate == null || DateTimeKindExtensions.JustLocalDate(exportSettings.StaticToDate.Value) != DateTimeKindExtensions.JustLocalDate(pickedDateTime))
                 {
                     exportSettings.StaticToDate = pickedDateTime;
                     MapToUi();
@@ -266,7 +266,7 @@ namespace HoursTrackerApp.GAndroid.ExportData
             groupBySpinner.PopulateFromArray(this, GroupByOptions);
 
             // If no export settings have been saved, a fresh ClockState is used.
-            exportSettings = AppContext.SharedDataManager.GetExportSettings() ??
+            exportSettings = AppContext.SharedDataManager.GetExportConfig() ??
                                                  new ClockState();
             
             if (exportSettings.ExportByJob)
@@ -279,9 +279,9 @@ namespace HoursTrackerApp.GAndroid.ExportData
             if (bundle != null)
             {
                 var num1 = bundle.GetDouble("FromDate");
-                exportSettings.StaticFromDate = num1 != 0.0 ? LocalTimeConverter.ToLocalDate(UnixTimeConverter.FromUnixTime(num1)) : new DateTime?();
+                exportSettings.StaticFromDate = num1 != 0.0 ? DateTimeKindExtensions.ToLocalTimeFast(DateTimeHelper.DateFromUnixTimestamp(num1)) : new DateTime?();
                 var num2 = bundle.GetDouble("ToDate");
-                exportSettings.StaticToDate = num2 != 0.0 ? LocalTimeConverter.ToLocalDate(UnixTimeConverter.FromUnixTime(num2)) : new DateTime?();
+                exportSettings.StaticToDate = num2 != 0.0 ? DateTimeKindExtensions.ToLocalTimeFast(DateTimeHelper.DateFromUnixTimestamp(num2)) : new DateTime?();
             }
 
             WireUpEvents();
@@ -295,7 +295,7 @@ namespace HoursTrackerApp.GAndroid.ExportData
             MapToUi();
         }
 
-        public void OnDateSet(global::com.android.datetimepicker.date.DatePickerDialog dialog, int year, int monthOfYear, int dayOfMonth)
+        public void OnDateSet(global::HoursTrackerApp.GAndroid.DateTimePicker.DateTimePickerDialog dialog, int year, int monthOfYear, int dayOfMonth)
         {
         }
 
@@ -368,8 +368,8 @@ namespace HoursTrackerApp.GAndroid.ExportData
             base.OnSaveInstanceState(outState);
             MapFromUi();
             // A missing date is written as 0.0, which OnCreate reads back as null.
-            outState.PutDouble("FromDate", !exportSettings.StaticFromDate.HasValue ? 0.0 : DateFormatter.ToUnixTime(exportSettings.StaticFromDate.GetValueOrDefault()));
-            outState.PutDouble("ToDate", exportSettings.StaticToDate.HasValue ? DateFormatter.ToUnixTime(exportSettings.StaticToDate.GetValueOrDefault()) : 0.0);
+            outState.PutDouble("FromDate", !exportSettings.StaticFromDate.HasValue ? 0.0 : DateTimeKindExtensions.ToUnixTimestamp(exportSettings.StaticFromDate.GetValueOrDefault()));
+            outState.PutDouble("ToDate", exportSettings.StaticToDate.HasValue ? DateTimeKindExtensions.ToUnixTimestamp(exportSettings.StaticToDate.GetValueOrDefault()) : 0.0);
         }
 
         public override bool OnOptionsItemSelected(IMenuItem item)
@@ -440,16 +440,16 @@ namespace HoursTrackerApp.GAndroid.ExportData
                     // and the attachments.
                     var exportTimeWorkedEntriesTask = this.LoadSelectedEntriesAsync();
                     content =
-                        ArrayHelper.WrapSequence(SharedDataExportFacade.SharedInstance.GetExportContent(
+                        EnumerableExtensions.NullToEmpty(SharedDataExportFacade.SharedInstance.ExportStringsForBody(
                             exportSettings, exportTimeWorkedEntriesTask.Result)).ToList();
                     attachments =
-                        ArrayHelper.WrapSequence(SharedDataExportFacade.SharedInstance.GetExportAttachments(
+                        EnumerableExtensions.NullToEmpty(SharedDataExportFacade.SharedInstance.ExportStringsForAttachment(
                             exportSettings, exportTimeWorkedEntriesTask.Result)).ToList();
                 }
                 else
                 {
-                    content = ArrayHelper.WrapSequence(SharedDataExportFacade.SharedInstance.GetExportContent(exportSettings)).ToList();
-                    attachments = ArrayHelper.WrapSequence(SharedDataExportFacade.SharedInstance.GetExportAttachments(exportSettings)).ToList();
+                    content = EnumerableExtensions.NullToEmpty(SharedDataExportFacade.SharedInstance.ExportStringsForBody(exportSettings)).ToList();
+                    attachments = EnumerableExtensions.NullToEmpty(SharedDataExportFacade.SharedInstance.ExportStringsForAttachment(exportSettings)).ToList();
                 }
 
                 var emailAttachments = new List<EmailAttachment>();
@@ -511,28 +511,28 @@ namespace HoursTrackerApp.GAndroid.ExportData
 
                 switch (exportSettings.ComputedDateRange)
                 {
-                    case DateRangeOption.Spanning:
+                    case DateRangeOption.ExportComputedDateRangeNone:
                         dateRangeSpinner.SafeSetSelection(1, false, OnDateRangeSelected);
                         datesContainer.Visibility = ViewStates.Visible;
                         fromDateButton.Text = exportSettings.StaticFromDate == null ? "Select Date" : DateFormatter.FormatDate(exportSettings.StaticFromDate.Value.ToLocalTime());
                         toDateButton.Text = exportSettings.StaticToDate == null ? "Select Date" : DateFormatter.FormatDate(exportSettings.StaticToDate.Value.ToLocalTime());
                         break;
-                    case DateRangeOption.AllTime:
+                    case DateRangeOption.ExportComputedDateRangeAllDates:
                         dateRangeSpinner.SafeSetSelection(0, false, OnDateRangeSelected);
                         break;
-                    case DateRangeOption.Today:
+                    case DateRangeOption.ExportComputedDateRangeToday:
                         dateRangeSpinner.SafeSetSelection(2, false, OnDateRangeSelected);
                         break;
-                    case DateRangeOption.ThisWeek:
+                    case DateRangeOption.ExportComputedDateRangeYesterday:
                         dateRangeSpinner.SafeSetSelection(3, false, OnDateRangeSelected);
                         break;
-                    case DateRangeOption.LastWeek:
+                    case DateRangeOption.ExportComputedDateRangeLast7Days:
                         dateRangeSpinner.SafeSetSelection(4, false, OnDateRangeSelected);
                         break;
-                    case DateRangeOption.ThisMonth:
+                    case DateRangeOption.ExportComputedDateRangeLast14Days:
                         dateRangeSpinner.SafeSetSelection(5, false, OnDateRangeSelected);
                         break;
-                    case DateRangeOption.LastMonth:
+                    case DateRangeOption.ExportComputedDateRangeLast30Days:
                         dateRangeSpinner.SafeSetSelection(6, false, OnDateRangeSelected);
                         break;
                     default:
@@ -580,25 +580,25 @@ namespace HoursTrackerApp.GAndroid.ExportData
             switch (dateRangeSpinner.SelectedItemPosition)
             {
                 case 0:
-                    exportSettings.ComputedDateRange = DateRangeOption.AllTime;
+                    exportSettings.ComputedDateRange = DateRangeOption.ExportComputedDateRangeAllDates;
                     break;
                 case 1:
-                    exportSettings.ComputedDateRange = DateRangeOption.Spanning;
+                    exportSettings.ComputedDateRange = DateRangeOption.ExportComputedDateRangeNone;
                     break;
                 case 2:
-                    exportSettings.ComputedDateRange = DateRangeOption.Today;
+                    exportSettings.ComputedDateRange = DateRangeOption.ExportComputedDateRangeToday;
                     break;
                 case 3:
-                    exportSettings.ComputedDateRange = DateRangeOption.ThisWeek;
+                    exportSettings.ComputedDateRange = DateRangeOption.ExportComputedDateRangeYesterday;
                     break;
                 case 4:
-                    exportSettings.ComputedDateRange = DateRangeOption.LastWeek;
+                    exportSettings.ComputedDateRange = DateRangeOption.ExportComputedDateRangeLast7Days;
                     break;
                 case 5:
-                    exportSettings.ComputedDateRange = DateRangeOption.ThisMonth;
+                    exportSettings.ComputedDateRange = DateRangeOption.ExportComputedDateRangeLast14Days;
                     break;
                 case 6:
-                    exportSettings.ComputedDateRange = DateRangeOption.LastMonth;
+                    exportSettings.ComputedDateRange = DateRangeOption.ExportComputedDateRangeLast30Days;
                     break;
             }
 
@@ -606,9 +606,9 @@ namespace HoursTrackerApp.GAndroid.ExportData
             exportSettings.EmailAddress = emailEditText.Text;
             exportSettings.MessageBodyIndex = messageBodySpinner.SelectedItemPosition;
             exportSettings.AttachmentIndex = attachmentSpinner.SelectedItemPosition;
-            // This cast requires the GroupByOption values to line up with the spinner positions, 0
+            // This cast requires the ExportGroupBy values to line up with the spinner positions, 0
             // and 1.
-            exportSettings.GroupBy = (GroupByOption) groupBySpinner.SelectedItemPosition;
+            exportSettings.GroupBy = (ExportGroupBy) groupBySpinner.SelectedItemPosition;
             exportSettings.IncludeTags = includeTagsCheckBox.Checked;
             exportSettings.IncludeEarnings = includeEarningsCheckBox.Checked;
             exportSettings.IncludeComments = includeCommentsCheckBox.Checked;
@@ -619,14 +619,14 @@ namespace HoursTrackerApp.GAndroid.ExportData
         {
             MapFromUi();
             // Settings are saved on every pause, so the form's state outlives this activity.
-            SharedDataExportFacade.SharedInstance.SaveExportSettings(exportSettings);
+            SharedDataExportFacade.SharedInstance.SaveExportConfig(exportSettings);
             // Any export still running will not open the email chooser once the activity has
             // paused.
             exportCancelled = true;
             base.OnPause();
         }
 
-        private async Task<TimeWorkedEntry[]> LoadSelectedEntriesAsync()
+        private async Task<ITimeWorkedEntryWithJobPayDetailsView[]> LoadSelectedEntriesAsync()
         {
             var entries = await HoursTrackerUiModel.GetAllTimeWorkedEntryWithJobPayDetailsViews(CancellationToken.None);
 

@@ -54,7 +54,7 @@ namespace HoursTrackerApp.GAndroid.ExportData
             return dialog;
         }
 
-        public override void OnDismiss(IDialogInterface dialog)
+        public override void OnDismiss(Android.Content.IDialogInterface dialog)
         {
             // The "all jobs" row is matched by reference and left out.
             var selectedJobs = new List<Job>(_jobs.Where(pj => pj.Selected && pj.Job != _allJobsJob).Select(pj => pj.Job));

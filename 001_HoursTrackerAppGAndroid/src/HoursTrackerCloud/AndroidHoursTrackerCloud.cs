@@ -3,7 +3,7 @@ using System;
 using Android.Content;
 using Android.Preferences;
 
-using HoursTracker.Cloud;
+using HoursTrackerApp.GAndroid.HoursTrackerCloud;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 {

@@ -10,7 +10,7 @@ using Android.OS;
 using Android.Preferences;
 using Newtonsoft.Json;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Business;
+using prinotix.HoursTracker.Csharp.Portable.Business;
 using Android.Content.PM;
 using Android.App;
 using Payload;
@@ -53,11 +53,11 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 
             // Preference overrides are applied to the static URLs before the base client is built,
             // and each stored value falls back to the current value.
-            HoursTrackerCloud.BaseServiceUrl = sharedPreferences.GetString(PrefFieldNames.BaseServiceUrl, HoursTrackerCloud.BaseServiceUrl);
-            HoursTrackerCloud.BaseWebSiteUrl = sharedPreferences.GetString(PrefFieldNames.BaseWebSiteUrl, HoursTrackerCloud.BaseWebSiteUrl);
+            HoursTrackerCloud.BaseServiceUrl = sharedPreferences.GetString(AndroidHoursTrackerCloud.BaseServiceUrlKey, HoursTrackerCloud.BaseServiceUrl);
+            HoursTrackerCloud.BaseWebSiteUrl = sharedPreferences.GetString(AndroidHoursTrackerCloud.BaseWebUrlKey, HoursTrackerCloud.BaseWebSiteUrl);
             // The stored string must be an absolute URI, or the Uri constructor throws and no
             // client is built.
-            HoursTrackerCloud.SubscribePageUri = new Uri(sharedPreferences.GetString(PrefFieldNames.SubscribeUri, HoursTrackerCloud.SubscribePageUri.AbsoluteUri));
+            HoursTrackerCloud.SubscribePageUri = new Uri(sharedPreferences.GetString(AndroidHoursTrackerCloud.SubscribePageUrlKey, HoursTrackerCloud.SubscribePageUri.AbsoluteUri));
 
             _baseClient = new HoursTrackerCloudClient(_repo, packageName, appVersion, osVersion, deviceInfo, AppContext.DatabaseGuid);
         }
@@ -67,7 +67,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         /// </summary>
         public static void ClearCredentials()
         {
-            AppServices2.UserSettingsProvider.StoreValue(PrefFieldNames.Username, string.Empty);
+            AppServices2.UserSettingsProvider.WriteSettingWithName(AndroidHoursTrackerCloud.UsernameKey, string.Empty);
             _repo.ClearTokens();
         }
 
@@ -82,12 +82,12 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 
         public static void SetUsername(string username)
         {
-            AppServices2.UserSettingsProvider.StoreValue(PrefFieldNames.Username, username);
+            AppServices2.UserSettingsProvider.WriteSettingWithName(AndroidHoursTrackerCloud.UsernameKey, username);
         }
 
         public static string GetUsername()
         {
-            return AppServices2.UserSettingsProvider.GetValue(PrefFieldNames.Username);
+            return AppServices2.UserSettingsProvider.GetSettingValueForName(AndroidHoursTrackerCloud.UsernameKey);
         }
 
         private async Task<CloudResult<T>> ExecuteRequest<T>(Func<Task<T>> getResponse) where T : class
@@ -143,7 +143,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         {
             var now = DateTime.UtcNow;
             Android.Content.ISharedPreferencesEditor editor = PreferenceManager.GetDefaultSharedPreferences(Application.Context).Edit();
-            editor.PutDateTime(PrefFieldNames.HoursTrackerCloudSubscriptionsUpdated, now);
+            editor.PutDateTime(AndroidHoursTrackerCloud.LastSubscriptionsUpdateKey, now);
             editor.Apply();
 
             _subscriptionsLastSetInSession = now;
@@ -154,11 +154,11 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
             if (AreCredentialsAvailable())
             {
                 var lastUpdated = _subscriptionsLastSetInSession
-                    ?? PreferenceManager.GetDefaultSharedPreferences(Application.Context).GetDateTime(PrefFieldNames.HoursTrackerCloudSubscriptionsUpdated);
+                    ?? PreferenceManager.GetDefaultSharedPreferences(Application.Context).GetDateTime(AndroidHoursTrackerCloud.LastSubscriptionsUpdateKey);
 
                 // Example: last recorded at 08:00 UTC, checked at 20:30 UTC, 12.5 hours have
                 // passed, so it refreshes. At exactly 12 hours it does not.
-                if (!lastUpdated.HasValue || DateFormatter.GetElapsedSince(lastUpdated.Value).TotalHours > 12)
+                if (!lastUpdated.HasValue || DateFormatter.ElapsedSince(lastUpdated.Value).TotalHours > 12)
                 {
                     var client = new AndroidHoursTrackerCloudClient();
                     // Not awaited, so this method returns before the update finishes.

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Android.App;
 using Android.Preferences;
-using HoursTrackerApp.GAndroid.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 using Payload;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
@@ -69,7 +69,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         public void PersistCloudStatus(CloudSubscriptionStatus status, DateTime expirationDateTimeUtc)
         {
             // call static
-            AndroidHoursTrackerCloud.PersistCloudStatus(status, expirationDateTimeUtc);
+            AndroidHoursTrackerCloud.SetSubscriptionStatus(status, expirationDateTimeUtc);
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
             var context = Android.App.Application.Context;
 
             // Clear user settings provider
-            AppServices2.UserSettingsProvider.SetStringValue(
+            AppServices2.UserSettingsProvider.WriteSettingWithName(
                 context.GetString(Resource.String.hours_tracker_cloud_tokens),
                 string.Empty);
 
@@ -127,7 +127,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
             var context = Application.Context;
 
             var preference = AppServices2.UserSettingsProvider
-                                                .GetStringValue(context.GetString(Resource.String.hours_tracker_cloud_tokens))
+                                                .GetSettingValueForName(context.GetString(Resource.String.hours_tracker_cloud_tokens))
                              ?? string.Empty;
 
             var preferenceSharedPrefs = PreferenceManager.GetDefaultSharedPreferences(context)
@@ -210,7 +210,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
             }
 
             // Save part to shared preferences as well
-            AppServices2.UserSettingsProvider.SetStringValue(Android.App.Application.Context.GetString(Resource.String.hours_tracker_cloud_tokens), shortTokens);
+            AppServices2.UserSettingsProvider.WriteSettingWithName(Android.App.Application.Context.GetString(Resource.String.hours_tracker_cloud_tokens), shortTokens);
 
             var context = Application.Context;
             var sharedPrefs = PreferenceManager.GetDefaultSharedPreferences(context);

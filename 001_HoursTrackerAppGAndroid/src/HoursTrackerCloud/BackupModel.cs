@@ -1,6 +1,6 @@
 #nullable disable
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Data;
+using prinotix.HoursTracker.Csharp.Portable.Data;
 using System;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud

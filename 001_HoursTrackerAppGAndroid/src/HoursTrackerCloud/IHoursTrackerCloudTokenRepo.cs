@@ -19,7 +19,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
 		);
 
 		void PersistCloudStatus(
-			HoursTrackerCloud.CloudSubscriptionStatus status,
+			CloudSubscriptionStatus status,
 			DateTime expirationDateTimeUtc
 		);
 

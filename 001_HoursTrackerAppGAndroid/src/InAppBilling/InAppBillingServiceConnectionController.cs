@@ -1,7 +1,7 @@
 using Android.App;
 using Android.Content;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 using com.android.vending.billing;
 using System;
 using System.Threading.Tasks;
@@ -100,9 +100,9 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
         private bool ProcessPurchase(string purchaseJson, string signature, bool isNewPurchase)
         {
             GooglePlayInAppPurchaseData purchase = JsonConvert.DeserializeObject<GooglePlayInAppPurchaseData>(purchaseJson);
-            if (purchase.ProductId == InAppProducts.ProductIdPro
-                || purchase.ProductId == InAppProducts.ProductIdProSale
-                || purchase.ProductId == InAppProducts.ProductIdAddOn)
+            if (purchase.ProductId == InAppPurchasesHelper.ProUpgradeSku
+                || purchase.ProductId == InAppPurchasesHelper.PersonalToProUpgradeSku
+                || purchase.ProductId == InAppPurchasesHelper.PersonalUpgradeSku)
             {
                 if (signatureVerifier.Verify(purchaseJson, signature))
                 {
@@ -112,7 +112,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
                     {
                         FlurryAgent.LogEvent("Received In-App Purchase", "handleActivityResult", purchase.ProductId);
                     }
-                    InAppProducts.RegisterPurchase(purchase);
+                    InAppPurchasesHelper.StorePurchaseData(purchase.ProductId, purchase.PurchaseToken);
                     return true;
                 }
             }
@@ -182,12 +182,12 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 
             public PendingIntent GetProPurchaseIntent()
             {
-                return GetPurchaseIntent(InAppProducts.ProductIdPro);
+                return GetPurchaseIntent(InAppPurchasesHelper.ProUpgradeSku);
             }
 
             public PendingIntent GetAddOnPurchaseIntent()
             {
-                return GetPurchaseIntent(InAppProducts.ProductIdAddOn);
+                return GetPurchaseIntent(InAppPurchasesHelper.PersonalUpgradeSku);
             }
 
             /// <summary>
@@ -262,17 +262,17 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 
             public Task<GooglePlaySkuDetails> GetProDetailsAsync()
             {
-                return GetSkuDetailsAsync(InAppProducts.ProductIdPro);
+                return GetSkuDetailsAsync(InAppPurchasesHelper.ProUpgradeSku);
             }
 
             public Task<GooglePlaySkuDetails> GetProSaleDetailsAsync()
             {
-                return GetSkuDetailsAsync(InAppProducts.ProductIdProSale);
+                return GetSkuDetailsAsync(InAppPurchasesHelper.PersonalToProUpgradeSku);
             }
 
             public Task<GooglePlaySkuDetails> GetAddOnDetailsAsync()
             {
-                return GetSkuDetailsAsync(InAppProducts.ProductIdAddOn);
+                return GetSkuDetailsAsync(InAppPurchasesHelper.PersonalUpgradeSku);
             }
 
             private Task<GooglePlaySkuDetails> GetSkuDetailsAsync(string productId)
@@ -302,14 +302,14 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
                             string productId = productIds[index];
                             // Either Pro product counts as Pro. So owning only the sale variant
                             // still keeps Pro unlocked.
-                            if (productId == InAppProducts.ProductIdPro || productId == InAppProducts.ProductIdProSale)
+                            if (productId == InAppPurchasesHelper.ProUpgradeSku || productId == InAppPurchasesHelper.PersonalToProUpgradeSku)
                             {
                                 if (controller.ProcessPurchase(purchaseJsons[index], signatures[index], false))
                                 {
                                     hasPro = true;
                                 }
                             }
-                            else if (productId == InAppProducts.ProductIdAddOn)
+                            else if (productId == InAppPurchasesHelper.PersonalUpgradeSku)
                             {
                                 if (controller.ProcessPurchase(purchaseJsons[index], signatures[index], false))
                                 {
@@ -322,11 +322,11 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
                         // by the regular id only.
                         if (!hasPro)
                         {
-                            InAppProducts.RevokePurchase(InAppProducts.ProductIdPro);
+                            InAppPurchasesHelper.ClearPurchaseData(InAppPurchasesHelper.ProUpgradeSku);
                         }
                         if (!hasAddOn)
                         {
-                            InAppProducts.RevokePurchase(InAppProducts.ProductIdAddOn);
+                            InAppPurchasesHelper.ClearPurchaseData(InAppPurchasesHelper.PersonalUpgradeSku);
                         }
                     }
                 }

@@ -8,8 +8,8 @@ using System.Linq;
 using System.Collections.Generic;
 using prinotix.HoursTracker.Csharp.Portable.Common;
 using prinotix.HoursTracker.Csharp.Portable.Facade;
-using prinotix.HoursTracker.Csharp.Portable.Business.UserSettings;
-using RevenueCat.Xamarin.Legacy;
+using static prinotix.HoursTracker.Csharp.Portable.Business.UserSettings;
+using Com.Fenmevel.Purchases;
 
 namespace HoursTrackerApp.GAndroid.InAppBilling
 {
@@ -232,7 +232,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 
         public static HashSet<DateTime> GetUniqueDaysWithTimeEntries()
         {
-            var timeEntries = HoursTrackerUiModel.GetAllTimeWorkedEntryWithJobPayDetailsViews().Result.OrderBy(entry => entry.DateTimeStarted);
+            var timeEntries = HoursTrackerUiModel.GetAllTimeWorkedEntryWithJobPayDetailsViews(System.Threading.CancellationToken.None).Result.OrderBy(entry => entry.DateTimeStarted);
 
             var uniqueDays = new HashSet<DateTime>();
             uniqueDays.UnionWith(timeEntries.Select(entry => entry.JustAnchorDateLocal));

@@ -84,7 +84,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
                 // are unavailable (see OnError).
                 _getOffersTaskCompletionSource = new TaskCompletionSource<Offerings>();
                 _offerings = null;
-                RevenueCatPurchases.SharedInstance.GetOfferings(this);
+                FenmeVelPurchases.SharedInstance.GetOfferings(this);
                 return await _getOffersTaskCompletionSource.Task;
             }
 
@@ -119,28 +119,28 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
                 var propDict = new Dictionary<string, string> {{"UpsellCategory", upsellCategory.ToString()}};
 
                 // The attribute is set before Purchase so it is recorded before the transaction.
-                RevenueCatPurchases.SharedInstance.SetAttributes(propDict);
-                RevenueCatPurchases.SharedInstance.Purchase(builder.Build(), this);
+                FenmeVelPurchases.SharedInstance.SetAttributes(propDict);
+                FenmeVelPurchases.SharedInstance.Purchase(builder.Build(), this);
             });
         }
 
         /// <summary>
         /// Must run before any other member, because they all use
-        /// RevenueCatPurchases.SharedInstance. Registering the update listener sends pushed changes
+        /// FenmeVelPurchases.SharedInstance. Registering the update listener sends pushed changes
         /// through ProcessCustomerInfo.
         /// </summary>
         public void Init(Context context)
         {
-            RevenueCatPurchases.LogLevel = LogLevel.Debug;
-            RevenueCatPurchases.Configure(new PurchasesConfiguration.Builder(context, "goog_REVENUECAT_API_KEY").ShowInAppMessagesAutomatically(true).Build());
-            RevenueCatPurchases.SharedInstance.UpdatedCustomerInfoListener = this;
+            FenmeVelPurchases.LogLevel = LogLevel.Debug;
+            FenmeVelPurchases.Configure(new PurchasesConfiguration.Builder(context, "goog_REVENUECAT_API_KEY").ShowInAppMessagesAutomatically(true).Build());
+            FenmeVelPurchases.SharedInstance.UpdatedCustomerInfoListener = this;
         }
 
         public void RestorePlatformPurchases()
         {
             // Uses its own listener that is not stored, so SyncPlatformPurchases never waits on a
             // restore. Results still update state through ProcessCustomerInfo.
-            RevenueCatPurchases.SharedInstance.RestorePurchases(new PlatformPurchasesListener(this));
+            FenmeVelPurchases.SharedInstance.RestorePurchases(new PlatformPurchasesListener(this));
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
                 if(_platformPurchasesListener == null || _platformPurchasesListener.GetCustomerInfoTaskCompletionSource.Task.IsCompleted)
                 {
                     _platformPurchasesListener = new PlatformPurchasesListener(this);
-                    RevenueCatPurchases.SharedInstance.SyncPurchases(_platformPurchasesListener);
+                    FenmeVelPurchases.SharedInstance.SyncPurchases(_platformPurchasesListener);
                     await _platformPurchasesListener.GetCustomerInfoTaskCompletionSource.Task;
                     _purchasesSyncTime = DateTime.UtcNow;
                     return;
@@ -284,7 +284,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
             }
             
             _getCustomerInfoTaskCompletionSource = new TaskCompletionSource<CustomerInfo>();
-            RevenueCatPurchases.SharedInstance.GetCustomerInfo(cacheFetchPolicy, this);
+            FenmeVelPurchases.SharedInstance.GetCustomerInfo(cacheFetchPolicy, this);
             var customerInfo = await _getCustomerInfoTaskCompletionSource.Task;
             // Set only when the fetch succeeds; a faulted task skips this line.
             _customerInfoDateTime = DateTime.UtcNow;

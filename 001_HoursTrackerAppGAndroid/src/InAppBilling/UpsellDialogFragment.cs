@@ -35,16 +35,16 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
             base.OnCreate(savedInstanceState);
             // Registered here and removed in OnDestroy, so the handler is only subscribed while
             // the fragment exists.
-            MessageBus<InAppPurchaseCompletedNotification>.Default2.AddListener(this, HandleInAppPurchaseCompleted);
+            NotificationCenter<InAppPurchaseCompletedNotification>.DefaultCenter.SubscribeToPosted(this, HandleInAppPurchaseCompleted);
         }
 
         public override void OnDestroy()
         {
             base.OnDestroy();
-            MessageBus<InAppPurchaseCompletedNotification>.Default2.RemoveListener(this);
+            NotificationCenter<InAppPurchaseCompletedNotification>.DefaultCenter.Unsubscribe(this);
         }
 
-        private void HandleInAppPurchaseCompleted(object sender, MessageArgs<InAppPurchaseCompletedNotification> notification)
+        private void HandleInAppPurchaseCompleted(object sender, NotificationCenterEventArgs<InAppPurchaseCompletedNotification> notification)
         {
             // Dismiss and Activity.Finish are called from the UI thread.
             Activity.RunOnUiThread(OnInAppPurchaseCompleted);
@@ -155,14 +155,14 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
                 if (Entitlements.IsPersonalDiscountSupported() && Entitlements.IsTryingPremium())
                     return;
 
-                var IAB = await DataMgr.BillingService.GetInAppBillingController();
+                var IAB = await DataMgr.BillingService.GetServiceManagerAsync();
 
                 if (IAB != null)
                 {
                     if (!Entitlements.IsPersonalDiscountSupported())
                     {
                         // Prices load only for the buttons that got a click handler above.
-                        TaskExtensions.EatErrors(IAB.GetPremiumUpgradeSkuDetails().ContinueWith(delegate (Task<GooglePlaySkuDetails> task)
+                        TaskExtensions.EatErrors(IAB.GetProDetailsAsync().ContinueWith(delegate (Task<GooglePlaySkuDetails> task)
                         {
                             AppendPriceWhenLoaded(task, premiumButton, premiumPriceLabel);
                         }));
@@ -170,7 +170,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 
                     if (!isUpgradeDisabled)
                     {
-                        TaskExtensions.EatErrors(IAB.GetPersonalUpgradeSkuDetails().ContinueWith(delegate (Task<GooglePlaySkuDetails> task)
+                        TaskExtensions.EatErrors(IAB.GetAddOnDetailsAsync().ContinueWith(delegate (Task<GooglePlaySkuDetails> task)
                         {
                             AppendPriceWhenLoaded(task, personalButton, personalPriceLabel);
                         }));

@@ -8,14 +8,14 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using prinotix.HoursTracker.Csharp.Portable.Business;
-using HoursTrackerApp.GAndroid.Main;
+using HoursTrackerApp.GAndroid;
 using HoursTrackerApp.GAndroid.Model;
-using HoursTrackerApp.GAndroid.RateSlots;
-using HoursTrackerApp.GAndroid.RateSlots.EditRateSlots;
-using HoursTrackerApp.GAndroid.Responsive.Tablet.Fragments;
-using HoursTrackerApp.GAndroid.Settings;
-using HoursTrackerApp.GAndroid.Settings.EditJobProperties;
-using Hyper.ComponentModel;
+using HoursTrackerApp.GAndroid;
+using HoursTrackerApp.GAndroid;
+using HoursTrackerApp.GAndroid;
+using HoursTrackerApp.GAndroid;
+using HoursTrackerApp.GAndroid;
+using System.ComponentModel;
 using Android.Text;
 using Android.Text.Format;
 using Android.Text.Style;
@@ -26,8 +26,8 @@ using Android.Media;
 using Android.Support.V4.Widget;
 using Debug = System.Diagnostics.Debug;
 using ElapsedEventArgs = System.Timers.ElapsedEventArgs;
-using prinotix.HoursTracker.Csharp.Shared.Global;
-using Hyper.Logging;
+using prinotix.HoursTracker.Csharp.Portable.Common;
+using HoursTrackerApp.GAndroid.Common;
 using HoursTrackerApp.GAndroid.Common;
 using Android.Runtime;
 using prinotix.HoursTracker.Csharp.Portable.Common;
@@ -51,13 +51,13 @@ namespace HoursTrackerApp.GAndroid.Jobs
         public IEnumerable<ClockInDetail> FormatClockInDetails(JobUiView jobUiView, bool includeEarnings = true)
         {
             // The pause or break line comes first and gets the longest slot, 4.5 s.
-            if (jobUiView.Job.ClockState == JobClockState.IsClockedInPause || jobUiView.Job.ClockState == JobClockState.IsClockedInBreak)
+            if (jobUiView.Job.ClockState == JobClockState.Paused || jobUiView.Job.ClockState == JobClockState.OnBreak)
             {
                 var spannedDetail = new SpannableStringBuilder();
                 var color = Android.App.Application.Context.Resources.GetColor(Resource.Color.red);
                 spannedDetail.AppendWithColor(jobUiView.PauseOrBreakDuration, color);
                 // Break text stays on the same line as the duration; pause text starts a new line.
-                spannedDetail.AppendWithColor(jobUiView.Job.ClockState == JobClockState.IsClockedInBreak ? " break done!" : "\nclocked in, paused", color);
+                spannedDetail.AppendWithColor(jobUiView.Job.ClockState == JobClockState.OnBreak ? " break done!" : "\nclocked in, paused", color);
                 spannedDetail.AppendWithColor(string.Format("\nElapsed: {0}", jobUiView.PauseOrBreakTime),
                                                     Android.App.Application.Context.Resources.GetColor(Resource.Color.gray));
                 yield return new ClockInDetail(spannedDetail, TimeSpan.FromSeconds(4.5));
@@ -67,7 +67,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             // For example, a 17:00 alert is shown until 17:30.
             if (expTime != null && expTime.Value > DateTime.UtcNow.Subtract(TimeSpan.FromMinutes(30)))
             {
-                yield return new ClockInDetail(new SpannedString(string.Format("{0:D} hour alert", Payload.TimeFormatter.Format(expTime.Value))), TimeSpan.FromSeconds(2.5));
+                yield return new ClockInDetail(new SpannedString(string.Format("{0:D} hour alert", DateTimeExtensions.ToLocalShortTimeString(expTime.Value))), TimeSpan.FromSeconds(2.5));
             }
             // When nothing is booked today, neither the hours line nor the earnings line is shown.
             if (jobUiView.Status.BookedHoursToday > 0)
@@ -90,7 +90,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             // a value or .Value throws.
             if (jobUiView.IsClockedIn == true)
             {
-                yield return new ClockInDetail(new SpannedString(string.Format("Clocked in @ {0:t}", Payload.TimeFormatter.Format(jobUiView.Job.ClockInTime.Value))), TimeSpan.FromSeconds(2.5));
+                yield return new ClockInDetail(new SpannedString(string.Format("Clocked in @ {0:t}", DateTimeExtensions.ToLocalShortTimeString(jobUiView.Job.CurrentDateTimeStarted.Value))), TimeSpan.FromSeconds(2.5));
             }
         }
     }

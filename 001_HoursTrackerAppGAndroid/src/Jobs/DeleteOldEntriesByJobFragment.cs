@@ -3,7 +3,7 @@ using Android.Content;
 using Android.OS;
 using Android.Widget;
 using System;
-using HoursTrackerApp.GAndroid.Controllers.Jobs;
+using HoursTrackerApp.GAndroid.Jobs;
 using Payload;
 using Android.Views;
 
@@ -12,7 +12,7 @@ namespace HoursTrackerApp.GAndroid.Jobs {
     /// The hosting activity must implement IDeleteOldEntriesDialogController, or the cast in
     /// SetupButtons throws.
     /// </summary>
-    public class DeleteOldEntriesByJobFragment : com.android.datetimepicker.date.DatePickerDialog {
+    public class DeleteOldEntriesByJobFragment : HoursTrackerApp.GAndroid.DateTimePicker.DateTimePickerDialog {
         private string _jobName;
         /// <summary>
         /// Used when the framework recreates the dialog; _jobName is then restored from saved state

@@ -167,16 +167,16 @@ namespace HoursTrackerApp.GAndroid.Jobs
 				
 				m_job = HoursTrackerUiModel.GetJob (m_jobId.Value).Job;
 				// A job with no running clock state has nothing to edit.
-				if (m_job.CurrentClockState == JobClockState.None)
+				if (m_job.ClockState == JobClockState.ClockedOut)
 				{
 					Finish ();
 					return;
 				}
 
-				m_editingJobClockState = m_job.CurrentClockState;
-				m_clockOutDate = m_job.CurrentClockOutTime;
+				m_editingJobClockState = m_job.ClockState;
+				m_clockOutDate = m_job.CurrentPauseDateTimeStarted;
 				m_comment = m_job.Comment;
-				m_clockInDate = m_job.CurrentClockInTime.Value;
+				m_clockInDate = m_job.CurrentDateTimeStarted.Value;
 				tagNames = m_job.CurrentTagNames ?? new HashSet<string> ();
 
                 if (m_job.CurrentAdjustments != null)
@@ -188,17 +188,17 @@ namespace HoursTrackerApp.GAndroid.Jobs
 			// The builder holds the edited tags and adjustments until UpdateModelFromUi copies
 			// them to the job.
 			m_timeClockEntryBuilder = new TimeEntry(m_job);
-			m_timeClockEntryBuilder.ClockInTime = m_clockInDate;
-			m_timeClockEntryBuilder.ReferenceDate = DateTime.UtcNow;
+			m_timeClockEntryBuilder.DateTimeStarted = m_clockInDate;
+			m_timeClockEntryBuilder.DateTimeEnded = DateTime.UtcNow;
 			m_timeClockEntryBuilder.TagNames = tagNames;
             if (adjustments != null)
 			{
-                m_timeClockEntryBuilder.SetAdjustments(adjustments);
+                m_timeClockEntryBuilder.AddAdjustments(adjustments);
 			}
             
 			// With PublicationOnly, concurrent first reads may call GetTagNames more than once,
 			// but only one result is kept.
-			m_sharedTagNames = new Lazy<string[]> (AppContext.SharedDataManager.GetTagNames, LazyThreadSafetyMode.PublicationOnly);
+			m_sharedTagNames = new Lazy<string[]> (AppContext.SharedDataManager.GetEntryTagNames, LazyThreadSafetyMode.PublicationOnly);
 
 			SetContentView (Resource.Layout.EditClockInView);
 
@@ -259,17 +259,17 @@ namespace HoursTrackerApp.GAndroid.Jobs
 			Job job = HoursTrackerUiModel.GetJob (m_jobId.Value).Job;
 			
 			job.Comment = m_comments.Text;
-			job.SetCurrentClockInTime (m_clockInDate);
+			job.ReplaceClockInDate(m_clockInDate);
 			if (m_clockOutDate != null)
 			{
-				job.SetCurrentClockOutTime (m_clockOutDate.Value);
+				job.ReplacePauseBreakDate(m_clockOutDate.Value);
 			}
 			job.CurrentTagNames = m_timeClockEntryBuilder.TagNames;
 			// Clear then AddRange replaces the adjustments instead of appending to the old ones.
 			job.CurrentAdjustments.Clear ();
 			job.CurrentAdjustments.AddRange (m_timeClockEntryBuilder.Adjustments);
 			
-			SharedJobFacade.SharedInstance.UpdateJob (job);
+			SharedJobFacade.SharedInstance.Persist(job);
 		}
 		
 		protected override void OnPause ()
@@ -314,7 +314,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
 			{
 				m_comments.Append (m_comment);
 			}
-    		m_clockInDateButton.Text = TimeFormatter.FormatTime(m_clockInDate); 
+    		m_clockInDateButton.Text = DateTimeExtensions.ToLocalShortTimeString(m_clockInDate); 
 			bool hasClockOutDate = m_clockOutDate != null;
 			// With no clock-out time, both the button and its label are hidden.
 			ViewStates visibility = hasClockOutDate.ToVisibleOrGone();
@@ -322,14 +322,14 @@ namespace HoursTrackerApp.GAndroid.Jobs
 			m_clockOutLabel.Visibility = visibility;
 			if (hasClockOutDate)
 			{
-				m_clockOutDateButton.Text = TimeFormatter.FormatTime(m_clockOutDate.Value);
+				m_clockOutDateButton.Text = DateTimeExtensions.ToLocalShortTimeString(m_clockOutDate.Value);
                 
                 // Other clock states leave the label text unchanged.
                 if (m_editingJobClockState == JobClockState.ClockedIn)
                 {
                     m_clockOutLabel.Text = "Clock Out";                    
                 }
-                else if (m_editingJobClockState == JobClockState.On)
+                else if (m_editingJobClockState == JobClockState.ClockedIn)
                 {
                     m_clockOutLabel.Text = "Off Clock";                    
                 }
@@ -350,7 +350,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             m_adjustmentsHelper.EditingBreakIndex = -1;
 
 			// The picker opens on the job's stored clock-in time.
-			var picker = new EditTimeEntryTimePicker (m_job.CurrentClockInTime.Value) 
+			var picker = new EditTimeEntryTimePicker (m_job.CurrentDateTimeStarted.Value) 
             {
                 DialogFragmentTag = DialogFragmentTag_ClockInDialogTag
             };
@@ -363,7 +363,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
 
 			// Value throws when the job has no clock-out time. The button is visible only while
 			// m_clockOutDate is set.
-			var picker = new EditTimeEntryTimePicker (m_job.CurrentClockOutTime.Value) 
+			var picker = new EditTimeEntryTimePicker (m_job.CurrentPauseDateTimeStarted.Value) 
             {
                 DialogFragmentTag = DialogFragmentTag_ClockOutDialogTag
             };

@@ -1,4 +1,4 @@
-using HoursTrackerApp.GAndroid.Controllers.Jobs;
+using HoursTrackerApp.GAndroid.Jobs;
 using Android.App;
 using Android.Content;
 using Android.OS;

@@ -11,7 +11,7 @@ using Android.Views;
 using Android.Widget;
 using Flurry.Analytics;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Jobs.EditClockIn;
+using HoursTrackerApp.GAndroid.Jobs;
 using HoursTrackerApp.GAndroid.Jobs.EditJob;
 using HoursTrackerApp.GAndroid.Model;
 using NodaTime;
@@ -19,9 +19,9 @@ using System;
 using System.Collections.Generic;
 using Com.Google.Android.Gms.Ads;
 using HoursTrackerApp.GAndroid.InAppBilling;
-using HoursTrackerApp.GAndroid.Data.Logic;
-using HoursTrackerApp.GAndroid.Data.Logic.Events;
-using HoursTrackerApp.GAndroid.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Data;
+using prinotix.HoursTracker.Csharp.Portable.Data;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 using prinotix.HoursTracker.Csharp.Portable.Business;
 using Payload;
 
@@ -93,12 +93,12 @@ namespace HoursTrackerApp.GAndroid.Jobs
         {
             // Only the most recently constructed fragment stays on the AppScope bus: the previous
             // instance is unsubscribed and replaced in the static slot.
-            MessageBus<AppScope>.Default2.Unsubscribe(_sharedInstance);
+            NotificationCenter<AppScope>.DefaultCenter.Unsubscribe(_sharedInstance);
             _sharedInstance = this;
         }
         public JobControlsFragment()
         {
-            MessageBus<AppScope>.Default2.Unsubscribe(_sharedInstance);
+            NotificationCenter<AppScope>.DefaultCenter.Unsubscribe(_sharedInstance);
             _sharedInstance = this;
         }
         public string Prompt
@@ -106,7 +106,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             get
             {
                 if (_timeWorkIdToEdit!= Int32.MinValue) {
-                    var t = SharedTimeEntryFacade.SharedInstance.SelectTimeWorkEntry(_timeWorkIdToEdit);
+                    var t = SharedTimeEntryFacade.SharedInstance.GetTimeWorkedEntry(_timeWorkIdToEdit);
                     return "Comment on "+t.JobName;
                 }
                 return "Comment on "+_JobUiView.Job.JobName;
@@ -117,7 +117,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             get
             {
                 if (_timeWorkIdToEdit!= Int32.MinValue) {
-                    return SharedTimeEntryFacade.SharedInstance.SelectTimeWorkEntry(_timeWorkIdToEdit).Comment;
+                    return SharedTimeEntryFacade.SharedInstance.GetTimeWorkedEntry(_timeWorkIdToEdit).Comment;
                 }
                 return _JobUiView.Job.Comment;
             }
@@ -128,17 +128,17 @@ namespace HoursTrackerApp.GAndroid.Jobs
                 return;
             }
             if (_timeWorkIdToEdit != Int32.MinValue) {
-                var t = SharedTimeEntryFacade.SharedInstance.SelectTimeWorkEntry(_timeWorkIdToEdit);
+                var t = SharedTimeEntryFacade.SharedInstance.GetTimeWorkedEntry(_timeWorkIdToEdit);
                 if (t != null) {
                     t.Comment = newComment;
-                    SharedTimeEntryFacade.SharedInstance.UpdateTimeWorkEntry(t);
+                    SharedTimeEntryFacade.SharedInstance.SaveEntry(t);
                 }
                 // Reset even when the entry was not found, so the next comment edit goes back to
                 // the job.
                 _timeWorkIdToEdit = Int32.MinValue;
             } else {
                 _JobUiView.Job.Comment = newComment;
-                SharedJobFacade.SharedInstance.UpdateJob(_JobUiView.Job);
+                SharedJobFacade.SharedInstance.Persist(_JobUiView.Job);
                 UpdateClockInLabels();
             }
         }
@@ -148,7 +148,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             {
                 // With no pending default, the picker opens at the current local time.
                 if(_defaultDateTime == null) {
-                    return LocalTimeConverter.ToLocalDate(DateTime.UtcNow);
+                    return DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow);
                 }
                 return _defaultDateTime.Value;
             }
@@ -189,11 +189,11 @@ namespace HoursTrackerApp.GAndroid.Jobs
             }
             switch (desiredClockState) {
             default: break;
-            case JobClockState.Off:
-            case JobClockState.On:
+            case JobClockState.ClockedOut:
+            case JobClockState.ClockedIn:
                 // resuming from a break or pause completes the break at the selected time
-                if (desiredClockState == JobClockState.On) {
-                    if (_JobUiView.Job.ClockState == JobClockState.Breaking || _JobUiView.Job.ClockState == JobClockState.Pausing) {
+                if (desiredClockState == JobClockState.ClockedIn) {
+                    if (_JobUiView.Job.ClockState == JobClockState.OnBreak || _JobUiView.Job.ClockState == JobClockState.Paused) {
                         CompleteBreak(selectedDateTime);
                         return;
                     }
@@ -208,10 +208,10 @@ namespace HoursTrackerApp.GAndroid.Jobs
                 _defaultDateTime = null;
                 _PickerForLocationAtStart = false;
                 break;
-            case JobClockState.Breaking:
+            case JobClockState.OnBreak:
                 UpdateBreakingState(selectedDateTime);
                 break;
-            case JobClockState.Pausing:
+            case JobClockState.Paused:
                 UpdatePausingState(selectedDateTime);
                 break;
             }
@@ -222,7 +222,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
         }
         public void UndoClockIn ()
         {
-            SharedJobFacade.SharedInstance.RemoveLastClockInEvent(_JobUiView.Job);
+            SharedJobFacade.SharedInstance.UndoClockIn(_JobUiView.Job);
             // The properties are refreshed before the view so the labels show the restored state.
             // The menu is then invalidated because undo and edit visibility depend on IsClockedIn.
             this._JobUiView.UpdateProperties();
@@ -236,26 +236,26 @@ namespace HoursTrackerApp.GAndroid.Jobs
             }
         }
         void UpdatePausingState(DateTime? optionalDateTime=null){
-            SharedJobFacade.SharedInstance.UpdatePausingState(_JobUiView.Job, optionalDateTime);
+            SharedJobFacade.SharedInstance.PauseJob(_JobUiView.Job, optionalDateTime);
             this._JobUiView.UpdateProperties();
             UpdateClockInView();
             Activity.InvalidateOptionsMenu();
         }
         public void PauseNow()
         {
-            if (_JobUiView.Job.ClockState != JobClockState.Pausing) {
+            if (_JobUiView.Job.ClockState != JobClockState.Paused) {
                 UpdatePausingState();
             }
         }
         void UpdateBreakingState(DateTime? optionalDateTime=null){
-            SharedJobFacade.SharedInstance.StartBreak(_JobUiView.Job, optionalDateTime);
+            SharedJobFacade.SharedInstance.StartBreakJob(_JobUiView.Job, optionalDateTime);
             this._JobUiView.UpdateProperties();
             UpdateClockInView();
             Activity.InvalidateOptionsMenu();
         }
         public void BreakNow()
         {
-            if (_JobUiView.Job.ClockState != JobClockState.Breaking) {
+            if (_JobUiView.Job.ClockState != JobClockState.OnBreak) {
                 UpdateBreakingState();
             }
         }
@@ -269,8 +269,8 @@ namespace HoursTrackerApp.GAndroid.Jobs
         {
             // The picker opens only while clocked in and not already pausing.
             if (_JobUiView.IsClockedIn) {
-                if (_JobUiView.Job.ClockState != JobClockState.Pausing){
-                    new StartStopClockAtFragment (this, _JobUiView.Job.JobId, "Pause", JobClockState.Pausing).Show (FragmentManager, "Break at dialog");
+                if (_JobUiView.Job.ClockState != JobClockState.Paused){
+                    new StartStopClockAtFragment (this, _JobUiView.Job.JobId, "Pause", JobClockState.Paused).Show (FragmentManager, "Break at dialog");
                 }
             }
         }
@@ -278,21 +278,21 @@ namespace HoursTrackerApp.GAndroid.Jobs
         {
             // The picker opens only while clocked in and not already breaking.
             if (_JobUiView.IsClockedIn) {
-                if (_JobUiView.Job.ClockState != JobClockState.Breaking){
-                    new StartStopClockAtFragment (this, _JobUiView.Job.JobId, "Break", JobClockState.Breaking).Show (FragmentManager, "Pause at dialog");
+                if (_JobUiView.Job.ClockState != JobClockState.OnBreak){
+                    new StartStopClockAtFragment (this, _JobUiView.Job.JobId, "Break", JobClockState.OnBreak).Show (FragmentManager, "Pause at dialog");
                 }
             }
         }
         public void ResumeNow()
         {
             // A job that is Off also passes this check, in which case NowButtonClick clocks it in.
-            if (_JobUiView.Job.ClockState != JobClockState.On) {
+            if (_JobUiView.Job.ClockState != JobClockState.ClockedIn) {
                 NowButtonClick ();
             }
         }
         public void ResumeAt()
         {
-            if (_JobUiView.Job.ClockState != JobClockState.On) {
+            if (_JobUiView.Job.ClockState != JobClockState.ClockedIn) {
                 AtButtonClick ();
             }
         }
@@ -304,7 +304,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             this.Activity.RunOnUiThread (()=>UpdateClockInLabels());
         }
 
-		void OnAppScopeChanged (object sender, MessageArgs<AppScope> args)
+		void OnAppScopeChanged (object sender, NotificationCenterEventArgs<AppScope> args)
 		{
 			// The flag is written under _lock because this handler may run off the UI thread. The
 			// view is rebuilt only while resumed, because the cycler exists only between OnResume
@@ -341,8 +341,8 @@ namespace HoursTrackerApp.GAndroid.Jobs
 			}
 
 			// Unsubscribing first keeps a repeated OnCreate from registering the handler twice.
-			MessageBus<AppScope>.Default2.Unsubscribe (this);
-			MessageBus<AppScope>.Default2.Subscribe (this, OnAppScopeChanged);
+			NotificationCenter<AppScope>.DefaultCenter.Unsubscribe (this);
+			NotificationCenter<AppScope>.DefaultCenter.SubscribeToPosted (this, OnAppScopeChanged);
 			
 			this.SetHasOptionsMenu (true);
 		}
@@ -353,13 +353,13 @@ namespace HoursTrackerApp.GAndroid.Jobs
 		/// </summary>
 		int _timeWorkIdToEdit = Int32.MinValue;
 		
-		void OnJobClockedOut (object sender, MessageArgs<JobClockedOutNotification> args)
+		void OnJobClockedOut (object sender, NotificationCenterEventArgs<JobClockedOutNotification> args)
 		{
 			// When the setting is non-zero, a clock-out opens the comment dialog for the entry
 			// just closed. The handler is posted to the UI thread because dialogs must be shown
 			// there.
-			if (AppServices2.UserSettingsProvider.ValueForSetting ("shouldShowStartStopClockLongPressTutorial") != 0) {
-				this._timeWorkIdToEdit = args.Invocation.TimeWorkEntry.TimeWorkedEntryId;
+			if (AppServices2.UserSettingsProvider.GetSettingIntValueForName ("shouldShowStartStopClockLongPressTutorial") != 0) {
+				this._timeWorkIdToEdit = args.Object.TimeWorkEntry.TimeWorkedEntryId;
 				this.Activity.RunOnUiThread (ShowEditCommentDialog);
 			}
 		}
@@ -422,7 +422,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
 		void CloseLongPressMessage ()
 		{
 		    // The flag is stored as the string "1" and read back as 1 by UpdateClockInView.
-		    AppServices2.UserSettingsProvider.SetValueForSetting(SeenLongPressButtonActionsKey, TrueValue.ToString());
+		    AppServices2.UserSettingsProvider.WriteSettingWithName(SeenLongPressButtonActionsKey, TrueValue.ToString());
 
 			this._longPressMessageView.Visibility = ViewStates.Gone;
 			FlurryAgent.LogEvent ("viewed_tap_n_hold_hints");
@@ -435,15 +435,15 @@ namespace HoursTrackerApp.GAndroid.Jobs
 			switch (_JobUiView.Job.ClockState) {
 			default:
 				return;
-			case JobClockState.On:
+			case JobClockState.ClockedIn:
 				CloseLongPressMessage ();
 				new ClockOutNowAccessoryDialogFragment ().Show (FragmentManager, "Stop clock now long press");
 				break;
-			case JobClockState.Breaking:
+			case JobClockState.OnBreak:
 				CloseLongPressMessage ();
 				new EndBreakNowAccessoryDialogFragment ().Show (FragmentManager, "End break now long press");
 				break;
-			case JobClockState.Pausing:
+			case JobClockState.Paused:
 				CloseLongPressMessage ();
 				new UnpauseNowAccessoryDialogFragment ().Show (FragmentManager, "Unbreak now long press");
 				break;
@@ -454,13 +454,13 @@ namespace HoursTrackerApp.GAndroid.Jobs
 			switch (_JobUiView.Job.ClockState) {
 			default:
 				return;
-			case JobClockState.On:
+			case JobClockState.ClockedIn:
 				new StopClockAtAccessoryDialogFragment ().Show (FragmentManager, "Stop clock at long press");
 				break;
-			case JobClockState.Breaking:
+			case JobClockState.OnBreak:
 				new EndBreakAtAccessoryDialogFragment ().Show (FragmentManager, "End break at long press");
 				break;
-			case JobClockState.Pausing:
+			case JobClockState.Paused:
 				new UnpauseAtAccessoryDialogFragment ().Show (FragmentManager, "Unbreak at long press");
 				break;
 			}
@@ -491,7 +491,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
 			// hint hidden.
 			longPressMessageHideTipsButton.Click += (sender, e) => {
 				_longPressMessageView.Visibility = ViewStates.Gone;
-				AppServices2.UserSettingsProvider.SetValueForSetting (HidLongPressButtonActionsKey, TrueValue.ToString ());
+				AppServices2.UserSettingsProvider.WriteSettingWithName (HidLongPressButtonActionsKey, TrueValue.ToString ());
 				ShowLongPressAlert ();
 			};
 			
@@ -542,17 +542,17 @@ namespace HoursTrackerApp.GAndroid.Jobs
 				}
 
 				switch (_JobUiView.Job.ClockState) {
-				case JobClockState.On:
+				case JobClockState.ClockedIn:
 					this._goButton.SetBackgroundResource (Resource.Drawable.yellowBackdown);
 					this._goButtonLabel.Text = "GO Offline";
 					this._alarmButtonLabel.Text = "Sched. Offline";
 					break;
-				case JobClockState.Breaking:
+				case JobClockState.OnBreak:
 					this._goButton.SetBackgroundResource (Resource.Drawable.redbackdown);
 					this._goButtonLabel.Text = "Back to Work";
 					this._alarmButtonLabel.Text = "Back to Work Later";
 					break;
-				case JobClockState.Pausing:
+				case JobClockState.Paused:
 					this._goButton.SetBackgroundResource (Resource.Drawable.redbackdown);
 					this._goButtonLabel.Text = "Back to Work";
 					this._alarmButtonLabel.Text = "Back to Work Later";
@@ -572,8 +572,8 @@ namespace HoursTrackerApp.GAndroid.Jobs
 
                 // Either key being 1 keeps the hint hidden. CloseLongPressMessage writes one key
                 // and the hide-tips button writes the other.
-                var seenHints = (AppServices2.UserSettingsProvider.ValueForSetting(SeenLongPressButtonActionsKey) == TrueValue);
-                var hateHints = (AppServices2.UserSettingsProvider.ValueForSetting(HidLongPressButtonActionsKey) == TrueValue);
+                var seenHints = (AppServices2.UserSettingsProvider.GetSettingIntValueForName(SeenLongPressButtonActionsKey) == TrueValue);
+                var hateHints = (AppServices2.UserSettingsProvider.GetSettingIntValueForName(HidLongPressButtonActionsKey) == TrueValue);
 				this._longPressMessageView.Visibility = ((seenHints || hateHints) ? ViewStates.Gone : ViewStates.Visible);
 			} else {
 
@@ -644,7 +644,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             UpdateClockInView();
             // Subscribing here and unsubscribing in OnPause limits the clock-out comment prompt to
             // when this screen is visible.
-            MessageBus<JobClockedOutNotification>.Default2.Subscribe(this, OnJobClockedOut);
+            NotificationCenter<JobClockedOutNotification>.DefaultCenter.SubscribeToPosted(this, OnJobClockedOut);
         }
 
         public override void OnPause()
@@ -652,7 +652,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             base.OnPause();
             Cleanup();
             RunningJobsUpdateTimerManager.TimerTicked -= this.OnTimerTicked;
-            MessageBus<JobClockedOutNotification>.Default2.Unsubscribe(this);
+            NotificationCenter<JobClockedOutNotification>.DefaultCenter.Unsubscribe(this);
         }
 
         void ShowStartStopClockAtFragment()
@@ -673,7 +673,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             // A clocked-in job gets a Stop picker targeting Off; otherwise a Start picker targets
             // On.
             new StartStopClockAtFragment(c,_JobUiView.Job.JobId, _JobUiView.IsClockedIn ? "Stop" : "Start",
-                    _JobUiView.IsClockedIn ? JobClockState.Off : JobClockState.On).Show(FragmentManager, "Start-stop clock at");
+                    _JobUiView.IsClockedIn ? JobClockState.ClockedOut : JobClockState.ClockedIn).Show(FragmentManager, "Start-stop clock at");
         }
 
         public void NowButtonClick()
@@ -691,14 +691,14 @@ namespace HoursTrackerApp.GAndroid.Jobs
             // Off and On toggle the clock. Breaking and Pausing end the break at the current time.
             switch (_JobUiView.Job.ClockState)
             {
-                case JobClockState.Off:
-                case JobClockState.On:
+                case JobClockState.ClockedOut:
+                case JobClockState.ClockedIn:
                     {
                         UpdateClockState();
                         break;
                     }
-                case JobClockState.Breaking:
-                case JobClockState.Pausing:
+                case JobClockState.OnBreak:
+                case JobClockState.Paused:
                     {
                         CompleteBreak();
                         break;
@@ -707,7 +707,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
         }
 
         void CompleteBreak(DateTime? optionalDateTime = null){
-            SharedJobFacade.SharedInstance.CompleteBreak(_JobUiView.Job, optionalDateTime);
+            SharedJobFacade.SharedInstance.ResumeJob(_JobUiView.Job, optionalDateTime);
             // The cycler is rebuilt because its text depends on the clock state.
             SetUpClockInDetailCycler();
             this.UpdateClockInView();
@@ -781,7 +781,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             this._JobUiView.UpdateProperties();
             UpdateClockInView();
             Activity.InvalidateOptionsMenu();
-            MessageBus<InterstitialAdOpportunityOccurredNotification>.Default2.Publish(this, new InterstitialAdOpportunityOccurredNotification());
+            NotificationCenter<InterstitialAdOpportunityOccurredNotification>.DefaultCenter.PostNotification(this, new InterstitialAdOpportunityOccurredNotification());
         }
 
         public void AtButtonClick()
@@ -792,17 +792,17 @@ namespace HoursTrackerApp.GAndroid.Jobs
                 // States other than Off, On, Pausing and Breaking do nothing.
                 default:
                     return;
-                case JobClockState.Off:
-                case JobClockState.On:
+                case JobClockState.ClockedOut:
+                case JobClockState.ClockedIn:
                     ShowStartStopClockAtFragment();
                     break;
                 // The pause and break pickers target On, which DateTimeWasSelected turns into
                 // CompleteBreak.
-                case JobClockState.Pausing:
-                    new StartStopClockAtFragment(this, _JobUiView.Job.JobId, "Now", JobClockState.On).Show(FragmentManager, "End break now");
+                case JobClockState.Paused:
+                    new StartStopClockAtFragment(this, _JobUiView.Job.JobId, "Now", JobClockState.ClockedIn).Show(FragmentManager, "End break now");
                     break;
-                case JobClockState.Breaking:
-                    new StartStopClockAtFragment(this, _JobUiView.Job.JobId, "Back to Work", JobClockState.On).Show(FragmentManager, "Unbreak now");
+                case JobClockState.OnBreak:
+                    new StartStopClockAtFragment(this, _JobUiView.Job.JobId, "Back to Work", JobClockState.ClockedIn).Show(FragmentManager, "Unbreak now");
                     break;
             }
         }

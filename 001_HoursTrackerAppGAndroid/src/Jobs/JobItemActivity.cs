@@ -14,7 +14,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
   
   using prinotix.HoursTracker.Csharp.Portable.Business;
   
-  using HoursTrackerApp.GAndroid.Common.MenuActionHandling;
+  using HoursTrackerApp.GAndroid.Common;
   using HoursTrackerApp.GAndroid.Entries;
   using HoursTrackerApp.GAndroid.InAppBilling;
   using HoursTrackerApp.GAndroid.Locations;
@@ -81,7 +81,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
       // null while the screen finishes.
       this.jobId = Int32.MinValue;
 
-      SharedJobFacade.SharedInstance.RequestToDeleteJobAsync(this.jobUiView.Job);
+      SharedJobFacade.SharedInstance.Delete(this.jobUiView.Job);
 
       Toast.MakeText(this.ApplicationContext, string.Format(Resources.GetString(Resource.String.JobTitleNotification_deletedDemoJob), jobName), ToastLength.Short).Show();
 
@@ -106,7 +106,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
     {
       FlurryAgent.LogEvent("Entry_DeletedOld", new KeyValuePair<string, string>("Source", "JobItemActivity"));
 
-      SharedTimeEntryFacade.SharedInstance.DeleteOldEntries(this.jobId, selectedDate);
+      SharedTimeEntryFacade.SharedInstance.DeleteOldTimeEntries(this.jobId, selectedDate);
     }
     #endregion
 
@@ -281,7 +281,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
         intent
           .SetAction(JobItemActivityActionType + dateAction.Value)
           .PutExtra(JobItemActivityActionType, (int)(dateAction.Value))
-          .PutExtra(JobItemActivityActionDate, (DateTime?)actionDateTime.Value.ToUtcDateTime());
+          .PutExtra(JobItemActivityActionDate, (DateTime?)actionDateTime.Value.ToUniversalTimeFast());
       }
 
       intent.PutExtra(JobItemActivityNotificationId, notificationId);
@@ -350,23 +350,23 @@ namespace HoursTrackerApp.GAndroid.Jobs
 
       this.adViewProvider = this.FindViewById<RelativeLayout>(Resource.Id.adViewProvider);
 
-      this.jobControlsFragment = this.FragmentManager.FindFragmentById<JobControlsFragment>(Resource.Id.jobControlsFragment);
-      this.entriesListFragment = this.FragmentManager.FindFragmentById<EntriesListFragment>(Resource.Id.entriesListFragment);
+      this.jobControlsFragment = this.FragmentManager.FindFragmentById(Resource.Id.jobControlsFragment) as JobControlsFragment;
+      this.entriesListFragment = this.FragmentManager.FindFragmentById(Resource.Id.entriesListFragment) as EntriesListFragment;
 
       this.entriesListFragment.EmptyTextToUse = this.Resources.GetString(Resource.String.EntriesListFragment_entriesEmptyMessage);
 
       // Removed in OnDestroy.
-      MessageBus<InAppPurchaseCompletedNotification>.Default2.Subscribe(this, this.InAppPurchaseCompletedNotificationReceived);
+      NotificationCenter<InAppPurchaseCompletedNotification>.DefaultCenter.SubscribeToPosted(this, this.InAppPurchaseCompletedNotificationReceived);
     }
 
     protected override void OnDestroy()
     {
       base.OnDestroy();
 
-      MessageBus<InAppPurchaseCompletedNotification>.Default2.Unsubscribe(this);
+      NotificationCenter<InAppPurchaseCompletedNotification>.DefaultCenter.Unsubscribe(this);
     }
 
-    private void InAppPurchaseCompletedNotificationReceived(object sender, MessageArgs<InAppPurchaseCompletedNotification> e)
+    private void InAppPurchaseCompletedNotificationReceived(object sender, NotificationCenterEventArgs<InAppPurchaseCompletedNotification> e)
     {
       // The view changes are posted to the UI thread because the bus handler's thread is not
       // assumed.
@@ -453,11 +453,11 @@ namespace HoursTrackerApp.GAndroid.Jobs
           switch (jobItemAction)
           {
             case JobItemActivityAction.StartClockAt:
-              this.jobControlsFragment.ShowStartClockAt(actionDateTime.Value, clockInfoOnly: true);
+              this.jobControlsFragment.ShowStartClockAt(actionDateTime.Value, true);
               break;
 
             case JobItemActivityAction.StopClockAt:
-              this.jobControlsFragment.ShowStopClockAt(actionDateTime.Value, clockInfoOnly: true);
+              this.jobControlsFragment.ShowStopClockAt(actionDateTime.Value, true);
               break;
           }
         }

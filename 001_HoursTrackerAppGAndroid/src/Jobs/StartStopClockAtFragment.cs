@@ -74,7 +74,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
             }
 
             // Runs after the job id is restored, so a recreated dialog loads the same job.
-            m_job = SharedJobFacade.SharedInstance.LoadJob(m_jobId);
+            m_job = SharedJobFacade.SharedInstance.GetRunningJobView(m_jobId);
         }
 
         void HandleTimerTicked (object sender, EventArgs e)
@@ -106,7 +106,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
         {
             // Clocking out shows the chosen time relative to now. Any other state shows it
             // relative to the job's clock-in.
-            if(m_desiredClockState == JobClockState.Out)
+            if(m_desiredClockState == JobClockState.ClockedOut)
             {
                 SetSelectedDateTimeDetailText(m_timeRelativeToNow.GetDescriptionOfIntervalToNow(selectedDateTime));
 
@@ -147,7 +147,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
 
         private int m_jobId;
 
-        private Payload.RunningJobView m_job;
+        private RunningJobView m_job;
 
         readonly TimeRelativeToNowFormatter m_timeRelativeToNow = new TimeRelativeToNowFormatter();
         readonly TimeRelativeToClockInFormatter m_timeRelativeToClockInFormatter = new TimeRelativeToClockInFormatter();

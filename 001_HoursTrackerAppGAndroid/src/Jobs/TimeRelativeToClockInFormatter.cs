@@ -17,17 +17,17 @@ namespace HoursTrackerApp.GAndroid.Jobs
         /// </summary>
         public string GetDescription (DateTime date, RunningJobView runningJobView, DurationFormatter2 durationFormatter)
         {
-            DateTime selectedDate = DateFormatter.
-				ToLocalDateTime(date);
+            DateTime selectedDate = DateTimeKindExtensions.
+				ToLocalTimeFast(date);
 
 			ClockStatus jobRunningAtDate = runningJobView.
-				GetJobRunning (selectedDate);
+				GetStatusFromDate(selectedDate);
 			
 			string formattedDurationAtDate = durationFormatter.
 				DisplayStringFromFractionalHoursDuration (jobRunningAtDate.CurrentHours.Value);
 			
-			string clockInTime = LocalTimeConverter.
-				ToLocalDate (runningJobView.EditingJob.CurrentClockInTime.Value).ToShortTimeString ();
+			string clockInTime = DateTimeKindExtensions.
+				ToLocalTimeFast(runningJobView.Job.CurrentDateTimeStarted.Value).ToShortTimeString ();
 
 			// The day's total is added only when other entries exist that day. {1} is the clock-in
 			// time, not the selected date.

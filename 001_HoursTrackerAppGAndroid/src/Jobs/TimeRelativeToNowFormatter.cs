@@ -15,14 +15,14 @@ namespace HoursTrackerApp.GAndroid.Jobs
         /// </summary>
         public string GetDescriptionOfIntervalToNow(DateTime date)
         {				
-            DateTime now = DateFormatter.
-                ToLocalDateTime(DateTime.UtcNow);
+            DateTime now = DateTimeKindExtensions.
+                ToLocalTimeFast(DateTime.UtcNow);
             
-            DateTime jobStarted = DateFormatter.
-                ToLocalDateTime(date);
+            DateTime jobStarted = DateTimeKindExtensions.
+                ToLocalTimeFast(date);
             
             TimeSpan intervalFromJobStartToNow = now.
-                Subtract(LocalTimeConverter.Convert(jobStarted));
+                Subtract(DateTimeKindExtensions.ToLocalTimeFast(jobStarted));
             
             string label;			
             // Any positive component means the date is in the past. An interval under a minute
@@ -40,8 +40,8 @@ namespace HoursTrackerApp.GAndroid.Jobs
             uint minutes = (uint)Math.Abs(intervalFromJobStartToNow.Minutes);
             uint hours = (uint)Math.Abs(intervalFromJobStartToNow.Hours);				
             
-            string minutesString = PluralFormatter.Format2 (StringTable.GetText (1954), minutes, null);
-            string hoursString = PluralFormatter.Format2 (StringTable.GetText (25376), hours, null);
+            string minutesString = StringExtensions.Pluralize(StringTable.GetText (1954), minutes, null);
+            string hoursString = StringExtensions.Pluralize(StringTable.GetText (25376), hours, null);
             
             if (hours > 0)
             {

@@ -144,7 +144,7 @@ namespace HoursTrackerApp.GAndroid.Locations
                     FlurryAgent.LogEvent("Clock In", new KeyValuePair<string, string>("source", actionSource));
                     // The recorded position is the job's stored coordinate, not the device's. Its
                     // timestamp comes from the intent.
-                    var coordinate = new ClockLocation(jobView.Job.LocationCoordinate,500, intent.GetDateTimeExtra(ExtraDate).Value);
+                    var coordinate = new ClockLocation(jobView.Job.Coordinate,500, intent.GetDateTimeExtra(ExtraDate).Value);
                     SharedJobFacade.SharedInstance.ClockIn(jobView.Job, coordinate.Timestamp, true);
                     // The confirmation reuses the id of the notification that sent the action and
                     // is cancelled 3 seconds later. Nothing is shown when no id was passed.
@@ -158,7 +158,7 @@ namespace HoursTrackerApp.GAndroid.Locations
                     if (!jobView.IsClockedIn) break;
                     // Unlike clock-in at location, a missing date falls back to the current UTC
                     // time.
-                    var clockOutCoordinate = new ClockLocation(jobView.Job.LocationCoordinate, 500, intent.GetDateTimeExtra(ExtraDate) ?? DateTime.UtcNow);
+                    var clockOutCoordinate = new ClockLocation(jobView.Job.Coordinate, 500, intent.GetDateTimeExtra(ExtraDate) ?? DateTime.UtcNow);
                     FlurryAgent.LogEvent("Clock Out", new KeyValuePair<string, string>("source", actionSource));
                     SharedJobFacade.SharedInstance.ClockOut(jobView.Job, clockOutCoordinate.Timestamp, true);
                     if (notificationId != int.MinValue)
@@ -189,12 +189,12 @@ namespace HoursTrackerApp.GAndroid.Locations
                 case string action when action == ActionResume:
                     // Resume is only valid from Pause or Break. Pause and Break are only valid
                     // from ClockedIn.
-                    if (jobView.Job.ClockState != JobClockState.Pause && jobView.Job.ClockState != JobClockState.Break) break;
+                    if (jobView.Job.ClockState != JobClockState.Paused && jobView.Job.ClockState != JobClockState.OnBreak) break;
                     var resumeDate = intent.GetDateTimeExtra(ExtraDate);
                     if (resumeDate == null)
                         resumeDate = DateTime.UtcNow;
                     FlurryAgent.LogEvent("Resume", new KeyValuePair<string, string>("source", actionSource));
-                    SharedJobFacade.SharedInstance.ResumeAt(jobView.Job, resumeDate);
+                    SharedJobFacade.SharedInstance.ResumeJob(jobView.Job, resumeDate);
                     break;
                 case string action when action == ActionPause:
                     if (jobView.Job.ClockState != JobClockState.ClockedIn) break;
@@ -202,7 +202,7 @@ namespace HoursTrackerApp.GAndroid.Locations
                     if (pauseDate == null)
                         pauseDate = DateTime.UtcNow;
                     FlurryAgent.LogEvent("Pause", new KeyValuePair<string, string>("source", actionSource));
-                    SharedJobFacade.SharedInstance.PauseAt(jobView.Job, pauseDate);
+                    SharedJobFacade.SharedInstance.PauseJob(jobView.Job, pauseDate);
                     break;
                 case string action when action == ActionBreak:
                     if (jobView.Job.ClockState != JobClockState.ClockedIn) break;
@@ -210,7 +210,7 @@ namespace HoursTrackerApp.GAndroid.Locations
                     if (breakDate == null)
                         breakDate = DateTime.UtcNow;
                     FlurryAgent.LogEvent("Break", new KeyValuePair<string, string>("source", actionSource));
-                    SharedJobFacade.SharedInstance.BreakAt(jobView.Job, breakDate);
+                    SharedJobFacade.SharedInstance.StartBreakJob(jobView.Job, breakDate);
                     break;
             }
         }

@@ -1,8 +1,8 @@
 using System;
-using Address = HoursTrackerApp.GAndroid.Common.LocationCoordinate2D;
-using NLocation = HoursTrackerApp.GAndroid.Common.Location;
+using Address = prinotix.HoursTracker.Csharp.Portable.Common.LocationCoordinate2D;
+using NLocation = prinotix.HoursTracker.Csharp.Portable.Common.Location;
 using Android.Locations;
-using Instant = HoursTrackerApp.GAndroid.Common.Instant;
+using Instant = NodaTime.Instant;
 namespace HoursTrackerApp.GAndroid.Locations {
     // Used to calculate distance between 2 points
     public static class LocationCoordinate2DExtensions {
@@ -11,7 +11,7 @@ namespace HoursTrackerApp.GAndroid.Locations {
             
             // Android writes the distance in meters into results[0]; it only needs a one-element
             // array when the initial bearing is not wanted.
-            Location.DistanceBetween(self.Latitude, self.Longitude, coordinate.Latitude, coordinate.Longitude, results);
+            Android.Locations.Location.DistanceBetween(self.Latitude, self.Longitude, coordinate.Latitude, coordinate.Longitude, results);
             return results [0];
         }
         public static Boolean IsNearCoordinate(this Address self,
@@ -28,7 +28,7 @@ namespace HoursTrackerApp.GAndroid.Locations {
             return new NLocation(
                 Address.Create(self.Latitude, self.Longitude), 
                 self.Accuracy, 
-                Instant.FromUnixTimeSeconds(self.Time / 1000));
+                Instant.FromUnixTimeSeconds(self.Time / 1000).ToDateTimeUtc());
         }
     }
 }

@@ -3,7 +3,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 	/// <summary>
 	/// communciate about the user changing the location preferences
 	/// </summary>
-	public class LocationPreferencesChangedNotification : Payload.NotificationBase<LocationPreferencesChangedNotification>
+	public class LocationPreferencesChangedNotification : NotificationCenterNotification<LocationPreferencesChangedNotification>
 	{
 	}
 }

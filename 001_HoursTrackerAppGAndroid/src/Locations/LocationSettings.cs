@@ -72,13 +72,13 @@ namespace HoursTrackerApp.GAndroid.Locations
 		{
 			get
 			{
-				var settings = Payload.AppServices2.UserSettingsProvider;
-				return settings.GetInt(kAutomaticallyLearnJobLocationsKey) != 0;
+				var settings = AppServices2.UserSettingsProvider;
+				return settings.GetSettingIntValueForName(kAutomaticallyLearnJobLocationsKey) != 0;
 			}
 			set
 			{
-				var settings = Payload.AppServices2.UserSettingsProvider;
-				settings.SetString(kAutomaticallyLearnJobLocationsKey, value ? "1" : "0");
+				var settings = AppServices2.UserSettingsProvider;
+				settings.WriteSettingWithName(kAutomaticallyLearnJobLocationsKey, value ? "1" : "0");
 			}
 		}
 
@@ -89,8 +89,8 @@ namespace HoursTrackerApp.GAndroid.Locations
 		{
 			get
 			{
-				var settings = Payload.AppServices2.UserSettingsProvider;
-				var result = settings.GetString(kArriveActionKey);
+				var settings = AppServices2.UserSettingsProvider;
+				var result = settings.GetSettingValueForName(kArriveActionKey);
 				// An unset key reads as Notify, so users who never chose still get arrival
 				// notifications.
 				if (string.IsNullOrEmpty(result))
@@ -101,10 +101,10 @@ namespace HoursTrackerApp.GAndroid.Locations
 			}
 			set
 			{
-				var settings = Payload.AppServices2.UserSettingsProvider;
+				var settings = AppServices2.UserSettingsProvider;
 				// Stored as the enum's integer text, so renumbering enum members changes what
 				// saved values mean.
-				settings.SetString(kArriveActionKey, ((int)value).ToString());
+				settings.WriteSettingWithName(kArriveActionKey, ((int)value).ToString());
 			}
 		}
 
@@ -115,16 +115,16 @@ namespace HoursTrackerApp.GAndroid.Locations
 		{
 			get
 			{
-				var settings = Payload.AppServices2.UserSettingsProvider;
-				var result = settings.GetString(kLeaveActionKey);
+				var settings = AppServices2.UserSettingsProvider;
+				var result = settings.GetSettingValueForName(kLeaveActionKey);
 				if (string.IsNullOrEmpty(result))
 					return LocationLeaveAction.Notify;
 				return (LocationLeaveAction)System.Convert.ToInt32(result);
 			}
 			set
 			{
-				var settings = Payload.AppServices2.UserSettingsProvider;
-				settings.SetString(kLeaveActionKey, ((int)value).ToString());
+				var settings = AppServices2.UserSettingsProvider;
+				settings.WriteSettingWithName(kLeaveActionKey, ((int)value).ToString());
 			}
 		}
 
@@ -135,19 +135,19 @@ namespace HoursTrackerApp.GAndroid.Locations
 		{
 			get
 			{
-				var settings = Payload.AppServices2.UserSettingsProvider;
-				var result = settings.GetString(kPowerUseKey);
+				var settings = AppServices2.UserSettingsProvider;
+				var result = settings.GetSettingValueForName(kPowerUseKey);
 				if (string.IsNullOrEmpty(result))
 					return LocationAwarenessPowerUsage.LeastPower;
 				int val = System.Convert.ToInt32(result);
 				// A stored BatterySaver reads back as LeastPower, so callers and the screen only
 				// ever see LeastPower or MostAccurate.
-				return (val == (int)LocationAwarenessPowerUsage.BatterySaver) ? LocationAwarenessPowerUsage.LeastPower : ((LocationAwarenessPowerUsage)val);
+				return (val == (int)LocationAwarenessPowerUsage.LeastPower) ? LocationAwarenessPowerUsage.LeastPower : ((LocationAwarenessPowerUsage)val);
 			}
 			set
 			{
-				var settings = Payload.AppServices2.UserSettingsProvider;
-				settings.SetString(kPowerUseKey, ((int)value).ToString());
+				var settings = AppServices2.UserSettingsProvider;
+				settings.WriteSettingWithName(kPowerUseKey, ((int)value).ToString());
 			}
 		}
 	}

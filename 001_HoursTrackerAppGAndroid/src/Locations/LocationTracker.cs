@@ -10,7 +10,7 @@ using Android.Gms.Location;
 using Android.OS;
 using HoursTrackerApp.GAndroid.Common;
 using HoursTrackerApp.GAndroid.Jobs;
-using HoursTrackerApp.GAndroid.Locations.Exceptions;
+using HoursTrackerApp.GAndroid.Locations;
 using HoursTrackerApp.GAndroid.Model;
 using NodaTime;
 using Payload;
@@ -56,8 +56,8 @@ namespace HoursTrackerApp.GAndroid.Locations
 		{
 			// The constructor runs once through the Lazy singleton, so these handlers are
 			// registered only once.
-			MessageBus<AppScope>.Default2.Register(this, SetUpHandler);
-			MessageBus<LocationPreferencesChangedNotification>.Default2.Register(this, locationTrackingEnabledChangedHandler);
+			NotificationCenter<AppScope>.DefaultCenter.SubscribeSticky(this, SetUpHandler);
+			NotificationCenter<LocationPreferencesChangedNotification>.DefaultCenter.SubscribeSticky(this, locationTrackingEnabledChangedHandler);
 		}
 
 		/// <summary>
@@ -114,7 +114,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 				{
 					var joinedFenceRequestIds = string.Join(",", fenceRequestIds);
 					AndroidLog.Warn(LogTag, "Unable to add geofences: {0}", joinedFenceRequestIds);
-					MessageBus<UnableToAddGeofencesNotification>.Default2.Send(this, new UnableToAddGeofencesNotification(status));
+					NotificationCenter<UnableToAddGeofencesNotification>.DefaultCenter.PostNotification(this, new UnableToAddGeofencesNotification(status));
 
 					lock (_recordListUpdateLock)
 					{
@@ -147,7 +147,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 				var jobs = await GetNearestJobsForGeofencing();
 
 				// A zero coordinate means the job has no location, so it gets no fence.
-				foreach (JobUiView job in jobs.Where(j => !Coordinate2D.IsZero(j.Job.Coordinate)))
+				foreach (JobUiView job in jobs.Where(j => !LocationCoordinate2D.IsInvalidCoordinate(j.Job.Coordinate)))
 				{
 					string geofenceId = GetGeofenceIdForJobUiView(job);
 					
@@ -293,7 +293,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 			JobLocationRecord jobLocationRecord;
 			if (_jobLocationRecords.TryGetValue(job.JobId, out jobLocationRecord))
 			{
-				if (Coordinate2D.IsSameLocation(job.Coordinate, jobLocationRecord.Coordinate))
+				if (job.Coordinate == jobLocationRecord.Coordinate)
 				{
 					// Radii within half a metre count as the same. For example, 100.3 against a
 					// recorded 100.0 matches, but 100.5 does not.
@@ -326,11 +326,11 @@ namespace HoursTrackerApp.GAndroid.Locations
 		public void SetUp(bool force = false)
 		{
 			// Remove all pending work that hasn't been executed yet, it's no longer relevant.
-			_culturedOperationQueue.ClearQueue();
+			_culturedOperationQueue.CancelPending();
 
-			var task = _culturedOperationQueue.EnqueueTask(cqe => {
+			var task = _culturedOperationQueue.Enqueue(cqe => {
 
-				if (cqe.IsStale)
+				if (cqe.IsCanceled)
 				{
 					return;
 				}
@@ -353,7 +353,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 				// Checked again because a newer SetUp may have arrived while Play Services
 				// availability was checked. This stops a stale operation from replacing the
 				// client.
-				if (cqe.IsStale)
+				if (cqe.IsCanceled)
 				{
 					return;
 				}
@@ -451,7 +451,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 				if (JobsListFragment.GetJobsListOrderSelection() == UiModelJobSortOrder.Nearest)
 				{
 					locationUpdatesNeeded = true;
-					if (LocationSettings.PowerUsage == LocationUpdatePriority.BalancedPowerAccuracy)
+					if (LocationSettings.PowerUsage == LocationAwarenessPowerUsage.LeastPower)
 					{
 						locationUpdateQualityPriority = LocationRequest.PriorityBalancedPowerAccuracy;
 					}
@@ -460,11 +460,11 @@ namespace HoursTrackerApp.GAndroid.Locations
 						locationUpdateQualityPriority = LocationRequest.PriorityHighAccuracy;
 					}
 				}
-				else if (LocationSettings.ShouldWatchForFenceCrossings && jobs.Any(j => !Coordinate2D.IsZero(j.Job.Coordinate)))
+				else if (LocationSettings.ShouldWatchForFenceCrossings && jobs.Any(j => !LocationCoordinate2D.IsInvalidCoordinate(j.Job.Coordinate)))
 				{
 					locationUpdatesNeeded = true;
 
-					if (LocationSettings.PowerUsage == LocationUpdatePriority.BalancedPowerAccuracy)
+					if (LocationSettings.PowerUsage == LocationAwarenessPowerUsage.LeastPower)
 					{
 						locationUpdateQualityPriority = LocationRequest.PriorityBalancedPowerAccuracy;
 					}
@@ -534,7 +534,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 					|| !LocationSettings.ShouldWatchForFenceCrossings)
 				{
 					foreach (JobUiView job in
-						jobs.Where(j => !LocationSettings.ShouldWatchForFenceCrossings || Coordinate2D.IsZero(j.Job.Coordinate)))
+						jobs.Where(j => !LocationSettings.ShouldWatchForFenceCrossings || LocationCoordinate2D.IsInvalidCoordinate(j.Job.Coordinate)))
 					{
 						jobIdsToRemove.Add(GetGeofenceIdForJobUiView(job));
 						_jobLocationRecords.Remove(job.Job.JobId);
@@ -577,12 +577,12 @@ namespace HoursTrackerApp.GAndroid.Locations
 				.ContinueWith(p => {});
 		}
 
-		private void locationTrackingEnabledChangedHandler(object sender, MessageArgs<LocationPreferencesChangedNotification> notification)
+		private void locationTrackingEnabledChangedHandler(object sender, NotificationCenterEventArgs<LocationPreferencesChangedNotification> notification)
 		{
 			HandleLocationTrackingDisabled();
 		}
 
-		private void SetUpHandler(object sender, MessageArgs<AppScope> notification)
+		private void SetUpHandler(object sender, NotificationCenterEventArgs<AppScope> notification)
 		{
 			SignOut();
 		}

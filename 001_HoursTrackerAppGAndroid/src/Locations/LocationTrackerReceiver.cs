@@ -38,8 +38,8 @@ namespace HoursTrackerApp.GAndroid.Locations
         /// <summary>
         /// Unlike CurrentLocation, this is stored as given, with no filtering.
         /// </summary>
-        static Location currentGoogleLocation;
-        public static Location CurrentGoogleLocation
+        static Android.Locations.Location currentGoogleLocation;
+        public static Android.Locations.Location CurrentGoogleLocation
         {
             get { return currentGoogleLocation; }
             set { currentGoogleLocation = value; }
@@ -114,7 +114,7 @@ namespace HoursTrackerApp.GAndroid.Locations
                         // Location.Time is in milliseconds; the integer division by 1000 drops the
                         // fraction before the seconds conversion.
                         AndroidLog.Info(TAG, "Geofence Triggered {0}, {1} ({2}) at {3}", latOnly, lonOnly, loc_data.Accuracy,
-                            TimeFormatter.ToLongDateTimeString(UnixTimeConverter.FromUnixSeconds((double)(loc_data.Time / 1000L))));
+                            TimeFormatter.ToLongDateTimeString(DateTimeHelper.DateFromUnixTimestamp((double)(loc_data.Time / 1000L))));
                         // The triggering fix goes through the filtering setter, so it may be
                         // ignored.
                         CurrentLocation = loc_data.ToLocation();
@@ -173,9 +173,9 @@ namespace HoursTrackerApp.GAndroid.Locations
             if (originalCurrentLocation != null)
             {
                 // Negative accuracy is only rejected when something is already stored.
-                if (newValue.Accuracy < 0)
+                if (newValue.HorizontalAccuracy < 0)
                 {
-                    AndroidLog.Warn(TAG, "Current location {0} has negative accuracy, ignoring new location", newValue.Accuracy);
+                    AndroidLog.Warn(TAG, "Current location {0} has negative accuracy, ignoring new location", newValue.HorizontalAccuracy);
                     return;
                 }
                 else if (DateFormatter.IsWithinTheLastHour(lastReadDate, originalCurrentLocation.Timestamp))
@@ -183,32 +183,32 @@ namespace HoursTrackerApp.GAndroid.Locations
                     // A larger Accuracy value means a wider error radius. Within an hour, a less
                     // precise reading is dropped. Example: 30 m stored, 80 m new keeps the stored
                     // one.
-                    if (originalCurrentLocation.Accuracy > newValue.Accuracy)
+                    if (originalCurrentLocation.HorizontalAccuracy > newValue.HorizontalAccuracy)
                     {
                         AndroidLog.Warn(TAG, StringTable.GetText(15304));
                         return;
                     }
                 }
 
-                var locationReadAge = LocalTimeConverter.ToUtc(originalCurrentLocation.Timestamp) - lastReadDate;
+                var locationReadAge = DateTimeKindExtensions.ToUniversalTimeFast(originalCurrentLocation.Timestamp) - lastReadDate;
                 //Not ideal, but this currently fixes issues where a physically isolated location reading with poor accuracy is tied in time
                 //close to a time with very accurate GPS data
-                if ((originalCurrentLocation.Accuracy >= newValue.Accuracy && locationReadAge.TotalSeconds > 20))
+                if ((originalCurrentLocation.HorizontalAccuracy >= newValue.HorizontalAccuracy && locationReadAge.TotalSeconds > 20))
                 {
                     AndroidLog.Warn(TAG, StringTable.GetText(15444));
                     return;
                 }
-                else if (newValue.Accuracy > 2000f)
+                else if (newValue.HorizontalAccuracy > 2000f)
                 {
                     //if we have really bad accuracy, if the new location is radically different than our last expect it to be another
                     //really bad accuracy, but if its really close to us just suppress it
-                    if (newValue.LocationCoordinate.DistanceTo(originalCurrentLocation.LocationCoordinate) < 1000f)
+                    if (newValue.Coordinate.DistanceTo(originalCurrentLocation.Coordinate) < 1000f)
                     {
-                        AndroidLog.Warn(TAG, "Current location {0} is close to {1}, ignoring location with really bad accuracy", newValue.Accuracy, newValue.LocationCoordinate.DistanceTo(originalCurrentLocation.LocationCoordinate));
+                        AndroidLog.Warn(TAG, "Current location {0} is close to {1}, ignoring location with really bad accuracy", newValue.HorizontalAccuracy, newValue.Coordinate.DistanceTo(originalCurrentLocation.Coordinate));
                         return;
                     }
                 }
-                else if (newValue.LocationCoordinate.DistanceTo(originalCurrentLocation.LocationCoordinate) < 50f)
+                else if (newValue.Coordinate.DistanceTo(originalCurrentLocation.Coordinate) < 50f)
                 {
                     // A reading under 50 m from the stored one is not worth an update, so the
                     // stored timestamp and accuracy stay as they were.
@@ -300,7 +300,7 @@ namespace HoursTrackerApp.GAndroid.Locations
             {
                 // The clock time is when the event is handled, at the job's own coordinate with a
                 // fixed 500 m accuracy, not the triggering fix.
-                var location = new ClockLocation(job.Job.LocationCoordinate,
+                var location = new ClockLocation(job.Job.Coordinate,
                     500d,
                     DateTime.UtcNow);
                 HandleArriveActionForJob(context, job, location);
@@ -312,7 +312,7 @@ namespace HoursTrackerApp.GAndroid.Locations
             var job = await JobForGeofence(triggeringGeofence);
             if (job != null)
             {
-                var location = new ClockLocation(job.Job.LocationCoordinate,
+                var location = new ClockLocation(job.Job.Coordinate,
                     500d,
                     DateTime.UtcNow);
                 HandleLeaveActionForJob(context, job, location);
@@ -341,7 +341,7 @@ namespace HoursTrackerApp.GAndroid.Locations
             var lastWrite = prefs.GetDateTime(preferenceKey);
             if (lastWrite != null)
             {
-                if ((DateTime.UtcNow - LocalTimeConverter.ToUtc(lastWrite.Value)).TotalDays < 1)
+                if ((DateTime.UtcNow - DateTimeKindExtensions.ToUniversalTimeFast(lastWrite.Value)).TotalDays < 1)
                 {
                     return true;
                 }
@@ -404,16 +404,16 @@ namespace HoursTrackerApp.GAndroid.Locations
             // Clocking in while farther than the job radius plus 1000 m from the site suppresses
             // that job's leave action and skips location learning. Example: radius 200 m means
             // beyond 1200 m.
-            if (LocationSettings.LeaveAction != LocationLeaveAction.Nothing)
+            if (LocationSettings.LeaveAction != LocationLeaveAction.DoNothing)
             {
                 // Jobs without a coordinate cannot be compared to the current reading, so
                 // suppression is skipped.
-                if (!Coordinate2D.IsEmpty(job.LocationCoordinate))
+                if (!LocationCoordinate2D.IsInvalidCoordinate(job.Coordinate))
                 {
-                    if (!job.LocationCoordinate.IsNearCoordinate(curLocation.LocationCoordinate, job.LocationRadius + 1000d))
+                    if (!job.Coordinate.IsNearCoordinate(curLocation.Coordinate, job.LocationRadius + 1000d))
                     {
                         job.LocationLeaveActionSuppressed = true;
-                        SharedJobFacade.SharedInstance.SaveJob(job);
+                        SharedJobFacade.SharedInstance.Persist(job);
                         return;
                     }
                 }
@@ -429,11 +429,11 @@ namespace HoursTrackerApp.GAndroid.Locations
             {
                 //If we got the event soon after clocking in and we have a reasonably accurate reading, see if the last clock in
                 //was based on a location read.  If it was, clear the old one
-                if (DateFormatter.TimeSince(curLocation.Timestamp).TotalSeconds < 240 && curLocation.Accuracy <= 500)
+                if (DateFormatter.ElapsedSince(curLocation.Timestamp).TotalSeconds < 240 && curLocation.HorizontalAccuracy <= 500)
                 {
-                    if (job.HasMatchingTimestamp(curLocation))
+                    if (job.DidAutoUpdateLocationUsingLocation(curLocation))
                     {
-                        SharedJobFacade.SharedInstance.SaveJob(job);
+                        SharedJobFacade.SharedInstance.Persist(job);
                     }
                 }
             }
@@ -623,9 +623,9 @@ namespace HoursTrackerApp.GAndroid.Locations
                         new KeyValuePair<string, string>(
                             StringTable.GetText(16213),
                             StringTable.GetText(16226)));
-                    SharedJobFacade.SharedInstance.ClockOutJob(job.Job, location.Timestamp, true);
+                    SharedJobFacade.SharedInstance.ClockOut(job.Job, location.Timestamp, true);
                     break;
-                case LocationLeaveAction.Nothing:
+                case LocationLeaveAction.DoNothing:
                     break;
             }
         }
@@ -649,9 +649,9 @@ namespace HoursTrackerApp.GAndroid.Locations
                     break;
                 case LocationArriveAction.NotifyAndClockIn:
                     SendClockInJobNotification(context, job, location);
-                    SharedJobFacade.SharedInstance.ClockInJob(job.Job, location.Timestamp, true);
+                    SharedJobFacade.SharedInstance.ClockIn(job.Job, location.Timestamp, true);
                     break;
-                case LocationArriveAction.Nothing:
+                case LocationArriveAction.DoNothing:
                     break;
             }
         }

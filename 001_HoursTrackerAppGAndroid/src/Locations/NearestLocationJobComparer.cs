@@ -29,10 +29,10 @@ namespace HoursTrackerApp.GAndroid.Locations
                 // one.
                 double dist1 = int.MaxValue;
                 double dist2 = int.MaxValue;
-                if (!Coordinate2D.IsEmpty(job1.LocationCoordinate))
-                    dist1 = (long)job1.LocationCoordinate.DistanceTo(Location.LocationCoordinate);
-                if (!Coordinate2D.IsEmpty(job2.LocationCoordinate))
-                    dist2 = (long)job2.LocationCoordinate.DistanceTo(Location.LocationCoordinate);
+                if (!LocationCoordinate2D.IsInvalidCoordinate(job1.Coordinate))
+                    dist1 = (long)job1.Coordinate.DistanceTo(Location.Coordinate);
+                if (!LocationCoordinate2D.IsInvalidCoordinate(job2.Coordinate))
+                    dist2 = (long)job2.Coordinate.DistanceTo(Location.Coordinate);
                 if (dist1 < dist2)
                     return -1;
                 if (dist1 > dist2)

@@ -6,7 +6,7 @@ namespace HoursTrackerApp.GAndroid.Locations
     /// <summary>
     /// Carries the Statuses returned when adding geofences to whoever receives this notification.
     /// </summary>
-    public class UnableToAddGeofencesNotification : NotificationBase<UnableToAddGeofencesNotification>
+    public class UnableToAddGeofencesNotification : NotificationCenterNotification<UnableToAddGeofencesNotification>
     {
         public UnableToAddGeofencesNotification(Statuses addGeofenceResult)
         {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
-using HoursTrackerApp.GAndroid.Business;
+using prinotix.HoursTracker.Csharp.Portable.Business;
 using HoursTrackerApp.GAndroid.Common;
 using Payload;
 
@@ -22,7 +22,7 @@ namespace HoursTrackerApp.GAndroid.Model
             // The cached value is the deferred Select query, not a list, so every enumeration of
             // UnderlyingViews builds fresh TimeWorkedEntryUiView objects.
             LazyUnderlyingView =
-                new Lazy<IEnumerable<TimeWorkedEntryUiView>>(() => Aggregation.TimeWorkedEntries.Select(entry => new TimeWorkedEntryUiView(entry)), LazyThreadSafetyMode.PublicationOnly);
+                new Lazy<IEnumerable<TimeWorkedEntryUiView>>(() => Aggregation.UnderlyingViews.Select(entry => new TimeWorkedEntryUiView(entry)), LazyThreadSafetyMode.PublicationOnly);
 
             // Uses the default thread-safety mode, so an exception thrown here is cached and
             // rethrown on every later read of FormattedAggregationDateTime and UniqueId.
@@ -31,15 +31,15 @@ namespace HoursTrackerApp.GAndroid.Model
     {
         // Converted to local time first so the day, week or month shown follows the user's
         // calendar rather than UTC.
-        var entryDateTime = LocalTimeConverter.ToLocalDate(Aggregation.EntryDateTimeInUtc);
-        switch(Aggregation.AggregationUnit)
+        var entryDateTime = DateTimeKindExtensions.ToLocalTimeFast(Aggregation.AggregationDateTime);
+        switch(Aggregation.AggregationStyle)
         {
-            case AggregationStyle.Day:
+            case AggregationStyle.DayThenJob:
                 return FormattedDateForDateType(entryDateTime);
-            case AggregationStyle.Week:
+            case AggregationStyle.WeekThenJob:
             var dateTimeDisplay = GetYearForWeeklyDate(entryDateTime);
                 return dateTimeDisplay;
-            case AggregationStyle.Month:
+            case AggregationStyle.MonthThenJob:
                 return entryDateTime.ToString(StringTable.GetText(44301));
         }
         // Reached for any AggregationUnit other than Day, Week or Month.
@@ -51,14 +51,14 @@ namespace HoursTrackerApp.GAndroid.Model
                 // The id embeds the displayed date text. It therefore depends on the current
                 // culture and, for day aggregations, on whether the entry falls in the current
                 // year.
-                return string.Format(StringTable.GetText(20232), Aggregation.AggregationKey, LazyFormattedDate.Value);
+                return string.Format(StringTable.GetText(20232), Aggregation.JobName, LazyFormattedDate.Value);
             }, LazyThreadSafetyMode.PublicationOnly);
 
             LazyFormattedDuration =
                 new Lazy<string>(() => AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(Aggregation.TotalFractionalDuration));
 
             LazyFormattedTotalMoneyEarned =
-    new Lazy<string>(() => AppServices.CurrencyFormatter.FormatMoney(Aggregation.TotalMoneyEarned));
+    new Lazy<string>(() => AppServices.SharedInstance.FormatMoney(Aggregation.TotalMoneyEarned));
 
             // Only strictly positive hours count; zero or negative gives false.
             LazyHasStraightTime = new Lazy<bool>(() => Aggregation.StraightTimeFractionalDuration > decimal.Zero);
@@ -67,7 +67,7 @@ namespace HoursTrackerApp.GAndroid.Model
     new Lazy<string>(() => AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(Aggregation.StraightTimeFractionalDuration));
 
             LazyFormattedStraightTimeEarned =
-    new Lazy<string>(() => AppServices.CurrencyFormatter.FormatMoney(Aggregation.StraightTimeMoneyEarned));
+    new Lazy<string>(() => AppServices.SharedInstance.FormatMoney(Aggregation.StraightTimeMoneyEarned));
 
             LazyHasTimeAndAHalf = new Lazy<bool>(() => Aggregation.TimeAndAHalfFractionalDuration > decimal.Zero);
 
@@ -75,7 +75,7 @@ namespace HoursTrackerApp.GAndroid.Model
     new Lazy<string>(() => AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(Aggregation.TimeAndAHalfFractionalDuration));
 
             LazyFormattedTimeAndAHalfEarned =
-    new Lazy<string>(() => AppServices.CurrencyFormatter.FormatMoney(Aggregation.TimeAndAHalfMoneyEarned));
+    new Lazy<string>(() => AppServices.SharedInstance.FormatMoney(Aggregation.TimeAndAHalfMoneyEarned));
 
             LazyHasDoubleTime = new Lazy<bool>(() => Aggregation.DoubleTimeFractionalDuration > decimal.Zero);
 
@@ -83,7 +83,7 @@ namespace HoursTrackerApp.GAndroid.Model
     new Lazy<string>(() => AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(Aggregation.DoubleTimeFractionalDuration));
 
             LazyFormattedDoubleTimeEarned =
-    new Lazy<string>(() => AppServices.CurrencyFormatter.FormatMoney(Aggregation.DoubleTimeMoneyEarned));
+    new Lazy<string>(() => AppServices.SharedInstance.FormatMoney(Aggregation.DoubleTimeMoneyEarned));
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace HoursTrackerApp.GAndroid.Model
         {
             // An entry in the current local year uses the month-day pattern. Any other year uses
             // the long pattern, which keeps the year.
-            if(LocalTimeConverter.ToLocalDate(entryDateTime).Year == LocalTimeConverter.ToLocalDate(DateTime.UtcNow).Year)
+            if(DateTimeKindExtensions.ToLocalTimeFast(entryDateTime).Year == DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow).Year)
             {
                 return entryDateTime.ToString(FormattedDateWithoutYear);
             }

@@ -1,22 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using HoursTrackerApp.GAndroid.Business;
-using HoursTrackerApp.GAndroid.Data;
+using prinotix.HoursTracker.Csharp.Portable.Business;
+using prinotix.HoursTracker.Csharp.Portable.Data;
 using Payload;
 
 namespace HoursTrackerApp.GAndroid.Model
 {
     public class FilterUiView
     {
-        public FilterUiView(FilterData filter, FilterType filterType)
+        public FilterUiView(IFilter filter, FilterType filterType)
         {
             this.filter = filter;
             this.filterType = filterType;
             UpdateProperties();
         }
 
-        private readonly FilterData filter;
+        private readonly IFilter filter;
         private readonly FilterType filterType;
 
     /// <summary>
@@ -25,7 +25,7 @@ namespace HoursTrackerApp.GAndroid.Model
     private Lazy<string> LazyExcludedTags;
     private Lazy<string> LazyIncludedTags;
 
-    public FilterData Filter { get { return filter; } }
+    public IFilter Filter { get { return filter; } }
         public FilterType FilterType { get { return filterType; } }
         public string IncludeTagNames { get { return this.LazyIncludedTags.Value; } }
         public string ExcludeTagNames { get { return this.LazyExcludedTags.Value; } }
@@ -39,9 +39,9 @@ namespace HoursTrackerApp.GAndroid.Model
         public void UpdateProperties()
         {
             this.LazyIncludedTags = new Lazy<string>(
-                () => UiTagNamesHelper.GetFormattedTagNames(CollectionExtensions.Concatenate<string>(filter.IncludedTagNames, filter.AdditionalIncludedTagNames)), LazyThreadSafetyMode.PublicationOnly);
+                () => UiTagNamesHelper.GetFormattedTagNames(new HashSet<string>(System.Linq.Enumerable.Concat<string>(filter.IncludeTagNames, filter.IncludeSystemTagNames))), LazyThreadSafetyMode.PublicationOnly);
             this.LazyExcludedTags = new Lazy<string>(
-                () => UiTagNamesHelper.GetFormattedTagNames(CollectionExtensions.Concatenate<string>(filter.ExcludedTagNames, filter.AdditionalExcludedTagNames)), LazyThreadSafetyMode.PublicationOnly);
+                () => UiTagNamesHelper.GetFormattedTagNames(new HashSet<string>(System.Linq.Enumerable.Concat<string>(filter.ExcludeTagNames, filter.ExcludeSystemTagNames))), LazyThreadSafetyMode.PublicationOnly);
         }
     }
 }

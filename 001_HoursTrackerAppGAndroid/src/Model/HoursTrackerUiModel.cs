@@ -17,7 +17,7 @@ namespace HoursTrackerApp.GAndroid.Model
     public static class HoursTrackerUiModel
     {
         static readonly ConcurrentDictionary<int, IEnumerable<TimeWorkedEntryUiView>> sTimeWorkedEntryUiViewCache;
-        static readonly ConditionalCache<IEnumerable<TimeWorkedEntry>> sTimeWorkedEntryWithJobPayDetailViewsCache;
+        static readonly ConditionalCache<IEnumerable<ITimeWorkedEntryWithJobPayDetailsView>> sTimeWorkedEntryWithJobPayDetailViewsCache;
         static readonly ConditionalCache<IEnumerable<AggregatedTimeWorkedEntryUiView>> sAggregatedTimeWorkedEntryUiViewsCache;
         /// <summary>
         /// Style and filter ids of the cached aggregate, compared before it is reused.
@@ -41,7 +41,7 @@ namespace HoursTrackerApp.GAndroid.Model
         static HoursTrackerUiModel()
         {
             sTimeWorkedEntryUiViewCache = new ConcurrentDictionary<int, IEnumerable<TimeWorkedEntryUiView>>();
-            sTimeWorkedEntryWithJobPayDetailViewsCache = new ConditionalCache<IEnumerable<TimeWorkedEntry>>();
+            sTimeWorkedEntryWithJobPayDetailViewsCache = new ConditionalCache<IEnumerable<ITimeWorkedEntryWithJobPayDetailsView>>();
             sAggregatedTimeWorkedEntryUiViewsCache = new ConditionalCache<IEnumerable<AggregatedTimeWorkedEntryUiView>>();
             // Starts empty rather than null, so the SequenceEqual in the reuse condition has an
             // array to compare against.
@@ -55,8 +55,8 @@ namespace HoursTrackerApp.GAndroid.Model
             sPayPeriodsFilterViewCache = new ConditionalCache<IEnumerable<FilterUiView>>();
             // Any AppScope message clears every cache; a FilterTypeMessage clears only the three
             // filter lists.
-            MessageBus<AppScope>.Default2.Subscribe(new object(), InvalidateCachedUiModels);
-            MessageBus<FilterTypeMessage>.Default2.Subscribe(new object(), InvalidateFilterViews);
+            NotificationCenter<AppScope>.DefaultCenter.SubscribeToPosted(new object(), InvalidateCachedUiModels);
+            NotificationCenter<FilterTypeMessage>.DefaultCenter.SubscribeToPosted(new object(), InvalidateFilterViews);
         }
 
         public static Task<IEnumerable<JobUiView>> JobsAnyOrder => GetJobs(UiModelJobSortOrder.Any);
@@ -76,15 +76,15 @@ namespace HoursTrackerApp.GAndroid.Model
             {
                 case FilterType.Jobs:
                     return sJobsFilterViewCache.GetCachedValue(
-                        () => SharedFilterFacade.SharedInstance.GetAllJobFilterRows().Select(jfr => new FilterUiView(jfr, filterType)).ToList());
+                        () => SharedFilterFacade.SharedInstance.GetJobFilters().Select(jfr => new FilterUiView(jfr, filterType)).ToList());
 
                 case FilterType.Entries:
                     return sEntriesFilterViewCache.GetCachedValue(
-                        () => SharedFilterFacade.SharedInstance.GetAllTimeEntryFilterRows().Select(tfr => new FilterUiView(tfr, filterType)).ToList());
+                        () => SharedFilterFacade.SharedInstance.GetEntryFilters().Select(tfr => new FilterUiView(tfr, filterType)).ToList());
 
                 case FilterType.PayPeriods:
                     return sPayPeriodsFilterViewCache.GetCachedValue(
-                        () => SharedFilterFacade.SharedInstance.GetAllPayPeriodFilterRows().Select(tfr => new FilterUiView(tfr, filterType)).ToList());
+                        () => SharedFilterFacade.SharedInstance.GetPayPeriodFilters().Select(tfr => new FilterUiView(tfr, filterType)).ToList());
 
                 default:
                     throw new ArgumentOutOfRangeException("filterType");
@@ -96,11 +96,11 @@ namespace HoursTrackerApp.GAndroid.Model
             switch (uiModelJobSortOrder)
             {
                 case UiModelJobSortOrder.AtoZ:
-                    return JobSort.AZ;
+                    return JobSort.AtoZ;
                 case UiModelJobSortOrder.RecentlyActiveFirst:
                     return JobSort.RecentlyActiveFirst;
                 case UiModelJobSortOrder.ZtoA:
-                    return JobSort.ZA;
+                    return JobSort.ZtoA;
                 case UiModelJobSortOrder.Any:
                     return JobSort.Any;
                 default:
@@ -125,7 +125,7 @@ namespace HoursTrackerApp.GAndroid.Model
 
             // Re-sorts only once the current position is more than 50, as measured by DistanceTo,
             // from where the last nearest-first sort ran.
-            return coordinate.Value.DistanceTo(LocationTrackerReceiver.CurrentLocation.Coordinate2D) > 50; // Re-sort the jobs by nearest first once the location has moved far enough
+            return coordinate.Value.DistanceTo(LocationTrackerReceiver.CurrentLocation.Coordinate) > 50; // Re-sort the jobs by nearest first once the location has moved far enough
         }
 
         static bool NeedToReorderJobsByNearestDueToLocationChange(UiModelJobSortOrder sortOrder)
@@ -144,11 +144,11 @@ namespace HoursTrackerApp.GAndroid.Model
                     {
                         // Get Jobs
                         var result = sortOrder == UiModelJobSortOrder.Nearest
-                          ? SharedJobFacade.SharedInstance.GetJobs(JobSort.Any)
-                          : SharedJobFacade.SharedInstance.GetJobs(GetJobSortFromUiModelJobSortOrder(sortOrder));
+                          ? SharedJobFacade.SharedInstance.GetExistingJobs(JobSort.Any)
+                          : SharedJobFacade.SharedInstance.GetExistingJobs(GetJobSortFromUiModelJobSortOrder(sortOrder));
 
-                        var jobViews = result.ActiveJobs.Select(j => new JobUiView(j)).ToList();
-                        var completedJobViews = result.CompletedJobs.Select(j => new JobUiView(j)).ToList();
+                        var jobViews = result.RunningJobViews.Select(j => new JobUiView(j)).ToList();
+                        var completedJobViews = result.IdleJobs.Select(j => new JobUiView(j)).ToList();
                
                         // Load current location (can be null)
                         var currentLocationTask = LocationTrackerReceiver.GetCurrentLocation();
@@ -166,7 +166,7 @@ namespace HoursTrackerApp.GAndroid.Model
                         // Sort By Job Sort Order
                         if ((sortOrder == UiModelJobSortOrder.Nearest) && hasCurrentLocation)
                         {
-                            sCoordinateWhenLastSorted = currentLocationTask.Result.Coordinate2D;
+                            sCoordinateWhenLastSorted = currentLocationTask.Result.Coordinate;
                             // Active and completed jobs are sorted separately. That way completed
                             // jobs still follow all active jobs once they are appended.
                             LocationTrackerReceiver.SortJobsNearestThenAZ(jobViews);
@@ -203,14 +203,14 @@ namespace HoursTrackerApp.GAndroid.Model
                 () => sortOrder == UiModelJobSortOrder.Any || (sCachedJobSortOrder == sortOrder && !NeedToReorderJobsByNearestDueToLocationChange(sortOrder)));
         }
 
-        static void InvalidateFilterViews(object sender, MessageArgs<FilterTypeMessage> args)
+        static void InvalidateFilterViews(object sender, NotificationCenterEventArgs<FilterTypeMessage> args)
         {
             sJobsFilterViewCache.InvalidateValue();
             sEntriesFilterViewCache.InvalidateValue();
             sPayPeriodsFilterViewCache.InvalidateValue();
         }
 
-        static void InvalidateCachedUiModels(object sender, MessageArgs<AppScope> e)
+        static void InvalidateCachedUiModels(object sender, NotificationCenterEventArgs<AppScope> e)
         {
             BurnToGround();
         }
@@ -263,7 +263,7 @@ namespace HoursTrackerApp.GAndroid.Model
 
             return Task.Run<IEnumerable<TimeWorkedEntryUiView>>(() =>
                              {
-                                 var twes = SharedTimeEntryFacade.SharedInstance.GetTimeWorkedEntriesForJob(job, cancellationToken);
+                                 var twes = SharedTimeEntryFacade.SharedInstance.GetTimeEntryViewsForJob(job, cancellationToken);
 
                                  var timeWorkedEntryUiViews = twes.Select(twe => new TimeWorkedEntryUiView(twe)).ToList();
 
@@ -294,7 +294,7 @@ namespace HoursTrackerApp.GAndroid.Model
 
 
             // A job with a remote id is replaced by the first job sharing that remote id.
-            if (j.RemoteJobId.HasValue)
+            if (j.RemoteJobId().HasValue)
                 return new JobUiView(SharedJobFacade.SharedInstance.GetFirstJobByRemoteJobId(j));
 
             return new JobUiView(j);
@@ -322,12 +322,12 @@ namespace HoursTrackerApp.GAndroid.Model
             return null;
         }
 
-        public static Task<IEnumerable<TimeWorkedEntry>> GetAllTimeWorkedEntryWithJobPayDetailsViews(CancellationToken cancellationToken)
+        public static Task<IEnumerable<ITimeWorkedEntryWithJobPayDetailsView>> GetAllTimeWorkedEntryWithJobPayDetailsViews(CancellationToken cancellationToken)
         {
             return sTimeWorkedEntryWithJobPayDetailViewsCache.GetCachedValue(
                 () =>
                 {
-                    var twewpdv = SharedTimeEntryFacade.SharedInstance.GetViewsForAllTimeWorkedEntries(cancellationToken).ToList();
+                    var twewpdv = SharedTimeEntryFacade.SharedInstance.GetAllTimeEntryWithJobPayDetailsViews(cancellationToken).ToList();
                     if (!cancellationToken.IsCancellationRequested)
                     {
                         return twewpdv;
@@ -342,7 +342,7 @@ namespace HoursTrackerApp.GAndroid.Model
             // turn to the previous result.
             if (filters.Any())
             {
-                return filters.Aggregate(query, (current, filter) => filter.ApplyTimeViewFilters(current));
+                return filters.Aggregate(query, (current, filter) => filter.Apply(current));
             }
             return query;
         }
@@ -372,7 +372,7 @@ namespace HoursTrackerApp.GAndroid.Model
                     if (cancellationToken.IsCancellationRequested)
                         return null;
 
-                    var atwevs = SharedTimeEntryFacade.SharedInstance.GetAggregatedTimeEntryViews(aggregationStyle, timeWorkedEntryWithJobPayDetailViews).Select(x => new AggregatedTimeWorkedEntryUiView(x)).ToList();
+                    var atwevs = SharedTimeEntryFacade.SharedInstance.AggregateTimeEntryWithJobPayDetailsViews(aggregationStyle, timeWorkedEntryWithJobPayDetailViews).Select(x => new AggregatedTimeWorkedEntryUiView(x)).ToList();
                     // Collects right after building the aggregate to release the intermediate
                     // lists.
                     GC.Collect();
@@ -414,15 +414,15 @@ namespace HoursTrackerApp.GAndroid.Model
                     DateTime today;
                     // The today value returned here is carried into GroupedPayPeriodViews with the
                     // groups.
-                    var payPeriods = SharedPayPeriodFacade.SharedInstance.GetPayPeriodsForHoursWorked(timeWorkedEntryWithJobPayDetailViews, out payPeriod, out today);
+                    var payPeriods = SharedPayPeriodFacade.SharedInstance.PayPeriodsForTimeWorkedEntryWithJobPayDetailsViews(timeWorkedEntryWithJobPayDetailViews, out payPeriod, out today);
 
-                    var groupedPayPeriods = SharedPayPeriodFacade.SharedInstance.GetGroupedPayPeriods(groupingStyle, payPeriods);
+                    var groupedPayPeriods = SharedPayPeriodFacade.SharedInstance.GroupPayPeriods(groupingStyle, payPeriods);
 
                     foreach (var ppg in groupedPayPeriods)
                     {
                         // Model grouping titles each group with its grouping string; other styles
                         // use the formatted pay-period duration.
-                        var groupTitle = (ppg.ResultsGroupingStyle == GroupingStyle.Model) ? ppg.GroupByString : DateFormatter.FormatDuration(ppg.PayPeriodDuration);
+                        var groupTitle = (ppg.GroupingStyle == GroupingStyle.Job) ? ppg.JobName : DateFormatter.DisplayStringFromDate(ppg.Date);
 
                         foreach (var twpp in ppg.PayPeriods)
                         {

@@ -1,7 +1,7 @@
 using Android.App;
 using prinotix.HoursTracker.Csharp.Portable.Business;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 using Payload;
 using System;
 using System.Collections.Generic;
@@ -52,7 +52,7 @@ namespace HoursTrackerApp.GAndroid.Model
         /// Both are needed: a running view supplies the day status, and LastClockIn marks an active
         /// session.
         /// </summary>
-        public bool IsClockedIn => _RunningJobView != null && Job.LastClockIn.HasValue;
+        public bool IsClockedIn => _RunningJobView != null && Job.CurrentDateTimeStarted.HasValue;
         public String PauseOrBreakDuration { get; private set; }
         public String PauseOrBreakTime { get; private set; }
         public String EarningsSinceClockIn { get; private set; }
@@ -93,17 +93,17 @@ namespace HoursTrackerApp.GAndroid.Model
         {
             // With PublicationOnly, concurrent first reads may each run the factory, but only one
             // result is kept.
-            _HourlyRate = new Lazy<string>(() => String.Format(Application.Context.GetString(Resource.String.hourlyRateDisplayFormat), AppServices.CurrencyFormatter.DisplayStringFromMonetaryAmount(Job.HourlyRate)), LazyThreadSafetyMode.PublicationOnly);
+            _HourlyRate = new Lazy<string>(() => String.Format(Application.Context.GetString(Resource.String.hourlyRateDisplayFormat), AppServices.SharedInstance.FormatMoney(Job.HourlyRate)), LazyThreadSafetyMode.PublicationOnly);
             _TagNames = new Lazy<string>(() => UiTagNamesHelper.GetFormattedTagNames(Job.TagNames), LazyThreadSafetyMode.PublicationOnly);
             // Converts minutes to hours, e.g. 450 becomes 7.5. A zero target shows as an empty
             // string.
             _TimePerDay = new Lazy<string>(() => Job.ExpectedMinutesWorkedPerDay != 0 ? AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration((Decimal)Job.ExpectedMinutesWorkedPerDay / 60m) : "", LazyThreadSafetyMode.PublicationOnly);
             // Shows the share not kept as net, e.g. NetPercentage 75 gives 25 formatted with "N".
             _TaxPercentage = new Lazy<string>(() => String.Format(Application.Context.GetString(Resource.String.timePerDayFormat), (100d - Job.NetPercentage).ToString("N")), LazyThreadSafetyMode.PublicationOnly);
-            _PayDeduction = new Lazy<string>(() => AppServices.CurrencyFormatter.DisplayStringFromMonetaryAmount(Job.PayDeductionAmount));
+            _PayDeduction = new Lazy<string>(() => AppServices.SharedInstance.FormatMoney(Job.PayDeductionAmount));
             _LocationSummary = new Lazy<string>(() =>
             {
-                if (Coordinate2D.IsSet(Job.Location))
+                if (!LocationCoordinate2D.IsInvalidCoordinate(Job.Coordinate))
                 {
                     return Job.LocationShouldAutoUpdate ? Application.Context.GetString(Resource.String.automaticallyUpdatesLocationSummary) : Application.Context.GetString(Resource.String.metadataJobLocationDisplaySummary);
                 }
@@ -127,9 +127,9 @@ namespace HoursTrackerApp.GAndroid.Model
             {
                 var asOfDateReal = asOfDate ?? DateTime.UtcNow;
 
-                asOfDateReal = DateFormatter.TimeIn24HourClockAsOfDate(LocalTimeConverter.ToLocalDate(asOfDateReal));
+                asOfDateReal = DateFormatter.TimeIn24HourClockAsOfDate(DateTimeKindExtensions.ToLocalTimeFast(asOfDateReal));
                 
-                var dayStatus = _RunningJobView.GetDayStatus(asOfDateReal);
+                var dayStatus = _RunningJobView.GetStatusFromDate(asOfDateReal);
                 Status = dayStatus;
 
                 // The share of the daily target, clamped to 0..100. For example, 6 hours against
@@ -141,17 +141,17 @@ namespace HoursTrackerApp.GAndroid.Model
                         : Math.Max(0, Math.Min(100, dayStatus.TotalHoursToday.Value * 60 /
                             _RunningJobView.Job.ExpectedMinutesWorkedPerDay * 100));
 
-                EarningsSinceClockIn = AppServices.CurrencyFormatter.DisplayStringFromMonetaryAmount(dayStatus.CurrentEarnings.GetValueOrDefault());
+                EarningsSinceClockIn = AppServices.SharedInstance.FormatMoney(dayStatus.CurrentEarnings.GetValueOrDefault());
                 TimeSinceClockIn = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(dayStatus.CurrentHours.GetValueOrDefault());
                 // Zero totals become null, so nothing is shown instead of a zero value.
                 TotalHoursToday = (dayStatus.TotalHoursToday.HasValue && dayStatus.TotalHoursToday != 0) ? AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(dayStatus.TotalHoursToday.GetValueOrDefault()) : null;
-                TotalEarningsToday = (dayStatus.TotalEarningsToday.HasValue && dayStatus.TotalEarningsToday != 0) ? AppServices.CurrencyFormatter.DisplayStringFromMonetaryAmount(dayStatus.TotalEarningsToday.GetValueOrDefault()) : null;
+                TotalEarningsToday = (dayStatus.TotalEarningsToday.HasValue && dayStatus.TotalEarningsToday != 0) ? AppServices.SharedInstance.FormatMoney(dayStatus.TotalEarningsToday.GetValueOrDefault()) : null;
                 HasOtherEntriesToday = dayStatus.HasOtherEntriesToday;
                 if (_Job.ClockState == JobClockState.Paused || _Job.ClockState == JobClockState.OnBreak)
                 {
                     PauseOrBreakDuration = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(dayStatus.CurrentPausedHours.GetValueOrDefault());
                     // Paused or OnBreak requires PauseOrBreakStart to be set, or .Value throws.
-                    PauseOrBreakTime = TimeFormatter.DisplayStringFromTime(_Job.PauseOrBreakStart.Value);
+                    PauseOrBreakTime = DateTimeExtensions.ToLocalShortTimeString(_Job.CurrentPauseDateTimeStarted.Value);
                 }
             }
             else

@@ -1,5 +1,5 @@
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 using Payload;
 using System;
 using System.Collections.Generic;
@@ -43,13 +43,13 @@ namespace HoursTrackerApp.GAndroid.Model
             // has at most one period per displayed date.
             _UniqueId = new Lazy<string>(() => $"{_PayPeriod.JobId}_{_FormattedDate.Value}", LazyThreadSafetyMode.PublicationOnly);
             _FormattedTotalHours = new Lazy<string>(() => AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(_PayPeriod.FractionalHours));
-            _FormattedTotalEarnings = new Lazy<string>(() => AppServices.CurrencyFormatter.DisplayStringFromMonetaryAmount(_PayPeriod.MoneyEarned));
-            _FormattedNetEarnings = new Lazy<string>(() => AppServices.CurrencyFormatter.DisplayStringFromMonetaryAmount(_PayPeriod.EstimatedNet));
+            _FormattedTotalEarnings = new Lazy<string>(() => AppServices.SharedInstance.FormatMoney(_PayPeriod.MoneyEarned));
+            _FormattedNetEarnings = new Lazy<string>(() => AppServices.SharedInstance.FormatMoney(_PayPeriod.EstimatedNet));
             // Caches the Select query, not a list. Each enumeration creates new
             // TimeWorkedEntryUiView objects.
             _UnderlyingEntries = new Lazy<IEnumerable<TimeWorkedEntryUiView>>(() =>
             {
-                return _PayPeriod.Entries.Select(e => new TimeWorkedEntryUiView(e));
+                return _PayPeriod.UnderlyingTimeWorkedEntryViews.Select(e => new TimeWorkedEntryUiView(e));
             });
         }
 

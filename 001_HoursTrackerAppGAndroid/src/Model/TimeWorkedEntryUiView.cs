@@ -76,7 +76,7 @@ namespace HoursTrackerApp.GAndroid.Model
         {
             switch (direction)
             {
-                case TimeWorkedEntryDirectionAdjustment.Prepad:
+                case TimeWorkedEntryDirectionAdjustment.Adding:
                 {
                     var spannable = new SpannableString(Java.Lang.JavaSystem.GetProperty("line.separator"));
                     spannable.SetSpan(
@@ -88,7 +88,7 @@ namespace HoursTrackerApp.GAndroid.Model
 
                     return spannable;
                 }
-                case TimeWorkedEntryDirectionAdjustment.Postpad:
+                case TimeWorkedEntryDirectionAdjustment.Subtracting:
                 {
                     var spannable = new SpannableString(Java.Lang.JavaSystem.GetProperty("line.separator"));
                     spannable.SetSpan(
@@ -116,10 +116,10 @@ namespace HoursTrackerApp.GAndroid.Model
             _cachedFormattedEntryStart = new Lazy<string>(() => _mTimeWorkedEntryView.DateTimeStarted.ToFormattedApplicationStringFullTime(), LazyThreadSafetyMode.PublicationOnly);
             _cachedFormattedEntryFinish = new Lazy<string>(() => _mTimeWorkedEntryView.DateTimeEnded.ToFormattedApplicationStringFullTime(), LazyThreadSafetyMode.PublicationOnly);
             _cachedDurationText = new Lazy<string>(() => AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration( _mTimeWorkedEntryView.FractionalDuration ), LazyThreadSafetyMode.PublicationOnly);
-            _cachedFormattedMoneyEarned = new Lazy<string>(() => AppServices.CurrencyFormatter.GetFormattedCurrency(_mTimeWorkedEntryView.MoneyEarned), LazyThreadSafetyMode.PublicationOnly);
+            _cachedFormattedMoneyEarned = new Lazy<string>(() => AppServices.SharedInstance.FormatMoney(_mTimeWorkedEntryView.MoneyEarned), LazyThreadSafetyMode.PublicationOnly);
             // Rate text is the formatted currency followed by " / hr", e.g. "12.50" becomes "12.50
             // / hr".
-            _cachedFormattedHourlyRate = new Lazy<string>(() => AppServices.CurrencyFormatter.GetFormattedCurrency(_mTimeWorkedEntryView.BaseHourlyRate) +" / hr", LazyThreadSafetyMode.PublicationOnly);
+            _cachedFormattedHourlyRate = new Lazy<string>(() => AppServices.SharedInstance.FormatMoney(_mTimeWorkedEntryView.BaseHourlyRate) +" / hr", LazyThreadSafetyMode.PublicationOnly);
             // Uses the current culture of whichever thread first reads the value; it is then
             // cached and not recomputed if that culture changes.
             _cachedDayOfTheWeek =
@@ -143,15 +143,15 @@ namespace HoursTrackerApp.GAndroid.Model
             // lazy fields above.
             HasStraightTime = _mTimeWorkedEntryView.StraightTimeHours > 0;
             FormattedStraightTimeDuration = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(_mTimeWorkedEntryView.StraightTimeHours);
-            FormattedStraightTimeEarnings = AppServices.CurrencyFormatter.GetFormattedCurrency(_mTimeWorkedEntryView.StraightTimeEarnings);
+            FormattedStraightTimeEarnings = AppServices.SharedInstance.FormatMoney(_mTimeWorkedEntryView.StraightTimeEarnings);
 
             HasTimeAndAHalf = _mTimeWorkedEntryView.TimeAndAHalfHours > 0;
             FormattedTimeAndAHalfDuration = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(_mTimeWorkedEntryView.TimeAndAHalfHours);
-            FormattedTimeAndAHalfEarnings = AppServices.CurrencyFormatter.GetFormattedCurrency(_mTimeWorkedEntryView.TimeAndAHalfEarnings);
+            FormattedTimeAndAHalfEarnings = AppServices.SharedInstance.FormatMoney(_mTimeWorkedEntryView.TimeAndAHalfEarnings);
 
             HasDoubleTime = _mTimeWorkedEntryView.DoubleTimeHours > 0;
             FormattedDoubleTimeDuration = AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(_mTimeWorkedEntryView.DoubleTimeHours);
-            FormattedDoubleTimeEarnings = AppServices.CurrencyFormatter.GetFormattedCurrency(_mTimeWorkedEntryView.DoubleTimeEarnings);
+            FormattedDoubleTimeEarnings = AppServices.SharedInstance.FormatMoney(_mTimeWorkedEntryView.DoubleTimeEarnings);
 
         }
         #endregion

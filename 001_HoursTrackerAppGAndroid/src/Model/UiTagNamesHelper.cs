@@ -9,7 +9,7 @@ namespace HoursTrackerApp.GAndroid.Model
         public static string GetFormattedTagNames(HashSet<string> tagNamesSet)
         {
             // Ordered by TagComparer, so equal sets always give the same text; null gives "".
-            if (tagNamesSet != null) return string.Join("-", tagNamesSet.OrderBy(tagName => tagName, StringComparers.TagComparer));
+            if (tagNamesSet != null) return string.Join("-", tagNamesSet.OrderBy(tagName => tagName, CaseInsensitiveComparer.Default));
             return "";
         }
     }

@@ -152,12 +152,12 @@ namespace HoursTrackerApp.GAndroid.Widget
 
                 // This assumes the formatter yields at least one entry, because First throws on an
                 // empty sequence.
-                var lastClockInDetail = clockInDetailsFormatter.FormatClockInDetails(jobViewObj, shouldApplyInterval: false).First();
+                var lastClockInDetail = clockInDetailsFormatter.FormatClockInDetails(jobViewObj, false).First();
                 remoteViews.SetTextViewText(rvIdsHolder.ClockInDetailTextViewResourceId, $"Today: {jobViewObj.TimeSinceClockIn} since {lastClockInDetail}");
 
                 // The switch has no default, so any other clock state leaves the four buttons'
                 // visibility and click intents as the layout has them.
-                switch (jobViewObj.Job.JobClockState)
+                switch (jobViewObj.Job.ClockState)
                 {
                     case JobClockState.ClockedIn:
                         SetUpAsClockedIn(remoteViews, jobViewObj.Job.JobId, rvIdsHolder);
@@ -205,13 +205,13 @@ namespace HoursTrackerApp.GAndroid.Widget
 
             // Stop, break and pause share one request code here, so their intents must differ by
             // Intent.filterEquals or they collapse into a single PendingIntent.
-            Intent stopClockIntent = ClockInOutReceiver.CreateClockOutIntent(jobId, "Job Activity Widget", requestCode: destLocalId);
+            Intent stopClockIntent = ClockInOutReceiver.CreateClockOutIntent(jobId, "Job Activity Widget", null, destLocalId);
             remoteViews.SetOnClickPendingIntent(rvIdsHolder.StopClockResourceId, MakeMyPendingIntent(stopClockIntent, destLocalId));
 
-            Intent breakIntent = ClockInOutReceiver.CreateBreakIntent(jobId, "Job Activity Widget", requestCode: destLocalId);
+            Intent breakIntent = ClockInOutReceiver.CreateBreakIntent(jobId, "Job Activity Widget", null, destLocalId);
             remoteViews.SetOnClickPendingIntent(rvIdsHolder.BreakResourceId, MakeMyPendingIntent(breakIntent, destLocalId));
 
-            Intent pauseIntent = ClockInOutReceiver.CreatePauseIntent(jobId, "Job Activity Widget", requestCode: destLocalId);
+            Intent pauseIntent = ClockInOutReceiver.CreatePauseIntent(jobId, "Job Activity Widget", null, destLocalId);
             remoteViews.SetOnClickPendingIntent(rvIdsHolder.PauseResourceId, MakeMyPendingIntent(pauseIntent, destLocalId));
         }
 
@@ -228,7 +228,7 @@ namespace HoursTrackerApp.GAndroid.Widget
             {
                 remoteViews.SetViewVisibility(rvIdsHolder.StartResumeClockResourceId, ViewStates.Visible);
 
-                Intent startClockIntent = ClockInOutReceiver.CreateClockInIntent(jobId, "Job Activity Widget", requestCode: destLocalId);
+                Intent startClockIntent = ClockInOutReceiver.CreateClockInIntent(jobId, "Job Activity Widget", null, destLocalId);
                 remoteViews.SetOnClickPendingIntent(rvIdsHolder.StartResumeClockResourceId, MakeMyPendingIntent(startClockIntent, destLocalId));
             }
             else
@@ -246,10 +246,10 @@ namespace HoursTrackerApp.GAndroid.Widget
             remoteViews.SetViewVisibility(rvIdsHolder.BreakResourceId, ViewStates.Gone);
             remoteViews.SetViewVisibility(rvIdsHolder.PauseResourceId, ViewStates.Gone);
 
-            Intent startResumeIntent = ClockInOutReceiver.CreateResumeIntent(jobId, "Job Activity Widget", requestCode: destLocalId);
+            Intent startResumeIntent = ClockInOutReceiver.CreateResumeIntent(jobId, "Job Activity Widget", null, destLocalId);
             remoteViews.SetOnClickPendingIntent(rvIdsHolder.StartResumeClockResourceId, MakeMyPendingIntent(startResumeIntent, destLocalId));
 
-            Intent stopClockIntent = ClockInOutReceiver.CreateClockOutIntent(jobId, "Job Activity Widget", requestCode: destLocalId);
+            Intent stopClockIntent = ClockInOutReceiver.CreateClockOutIntent(jobId, "Job Activity Widget", null, destLocalId);
             remoteViews.SetOnClickPendingIntent(rvIdsHolder.StopClockResourceId, MakeMyPendingIntent(stopClockIntent, destLocalId));
         }
     }

@@ -12,7 +12,7 @@ using Android.Text;
 using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
-using Com.Flurry.Android;
+using Flurry.Analytics;
 using HoursTrackerApp.GAndroid.Common;
 using HoursTrackerApp.GAndroid.InAppBilling;
 using HoursTrackerApp.GAndroid.Model;
@@ -111,7 +111,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 		{
 		    SaveJob();
             var vm = HoursTrackerUiModel.GetJob(jobId);
-            SharedTimeEntryFacade.SharedInstance.UpdateTimeEntriesForJob(vm.Job);
+            SharedTimeEntryFacade.SharedInstance.UpdateHourlyRateOnAllEntriesToMatchJobRate(vm.Job);
 		    Finish();
 		}
 
@@ -285,7 +285,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 			if (!upsellNotNeeded)
 			{
 				// Upsell!
-				var upsellDialogFragment = new UpsellDialogFragment(UpsellCategory.AddJob, enforceUpsell: true);
+				var upsellDialogFragment = new UpsellDialogFragment(UpsellCategory.AddJob, true);
 				upsellDialogFragment.Show(FragmentManager, "upsellDialog");
 				return true;
 			}
@@ -307,7 +307,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 		/// </summary>
 		private ClockLocation buildLocationCircle(Coordinate2D location, double radius)
 		{
-			return new ClockLocation(location, radius, LocalTimeConverter.ToLocalDate(DateTime.UtcNow));
+			return new ClockLocation(location, radius, DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow));
 		}
 
 		protected override void OnCreate(Bundle savedInstanceState)
@@ -429,7 +429,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 				_jobViewModel.Job.PaymentFrequency = (PaymentFrequency)savedInstanceState.GetInt("_jobViewModel.Job.PaymentFrequency");
 				var seedDateRaw = savedInstanceState.GetDouble("_jobViewModel.Job.SeedPayPeriodEndDate");
 				// 0 is the marker written for "no seed date".
-				_jobViewModel.Job.SeedPayPeriodEndDate = seedDateRaw != 0 ? seedDateRaw.DateFromAbsoluteTime() : (DateTime?) null;
+				_jobViewModel.Job.SeedPayPeriodEndDate = seedDateRaw != 0 ? DateTimeHelper.DateFromUnixTimestamp(seedDateRaw) : (DateTime?) null;
 				_jobViewModel.Job.PayPeriodDay = savedInstanceState.GetInt("_jobViewModel.Job.PayPeriodDay");
 				_jobViewModel.Job.SecondPayPeriodDay = savedInstanceState.GetInt("_jobViewModel.Job.SecondPayPeriodDay");
 
@@ -437,8 +437,8 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 
 				// The circle gets today's date, and LocationRadius is a separate value from the
 				// circle radius.
-				_jobViewModel.Job.SetLocationCircle(buildLocationCircle(
-					savedInstanceState.GetLocationCoordinate2D("_jobViewModel.Job.LocationCoordinate"),
+				_jobViewModel.Job.ForceSetLocation(buildLocationCircle(
+					savedInstanceState.GetLocationCoordinate2D("_jobViewModel.Job.Coordinate"),
 					savedInstanceState.GetDouble("_jobViewModel.Job.LocationRadius")));
 				_jobViewModel.Job.LocationRadius = savedInstanceState.GetDouble(StringTable.GetText(7614));
 				_jobViewModel.Job.LocationShouldAutoUpdate = savedInstanceState.GetBoolean("_jobViewModel.Job.LocationShouldAutoUpdate");
@@ -466,7 +466,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 
 		private void createLazyTagList()
 		{
-			sortedTags = new Lazy<string[]>(() => new List<string>(AppContext.SharedDataManager.PresentSortedTagListAggregatingAllTimeEntries()).Concat(AppContext.SharedDataManager.PresentBuiltInSortedTagList()).ToArray(), LazyThreadSafetyMode.PublicationOnly);
+			sortedTags = new Lazy<string[]>(() => new List<string>(AppContext.SharedDataManager.GetEntryTagNames()).Concat(AppContext.SharedDataManager.GetJobTagNames()).ToArray(), LazyThreadSafetyMode.PublicationOnly);
 		}
 
 		/// <summary>
@@ -481,7 +481,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 
 			// Update savedInstanceState.
 			outState.PutFloat("_jobViewModel.Job.HourlyRate", _jobViewModel.Job.HourlyRate);
-			outState.PutStringArray("_jobViewModel.Job.TagNames", ArrayHelper.WrapSequence(_jobViewModel.Job.TagNames).ToArray());
+			outState.PutStringArray("_jobViewModel.Job.TagNames", EnumerableExtensions.NullToEmpty(_jobViewModel.Job.TagNames).ToArray());
 			outState.PutDouble("_jobViewModel.Job.NetPercentage", _jobViewModel.Job.NetPercentage);
 			outState.PutDouble("_jobViewModel.Job.PayDeductionAmount", _jobViewModel.Job.PayDeductionAmount);
 
@@ -506,14 +506,14 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 			// A null seed date is written as 0. The restore code reads 0 back as null.
 			outState.PutDouble("_jobViewModel.Job.SeedPayPeriodEndDate",
 				_jobViewModel.Job.SeedPayPeriodEndDate.HasValue
-				? _jobViewModel.Job.SeedPayPeriodEndDate.Value.AbsoluteTime() : 0);
+				? _jobViewModel.Job.SeedPayPeriodEndDate.Value.ToUnixTimestamp() : 0);
 			outState.PutInt("_jobViewModel.Job.PayPeriodDay", _jobViewModel.Job.PayPeriodDay);
 			outState.PutInt("_jobViewModel.Job.SecondPayPeriodDay", _jobViewModel.Job.SecondPayPeriodDay);
 
 			outState.PutInt("_jobViewModel.Job.ExpectedMinutesWorkedPerDay", _jobViewModel.Job.ExpectedMinutesWorkedPerDay);
 
-			outState.PutLocationCoordinate2D("_jobViewModel.Job.LocationCoordinate", _jobViewModel.Job.LocationCoordinate);
-			outState.PutDouble("_jobViewModel.Job.LocationRadius", _jobViewModel.Job.LocationCircleRadius);
+			outState.PutLocationCoordinate2D("_jobViewModel.Job.Coordinate", _jobViewModel.Job.Coordinate);
+			outState.PutDouble("_jobViewModel.Job.LocationRadius", _jobViewModel.Job.LocationRadius);
 			outState.PutDouble(StringTable.GetText(7614), _jobViewModel.Job.LocationRadius);
 			outState.PutBoolean("_jobViewModel.Job.LocationShouldAutoUpdate", _jobViewModel.Job.LocationShouldAutoUpdate);
 		}
@@ -529,17 +529,17 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 			{
 				// A result belonging to a different job id is dropped. For a new job, both sides
 				// carry NoJob.
-				if (intent.GetIntExtra(EditJobLocationActivity.ExtraJobIdKey, NoJob) != jobId)
+				if (intent.GetIntExtra(EditJobLocationActivity.JobIdExtra, NoJob) != jobId)
 				{
 					AndroidLog.Warn("EditJobActivity.OnActivityResult", "Job ID mismatch in result intent, ignoring result.");
 					return;
 				}
 
-				var radius = intent.GetDoubleExtra(EditJobLocationActivity.ExtraSelectedLocationCircleRadiusKey, 500d);
-				var locationCoordinate = intent.GetLocationCoordinate2DExtra(EditJobLocationActivity.ExtraSelectedLocationCenterCoordinateKey);
-				_jobViewModel.Job.SetLocationCircle(buildLocationCircle(locationCoordinate, radius));
+				var radius = intent.GetDoubleExtra(EditJobLocationActivity.RadiusExtra, 500d);
+				var locationCoordinate = intent.GetLocationCoordinate2DExtra(EditJobLocationActivity.CoordinateExtra);
+				_jobViewModel.Job.ForceSetLocation(buildLocationCircle(locationCoordinate, radius));
 				_jobViewModel.Job.LocationRadius = intent.GetDoubleExtra(StringTable.GetText(8686), 1000d);
-				_jobViewModel.Job.LocationShouldAutoUpdate = intent.GetBooleanExtra(EditJobLocationActivity.ExtraLocationShouldAutoUpdateKey, true);
+				_jobViewModel.Job.LocationShouldAutoUpdate = intent.GetBooleanExtra(EditJobLocationActivity.ShouldAutoUpdateExtra, true);
 
 				_jobViewModel.UpdateProperties();
 				UpdateLocationButton();
@@ -558,9 +558,9 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 					.CreateIntent(
 						this,
 						jobId,
-						PluralFormatter.NullIfWhiteSpace(_jobViewModel.JobName) ?? PluralFormatter.NullIfWhiteSpace(jobNameEditText.Text) ?? "Unnamed",
-						_jobViewModel.Job.LocationCoordinate,
-						_jobViewModel.Job.LocationCircleRadius,
+						StringExtensions.EmptyToNull(_jobViewModel.JobName) ?? StringExtensions.EmptyToNull(jobNameEditText.Text) ?? "Unnamed",
+						_jobViewModel.Job.Coordinate,
+						_jobViewModel.Job.LocationRadius,
 						_jobViewModel.Job.LocationRadius,
 						_jobViewModel.Job.LocationShouldAutoUpdate),
 				1);
@@ -603,8 +603,8 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 					_jobViewModel.Job.HourlyRate = (float)a;
 					_jobViewModel.UpdateProperties();
 				},
-				AppServices.CurrencyFormatter.Culture.NumberFormat.CurrencyDecimalDigits,
-				AppServices.CurrencyFormatter.Culture.NumberFormat.CurrencyDecimalDigits);
+				AppServices.SharedInstance.MoneyFormattingCulture.NumberFormat.CurrencyDecimalDigits,
+				AppServices.SharedInstance.MoneyFormattingCulture.NumberFormat.CurrencyDecimalDigits);
 			setPayPeriodSettingsButton.Click += delegate { new EditJobPayPeriodDialogFragment().Show(FragmentManager, StringTable.GetText(28267)); };
 			// The field shows tax as 100 minus NetPercentage. For example, NetPercentage 82.5
 			// shows 17.5, and typing 20 stores 80.
@@ -626,8 +626,8 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 					_jobViewModel.Job.PayDeductionAmount = (double)d;
 					_jobViewModel.UpdateProperties();
 				},
-				AppServices.CurrencyFormatter.Culture.NumberFormat.CurrencyDecimalDigits,
-				AppServices.CurrencyFormatter.Culture.NumberFormat.CurrencyDecimalDigits);
+				AppServices.SharedInstance.MoneyFormattingCulture.NumberFormat.CurrencyDecimalDigits,
+				AppServices.SharedInstance.MoneyFormattingCulture.NumberFormat.CurrencyDecimalDigits);
 		}
 
 		/// <summary>
@@ -640,8 +640,8 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 		{
 			CopyOvertimeSettings(fromJob.DailyOvertime, toJob.DailyOvertime);
 			CopyOvertimeSettings(fromJob.WeeklyOvertime, toJob.WeeklyOvertime);
-			toJob.RoundTimeMinutes = fromJob.RoundTimeMinutes;
-			toJob.CorrectedTime = fromJob.CorrectedTime;
+			toJob.DurationIncrement = fromJob.DurationIncrement;
+			toJob.DurationRoundingStrategy = fromJob.DurationRoundingStrategy;
 			toJob.ExcludeDailyOvertimeFromWeeklyOvertimeCalculations = fromJob.ExcludeDailyOvertimeFromWeeklyOvertimeCalculations;
 			toJob.ExpectedMinutesWorkedPerDay = fromJob.ExpectedMinutesWorkedPerDay;
 			toJob.HourlyRate = fromJob.HourlyRate;
@@ -655,8 +655,8 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 			toJob.TagNames = fromJob.TagNames == null ? null : new HashSet<string>(fromJob.TagNames);
 			// The circle is rebuilt with today's local date rather than the source's date, so
 			// every copy and every save restamps it.
-			var c = buildLocationCircle(fromJob.LocationCoordinate, fromJob.LocationCircleRadius);
-			toJob.SetLocationCircle(c);
+			var c = buildLocationCircle(fromJob.Coordinate, fromJob.LocationRadius);
+			toJob.ForceSetLocation(c);
 			toJob.LocationRadius = fromJob.LocationRadius;
 			toJob.LocationShouldAutoUpdate = fromJob.LocationShouldAutoUpdate;
 		}
@@ -757,16 +757,16 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 
 			if (jobId == NoJob)
 			{
-				SharedJobFacade.SharedInstance.SaveJob(_jobViewModel.Job);
+				SharedJobFacade.SharedInstance.Persist(_jobViewModel.Job);
 			}
 			else
 			{
 				var originalJob = HoursTrackerUiModel.GetJob(jobId).Job;
 				Copy(_jobViewModel.Job, originalJob);
-				SharedJobFacade.SharedInstance.SaveJob(originalJob);
+				SharedJobFacade.SharedInstance.Persist(originalJob);
 			}
 
-			SharedJobFacade.SharedInstance.SaveChanges();
+			SharedJobFacade.SharedInstance.RemoveUnusedJobTags();
 		}
 
 		private void SaveInputsToViewModel()
@@ -776,8 +776,8 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 			_jobViewModel.Job.JobName = jobNameEditText.Text.Trim();
 
 			// Spinner positions map directly to PayType values and to RoundTimeValues indices.
-			_jobViewModel.Job.CorrectedTime = (PayType)correctedTimeSpinner.SelectedItemPosition;
-			_jobViewModel.Job.RoundTimeMinutes = RoundTimeValues[roundTimeSpinner.SelectedItemPosition];
+			_jobViewModel.Job.DurationRoundingStrategy = (PayType)correctedTimeSpinner.SelectedItemPosition;
+			_jobViewModel.Job.DurationIncrement = RoundTimeValues[roundTimeSpinner.SelectedItemPosition];
 
 			hourlyRateEditText.AssignValue();
 			taxesEditText.AssignValue();
@@ -804,16 +804,16 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 			var weeklyOvertimeExists = PrintOvertimeSettings(_jobViewModel.Job.WeeklyOvertime,
 				weeklyOvertimeInitiateButton, dailyOvertimeExists);
 
-			correctedTimeSpinner.SetSelection((int)_jobViewModel.Job.CorrectedTime, false);
+			correctedTimeSpinner.SetSelection((int)_jobViewModel.Job.DurationRoundingStrategy, false);
 
 			// A value not in RoundTimeValues gives -1 and falls back to position 0. Saving then
 			// stores 1 minute.
-			var indexOfRoundTime = Array.IndexOf(RoundTimeValues, _jobViewModel.Job.RoundTimeMinutes);
+			var indexOfRoundTime = Array.IndexOf(RoundTimeValues, _jobViewModel.Job.DurationIncrement);
 			roundTimeSpinner.SetSelection(Math.Max(0, indexOfRoundTime), false);
 
 			// Same rule as the corrected-time spinner handler: with no correction, rounding is
 			// hidden. Invisible keeps its layout space.
-			if (_jobViewModel.Job.CorrectedTime == PayType.None)
+			if (_jobViewModel.Job.DurationRoundingStrategy == PayType.None)
 			{
 				roundTimeSpinner.Visibility = ViewStates.Invisible;
 			}
@@ -833,33 +833,33 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 			var spannable = new SpannableStringBuilder();
 			switch (_jobViewModel.Job.PaymentFrequency)
 			{
-				case PaymentFrequency.LastBusinessDayOfMonth:
+				case PaymentFrequency.Weekly:
 					spannable.Append(StringTable.GetText(27595));
 					var selectedPeriodStart = spannable.Length();
 					spannable.Append(
-						string.Format(StringTable.GetText(27608), UnixTimeConverter.DayOfMonthToString(_jobViewModel.Job.PayPeriodDay)));
+						string.Format(StringTable.GetText(27608), Int32Extensions.ToOrdinal(_jobViewModel.Job.PayPeriodDay)));
 					SetSpanForSelectedValue(spannable, selectedPeriodStart);
 					break;
-				case PaymentFrequency.FifteenthOfMonth:
+				case PaymentFrequency.BiWeekly:
 					spannable.Append(StringTable.GetText(27653));
 					PrintSeedDate(spannable);
 					break;
-				case PaymentFrequency.FifteenthAndLastDayOfMonth:
+				case PaymentFrequency.SemiMonthly:
 					spannable.Append(StringTable.GetText(27684));
 					var selectedPeriodStart2 = spannable.Length();
 
 					spannable.Append(
-						string.Format(StringTable.GetText(27715), _jobViewModel.Job.PayPeriodDay.IntegerToOrdinalSuffix(), _jobViewModel.Job.SecondPayPeriodDay.IntegerToOrdinalSuffix()));
+						string.Format(StringTable.GetText(27715), _jobViewModel.Job.PayPeriodDay.ToOrdinal(), _jobViewModel.Job.SecondPayPeriodDay.ToOrdinal()));
 					SetSpanForSelectedValue(spannable, selectedPeriodStart2);
 					break;
-				case PaymentFrequency.EveryFifteenDaysFromDate:
+				case PaymentFrequency.Monthly:
 					spannable.Append(StringTable.GetText(27778));
 					var selectedPeriodStart3 = spannable.Length();
 					spannable.Append(
-						string.Format(StringTable.GetText(27793), _jobViewModel.Job.PayPeriodDay.IntegerToOrdinalSuffix()));
+						string.Format(StringTable.GetText(27793), _jobViewModel.Job.PayPeriodDay.ToOrdinal()));
 					SetSpanForSelectedValue(spannable, selectedPeriodStart3);
 					break;
-				case PaymentFrequency.EveryThirtyDaysFromDate:
+				case PaymentFrequency.EveryFourWeeks:
 					spannable.Append(StringTable.GetText(27840));
 					PrintSeedDate(spannable);
 					break;
@@ -907,10 +907,10 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 		{
 			switch (unit)
 			{
-				case OvertimeRate.None:
+				case OvertimeRate.NoOvertime:
 					rateString = "No";
 					break;
-				case OvertimeRate.OneAndAHalfTimes:
+				case OvertimeRate.TimeAndAHalf:
 					rateString = "1.5x";
 					break;
 				case OvertimeRate.DoubleTime:
@@ -920,7 +920,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 					throw new ArgumentOutOfRangeException();
 			}
 
-			if (unit == OvertimeRate.None)
+			if (unit == OvertimeRate.NoOvertime)
 			{
 				durationString = null;
 				return;
@@ -977,7 +977,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
                     var builder = new SpannableString(otExplain);
 
 					// Every occurrence of this string-table text is greyed within the label.
-					foreach (var range in otExplain.RangesOfStringContainedInString(StringTable.GetText(28073))) {
+					foreach (var range in otExplain.RangesOf(StringTable.GetText(28073))) {
                         builder.SetSpan(new ForegroundColorSpan(Color.Rgb(100, 100, 100)), range.Item1, range.Item2, 0);
                     }
 

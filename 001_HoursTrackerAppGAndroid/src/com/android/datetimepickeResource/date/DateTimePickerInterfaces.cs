@@ -1,6 +1,6 @@
 using System;
 
-namespace com.android.datetimepickeResource.date {
+namespace com.android.datetimepicker.date {
 
 	/// <summary>
 	/// Lives in a namespace apart from the other picker interfaces, so implementers must import it

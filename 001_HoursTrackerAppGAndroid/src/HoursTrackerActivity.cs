@@ -1,0 +1,46 @@
+using System;
+using Android.App;
+using Android.Runtime;
+
+namespace HoursTrackerApp.GAndroid
+{
+    /// <summary>
+    /// Base of the app's activities: the location-permission request and the dialog that explains
+    /// why the permissions are needed before asking for them.
+    /// </summary>
+    public class HoursTrackerActivity : Activity
+    {
+        public HoursTrackerActivity()
+        {
+        }
+
+        protected HoursTrackerActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        /// <summary>
+        /// A one-button dialog explaining that location permissions are required. Its dismissal
+        /// reaches the controller with the given tag, which may then request the permissions.
+        /// </summary>
+        public static DialogFragment CreateExplainPermissionsRequiredDialog(IGenericDialogFragmentController controller, int tag)
+        {
+            var context = Application.Context;
+            return GenericDialogFragment.Create(
+                controller,
+                tag,
+                context.GetString(Resource.String.location_permissions_required_title),
+                context.GetString(Resource.String.location_permissions_required_message),
+                context.GetString(Android.Resource.String.Ok),
+                null,
+                null);
+        }
+
+        /// <summary>
+        /// Asks for fine and coarse location; the answer arrives in OnRequestPermissionsResult.
+        /// </summary>
+        public void RequestLocationPermissions()
+        {
+            HTApplication.RequestLocationPermissions(this);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using Java.Util;
+
+namespace com.android.datetimepicker.date
+{
+    /// <summary>
+    /// A calendar date; the month counts from 0, as in Java's Calendar.
+    /// </summary>
+    public class CalendarDay
+    {
+        public CalendarDay(Calendar calendar)
+        {
+            Year = calendar.Get(CalendarField.Year);
+            Month = calendar.Get(CalendarField.Month);
+            Day = calendar.Get(CalendarField.DayOfMonth);
+        }
+
+        public CalendarDay(int year, int month, int day)
+        {
+            Year = year;
+            Month = month;
+            Day = day;
+        }
+
+        public int Year { get; private set; }
+        public int Month { get; private set; }
+        public int Day { get; private set; }
+    }
+}

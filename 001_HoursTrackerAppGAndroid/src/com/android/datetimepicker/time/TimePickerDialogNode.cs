@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using System.Linq;
+using Android.Views;
+
+namespace com.android.datetimepicker.time
+{
+    /// <summary>
+    /// A node of the tree of legal typed times: each node lists the keys that may be typed at its
+    /// position, and its children list what may follow.
+    /// </summary>
+    public class TimePickerDialogNode
+    {
+        private readonly Keycode?[] _legalKeys;
+        private readonly List<TimePickerDialogNode> _children = new List<TimePickerDialogNode>();
+
+        public TimePickerDialogNode(Keycode?[] legalKeys)
+        {
+            _legalKeys = legalKeys;
+        }
+
+        public void AddChild(TimePickerDialogNode child)
+        {
+            _children.Add(child);
+        }
+
+        public bool ContainsKey(Keycode? key)
+        {
+            return _legalKeys.Contains(key);
+        }
+
+        /// <summary>
+        /// The child that accepts the key, or null when no child does.
+        /// </summary>
+        public TimePickerDialogNode CanReach(Keycode? key)
+        {
+            return _children.FirstOrDefault(child => child.ContainsKey(key));
+        }
+    }
+}
