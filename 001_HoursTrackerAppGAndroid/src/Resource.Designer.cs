@@ -1000,6 +1000,8 @@ namespace HoursTrackerApp.GAndroid {
 			public const int timepicker_button_fullrectengle = 2130837798;
 			
 			public const int yellowBackdown = 2130837799;
+			
+			public const int RoundedCornerTile = 2130837800;
 		}
 		
 		public class Id {
@@ -2680,6 +2682,218 @@ namespace HoursTrackerApp.GAndroid {
 			public const int tv = 2131493697;
 			
 			public const int x = 2131493698;
+			
+			public const int CancelTitleBtn = 2131493699;
+			
+			public const int Currency = 2131493700;
+			
+			public const int DailyHoursTimeFrame = 2131493701;
+			
+			public const int DeleteProjectMenuItem = 2131493702;
+			
+			public const int DescriptionHeaderTextView = 2131493703;
+			
+			public const int DurationHeaderTextView = 2131493704;
+			
+			public const int DurationTextView = 2131493705;
+			
+			public const int EarningsHeaderTextView = 2131493706;
+			
+			public const int ExcludeEndedIncompleteShift = 2131493707;
+			
+			public const int ExcludeEndedIncompleteShiftCheckbox = 2131493708;
+			
+			public const int ExcludeFilterBtn = 2131493709;
+			
+			public const int IncludeFilterBtn = 2131493710;
+			
+			public const int ListOfEntriesDetailSecondaryTitle = 2131493711;
+			
+			public const int ListOfEntriesDetailTitle = 2131493712;
+			
+			public const int ListOfEntriesDetail_Fragment = 2131493713;
+			
+			public const int SaveFilterBtn = 2131493714;
+			
+			public const int UseWorkedTimeWithoutManualBreakTimesButton = 2131493715;
+			
+			public const int UseWorkedTimeWithoutManualBreakTimesCheckbox = 2131493716;
+			
+			public const int ViewEditButton = 2131493717;
+			
+			public const int ViewSelectAllButton = 2131493718;
+			
+			public const int _clickLayout = 2131493719;
+			
+			public const int _editText = 2131493720;
+			
+			public const int _subscribeLabel = 2131493721;
+			
+			public const int accountStatusView = 2131493722;
+			
+			public const int accountUsernameView = 2131493723;
+			
+			public const int activeAccountView = 2131493724;
+			
+			public const int androidArriveActionDoNothing = 2131493725;
+			
+			public const int androidArriveActionNotifyAndClockIn = 2131493726;
+			
+			public const int androidArriveActionNotifyUser = 2131493727;
+			
+			public const int androidLeaveActionDoNothing = 2131493728;
+			
+			public const int androidLeaveActionNotifyAndClockOut = 2131493729;
+			
+			public const int androidLeaveActionNotifyUser = 2131493730;
+			
+			public const int androidLocationAwarenessArriveActionRadioGroup = 2131493731;
+			
+			public const int androidLocationAwarenessAutomaticallyEnableGeofenceJobLocations = 2131493732;
+			
+			public const int androidLocationAwarenessAutomaticallyEnableGeofenceJobLocationsContainer = 2131493733;
+			
+			public const int androidLocationAwarenessFacebookButton = 2131493734;
+			
+			public const int androidLocationAwarenessLeaveActionRadioGroup = 2131493735;
+			
+			public const int androidLocationAwarenessLocationEnabled = 2131493736;
+			
+			public const int androidLocationAwarenessLocationEnabledContainer = 2131493737;
+			
+			public const int androidLocationAwarenessPowerRadioLeastPower = 2131493738;
+			
+			public const int androidLocationAwarenessPowerRadioMostAccurate = 2131493739;
+			
+			public const int androidLocationAwarenessPowerUsageRadioGroup = 2131493740;
+			
+			public const int appEditionHelpText = 2131493741;
+			
+			public const int appEditionVersionText = 2131493742;
+			
+			public const int backUpNowView = 2131493743;
+			
+			public const int bedtime_reminder_spinner = 2131493744;
+			
+			public const int calcBreakEndSpinner = 2131493745;
+			
+			public const int calcBreakSpinner = 2131493746;
+			
+			public const int calcBreakStartSpinner = 2131493747;
+			
+			public const int changeAccountView = 2131493748;
+			
+			public const int checkeditem1 = 2131493749;
+			
+			public const int clock_in_both_checkbox = 2131493750;
+			
+			public const int clock_in_clockin_checkbox = 2131493751;
+			
+			public const int clock_in_clockout_checkbox = 2131493752;
+			
+			public const int cloudAccountInfoUsername = 2131493753;
+			
+			public const int cloudLoginButton = 2131493754;
+			
+			public const int cloudSignUpButton = 2131493755;
+			
+			public const int daily_log_clock_in_dialog_header = 2131493756;
+			
+			public const int daily_reminder_time_button = 2131493757;
+			
+			public const int daily_reminder_time_label_check_box = 2131493758;
+			
+			public const int date = 2131493759;
+			
+			public const int deleteAccountLinearLayout = 2131493760;
+			
+			public const int deleteAccountPasswordEditText = 2131493761;
+			
+			public const int deleteConfirmEditText = 2131493762;
+			
+			public const int device_name = 2131493763;
+			
+			public const int enableCloudBackupsView = 2131493764;
+			
+			public const int expected_hours_worked_time_label_check_box = 2131493765;
+			
+			public const int filter_empty_view = 2131493766;
+			
+			public const int filter_listview = 2131493767;
+			
+			public const int hours_entry_edit_text = 2131493768;
+			
+			public const int hyperlink = 2131493769;
+			
+			public const int inactiveAccountView = 2131493770;
+			
+			public const int maybeLaterButton = 2131493771;
+			
+			public const int menu_create_filter = 2131493772;
+			
+			public const int menu_filter_contextual_delete = 2131493773;
+			
+			public const int menu_filter_contextual_select_all = 2131493774;
+			
+			public const int minutes_entry_edit_text = 2131493775;
+			
+			public const int name_edit_text = 2131493776;
+			
+			public const int nonvalidAccountView = 2131493777;
+			
+			public const int offeringDetailTextView = 2131493778;
+			
+			public const int passwordText = 2131493779;
+			
+			public const int premiumSubsAmountText = 2131493780;
+			
+			public const int premiumSubsAnnualAmountText = 2131493781;
+			
+			public const int premiumSubsGroup = 2131493782;
+			
+			public const int privacyAndBillingLayout = 2131493783;
+			
+			public const int redeemCodeLayout = 2131493784;
+			
+			public const int revokeCredentialsButtonText = 2131493785;
+			
+			public const int serverTimeView = 2131493786;
+			
+			public const int servicesAddress = 2131493787;
+			
+			public const int signInStatusView = 2131493788;
+			
+			public const int signInView = 2131493789;
+			
+			public const int signinUsernameView = 2131493790;
+			
+			public const int signupHyperlinkView = 2131493791;
+			
+			public const int startTrialButton = 2131493792;
+			
+			public const int subscriptionStatusView = 2131493793;
+			
+			public const int subscriptionUpdateNowText = 2131493794;
+			
+			public const int termsLayout = 2131493795;
+			
+			public const int textview_item_name = 2131493796;
+			
+			public const int unlimitedSubsAmountText = 2131493797;
+			
+			public const int unlimitedSubsAnnualAmountText = 2131493798;
+			
+			public const int unlimitedSubsGroup = 2131493799;
+			
+			public const int upgradeNowText = 2131493800;
+			
+			public const int usernameText = 2131493801;
+			
+			public const int viewBackupsView = 2131493802;
+			
+			public const int webSiteAddress = 2131493803;
+			
+			public const int weekStartsSpinner = 2131493804;
 		}
 		
 		public class Integer {
@@ -2978,6 +3192,50 @@ namespace HoursTrackerApp.GAndroid {
 			public const int view_clocked_in_job_list_row = 2130968710;
 			
 			public const int SpinnerItem = 2130968711;
+			
+			public const int ActionBarSaveButton = 2130968712;
+			
+			public const int ActionBarWithButton = 2130968713;
+			
+			public const int CloudSignIn = 2130968714;
+			
+			public const int CloudSignInProgress = 2130968715;
+			
+			public const int EditionPlaceholderLayout = 2130968716;
+			
+			public const int FragmentContainerActivityLayout = 2130968717;
+			
+			public const int GenericTwoRowListItem = 2130968718;
+			
+			public const int HoursTrackerCloud_main_view = 2130968719;
+			
+			public const int OnboardingSetUpAfterFirstClockInDialog = 2130968720;
+			
+			public const int PromptForHoursTrackerCloud = 2130968721;
+			
+			public const int SetServiceAddress = 2130968722;
+			
+			public const int SubscriptionOfferingStartFreeTrialDialogFragment = 2130968723;
+			
+			public const int cloud_manual_backup_fragment = 2130968724;
+			
+			public const int cloud_progress_dialog = 2130968725;
+			
+			public const int delete_account = 2130968726;
+			
+			public const int entriesItem = 2130968727;
+			
+			public const int filter_dialog_view = 2130968728;
+			
+			public const int filter_listitem_dialog = 2130968729;
+			
+			public const int manual_cloud_backup_progress_fragment = 2130968730;
+			
+			public const int overflow_backup_fragment = 2130968731;
+			
+			public const int preferences_layout = 2130968732;
+			
+			public const int whats_new_dialog = 2130968733;
 		}
 		
 		public class Menu {
@@ -3036,6 +3294,14 @@ namespace HoursTrackerApp.GAndroid {
 			public const int time_entry_options_list_fragment = 2131558422;
 			
 			public const int time_worked_entry_detail_menu = 2131558423;
+			
+			public const int EditProject = 2131558424;
+			
+			public const int ListDetailViewMenu = 2131558425;
+			
+			public const int menu_filter_contextual = 2131558426;
+			
+			public const int menu_filters_list = 2131558427;
 		}
 		
 		public class Mipmap {
@@ -3276,6 +3542,82 @@ namespace HoursTrackerApp.GAndroid {
 			public const int toast_job_saved = 2131165287;
 			
 			public const int toast_no_changes_saved = 2131165288;
+			
+			public const int CancelText = 2131165289;
+			
+			public const int FilterDialogButtonMessage = 2131165290;
+			
+			public const int FilterDialogPositiveMessage = 2131165291;
+			
+			public const int FiltersKeyValue = 2131165292;
+			
+			public const int HoursTracker_Cloud_SignInStatusAuthenticated = 2131165293;
+			
+			public const int HoursTracker_Cloud_SignInStatusUnauthenticated = 2131165294;
+			
+			public const int HoursTracker_Cloud_SubscriptionRequiredLink = 2131165295;
+			
+			public const int HoursTracker_Cloud_SubscriptionRequiredMessage = 2131165296;
+			
+			public const int HoursTracker_Cloud_SubscriptionRequiredTitle = 2131165297;
+			
+			public const int HoursTracker_Cloud_SubscriptionStatus_Active = 2131165298;
+			
+			public const int HoursTracker_Cloud_SubscriptionStatus_Expired = 2131165299;
+			
+			public const int HoursTracker_Cloud_SubscriptionStatus_Free = 2131165300;
+			
+			public const int HoursTracker_Cloud_SubscriptionStatus_Trial = 2131165301;
+			
+			public const int HoursTracker_Cloud_TrialEndDatePreamble = 2131165302;
+			
+			public const int back_up = 2131165303;
+			
+			public const int back_up_generic_problem_label = 2131165304;
+			
+			public const int back_up_limit_reached_label = 2131165305;
+			
+			public const int back_up_successful_label = 2131165306;
+			
+			public const int backing_up_progress_label = 2131165307;
+			
+			public const int backup_restored = 2131165308;
+			
+			public const int cancel_button_text = 2131165309;
+			
+			public const int confirm_delete_filters = 2131165310;
+			
+			public const int confirm_deletion = 2131165311;
+			
+			public const int default_cloud_backup_label = 2131165312;
+			
+			public const int delete_entries_confirmation_header = 2131165313;
+			
+			public const int delete_entries_confirmation_message = 2131165314;
+			
+			public const int delete_filter_prompt = 2131165315;
+			
+			public const int delete_filter_prompt_title = 2131165316;
+			
+			public const int delete_filter_prompt_yes = 2131165317;
+			
+			public const int laterButtonLabel = 2131165318;
+			
+			public const int manual_cloud_back_up_label = 2131165319;
+			
+			public const int ok_button = 2131165320;
+			
+			public const int promptForHoursCloudTitle = 2131165321;
+			
+			public const int set = 2131165322;
+			
+			public const int set_service_config_dialog_title = 2131165323;
+			
+			public const int text_cancel = 2131165324;
+			
+			public const int text_confirmRestoreBackuDialogMessage_format = 2131165325;
+			
+			public const int text_emptyBackupsListMessage = 2131165326;
 		}
 		
 		public class Style {
