@@ -25,6 +25,15 @@ namespace HoursTrackerApp.GAndroid
             adjustmentTypes = adjustmentTypeValues.Select(AdjustmentTypeName).ToArray();
             amountMultiplierValues = (AmountPerUnit[])Enum.GetValues(typeof(AmountPerUnit));
             amountPerUnits = amountMultiplierValues.Select(value => value.ToString()).ToArray();
+
+            // The entry's own adjustments get their views first, in the entry's order, so views
+            // and adjustments stay aligned by index.
+            foreach (var adjustment in draftEntry.Adjustments)
+            {
+                AddAdjustmentView(adjustment, false);
+                if (adjustment.Kind == AdjustmentType.Break)
+                    UpdateAdjustmentViewText(adjustment);
+            }
         }
 
         private static string AdjustmentTypeName(AdjustmentType adjustmentType)

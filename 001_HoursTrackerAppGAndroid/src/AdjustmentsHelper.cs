@@ -210,7 +210,7 @@ namespace HoursTrackerApp.GAndroid
 				decimal duration = 0.0m;
 				foreach (var a in draftEntry.Adjustments)
 				{
-					if (a.AdjustsTime)
+					if (a.AdjustsTime && a.IsValidForItem(draftEntry))
 					{
                         switch (a.Kind) {
                             case AdjustmentType.Mileage:
@@ -544,7 +544,7 @@ namespace HoursTrackerApp.GAndroid
             headerLabel.Text = adjustment.SplitEntry ? StringTable.GetText(11667) : StringTable.GetText(11656);
             startButton.Text = adjustment.DateTimeStarted != null ? TimeFormatter.FormattedDateTime(adjustment.DateTimeStarted.Value) : String.Empty;
             endButton.Text = adjustment.DateTimeEnded != null ? TimeFormatter.FormattedDateTime(adjustment.DateTimeEnded.Value) : String.Empty;
-            if (adjustment.AdjustsTime)
+            if (adjustment.AdjustsTime && adjustment.IsValidForItem(draftEntry))
             {
                 // A break that counts toward time worked needs both times set, because both are
                 // read with .Value.

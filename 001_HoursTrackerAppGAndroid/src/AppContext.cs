@@ -582,6 +582,14 @@ namespace HoursTrackerApp.GAndroid
             _dataLayer.WriteSettingWithName(StringTable.GetText(3028), Guid.NewGuid().ToString(StringTable.GetText(3053)));
         }
 
+        /// <summary>
+        /// The installed app's version name, as its package reports it.
+        /// </summary>
+        public static string GetVersionDescription()
+        {
+            return Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0)?.VersionName;
+        }
+
         public static string GetDatabaseFilepath()
         {
             return Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), StringTable.GetText(2550));

@@ -14,7 +14,7 @@ namespace HoursTrackerApp.GAndroid
     public class FilteringListAdapter<TAdapterType, TItemType, TFilterType> : HoursTrackerListAdapter<TItemType>
         where TAdapterType : HoursTrackerListAdapter<TItemType>
         where TItemType : class, FilterableItem
-        where TFilterType : IItemFilter<FilterableItem>
+        where TFilterType : IFilter<FilterableItem>
     {
         private readonly TAdapterType listAdapter;
 
@@ -137,11 +137,11 @@ namespace HoursTrackerApp.GAndroid
             {
                 // Each filter works in place on a fresh copy, in array order. allitems is never
                 // changed, so clearing the filters restores the full list.
-                var filtereditems = allitems.ToList().ToCovariantCollection();
+                var filtereditems = allitems.ToList().AsCovariantCollection();
 
                 foreach (var filter in filters)
                 {
-                    filter.Filter(filtereditems);
+                    filter.Apply(filtereditems);
                 }
 
                 // false here because a single notification is sent after either branch.

@@ -3,7 +3,6 @@ using Android.App;
 using Android.Content;
 using Flurry.Analytics;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Services;
 
 namespace HoursTrackerApp.GAndroid
 {

@@ -4,11 +4,8 @@ using NodaTime;
 
 using Android.App;
 using Android.Content;
-using Android.Gms.Ads;
-using Android.Gms.Ads.Identifier;
+using Com.Google.Android.Gms.Ads;
 using Android.Preferences;
-
-using HoursTrackerApp.GAndroid.Business;
 
 using Payload;
 
@@ -33,7 +30,7 @@ namespace HoursTrackerApp.GAndroid
 
         private InterstitialAdManager()
         {
-            MessageBus<InterstitialAdOpportunityOccurredNotification>.Default2.Subscribe(this, new Action<object, MessageArgs<InterstitialAdOpportunityOccurredNotification>>(InterstitialAdOpportunityOccurredNotification_OnNotification));
+            NotificationCenter<InterstitialAdOpportunityOccurredNotification>.DefaultCenter.SubscribeToPosted(this, new Action<object, NotificationCenterEventArgs<InterstitialAdOpportunityOccurredNotification>>(InterstitialAdOpportunityOccurredNotification_OnNotification));
         }
 
         #endregion
@@ -66,7 +63,7 @@ namespace HoursTrackerApp.GAndroid
             }
         }
 
-        private void InterstitialAdOpportunityOccurredNotification_OnNotification(object source, MessageArgs<InterstitialAdOpportunityOccurredNotification> e)
+        private void InterstitialAdOpportunityOccurredNotification_OnNotification(object source, NotificationCenterEventArgs<InterstitialAdOpportunityOccurredNotification> e)
         {
             // With no preloaded ad, or one still loading, the opportunity is skipped rather than
             // queued.

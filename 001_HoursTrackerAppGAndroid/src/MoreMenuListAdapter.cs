@@ -4,7 +4,6 @@ using Android.Graphics;
 using Android.Net;
 using Android.Views;
 using Android.Widget;
-using RevenueCat.Xamarin.Legacy;
 using System;
 using HoursTrackerApp.GAndroid.InAppBilling;
 
@@ -40,7 +39,7 @@ namespace HoursTrackerApp.GAndroid
                 {
                     if (!await IntroOfferSubscriptionDialogFragment.ShowFromActivityIfEligible(_context, "subscribe from More footer"))
                     {
-                        SubscriptionDialogFragment.ShowWithFragmentManager(UpsellCategory.Generic, false, _context.FragmentManager, "upgrade now");
+                        new UpsellDialogFragment(UpsellCategory.Generic, false).Show(_context.FragmentManager, "upgrade now");
                     }
                 };
 

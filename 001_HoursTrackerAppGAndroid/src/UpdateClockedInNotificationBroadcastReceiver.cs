@@ -25,6 +25,9 @@ namespace HoursTrackerApp.GAndroid
 
         public override void OnReceive(Context context, Intent intent)
         {
+            // The minute alarm also ticks the running-time displays (RunningJobsUpdateTimerManager).
+            context.SendBroadcast(new Intent(Constants.RUNNING_JOBS_UPDATE_ALARM_MANAGER_INTENT_ACTION_STRING));
+
             if (!ClockedInNotificationAndWidgetService.IsStarted)
             {
                 AndroidLog.Warn(nameof(UpdateClockedInNotificationAndWidgetReceiver), $"{nameof(ClockedInNotificationAndWidgetService)} is not started. Not updating.");

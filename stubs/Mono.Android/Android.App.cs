@@ -2,7 +2,7 @@
 // notifications, alarms and pending intents, and the attributes that declare components. There is no
 // system behind it: lifecycle methods run only when whoever plays Android's part calls the Perform...
 // helpers, FindViewById<T> creates one T per id per root view, dialogs and notifications show nothing,
-// and alarms are not kept.
+// and alarms never fire (what is posted and set is kept: Android.App.Notifications.cs).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -345,9 +345,7 @@ namespace Android.App {
 		{
 		}
 
-		public void StartForeground (int id, Notification notification)
-		{
-		}
+		public void StartForeground (int id, Notification notification) => (GetSystemService (NotificationService) as NotificationManager)?.Notify (id, notification);
 
 		public void StopForeground (bool removeNotification)
 		{
@@ -695,6 +693,7 @@ namespace Android.App {
 		public void SetEmptyText (string text) => EmptyText = text;
 	}
 
+	/// <summary>Without a dialog of its own it gets a plain one, its view in it as on Android; Dismiss tells OnDismiss while attached.</summary>
 	public partial class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener {
 		public DialogFragment ()
 		{
@@ -717,6 +716,7 @@ namespace Android.App {
 			OnCreate (null);
 			Dialog = OnCreateDialog (null);
 			if (Dialog == null) {
+				Dialog = new Dialog (Activity);
 				View = OnCreateView (Activity.LayoutInflater, null, null);
 				if (View != null)
 					OnViewCreated (View, null);
@@ -749,6 +749,8 @@ namespace Android.App {
 		public virtual void Dismiss ()
 		{
 			Shown = false;
+			if (IsAdded)
+				OnDismiss (Dialog);
 			FragmentManager?.BeginTransaction ().Remove (this).Commit ();
 		}
 
@@ -1025,17 +1027,13 @@ namespace Android.App {
 				channels.Remove (channelId);
 		}
 
-		public void Notify (int id, Notification notification)
-		{
-		}
+		public void Notify (int id, Notification notification) => Keep (id, notification);
 
 		public void Notify (string tag, int id, Notification notification)
 		{
 		}
 
-		public void Cancel (int id)
-		{
-		}
+		public void Cancel (int id) => Drop (id);
 
 		public void Cancel (string tag, int id)
 		{
@@ -1129,13 +1127,13 @@ namespace Android.App {
 		public const long IntervalHour = 3600000;
 		public const long IntervalDay = 86400000;
 
-		public void Set (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
+		public void Set (AlarmType type, long triggerAtMillis, PendingIntent operation) => Keep (type, triggerAtMillis, operation);
 		public void SetExact (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
 		public void SetExactAndAllowWhileIdle (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
 		public void SetAndAllowWhileIdle (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
 		public void SetRepeating (AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) {}
 		public void SetInexactRepeating (AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) {}
-		public void Cancel (PendingIntent operation) {}
+		public void Cancel (PendingIntent operation) => Drop (operation);
 		public bool CanScheduleExactAlarms () => false;
 	}
 

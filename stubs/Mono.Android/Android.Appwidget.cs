@@ -1,5 +1,5 @@
 // Plain stand-in for Android.Appwidget (Mono.Android): the widget manager and provider base. There is
-// no home screen: no widget is placed, so the manager knows no widget ids and updates go nowhere.
+// no home screen: no widget is placed, so the manager knows no widget ids and updates are only kept.
 using System;
 using Android.Content;
 using Android.OS;
@@ -23,9 +23,7 @@ namespace Android.Appwidget {
 
 		public Bundle GetAppWidgetOptions (int appWidgetId) => new Bundle ();
 
-		public void UpdateAppWidget (int appWidgetId, RemoteViews views)
-		{
-		}
+		public void UpdateAppWidget (int appWidgetId, RemoteViews views) => Keep (appWidgetId, views);
 
 		public void UpdateAppWidget (int [] appWidgetIds, RemoteViews views)
 		{

@@ -150,20 +150,19 @@ namespace Android.Content {
 
 		public virtual bool StopService (Intent name) => false;
 
-		public virtual bool BindService (Intent service, IServiceConnection conn, Bind flags) => false;
+		public virtual bool BindService (Intent service, IServiceConnection conn, Bind flags) => KeepBinding (service, conn);
 
 		public virtual void UnbindService (IServiceConnection conn)
 		{
 		}
 
-		public virtual void SendBroadcast (Intent intent)
-		{
-		}
+		public virtual void SendBroadcast (Intent intent) => Deliver (intent);
 
 		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter)
 		{
 			lock (registeredReceivers)
 				registeredReceivers.Add (receiver);
+			KeepFilter (receiver, filter);
 			return null;
 		}
 
@@ -171,6 +170,7 @@ namespace Android.Content {
 		{
 			lock (registeredReceivers)
 				registeredReceivers.Remove (receiver);
+			DropFilter (receiver);
 		}
 
 		public virtual Permission CheckSelfPermission (string permission) => Permission.Denied;

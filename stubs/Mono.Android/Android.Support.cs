@@ -76,10 +76,10 @@ namespace Android.Support.V4.App {
 			public Builder SetStyle (Style style) => this;
 			public Builder SetDeleteIntent (PendingIntent intent) => this;
 			public Builder SetProgress (int max, int progress, bool indeterminate) => this;
-			public Builder AddAction (int icon, string title, PendingIntent intent) => this;
+			public Builder AddAction (int icon, string title, PendingIntent intent) => KeepAction (icon, title, intent);
 			public Builder AddAction (Action action) => this;
 
-			public Notification Build () => new Notification { ContentIntent = ContentIntent };
+			public Notification Build () => Complete (new Notification { ContentIntent = ContentIntent });
 		}
 
 		public abstract partial class Style : Java.Lang.Object {

@@ -1,7 +1,8 @@
 // Plain stand-in for Android.Views (Mono.Android): View, ViewGroup, LayoutInflater, menus and windows.
 // Nothing is drawn: properties keep what is set, events can be raised (PerformClick), and
 // FindViewById<T> returns one T per id per root view, created on first lookup. Inflating a layout
-// gives an empty FrameLayout whose views are made as they are looked up.
+// gives an empty FrameLayout whose views are made as they are looked up (a type declared for the layout
+// or the id is made instead where it fits: Android.Views.Pickers.cs).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -169,7 +170,7 @@ namespace Android.Views {
 			lock (map) {
 				if (map.TryGetValue (id, out var existing) && existing is T found)
 					return found;
-				var created = (T) Activator.CreateInstance (typeof (T), root.Context);
+				var created = (T) Make (id, typeof (T), root.Context);
 				created.Id = id;
 				created.Parent = root as ViewGroup;
 				map [id] = created;
@@ -511,7 +512,7 @@ namespace Android.Views {
 
 		public View Inflate (int resource, ViewGroup root, bool attachToRoot)
 		{
-			var view = new Android.Widget.FrameLayout (root?.Context ?? Context) { Id = resource };
+			var view = View.Make (resource, typeof (ViewGroup), root?.Context ?? Context, typeof (Android.Widget.FrameLayout));
 			if (attachToRoot && root != null) {
 				root.AddView (view);
 				return root;

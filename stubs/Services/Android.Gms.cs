@@ -1,7 +1,10 @@
 // Plain stand-in for Google Play services (Android.Gms.Common, .Common.Apis, .Location): the API client,
 // fused location, geofencing and their results. Play services are not on this machine: availability
 // answers ServiceMissing, a client that connects reports the failure to its listeners, no location is
-// known, and geofence and location requests answer with a failed status.
+// known, and geofence requests answer with a failed status. A test that plays a device with Play
+// services sets GoogleApiAvailability.Availability to Success (Android.Gms.Locations.cs): clients then
+// connect, the geofences and location requests added are kept, and an intent filled in with an event
+// or a location result carries it to the receiver.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -33,7 +36,7 @@ namespace Android.Gms.Common {
 	public partial class GoogleApiAvailability : Java.Lang.Object {
 		public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability ();
 
-		public int IsGooglePlayServicesAvailable (Context context) => ConnectionResult.ServiceMissing;
+		public int IsGooglePlayServicesAvailable (Context context) => Availability;
 
 		public bool IsUserResolvableError (int errorCode) => false;
 	}
@@ -70,18 +73,25 @@ namespace Android.Gms.Common.Apis {
 		{
 		}
 
-		public bool IsConnected => false;
+		public bool IsConnected { get; private set; }
 
 		public bool IsConnecting => false;
 
 		public void Connect ()
 		{
+			if (Android.Gms.Common.GoogleApiAvailability.Availability == Android.Gms.Common.ConnectionResult.Success) {
+				IsConnected = true;
+				foreach (var callbacks in connectionCallbacks.ToArray ())
+					callbacks.OnConnected (null);
+				return;
+			}
 			foreach (var listener in failedListeners.ToArray ())
 				listener.OnConnectionFailed (new Android.Gms.Common.ConnectionResult (Android.Gms.Common.ConnectionResult.ServiceMissing));
 		}
 
 		public void Disconnect ()
 		{
+			IsConnected = false;
 		}
 
 		public partial interface IConnectionCallbacks : IJavaObject {
@@ -143,21 +153,47 @@ namespace Android.Gms.Location {
 			return this;
 		}
 
-		public GeofenceBuilder SetCircularRegion (double latitude, double longitude, float radius) => this;
+		double latitude, longitude;
+		float radius;
+		int transitionTypes;
+
+		public GeofenceBuilder SetCircularRegion (double latitude, double longitude, float radius)
+		{
+			this.latitude = latitude;
+			this.longitude = longitude;
+			this.radius = radius;
+			return this;
+		}
+
 		public GeofenceBuilder SetExpirationDuration (long durationMillis) => this;
-		public GeofenceBuilder SetTransitionTypes (int transitionTypes) => this;
+
+		public GeofenceBuilder SetTransitionTypes (int transitionTypes)
+		{
+			this.transitionTypes = transitionTypes;
+			return this;
+		}
+
 		public GeofenceBuilder SetLoiteringDelay (int loiteringDelayMs) => this;
 		public GeofenceBuilder SetNotificationResponsiveness (int notificationResponsivenessMs) => this;
 
-		public IGeofence Build () => new BuiltGeofence (requestId);
+		public IGeofence Build () => new BuiltGeofence (requestId, latitude, longitude, radius, transitionTypes);
 
-		sealed class BuiltGeofence : Java.Lang.Object, IGeofence {
-			public BuiltGeofence (string requestId)
+		/// <summary>Keeps the region and transitions it was built with.</summary>
+		public sealed class BuiltGeofence : Java.Lang.Object, IGeofence {
+			public BuiltGeofence (string requestId, double latitude, double longitude, float radius, int transitionTypes)
 			{
 				RequestId = requestId;
+				Latitude = latitude;
+				Longitude = longitude;
+				Radius = radius;
+				TransitionTypes = transitionTypes;
 			}
 
 			public string RequestId { get; }
+			public double Latitude { get; }
+			public double Longitude { get; }
+			public float Radius { get; }
+			public int TransitionTypes { get; }
 		}
 	}
 
@@ -196,22 +232,35 @@ namespace Android.Gms.Location {
 		public const int GeofenceTooManyPendingIntents = 1002;
 	}
 
-	/// <summary>The event an intent carries; no intent here carries one, so it reports an error.</summary>
+	/// <summary>
+	/// The event an intent carries (see PutInto). An intent that carries a location result gives an
+	/// event with no transition whose triggering location is the result's last location; an intent
+	/// that carries neither reports an error.
+	/// </summary>
 	public partial class GeofencingEvent : Java.Lang.Object {
-		public static GeofencingEvent FromIntent (Intent intent) => new GeofencingEvent ();
+		public static GeofencingEvent FromIntent (Intent intent)
+		{
+			if (intent?.GetParcelableExtra (ExtraEvent) is GeofencingEvent ev)
+				return ev;
+			var result = LocationResult.ExtractResult (intent);
+			if (result != null)
+				return new GeofencingEvent (-1, null, result.LastLocation);
+			return new GeofencingEvent ();
+		}
 
-		public bool HasError => true;
-		public int ErrorCode => GeofenceStatusCodes.GeofenceNotAvailable;
-		public int GeofenceTransition => -1;
-		public IList<IGeofence> TriggeringGeofences => null;
-		public Android.Locations.Location TriggeringLocation => null;
+		public bool HasError => errorCode != -1;
+		public int ErrorCode => errorCode;
+		public int GeofenceTransition { get; } = -1;
+		public IList<IGeofence> TriggeringGeofences { get; }
+		public Android.Locations.Location TriggeringLocation { get; }
 	}
 
+	/// <summary>The locations an intent carries (see PutInto); none for an intent that carries none.</summary>
 	public partial class LocationResult : Java.Lang.Object {
-		public static bool HasResult (Intent intent) => false;
-		public static LocationResult ExtractResult (Intent intent) => null;
-		public Android.Locations.Location LastLocation => null;
-		public IList<Android.Locations.Location> Locations => new List<Android.Locations.Location> ();
+		public static bool HasResult (Intent intent) => ExtractResult (intent) != null;
+		public static LocationResult ExtractResult (Intent intent) => intent?.GetParcelableExtra (ExtraResult) as LocationResult;
+		public Android.Locations.Location LastLocation => Locations.Count == 0 ? null : Locations [Locations.Count - 1];
+		public IList<Android.Locations.Location> Locations { get; } = new List<Android.Locations.Location> ();
 	}
 
 	public partial class LocationRequest : Java.Lang.Object {
@@ -254,23 +303,55 @@ namespace Android.Gms.Location {
 		public static IGeofencingApi GeofencingApi { get; } = new Geofencing ();
 
 		sealed class FusedLocationProvider : Java.Lang.Object, IFusedLocationProviderApi {
-			public Android.Locations.Location GetLastLocation (GoogleApiClient client) => null;
+			public Android.Locations.Location GetLastLocation (GoogleApiClient client) => Available ? LastLocation : null;
 
 			public void RequestLocationUpdates (GoogleApiClient client, LocationRequest request, PendingIntent callbackIntent)
 			{
+				if (!Available)
+					return;
+				LocationUpdatesRequest = request;
+				LocationUpdatesIntent = callbackIntent;
 			}
 
 			public void RemoveLocationUpdates (GoogleApiClient client, PendingIntent callbackIntent)
 			{
+				LocationUpdatesRequest = null;
+				LocationUpdatesIntent = null;
 			}
 		}
 
 		sealed class Geofencing : Java.Lang.Object, IGeofencingApi {
-			public Task<Statuses> AddGeofencesAsync (GoogleApiClient client, GeofencingRequest geofencingRequest, PendingIntent pendingIntent) => Task.FromResult (new Statuses (ApiUnavailable));
+			public Task<Statuses> AddGeofencesAsync (GoogleApiClient client, GeofencingRequest geofencingRequest, PendingIntent pendingIntent)
+			{
+				if (!Available)
+					return Task.FromResult (new Statuses (ApiUnavailable));
+				lock (Geofences) {
+					foreach (var geofence in geofencingRequest.Geofences)
+						Geofences [geofence.RequestId] = geofence;
+					GeofencesIntent = pendingIntent;
+				}
+				return Task.FromResult (new Statuses (0));
+			}
 
-			public Task<Statuses> RemoveGeofencesAsync (GoogleApiClient client, IList<string> geofenceRequestIds) => Task.FromResult (new Statuses (ApiUnavailable));
+			public Task<Statuses> RemoveGeofencesAsync (GoogleApiClient client, IList<string> geofenceRequestIds)
+			{
+				if (!Available)
+					return Task.FromResult (new Statuses (ApiUnavailable));
+				lock (Geofences) {
+					foreach (var id in geofenceRequestIds)
+						Geofences.Remove (id);
+				}
+				return Task.FromResult (new Statuses (0));
+			}
 
-			public Task<Statuses> RemoveGeofencesAsync (GoogleApiClient client, PendingIntent pendingIntent) => Task.FromResult (new Statuses (ApiUnavailable));
+			public Task<Statuses> RemoveGeofencesAsync (GoogleApiClient client, PendingIntent pendingIntent)
+			{
+				if (!Available)
+					return Task.FromResult (new Statuses (ApiUnavailable));
+				lock (Geofences)
+					Geofences.Clear ();
+				return Task.FromResult (new Statuses (0));
+			}
 		}
 	}
 }

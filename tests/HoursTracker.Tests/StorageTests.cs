@@ -102,15 +102,20 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void AnEntrysTimeZoneShiftsItsStoredTimesByThatZonesOffset()
+        public void AnEntrysTimeZoneShiftsItsStoredTimesByHowFarItLiesFromTheDevicesZone()
         {
             var adjuster = new TimeZoneDateTimeAdjuster(new NodaTimeTimeZoneHelper());
             DateTime start, end;
             var seconds = Nine.ToUnixTimestamp();
+            var deviceOffset = NodaDefaultTimeZoneCache.GetValueWithCachedTimeZone(zone => zone.GetUtcOffset(NodaTime.Instant.FromDateTimeUtc(Nine)).ToTimeSpan());
 
             adjuster.AdjustStartEndForEntryTimeZone("Europe/Paris", seconds, seconds + 3600, out start, out end);
-            Assert.Equal(Nine.AddHours(-1), start);
-            Assert.Equal(Nine, end);
+            Assert.Equal(Nine - TimeSpan.FromHours(1) + deviceOffset, start);
+            Assert.Equal(start.AddHours(1), end);
+
+            var deviceZone = new NodaTimeTimeZoneHelper().GetIdForSystemDefaultDateTimeZone();
+            adjuster.AdjustStartEndForEntryTimeZone(deviceZone, seconds, seconds, out start, out end);
+            Assert.Equal(Nine, start);
 
             adjuster.AdjustStartEndForEntryTimeZone("Not/AZone", seconds, seconds, out start, out end);
             Assert.Equal(Nine, start);

@@ -1,26 +1,29 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Collections.Generic;
 using System.Reflection;
 using Android.App;
 using Android.Content;
 
 using Android.Runtime;
 using Xunit;
+using Xunit.Sdk;
 using HoursTrackerApp.GAndroid;
 using Mono.Data.Sqlite;
 using Payload;
 using AppContext = HoursTrackerApp.GAndroid.AppContext;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: HoursTracker.Tests.CloseActivitiesAfterEachTest]
 
 namespace HoursTracker.Tests
 {
     /// <summary>
     /// Plays the device for the app's tests, once per test run: a files folder in temp, the
     /// application created and its OnCreate run. The database file is made anew from the seed
-    /// schema where the app keeps it (the user's documents folder); since the app's connection string is a hidden string, the
-    /// host hands AppContext an unopened connection to that file under the formatted name, and
+    /// schema where the app keeps it (the user's documents folder); since the app's connection
+    /// string is a hidden string, the host hands AppContext an unopened connection to that file under the formatted name, and
     /// the app opens, upgrades and uses it as it does on a device.
     /// </summary>
     internal static class AppHost
@@ -37,6 +40,12 @@ namespace HoursTracker.Tests
             Context.RegisterSystemService(Context.NotificationService, new NotificationManager());
             Context.RegisterSystemService(Context.AlarmService, new AlarmManager());
 
+            // The app blocks pool threads on the results of other pool work; enough threads from
+            // the start keep a run of tests from waiting on the pool to grow.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
+
+            var application = new HTApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+            application.OnCreate();
             var databasePath = AppContext.GetDatabaseFilepath();
             Directory.CreateDirectory(Path.GetDirectoryName(databasePath));
             File.Delete(databasePath);
@@ -47,12 +56,9 @@ namespace HoursTracker.Tests
                 command.CommandText = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Seed.sql"));
                 command.ExecuteNonQuery();
             }
-            var application = new HTApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
-            application.OnCreate();
             var fields = typeof(AppContext).GetFields(BindingFlags.NonPublic | BindingFlags.Static);
             fields.Single(f => f.Name == "_connection").SetValue(null, new SqliteConnection("Data Source=" + databasePath));
             fields.Single(f => f.Name == "_connectionString").SetValue(null, string.Format(StringTable.GetText(3056), databasePath));
-
             return application;
         }
 
@@ -64,7 +70,8 @@ namespace HoursTracker.Tests
             // The stand-in runs UI work at once, on the calling thread, with no context of its own.
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             var app = Application;
-            var activity = new T { Intent = intent ?? new Intent(app, typeof(T)) };
+            var activity = Track(new T());
+            activity.Intent = intent ?? new Intent(app, typeof(T));
             activity.PerformCreate(null);
             if (!activity.IsFinishing)
             {
@@ -86,5 +93,57 @@ namespace HoursTracker.Tests
             }
             return condition();
         }
+    
+        static readonly List<Activity> Open = new List<Activity>();
+
+        /// <summary>
+        /// Remembers an activity a test opened, so that it is closed when the test ends.
+        /// </summary>
+        public static T Track<T>(T activity) where T : Activity
+        {
+            lock (Open)
+            {
+                Open.Add(activity);
+            }
+            return activity;
+        }
+
+        /// <summary>
+        /// Takes every activity the test opened through OnPause and OnStop, as Android does when
+        /// the user leaves them, so none stays subscribed into the next test. They are not
+        /// destroyed: work they started in the background may still reach them.
+        /// </summary>
+        public static void CloseAll()
+        {
+            Activity[] open;
+            lock (Open)
+            {
+                open = Open.ToArray();
+                Open.Clear();
+            }
+            foreach (var activity in open.Reverse())
+            {
+                try
+                {
+                    if (activity.IsResumed)
+                    {
+                        activity.PerformPause();
+                    }
+                    if (activity.IsStarted)
+                    {
+                        activity.PerformStop();
+                    }
+                }
+                catch (Exception)
+                {
+                    // A screen that fails to close has already been checked by its own test.
+                }
+            }
+        }
+    }
+
+    internal sealed class CloseActivitiesAfterEachTestAttribute : BeforeAfterTestAttribute
+    {
+        public override void After(MethodInfo methodUnderTest) => AppHost.CloseAll();
     }
 }

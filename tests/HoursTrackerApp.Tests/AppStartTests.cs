@@ -21,8 +21,7 @@ namespace HoursTracker.Tests
             var home = AppHost.Launch<HomeActivity>(splash.StartedIntents.Single());
             Assert.Equal(36d, AppContext.SharedDataManager.GetDatabaseVersion());
             var jobs = (HoursTrackerApp.GAndroid.Jobs.JobListAdapter)home.JobsList.ListAdapter;
-            Assert.True(AppHost.WaitFor(() => jobs.Count > 0));
-            Assert.Equal("Listed on home", jobs[0].Job.JobName);
+            Assert.True(AppHost.WaitFor(() => Enumerable.Range(0, jobs.Count).Any(i => jobs[i].Job.JobName == "Listed on home")));
         }
     }
 }

@@ -49,7 +49,7 @@ namespace HoursTrackerApp.GAndroid.Entries
                 });
 
 
-            viewHolder.DescriptionTextView.Text = aggregatedEntry.Aggregation.Description;
+            viewHolder.DescriptionTextView.Text = aggregatedEntry.Aggregation.JobName;
             viewHolder.EarningsTextView.Text = aggregatedEntry.FormattedTotalMoneyEarned;
             viewHolder.DurationTextView.Text = aggregatedEntry.FormattedTotalFractionalDuration;
 

@@ -94,7 +94,7 @@ namespace HoursTrackerApp.GAndroid.Entries
                     _formattedTotalEarnings = new Lazy<string>(() =>
                     {
                         _isEarningsDirty = false;
-                        return AppServices.CurrencyFormatter.GetFormattedCurrencyAmount(TotalEarnings);
+                        return AppServices.SharedInstance.FormatMoney(TotalEarnings);
                     });
                 }
                 return _formattedTotalEarnings.Value;

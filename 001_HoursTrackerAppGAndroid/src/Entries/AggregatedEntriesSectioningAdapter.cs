@@ -49,7 +49,7 @@ namespace HoursTrackerApp.GAndroid.Entries
             // passed twice is counted twice.
             sectionValue.NumberOfEntries++;
             sectionValue.TotalEarnings += item.Aggregation.TotalMoneyEarned;
-            sectionValue.TotalHours += item.Aggregation.TotalFractionalHours;
+            sectionValue.TotalHours += item.Aggregation.TotalFractionalDuration;
             return sectionValue;
         }
 

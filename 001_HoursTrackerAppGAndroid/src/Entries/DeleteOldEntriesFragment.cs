@@ -11,7 +11,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 	/// Reuses the date picker to choose the cutoff date, then asks for a second confirmation before
 	/// DeleteOldEntries runs.
 	/// </summary>
-	public class DeleteOldEntriesFragment : DatePickerDialog
+	public class DeleteOldEntriesFragment : HoursTrackerApp.GAndroid.DateTimePicker.DateTimePickerDialog
 	{
 		protected override void SetupButtons(Button negativeButton, Button positiveButton)
 		{
@@ -32,7 +32,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 				var dialogBuilder = new AlertDialog.Builder(Activity);
 				var builder = dialogBuilder.SetTitle(Resources.GetString(Resource.String.delete_entries_confirmation_header));
 				builder.SetMessage(Resources.GetString(Resource.String.delete_entries_confirmation_message,
-					selectedDateTime.FormattedStringFromShortDate()));
+					DateFormatter.FormatDate(selectedDateTime)));
 				builder.SetNegativeButton(Resource.String.cancel, (o, eventArgs) => { dialogController.CancelDeleteOldEntries(); })
 					.SetPositiveButton(Resource.String.delete, (o, args) =>
 					{

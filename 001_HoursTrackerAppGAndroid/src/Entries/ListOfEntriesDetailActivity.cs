@@ -12,7 +12,6 @@ using NodaTime.Extensions;
 using System.Threading.Tasks;
 using System.Threading;
 using HoursTrackerApp.GAndroid.Model;
-using HoursTrackerApp.GAndroid.PayPeriods;
 using Payload;
 
 namespace HoursTrackerApp.GAndroid.Entries
@@ -80,9 +79,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 								{
 									// Written on the background thread and read by the
 									// continuation in OnCreate only after the task completes.
-									_secondaryDisplayText = aggregationStyle != AggregationStyle.AggregationStyleByJob
-										? selectedInfo.FormattedAggregationDateTime
-										: null;
+									_secondaryDisplayText = selectedInfo.FormattedAggregationDateTime;
 									return selectedInfo.UnderlyingViews;
 								}
 
@@ -128,7 +125,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 								if (selectedInfo != null)
 								{
 									var payPeriod = selectedInfo.PayPeriod.Date;
-									_secondaryDisplayText = $"{DateTimeFormatInfo.CurrentInfo.GetAbbreviatedDayName(payPeriod.DayOfWeek)} {payPeriod.Date.FormattedForYear()}";
+									_secondaryDisplayText = $"{DateTimeFormatInfo.CurrentInfo.GetAbbreviatedDayName(payPeriod.DayOfWeek)} {payPeriod.Date.ToFormattedApplicationStringWithLongMonthDayYear()}";
 									return selectedInfo.UnderlyingEntries;
 								}
 
@@ -208,12 +205,12 @@ namespace HoursTrackerApp.GAndroid.Entries
 					case ListOfEntriesDetailActivityListTypeSingleAggregation:
 					case ListOfEntriesDetailActivityListTypeAggregation:
 					case ListOfEntriesDetailActivityListTypeAllEntries:
-						_selectedFilters.AddRange(SharedFilterFacade.SharedInstance.AggregationFilters.Where(cr => selectedIds.Contains(cr.FilterId)));
+						_selectedFilters.AddRange(SharedFilterFacade.SharedInstance.GetEntryFilters().Where(cr => selectedIds.Contains(cr.FilterId)));
 						break;
 					case ListOfEntriesDetailActivityListTypeSinglePayPeriod:
 					case ListOfEntriesDetailActivityListTypePayPeriod:
 					case ListOfEntriesDetailActivityListTypeAllPayPeriods:
-						_selectedFilters.AddRange(SharedFilterFacade.SharedInstance.PayPeriodFilters.Where(cr => selectedIds.Contains(cr.FilterId)));
+						_selectedFilters.AddRange(SharedFilterFacade.SharedInstance.GetPayPeriodFilters().Where(cr => selectedIds.Contains(cr.FilterId)));
 						break;
 					default:
 						throw new Exception("Unknown list type.");
@@ -274,14 +271,14 @@ namespace HoursTrackerApp.GAndroid.Entries
 
 			_title = FindViewById<TextView>(Resource.Id.ListOfEntriesDetailTitle);
 			_secondaryDisplay = FindViewById<TextView>(Resource.Id.ListOfEntriesDetailSecondaryTitle);
-			_entriesList = FragmentManager.FindFragmentById<EntriesListFragment>(Resource.Id.ListOfEntriesDetail_Fragment);
+			_entriesList = (EntriesListFragment)FragmentManager.FindFragmentById(Resource.Id.ListOfEntriesDetail_Fragment);
 
 			// Job names are shown when the list can mix jobs; a pay period section grouped by job
 			// first shows one job, so names are hidden there.
 			_entriesList.DisplayJobNames =  _listType == ListOfEntriesDetailActivityListTypeAggregation
 				|| _listType == ListOfEntriesDetailActivityListTypeAllEntries
 				|| _listType == ListOfEntriesDetailActivityListTypeAllPayPeriods
-				|| (_listType == ListOfEntriesDetailActivityListTypePayPeriod && (GroupingStyle)_aggregationStyleId != GroupingStyle.ByJobAndThenPayPeriod);
+				|| (_listType == ListOfEntriesDetailActivityListTypePayPeriod && (GroupingStyle)_aggregationStyleId != GroupingStyle.Job);
 
 			_title.Text = _primaryListDisplayText;
 			// Stays blank until the load finishes and sets or hides the secondary text.
@@ -346,7 +343,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 							{
 								var entryView = task.Result.First();
 							    StartActivity(EditTimeEntryActivity.CreateIntent(this, entryView.TimeWorkedEntryView.JobId,
-							        ((IAdjustmentTotals)entryView.TimeWorkedEntryView).DateTimeEnded));
+							        entryView.TimeWorkedEntryView.TimeWorkedEntryId));
                         });
 						}
 					});
@@ -408,7 +405,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 			var intent = new Intent(activity, typeof(ListOfEntriesDetailActivity));
 			intent.SetFlags(ActivityFlags.ClearTop);
 			intent.PutExtra(ListOfEntriesDetailActivityListType,  ListOfEntriesDetailActivityListTypeSingleAggregation);
-			intent.PutExtra(ListOfEntriesDetailActivityJobName,  view.Aggregation.Text);
+			intent.PutExtra(ListOfEntriesDetailActivityJobName,  view.Aggregation.JobName);
 			intent.PutExtra(ListOfEntriesDetailActivityAggregationStyleId, (int)aggregationStyle);
 			intent.PutExtra(ListOfEntriesDetailActivityUniqueId, view.UniqueId);
 			intent.PutExtra(ListOfEntriesDetailActivitySelectedFilterIds,  filters.Select(cr => cr.FilterId).ToArray());

@@ -16,7 +16,7 @@ namespace HoursTrackerApp.GAndroid.Entries
             {
                 // DateTime.MinValue marks an unset time, so either time being unset makes the
                 // break invalid.
-                return Start != DateTime.MinValue && End != DateTime.MinValue && DateFormatter.IsAfter(End, Start);
+                return Start != DateTime.MinValue && End != DateTime.MinValue && End.IsAfter(Start);
             }
         }
     }

@@ -140,7 +140,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 
 		private void LoadTimeEntry()
 		{
-			_timeWorkedEntryUiView = HoursTrackerUiModel.GetTimeWorkedEntry (_timeWorkedEntryId, _jobId, CancellationToken.None);
+			_timeWorkedEntryUiView = HoursTrackerUiModel.GetTimeWorkedEntry (_jobId, _timeWorkedEntryId, CancellationToken.None);
 			// A null result means the entry could not be found, for example after it was deleted
 			// elsewhere. The screen closes instead of showing stale or empty data.
 			if (_timeWorkedEntryUiView == null) {
@@ -292,15 +292,15 @@ namespace HoursTrackerApp.GAndroid.Entries
 						earningsFormatted.Append (adjustment.DateTimeEnded.Value.FormattedAsDateTimeWithStackedDateAndTime ());
 						break;
 					case AdjustmentType.Tip:
-						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
+						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatMoney(moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
 						earningsFormatted.Append (" as a bonus");
 						break;
 					case AdjustmentType.AddEarnings:
-						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
+						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatMoney(moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
 						earningsFormatted.Append (" added");
 						break;
 					case AdjustmentType.SubtractEarnings:
-						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(Math.Abs (moneyEarned)), Color.Rgb(153, 34, 0));
+						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatMoney(Math.Abs (moneyEarned)), Color.Rgb(153, 34, 0));
 						earningsFormatted.Append (" removed");
 						break;
 					case AdjustmentType.AddTime:
@@ -310,7 +310,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 						earningsFormatted.Append (AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration (Math.Abs(fractionalHours)) + " removed");
 						break;
 					case AdjustmentType.Mileage:
-						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
+						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatMoney(moneyEarned), Resources.GetColor (Resource.Color.earned_purple_text_view));
 						earningsFormatted.Append (" for ");
 						earningsFormatted.AppendWithColor (AppServices.SharedInstance.FormatFloatingDecimal(adjustment.Amount), Resources.GetColor (Resource.Color.earned_purple_text_view));
 						earningsFormatted.AppendWithColor ("x", Color.Rgb (170, 170, 170));
@@ -402,7 +402,7 @@ namespace HoursTrackerApp.GAndroid.Entries
 		public void DeleteEntry ()
 		{
 			FlurryAgent.LogEvent ("Delete_Duration_Entry");
-			SharedTimeEntryFacade.SharedInstance.DeleteTimeEntry (_jobId, _timeWorkedEntryId);
+			SharedTimeEntryFacade.SharedInstance.DeleteTimeEntry (_timeWorkedEntryId, _jobId);
 			// The entry no longer exists, so the detail screen is closed rather than refreshed.
 			Finish ();
 		}

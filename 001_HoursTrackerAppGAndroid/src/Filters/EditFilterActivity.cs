@@ -7,9 +7,9 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 using Android.Runtime;
-using HoursTrackerApp.GAndroid.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 using HoursTrackerApp.GAndroid.Model;
-using HoursTrackerApp.Interface.Data;
+using prinotix.HoursTracker.Csharp.Portable.Business;
 using Payload;
 using System.Threading;
 
@@ -25,6 +25,11 @@ namespace HoursTrackerApp.GAndroid.Filters
 		/// missing, so a missing id opens the screen in create mode.
 		/// </summary>
 		const int kNoFilterId = int.MinValue;
+		const string JobsIncludedKey = "EditFilterActivity_JobsIncluded";
+		const string JobsExcludedKey = "EditFilterActivity_JobsExcluded";
+		const string SystemIncludedTagsKey = "EditFilterActivity_SystemIncludedTags";
+		const string SystemExcludedTagsKey = "EditFilterActivity_SystemExcludedTags";
+		const string EditingIncludeTagsKey = "EditFilterActivity_EditingIncludeTags";
 
 		private Lazy<string[]> allProjectsAndCompanies;
 		private bool editingIncludeTags;
@@ -65,15 +70,15 @@ namespace HoursTrackerApp.GAndroid.Filters
 			switch (filterView.FilterType) 
 			{
 			case FilterType.Jobs:
-				SharedFilterFacade.SharedInstance.RemoveJobFilter(filterId);
+				SharedFilterFacade.SharedInstance.DeleteJobFilter(filterId);
 				break;
 
 			case FilterType.Entries:
-				SharedFilterFacade.SharedInstance.RemoveEntryFilter(filterId);
+				SharedFilterFacade.SharedInstance.DeleteEntryFilter(filterId);
 				break;
 
 			case FilterType.PayPeriods:
-				SharedFilterFacade.SharedInstance.RemovePayPeriodFilter(filterId);
+				SharedFilterFacade.SharedInstance.DeletePayPeriodFilter(filterId);
 				break;
 
 			default:
@@ -95,7 +100,7 @@ namespace HoursTrackerApp.GAndroid.Filters
 				SelectedTags (filterView.Filter),
 				null);
 
-			var systemTags = new TagSet (SystemTags.AllTags, 
+			var systemTags = new TagSet (SystemGeneratedTags.SystemGeneratedTagNames, 
 				SelectedSystemTags (filterView.Filter),
 				null);
 
@@ -130,17 +135,17 @@ namespace HoursTrackerApp.GAndroid.Filters
 		HashSet<string> SelectedTags(FilterData filter)
 		{
 			if (editingIncludeTags)
-				return filter.IncludedTags;
+				return filter.IncludeTagNames;
 			else 
-				return filter.ExcludedTags;
+				return filter.ExcludeTagNames;
 		}
 
 		HashSet<string> SelectedSystemTags(FilterData filter)
 		{
 			if (editingIncludeTags)
-				return filter.SystemIncludedTags;
+				return filter.IncludeSystemTagNames;
 			else 
-				return filter.SystemExcludedTags;
+				return filter.ExcludeSystemTagNames;
 		}
 			
 		public static Intent CreateIntent(Context context, int filterId, FilterType filterType)
@@ -219,14 +224,14 @@ namespace HoursTrackerApp.GAndroid.Filters
 			// model.
 			if (savedInstanceState != null)
 			{
-				filterView.Filter.ExcludedTags.Clear();
-				filterView.Filter.ExcludedTags.UnionWith(savedInstanceState.GetStringArray(JobsIncludedKey));
-				filterView.Filter.IncludedTags.Clear();
-				filterView.Filter.IncludedTags.UnionWith(savedInstanceState.GetStringArray(JobsExcludedKey));
-				filterView.Filter.SystemIncludedTags.Clear();
-				filterView.Filter.SystemIncludedTags.UnionWith(savedInstanceState.GetStringArray(SystemIncludedTagsKey));
-				filterView.Filter.SystemExcludedTags.Clear();
-				filterView.Filter.SystemExcludedTags.UnionWith(savedInstanceState.GetStringArray(SystemExcludedTagsKey));
+				filterView.Filter.ExcludeTagNames.Clear();
+				filterView.Filter.ExcludeTagNames.UnionWith(savedInstanceState.GetStringArray(JobsIncludedKey));
+				filterView.Filter.IncludeTagNames.Clear();
+				filterView.Filter.IncludeTagNames.UnionWith(savedInstanceState.GetStringArray(JobsExcludedKey));
+				filterView.Filter.IncludeSystemTagNames.Clear();
+				filterView.Filter.IncludeSystemTagNames.UnionWith(savedInstanceState.GetStringArray(SystemIncludedTagsKey));
+				filterView.Filter.ExcludeSystemTagNames.Clear();
+				filterView.Filter.ExcludeSystemTagNames.UnionWith(savedInstanceState.GetStringArray(SystemExcludedTagsKey));
 				filterView.UpdateProperties();
 				editingIncludeTags = savedInstanceState.GetBoolean(EditingIncludeTagsKey);
 			}
@@ -280,7 +285,7 @@ namespace HoursTrackerApp.GAndroid.Filters
 		{
 			allProjectsAndCompanies = new Lazy<string[]> (() => 
 				{
-					return AppContext.SharedDataManager.ProjectNames().Concat(AppContext.SharedDataManager.CompanyNames()).ToArray();
+					return AppContext.SharedDataManager.GetJobTagNames().Concat(AppContext.SharedDataManager.GetEntryTagNames()).ToArray();
 				}, LazyThreadSafetyMode.PublicationOnly);
 		}
 
@@ -288,11 +293,11 @@ namespace HoursTrackerApp.GAndroid.Filters
 		{
 			base.OnSaveInstanceState (outState);
 			SynchNameBackToFilter ();
-			outState.PutStringArray (JobsIncludedKey, filterView.Filter.ExcludedTags.ToArray ());
-			outState.PutStringArray (JobsExcludedKey, filterView.Filter.IncludedTags.ToArray ());
+			outState.PutStringArray (JobsIncludedKey, filterView.Filter.ExcludeTagNames.ToArray ());
+			outState.PutStringArray (JobsExcludedKey, filterView.Filter.IncludeTagNames.ToArray ());
 
-			outState.PutStringArray (SystemIncludedTagsKey, filterView.Filter.SystemIncludedTags.ToArray ());
-			outState.PutStringArray (SystemExcludedTagsKey, filterView.Filter.SystemExcludedTags.ToArray ());
+			outState.PutStringArray (SystemIncludedTagsKey, filterView.Filter.IncludeSystemTagNames.ToArray ());
+			outState.PutStringArray (SystemExcludedTagsKey, filterView.Filter.ExcludeSystemTagNames.ToArray ());
 
 			outState.PutBoolean (EditingIncludeTagsKey,  editingIncludeTags);
 		}
@@ -311,17 +316,17 @@ namespace HoursTrackerApp.GAndroid.Filters
 		{
 			toFilter.Name = fromFilter.Name;
 
-			toFilter.ExcludedTags.Clear ();
-			toFilter.ExcludedTags.UnionWith (fromFilter.ExcludedTags);
+			toFilter.ExcludeTagNames.Clear ();
+			toFilter.ExcludeTagNames.UnionWith (fromFilter.ExcludeTagNames);
             
-			toFilter.IncludedTags.Clear ();
-			toFilter.IncludedTags.UnionWith (fromFilter.IncludedTags);
+			toFilter.IncludeTagNames.Clear ();
+			toFilter.IncludeTagNames.UnionWith (fromFilter.IncludeTagNames);
 
-			toFilter.SystemIncludedTags.Clear();
-			toFilter.SystemIncludedTags.UnionWith(fromFilter.SystemIncludedTags);
+			toFilter.IncludeSystemTagNames.Clear();
+			toFilter.IncludeSystemTagNames.UnionWith(fromFilter.IncludeSystemTagNames);
 
-			toFilter.SystemExcludedTags.Clear();
-			toFilter.SystemExcludedTags.UnionWith(fromFilter.SystemExcludedTags);
+			toFilter.ExcludeSystemTagNames.Clear();
+			toFilter.ExcludeSystemTagNames.UnionWith(fromFilter.ExcludeSystemTagNames);
 
 		}
 
@@ -452,14 +457,14 @@ namespace HoursTrackerApp.GAndroid.Filters
 
 		void IncludeFilterBtnClicked(object sender, EventArgs e)
 		{
-			editingIncludeTags = false;
+			editingIncludeTags = true;
 			var dialogFragment = new EditTagsDialogFragment ();
 			dialogFragment.Show (FragmentManager, "FilterEditTagsDialog");
 		}
 
 		void ExcludedFilterBtnClicked(object sender, EventArgs e)
 		{
-			editingIncludeTags = true;
+			editingIncludeTags = false;
 			var dialogFragment = new EditTagsDialogFragment ();
 			dialogFragment.Show (FragmentManager, "FilterEditTagsDialog");
 		}

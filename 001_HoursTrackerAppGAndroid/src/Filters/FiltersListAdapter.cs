@@ -2,7 +2,7 @@ using Android.App;
 using Android.Views;
 using Android.Widget;
 
-using HoursTrackerApp.GAndroid.Extensions;
+using HoursTrackerApp.GAndroid;
 using HoursTrackerApp.GAndroid.Model;
 
 using Object = Java.Lang.Object;

@@ -7,7 +7,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using HoursTrackerApp.GAndroid.Extensions;
+using HoursTrackerApp.GAndroid;
 using HoursTrackerApp.GAndroid.Model;
 
 using Payload;
@@ -64,21 +64,21 @@ namespace HoursTrackerApp.GAndroid.Filters
             {
                 // Notifications are off while removing so each removal doesn't trigger its own
                 // reload; one refresh follows below.
-                MessageBus<FilterTypeMessage>.Default2.Unsubscribe (this);
+                NotificationCenter<FilterTypeMessage>.DefaultCenter.Unsubscribe (this);
                 foreach (var filterUi in toRemove)
                     switch (_controller.FilterType)
                     {
                         case FilterType.Jobs:
-                            SharedFilterFacade.SharedInstance.RemoveJobFilter (filterUi.Filter.FilterId);
+                            SharedFilterFacade.SharedInstance.DeleteJobFilter (filterUi.Filter.FilterId);
                             break;
                         case FilterType.Entries:
-                            SharedFilterFacade.SharedInstance.RemoveEntryFilter (filterUi.Filter.FilterId);
+                            SharedFilterFacade.SharedInstance.DeleteEntryFilter (filterUi.Filter.FilterId);
                             break;
                         case FilterType.PayPeriods:
-                            SharedFilterFacade.SharedInstance.RemovePayPeriodFilter (filterUi.Filter.FilterId);
+                            SharedFilterFacade.SharedInstance.DeletePayPeriodFilter (filterUi.Filter.FilterId);
                             break;
                     }
-                MessageBus<FilterTypeMessage>.Default2.Subscribe (this, HoursTrackerUpdated);
+                NotificationCenter<FilterTypeMessage>.DefaultCenter.SubscribeToPosted (this, HoursTrackerUpdated);
                 Activity.RunOnUiThread (() =>
                 {
                     FinishActionMode ();
@@ -155,8 +155,8 @@ namespace HoursTrackerApp.GAndroid.Filters
         public override void OnCreate (Bundle savedInstanceState)
         {
             // Unsubscribing first keeps a recreated fragment from being registered twice.
-            MessageBus<FilterTypeMessage>.Default2.Unsubscribe (this);
-            MessageBus<FilterTypeMessage>.Default2.Subscribe (this, HoursTrackerUpdated);
+            NotificationCenter<FilterTypeMessage>.DefaultCenter.Unsubscribe (this);
+            NotificationCenter<FilterTypeMessage>.DefaultCenter.SubscribeToPosted (this, HoursTrackerUpdated);
             base.OnCreate (savedInstanceState);
             _controller = (IFiltersListFragmentController) Activity;
             if (savedInstanceState != null)
@@ -190,7 +190,7 @@ namespace HoursTrackerApp.GAndroid.Filters
             ListView.ChoiceMode = ChoiceMode.MultipleModal;
         }
 
-        private void HoursTrackerUpdated (object sender, MessageArgs<FilterTypeMessage> e)
+        private void HoursTrackerUpdated (object sender, NotificationCenterEventArgs<FilterTypeMessage> e)
         {
             lock (_syncRoot)
             {
@@ -204,7 +204,7 @@ namespace HoursTrackerApp.GAndroid.Filters
         public override void OnResume ()
         {
             base.OnResume ();
-            MessageBus<FilterTypeMessage>.Default2.Subscribe (this, HoursTrackerUpdated);
+            NotificationCenter<FilterTypeMessage>.DefaultCenter.SubscribeToPosted (this, HoursTrackerUpdated);
             SetEmptyText ("No filters");
             RefreshList ();
         }
@@ -215,7 +215,7 @@ namespace HoursTrackerApp.GAndroid.Filters
             // Forces a fresh load on the next resume, since updates arriving while paused are not
             // received.
             _dataLoaded = false;
-            MessageBus<FilterTypeMessage>.Default2.Unsubscribe (this);
+            NotificationCenter<FilterTypeMessage>.DefaultCenter.Unsubscribe (this);
         }
 
         private void RefreshList ()

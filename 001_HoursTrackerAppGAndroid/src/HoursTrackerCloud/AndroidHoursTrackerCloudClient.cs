@@ -244,5 +244,17 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
                     return location;
                 });
         }
+
+        public async Task<CloudResult<string>> DeleteAccount(CancellationToken cancellationToken)
+        {
+            return await ExecuteRequest(
+                async () =>
+                {
+                    await _baseClient.DeleteAccount(cancellationToken);
+                    // The delete yields nothing, so the deleted account's username is the result
+                    // value.
+                    return GetUsername();
+                });
+        }
     }
 }

@@ -5,8 +5,8 @@ using Android.Net;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using HoursTrackerApp.Business;
-using HoursTrackerApp.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Business;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 {
@@ -19,12 +19,12 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 
         public static void ShowCloudPromoIfNotSeen(Activity activity)
         {
-            if (Payload.Entitlements.AreCredentialsAvailable()) return;
+            if (AndroidHoursTrackerCloudClient.AreCredentialsAvailable()) return;
             // A non-zero setting means the invitation was already handled.
-            if (Payload.AppServices2.UserSettingsProvider.GetInt(HasViewedCloudPromSetting) != 0) return;
+            if (AppServices2.UserSettingsProvider.GetSettingIntValueForName(HasViewedCloudPromSetting) != 0) return;
 
             // Show call out dialog.
-            Payload.AppServices2.UserSettingsProvider.StoreString(HasViewedCloudPromSetting, Payload.StringTable.GetText(7071));
+            AppServices2.UserSettingsProvider.WriteSettingWithName(HasViewedCloudPromSetting, Payload.StringTable.GetText(7071));
             // The seen flag is stored before this check, so a skip here still counts as seen.
             if (AndroidHoursTrackerCloudClient.AreCredentialsAvailable()) return;
 

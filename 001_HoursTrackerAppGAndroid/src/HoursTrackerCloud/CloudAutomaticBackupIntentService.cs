@@ -35,7 +35,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
                                                         .Edit();
 
                           // Stored in UTC, so convert it before showing it as local time.
-                          editor.PutDateTime("CloudBackUpLastSyncDateTime", (DateTime?)DateTime.UtcNow);
+                          editor.PutDateTime(AndroidHoursTrackerCloud.LastAutomaticBackupKey, (DateTime?)DateTime.UtcNow);
 
                           editor.Apply();
                       }

@@ -14,7 +14,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 		public void DialogDidDismiss (int tag, GenericDialogButton buttonType)
 		{
 			// The fragment is looked up by tag because the field is unset after recreation.
-			FragmentManager.FindFragmentByTag<CloudBackupsListFragment> (cloudBackupsListFragmentTag)
+			((CloudBackupsListFragment) FragmentManager.FindFragmentByTag (cloudBackupsListFragmentTag))
 				.DialogDidDismiss (tag, buttonType);
 		}
 

@@ -4,6 +4,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.Views;
 using Android.Widget;
+using prinotix.HoursTracker.Csharp.Portable.Business;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 {
@@ -26,7 +28,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 			if (clickedItemLocation == null) {
 				return;
 			}
-			if (buttonType == GenericDialogButton.Positive) {
+			if (buttonType == GenericDialogButton.PositiveButton) {
 				new CloudRestoreBackupProgressFragment (clickedItemLocation)
 					.Show (Activity.FragmentManager, "progressDialog");
 			}
@@ -77,8 +79,8 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 				DatabaseId = backupListItem.Id.ToString(),
 				Name = backupListItem.Name,
 				DeviceName = backupListItem.DeviceName,
-				BackupDate = Payload.LocalTimeConverter.ToLocalDate (backupListItem.CreatedDateUtc).ToShortDateString (),
-				BackupTime = Payload.TimeFormatter.FormatShortTime (backupListItem.CreatedDateUtc),
+				BackupDate = DateTimeKindExtensions.ToLocalTimeFast (backupListItem.CreatedDateUtc).ToShortDateString (),
+				BackupTime = DateTimeExtensions.ToLocalShortTimeString (backupListItem.CreatedDateUtc),
 				Location = backupListItem.Location}), true);
 			hasRetrievedDataSinceLastInvalidatedView = true;
 			SetListShown (true);
@@ -96,7 +98,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 		{
 			base.OnListItemClick (l, v, position, id);
 			var backupItem = listAdapter [position];
-			GenericDialogFragment.Create<CloudBackupsListFragment> (this, 0, null, 
+			GenericDialogFragment.Create (this, 0, null, 
 				string.Format (Resources.GetString(Resource.String.text_confirmRestoreBackuDialogMessage_format),
 					backupItem.Name, backupItem.BackupDate, backupItem.BackupTime),
 				Resources.GetString (Resource.String.text_okay),

@@ -8,7 +8,6 @@ using HoursTrackerApp.GAndroid.Common;
 using HoursTrackerApp.GAndroid.HoursTrackerCloud;
 using System;
 using System.Threading;
-using Xamarin.Android.Net;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 {

@@ -4,6 +4,7 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 {
@@ -107,7 +108,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
                     AndroidHoursTrackerCloud.GetSubscriptionStatus(out subscriptionStatus, out subscriptionExpiration);
 
                     // The status and expiration read above are used only in the active branch.
-                    if (!AndroidHoursTrackerCloud.IsSubscriptionActive())
+                    if (!AndroidHoursTrackerCloud.IsCloudSubscribed())
                     {
                         FlurryAgent.LogEvent("Inactive subscription on sign-in");
 
@@ -134,7 +135,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
                         if (subscriptionExpiration.HasValue)
                         {
                             // The expiration is converted to a local date before formatting.
-                            message += String.Format("\n\nYour {0} subscription to the Hours Tracker cloud service expires {1}.", statusString, Payload.LocalTimeConverter.ToLocalDate(subscriptionExpiration.Value).ToLongDateString());
+                            message += String.Format("\n\nYour {0} subscription to the Hours Tracker cloud service expires {1}.", statusString, DateTimeKindExtensions.ToLocalTimeFast(subscriptionExpiration.Value).ToLongDateString());
                         }
                         else
                         {

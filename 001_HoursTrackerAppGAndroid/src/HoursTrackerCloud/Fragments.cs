@@ -9,10 +9,11 @@ using Android.Views;
 using Android.Widget;
 using System.Threading;
 using System.Threading.Tasks;
-using Android.Support.V13.App;
 using Android.Support.V4.Widget;
 using Android.Graphics;
 using Payload;
+using prinotix.HoursTracker.Csharp.Portable.Business;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 using AlertDialog = Android.App.AlertDialog;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
@@ -57,7 +58,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
             if (savedInstanceState == null)
             {
                 _editText.Text = string.Format(Resources.GetString(Resource.String.default_cloud_backup_label),
-                    LocalTimeConverter.ToLocalDate(DateTime.UtcNow).ToShortDateString());
+                    DateTimeKindExtensions.ToLocalTimeFast(DateTime.UtcNow).ToShortDateString());
                 _editText.RequestFocus();
                 Dialog.Window.SetSoftInputMode(SoftInput.StateAlwaysVisible);
             }
@@ -162,7 +163,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
                 var subscribeLabel = dialogView.FindViewById<TextView>(Resource.Id._subscribeLabel);
                 // Only free users get the subscribe link. For everyone else the whole shop row is
                 // hidden.
-                if (AndroidHoursTrackerCloud.IsForFreeThisIsTrue())
+                if (AndroidHoursTrackerCloud.IsCloudUnsubscribed())
                     subscribeLabel.StyleAsHyperlink(delegate
                     {
                         FlurryAgent.LogEvent("Subscribe Clicked");
@@ -181,8 +182,8 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
                         DatabaseId = item.Id.ToString(),
                         Name = item.Name,
                         DeviceName = item.DeviceName,
-                        BackupDate = LocalTimeConverter.ToLocalDate(item.CreatedDateUtc).ToShortDateString(),
-                        BackupTime = TimeFormatter.FormattedTime(item.CreatedDateUtc)
+                        BackupDate = DateTimeKindExtensions.ToLocalTimeFast(item.CreatedDateUtc).ToShortDateString(),
+                        BackupTime = DateTimeExtensions.ToLocalShortTimeString(item.CreatedDateUtc)
                     });
 
                 builder.SetTitle(Resource.String.back_up_limit_reached_label);
@@ -213,7 +214,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
                         var sharedPreferences = PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context);
                         var mEditor = sharedPreferences.Edit();
                         // Stored in UTC, and only after a successful upload.
-                        mEditor.PutDateTime(PreferenceKeys.LastCloudBackup, DateTime.UtcNow);
+                        mEditor.PutDateTime(AndroidHoursTrackerCloud.LastManualBackupKey, DateTime.UtcNow);
                         mEditor.Apply();
 
                         ShowCompleteDialog();

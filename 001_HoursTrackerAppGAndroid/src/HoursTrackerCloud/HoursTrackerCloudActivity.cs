@@ -5,12 +5,13 @@ using Android.Content;
 using Android.Net;
 using Android.OS;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Data;
+using prinotix.HoursTracker.Csharp.Portable.Data;
 using HoursTrackerApp.GAndroid.HoursTrackerCloud;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Payload;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 using A=Android;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
@@ -115,6 +116,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
       _changeAccountView.Click += HandleSignInButtonClick;
       _viewBackupsView.Click += HandleViewBackupsButtonClick;
       _backUpNowView.Click += HandleBackupNowButtonClick;
+      _accountUsernameView.Click += (sender, e) => this.StartActivity(typeof(DeleteCloudAccountActivity));
     }
 
     private void UpdateViews() {
@@ -137,7 +139,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
         
         CloudSubscriptionStatus subscriptionStatus;
         DateTime? trialExpirationDate;
-        AndroidHoursTrackerCloud.GetCloudSubscriptionStatus(
+        AndroidHoursTrackerCloud.GetSubscriptionStatus(
             out subscriptionStatus, out trialExpirationDate);
 
         var subscriptionStatusBuilder = new Android.Text.SpannableStringBuilder();
@@ -168,7 +170,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
             // The end date shows for both Active and Trial whenever the server supplies one. It is
             // converted to local time before formatting.
             if (trialExpirationDate.HasValue) {
-            _serverTimeView.Text = GetString(Resource.String.HoursTracker_Cloud_TrialEndDatePreamble) + LocalTimeConverter.ToLocalDate(trialExpirationDate.Value).ToLongDateString();
+            _serverTimeView.Text = GetString(Resource.String.HoursTracker_Cloud_TrialEndDatePreamble) + DateTimeKindExtensions.ToLocalTimeFast(trialExpirationDate.Value).ToLongDateString();
             _serverTimeView.Visibility = ViewStates.Visible;
             } else {
             _serverTimeView.Visibility = ViewStates.Gone;
@@ -211,9 +213,9 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
       base.OnResume();
 
       // Any stored value other than the enabled value, including no value, reads as disabled.
-      var enabled = (AppServices2.UserSettingsProvider.GetSetting(
-          Constants.UserSettingsKeys.CloudBackupsEnabled) == 
-        Constants.UserSettingsValues.CloudBackupsEnabled);
+      var enabled = (AppServices2.UserSettingsProvider.GetSettingValueForName(
+          SettingsConstants.DriveFilesBackupSettingName) == 
+        BooleanSetting.On);
       SetEnableCloudBackupsAndRemoveEventHandler(enabled);
 
       UpdateViews();
@@ -247,7 +249,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
         
         // A signed-in user without a current subscription is also reverted. They are offered the
         // subscription page instead.
-        if (AndroidHoursTrackerCloud.IsCloudSubscriptionCurrent() == false) {
+        if (AndroidHoursTrackerCloud.IsCloudSubscribed() == false) {
       FlurryAgent.LogEvent("subscription-nonvalid-cloud-backups-enable-attempt");
           SetEnableCloudBackupsAndRemoveEventHandler(false);
           var builder = new A::App.AlertDialog.Builder(this);
@@ -278,9 +280,9 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
     /// </summary>
     public override void Finish() {
       var enabled = _enableCloudBackupsView.Checked;
-      AppServices2.UserSettingsProvider.SetSetting(
-        Constants.UserSettingsKeys.CloudBackupsEnabled,
-        enabled ? Constants.UserSettingsValues.CloudBackupsEnabled : Constants.UserSettingsValues.CloudBackupsDisabled);
+      AppServices2.UserSettingsProvider.WriteSettingWithName(
+        SettingsConstants.DriveFilesBackupSettingName,
+        enabled ? BooleanSetting.On : BooleanSetting.Off);
       base.Finish();
     }
     

@@ -396,5 +396,15 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
             }
             catch (Exception) { throw; }
         }
+
+        /// <summary>
+        /// Removes the signed-in user's account, with its backups, from the service.
+        /// </summary>
+        public async Task DeleteAccount(CancellationToken cancellationToken)
+        {
+            var response = await TryPerformRequest(async (client) => await client.DeleteAsync(new Uri(HoursTrackerCloud.GetBaseServiceUri(), "account"), cancellationToken), cancellationToken);
+
+            response.ThrowCloudServiceErrorExceptionIfNotSuccessful();
+        }
     }
 }

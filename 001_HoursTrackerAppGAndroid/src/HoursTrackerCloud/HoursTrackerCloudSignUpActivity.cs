@@ -59,7 +59,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
       FlurryAgent.LogEvent("cloud-signup-webview-view-page");
       _signupWebView.LoadUrl(
         HoursTrackerCloud.BaseWebSiteUrl 
-        + Constants.CloudSiteSignupPath);
+        + HoursTrackerCloud.SignUpPage);
     }
     
     public void SignInDialogDismissed(bool tryAgain) {

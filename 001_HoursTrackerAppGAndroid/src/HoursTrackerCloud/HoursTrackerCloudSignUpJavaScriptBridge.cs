@@ -1,15 +1,13 @@
 #nullable disable
 using Android.App;
 using Android.Content;
-using Android.Database.Sqlite;
 using Android.Runtime;
 using Android.Webkit;
 using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Data;
-using HoursTrackerApp.GAndroid.Data.Sqlite;
+using prinotix.HoursTracker.Csharp.Portable.Data;
+using prinotix.HoursTracker.Csharp.Portable.Data.Sqlite;
 using Java.Interop;
 using System;
-using Xamarin.Android.Net;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 {

@@ -6,7 +6,7 @@ using Android.Preferences;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using HoursTrackerApp.Facade;
+using prinotix.HoursTracker.Csharp.Portable.Facade;
 
 namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 {
@@ -70,8 +70,8 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
             // typed.
             if (savedInstanceState == null)
             {
-                _webSiteAddressView.Text = HoursTrackerCloud.BaseServiceUrl;
-                _servicesAddressView.Text = HoursTrackerCloud.BaseWebSiteUrl;
+                _webSiteAddressView.Text = HoursTrackerCloud.BaseWebSiteUrl;
+                _servicesAddressView.Text = HoursTrackerCloud.BaseServiceUrl;
                 _webSiteAddressView.RequestFocus();
                 // Opens the keyboard at once, because the dialog is meant for typing.
                 Dialog.Window.SetSoftInputMode(SoftInput.StateAlwaysVisible);
@@ -85,8 +85,8 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         {
             var servicesAddress = _servicesAddressView.Text.TrimEnd('/');
             var webSiteAddress = _webSiteAddressView.Text.TrimEnd('/');
-            HoursTrackerCloud.BaseServiceUrl = webSiteAddress;
-            HoursTrackerCloud.BaseWebSiteUrl = servicesAddress;
+            HoursTrackerCloud.BaseServiceUrl = servicesAddress;
+            HoursTrackerCloud.BaseWebSiteUrl = webSiteAddress;
             var editor = PreferenceManager.GetDefaultSharedPreferences(Application.Context).Edit();
             editor.PutString("webSiteAddress", webSiteAddress);
             editor.PutString("serviceAddress", servicesAddress);

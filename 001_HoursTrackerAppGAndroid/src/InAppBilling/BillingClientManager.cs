@@ -11,9 +11,9 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 {
     public class BillingClientManager
     {
-        private static readonly Lazy<BillingClient> _billingClient = new Lazy<BillingClient>(() =>
+        private static readonly Lazy<Android.BillingClient.Api.BillingClient> _billingClient = new Lazy<Android.BillingClient.Api.BillingClient>(() =>
         {
-            return BillingClient.NewBuilder(Android.App.Application.Context)
+            return Android.BillingClient.Api.BillingClient.NewBuilder(Android.App.Application.Context)
                 .SetListener(new PurchasesUpdatedListener())
                 .EnablePendingPurchases()
                 .Build();
@@ -51,7 +51,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 
         public async Task<bool> ConnectAsync()
         {
-            return _billingClient.Value.GetConnectionState() == BillingClient.ConnectionState.Connected ||
+            return _billingClient.Value.GetConnectionState() == Android.BillingClient.Api.BillingClient.ConnectionState.Connected ||
                 (await _billingClient.Value.StartConnectionAsync(OnDisconnected)).ResponseCode == BillingResponseCode.Ok;
         }
 

@@ -8,7 +8,6 @@ using Android.Widget;
 using prinotix.HoursTracker.Csharp.Portable;
 using prinotix.HoursTracker.Csharp.Portable.Common;
 using Com.Fenmevel.Purchases.Models;
-using Com.Fenmevel.Purchases.Modules;
 using Com.Fenmevel.Purchases;
 using Android.Content.Res;
 
@@ -110,7 +109,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 
 				// Until offerings load, the chosen option is null, and that null is passed
 				// straight to the billing flow.
-				SubscriptionPurchasesManager.Instance.LaunchBillingFlow(_activity,
+				SubscriptionPurchasesManager.Instance.LaunchBillingFlow(_activity, null,
 					_activeSubscriptionLevel == SubscriptionLevel.Premium ? _premiumAnnualFreeTrial : _unlimitedAnnualFreeTrial,
 					UpsellCategory.Generic, "A", null, null);
 			};
@@ -183,10 +182,10 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 						// were null, now shows the selected tier's real price.
 						SetSubscriptionSelection();
 
-						_premiumSubsAnnualPriceTextView.Text = _premiumAnnualFreeTrial.FullPricePhase.Price.Formatted + " billed annually";
+						_premiumSubsAnnualPriceTextView.Text = _premiumAnnualFreeTrial.FullPricePhase().Price.Formatted + " billed annually";
 						_premiumSubsAnnualMonthlyCostTextView.Text = FormatAnnualPriceAsMonthlyCost(_premiumAnnualFreeTrial) + " / month";
 
-						_unlimitedSubsAnnualPriceTextView.Text = _unlimitedAnnualFreeTrial.FullPricePhase.Price.Formatted + " billed annually";
+						_unlimitedSubsAnnualPriceTextView.Text = _unlimitedAnnualFreeTrial.FullPricePhase().Price.Formatted + " billed annually";
 						_unlimitedSubsAnnualMonthlyCostTextView.Text = FormatAnnualPriceAsMonthlyCost(_unlimitedAnnualFreeTrial) + " / month";
 					}
 				}
@@ -197,7 +196,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 		string FormatAnnualPriceAsMonthlyCost(ISubscriptionOption freeTrialSubscriptionOption)
 		{
 			//Round down to two decimal places.
-			var unformattedValue = ((freeTrialSubscriptionOption.FullPricePhase.Price.AmountMicros / 12.0) / 1000000 - .005);
+			var unformattedValue = ((freeTrialSubscriptionOption.FullPricePhase().Price.AmountMicros / 12.0) / 1000000 - .005);
 
 			// The currency symbol comes from the device culture, not from the store price, so it
 			// can differ from the symbol in the Formatted annual price.
@@ -220,13 +219,13 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
 					_unlimitedSubsLayout.SetBackgroundResource(0);
 					_premiumSubsLayout.SetBackgroundResource(Resource.Drawable.RoundedCornerTile);
 					if(_premiumAnnualFreeTrial != null)
-						_offeringDetailTextView.Text = "7 days free, then " + _premiumAnnualFreeTrial.FullPricePhase.Price.Formatted + "/year. Cancel anytime.";
+						_offeringDetailTextView.Text = "7 days free, then " + _premiumAnnualFreeTrial.FullPricePhase().Price.Formatted + "/year. Cancel anytime.";
 					break;
 				case SubscriptionLevel.Unlimited:
 					_unlimitedSubsLayout.SetBackgroundResource(Resource.Drawable.RoundedCornerTile);
 					_premiumSubsLayout.SetBackgroundResource(0);
 					if(_unlimitedAnnualFreeTrial != null)
-						_offeringDetailTextView.Text = "7 days free, then " + _unlimitedAnnualFreeTrial.FullPricePhase.Price.Formatted + "/year. Cancel anytime.";
+						_offeringDetailTextView.Text = "7 days free, then " + _unlimitedAnnualFreeTrial.FullPricePhase().Price.Formatted + "/year. Cancel anytime.";
 					break;
 			}
 		}

@@ -9,7 +9,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
         {
             // The last phase is treated as full price, so it is excluded; null when no earlier
             // phase is free.
-            return option.PricingPhases.SkipLast(1).FirstOrDefault(phase => phase.Price.AmountMicros == 0);
+            return option.PricingPhases.Take(option.PricingPhases.Count - 1).FirstOrDefault(phase => phase.Price.AmountMicros == 0);
         }
 
         public static PricingPhase FullPricePhase(this ISubscriptionOption option)
@@ -20,7 +20,7 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
         public static PricingPhase IntroPhase(this ISubscriptionOption option)
         {
             // First paid phase before the last one; null when only one phase exists.
-            return option.PricingPhases.SkipLast(1).FirstOrDefault(phase => phase.Price.AmountMicros > 0);
+            return option.PricingPhases.Take(option.PricingPhases.Count - 1).FirstOrDefault(phase => phase.Price.AmountMicros > 0);
         }
     }
 }

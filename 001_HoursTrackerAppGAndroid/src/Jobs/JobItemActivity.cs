@@ -434,6 +434,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
       }
 
       this.SetAdVisibility();
+      InterstitialAdManager.Instance.PreloadInterstitialAdIfAppropriate();
 
       // -1 means the intent carries no clock action.
       var actionValue = this.Intent.GetIntExtra(JobItemActivityActionType, -1);

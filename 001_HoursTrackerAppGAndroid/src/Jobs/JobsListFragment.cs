@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Preferences;
 using Android.Views;
@@ -35,6 +36,34 @@ namespace HoursTrackerApp.GAndroid.Jobs
             var editor = PreferenceManager.GetDefaultSharedPreferences(Application.Context).Edit();
             editor.PutInt(JobsListOrderSelectionKey, (int)order);
             editor.Apply();
+        }
+
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            SetHasOptionsMenu(true);
+        }
+
+        public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
+        {
+            base.OnCreateOptionsMenu(menu, inflater);
+
+            inflater.Inflate(Resource.Menu.JobsListFragmentMenu, menu);
+        }
+
+        /// <summary>
+        /// New job opens the job editor with no job id, which it takes as a new job.
+        /// </summary>
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            if (item.ItemId == Resource.Id.New_job)
+            {
+                StartActivity(new Intent(Activity, typeof(EditJob.EditJobActivity)));
+                return true;
+            }
+
+            return base.OnOptionsItemSelected(item);
         }
 
         public override void OnActivityCreated(Bundle savedInstanceState)

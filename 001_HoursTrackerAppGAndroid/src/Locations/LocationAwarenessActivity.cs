@@ -48,7 +48,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 			base.OnResume();
 			// Added here and removed in OnPause, so the listener only exists while the screen is
 			// in the foreground. Each resume adds exactly one.
-			Payload.MessageBus<UnableToAddGeofencesNotification>.Default2.AddListener(this, (sender, arg) =>
+			NotificationCenter<UnableToAddGeofencesNotification>.DefaultCenter.SubscribeToPosted(this, (sender, arg) =>
 				{
 					// turn off the geofence stuff from clocking in and out
 					LocationSettings.IsLocationTrackingEnabled = false;
@@ -64,7 +64,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 							var dialog = new Android.App.AlertDialog.Builder(this);
 							// Unchecking the box fires CheckedChange, so UpdateSettings saves
 							// tracking as off and posts a change notification.
-							dialog.SetTitle("Unable to setup geofences (code " + arg.Notification.AddGeofenceResult.StatusCode + ")")
+							dialog.SetTitle("Unable to setup geofences (code " + arg.Object.AddGeofenceResult.StatusCode + ")")
 								  .SetMessage("We were unable to automatically setup monitoring for geofences of surrounding job sites. This error may have been due to low memory on your device, or some other reason.")
 								  .SetPositiveButton("Ok", (s, e2) => { mLocationCheckBox.Checked = false; })
 								  .SetNeutralButton("Open Settings", (s, e2) => { mLocationCheckBox.Checked = false; using (var intent = new Android.Content.Intent(Android.Provider.Settings.ActionSettings)) { StartActivity(intent); }; });
@@ -79,7 +79,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 		protected override void OnPause()
 		{
 			base.OnPause();
-			Payload.MessageBus<UnableToAddGeofencesNotification>.Default2.RemoveAllListenersForObserver(this);
+			NotificationCenter<UnableToAddGeofencesNotification>.DefaultCenter.RemoveAll(this);
 		}
 
 		/// <summary>
@@ -248,7 +248,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 
 			// Posted after every setting is written, so listeners that re-read the settings see
 			// the whole new state.
-			Payload.MessageBus<LocationPreferencesChangedNotification>.Default2.PostNotification(this, new LocationPreferencesChangedNotification());
+			NotificationCenter<LocationPreferencesChangedNotification>.DefaultCenter.PostNotification(this, new LocationPreferencesChangedNotification());
 		}
 	}
 }

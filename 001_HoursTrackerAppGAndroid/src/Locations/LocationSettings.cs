@@ -140,9 +140,9 @@ namespace HoursTrackerApp.GAndroid.Locations
 				if (string.IsNullOrEmpty(result))
 					return LocationAwarenessPowerUsage.LeastPower;
 				int val = System.Convert.ToInt32(result);
-				// A stored BatterySaver reads back as LeastPower, so callers and the screen only
-				// ever see LeastPower or MostAccurate.
-				return (val == (int)LocationAwarenessPowerUsage.LeastPower) ? LocationAwarenessPowerUsage.LeastPower : ((LocationAwarenessPowerUsage)val);
+				// A stored BatterySaver (the retired value 1) reads back as LeastPower, so callers
+				// and the screen only ever see LeastPower or MostAccurate.
+				return (val == 1) ? LocationAwarenessPowerUsage.LeastPower : ((LocationAwarenessPowerUsage)val);
 			}
 			set
 			{

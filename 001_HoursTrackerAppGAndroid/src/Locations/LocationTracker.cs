@@ -284,7 +284,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 
 			// Caps the job list at 99 to stay under the Play Services limit of 100 active
 			// geofences per app.
-			return allJobs
+			return byNearest
 				.Take(99).ToList();
 		}
 

@@ -183,7 +183,7 @@ namespace HoursTrackerApp.GAndroid.Locations
                     // A larger Accuracy value means a wider error radius. Within an hour, a less
                     // precise reading is dropped. Example: 30 m stored, 80 m new keeps the stored
                     // one.
-                    if (originalCurrentLocation.HorizontalAccuracy > newValue.HorizontalAccuracy)
+                    if (newValue.HorizontalAccuracy > originalCurrentLocation.HorizontalAccuracy)
                     {
                         AndroidLog.Warn(TAG, StringTable.GetText(15304));
                         return;

@@ -290,12 +290,12 @@ namespace HoursTrackerApp.GAndroid.Model
                 return job;    
             }
 
-            var j = SharedJobFacade.SharedInstance.GetJob(jobId);
+            var j = SharedJobFacade.SharedInstance.GetRunningJobView(jobId);
 
 
             // A job with a remote id is replaced by the first job sharing that remote id.
-            if (j.RemoteJobId().HasValue)
-                return new JobUiView(SharedJobFacade.SharedInstance.GetFirstJobByRemoteJobId(j));
+            if (j.Job.RemoteJobId().HasValue)
+                return new JobUiView(SharedJobFacade.SharedInstance.GetFirstJobByRemoteJobId(j.Job));
 
             return new JobUiView(j);
         }

@@ -17,7 +17,6 @@ namespace Payload
     /// </summary>
     public static class Entitlements
     {
-        private const int FreeJobLimit = 3;
         private const int PersonalJobLimit = 5;
 
         public static bool CanAddEntry() => InAppPurchasesHelper.ShouldAllowCreatingNewTimeEntry();
@@ -28,7 +27,15 @@ namespace Payload
 
         public static bool IsFreeLimitReached() => InAppPurchasesHelper.ShouldShowTimeEntriesLimitNotice();
 
-        public static bool ShouldShowAds() => InAppPurchasesHelper.ShouldShowInterstitialAds();
+        /// <summary>
+        /// The banner ad shows while no edition was bought.
+        /// </summary>
+        public static bool ShouldShowAds() => InAppPurchasesHelper.IsStillFreeVersionUser();
+
+        /// <summary>
+        /// An interstitial ad may show: free edition, and the next allowed showing time has passed.
+        /// </summary>
+        public static bool IsInterstitialAdAppropriateNow() => InAppPurchasesHelper.ShouldShowInterstitialAds();
 
         /// <summary>
         /// No edition was bought: the user is trying the app within the free limits.
@@ -36,22 +43,23 @@ namespace Payload
         public static bool IsTryingPersonal() => InAppPurchasesHelper.IsStillFreeVersionUser();
 
         /// <summary>
-        /// The personal edition was bought but not pro: the user meets pro's features as limits.
+        /// The personal (premium) edition, limited to five jobs, was bought but not pro.
         /// </summary>
         public static bool IsTryingPremium() => InAppPurchasesHelper.IsLimitedToOnlyFiveJobs();
 
         /// <summary>
-        /// An owner of the personal edition upgrades to pro at the discounted price.
+        /// Pro at the personal owner's discount (PersonalToProUpgradeSku): the billing controller
+        /// makes no purchase intent for that product, so this build does not offer it and pro is
+        /// sold at its full price to everyone.
         /// </summary>
-        public static bool IsPersonalDiscountSupported() => InAppPurchasesHelper.IsPersonalUpgradePurchased() && !InAppPurchasesHelper.IsProUpgradePurchased();
+        public static bool IsPersonalDiscountSupported() => false;
 
         /// <summary>
-        /// The names of the jobs the current edition counts within its job limit, A to Z.
+        /// The names of the jobs that the personal (premium) edition's job limit keeps, A to Z.
         /// </summary>
         public static IList<string> GetLimitsJobNames()
         {
-            var limit = InAppPurchasesHelper.IsPersonalUpgradePurchased() ? PersonalJobLimit : FreeJobLimit;
-            return HoursTrackerUiModel.JobsAtoZ.Result.Take(limit).Select(job => job.JobName).ToList();
+            return HoursTrackerUiModel.JobsAtoZ.Result.Take(PersonalJobLimit).Select(job => job.JobName).ToList();
         }
     }
 

@@ -118,9 +118,7 @@ namespace Payload
 
         private static LocationCoordinate2D ToCoordinate(double[] values)
         {
-            return values == null || values.Length != 2 || LocationCoordinate2D.IsInvalid(values[0], values[1])
-                ? LocationCoordinate2D.InvalidCoordinate
-                : LocationCoordinate2D.Create(values[0], values[1]);
+            return HoursTrackerApp.GAndroid.LocationCoordinate2DFactory.Create(values);
         }
     }
 

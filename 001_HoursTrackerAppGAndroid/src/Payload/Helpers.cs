@@ -157,7 +157,7 @@ namespace Payload
         }
     }
 
-    public static class Constants
+    public static partial class Constants
     {
         public const string StartStopClockAtFragment_JobId_ArgumentsKeyName = "StartStopClockAtFragment_JobId";
         public const string StartStopClockAtFragment_PositiveButtonText_ArgumentsKeyName = "StartStopClockAtFragment_PositiveButtonText";
@@ -181,6 +181,7 @@ namespace Payload
     public static class BooleanSetting
     {
         public const string On = "1";
+        public const string Off = "0";
     }
 
     public static class MessageConstants

@@ -7,7 +7,7 @@ using Android.Content;
 using Android.OS;
 using Android.Widget;
 using HoursTrackerApp.GAndroid.Widget;
-using HoursTrackerApp.GAndroid.Data;
+using HoursTrackerApp.GAndroid;
 using Payload;
 
 namespace HoursTrackerApp.GAndroid.Preferences
@@ -98,22 +98,21 @@ namespace HoursTrackerApp.GAndroid.Preferences
 			var currencies = from CultureInfo culture in CultureInfo.GetCultures (CultureTypes.SpecificCultures) orderby culture.DisplayName select culture;
 
 			var adapter = new CurrencyCultureAdapter (this);
-			adapter.SetItems (currencies);
+			adapter.SetItems (currencies, false);
 			_currencySpinner.Adapter = adapter;
 
-			// Any nonzero stored value counts as checked. Finish writes these two as
-			// "True"/"False" text.
-			var useWorked = AppServices2.UserSettingsProvider.GetIntSettings (StringTable.GetText (18217)) != 0;
-			var isExcludeEnded = AppServices2.UserSettingsProvider.GetIntSettings (StringTable.GetText (18248)) != 0;
+			// Any nonzero stored value counts as checked. Finish writes these two as 1 or 0.
+			var useWorked = AppServices2.UserSettingsProvider.GetSettingIntValueForName (StringTable.GetText (18217)) != 0;
+			var isExcludeEnded = AppServices2.UserSettingsProvider.GetSettingIntValueForName (StringTable.GetText (18248)) != 0;
 
-			var calcBreakStart = AppServices2.UserSettingsProvider.GetIntSettings (StringTable.GetText (18314));
-			var calcBreakEnd = AppServices2.UserSettingsProvider.GetIntSettings (StringTable.GetText (18347));
+			var calcBreakStart = AppServices2.UserSettingsProvider.GetSettingIntValueForName (StringTable.GetText (18314));
+			var calcBreakEnd = AppServices2.UserSettingsProvider.GetSettingIntValueForName (StringTable.GetText (18347));
 
-			var wStart = AppServices2.UserSettingsProvider.GetIntSettings (StringTable.GetText (14107));
-			var dayStart = AppServices2.UserSettingsProvider.GetIntSettings (StringTable.GetText (18372));
-			var currency = AppServices2.UserSettingsProvider.GetStringSetting (StringTable.GetText (18401));
+			var wStart = AppServices2.UserSettingsProvider.GetSettingIntValueForName (StringTable.GetText (14107));
+			var dayStart = AppServices2.UserSettingsProvider.GetSettingIntValueForName (StringTable.GetText (18372));
+			var currency = AppServices2.UserSettingsProvider.GetSettingValueForName (StringTable.GetText (18401));
 
-			var cal = AppServices2.UserSettingsProvider.GetIntSettings (StringTable.GetText (18289));
+			var cal = AppServices2.UserSettingsProvider.GetSettingIntValueForName (StringTable.GetText (18289));
 
 			// The currency is matched by culture Name, for example "en-US". It falls back to the
 			// device culture and can still be -1 if that culture is not a specific one.
@@ -123,14 +122,14 @@ namespace HoursTrackerApp.GAndroid.Preferences
 				currencyIndex = currencies.ToList().FindIndex (x => x.Name == CultureInfo.CurrentCulture.Name);
 			}
 
-			_currencySpinner.SafeSetSelection(currencyIndex);
+			_currencySpinner.SafeSetSelection(currencyIndex, false);
 			_useWorkedTimeForRegularHoursCheckbox.Checked = useWorked;
 			_excludeEndedIncompleteShiftCheckbox.Checked = isExcludeEnded;
-			calcBreakStartSpinner.SafeSetSelection (calcBreakStart);
-			calcBreakEndSpinner.SafeSetSelection (calcBreakEnd);
-			dailyHoursTimeFrameSpinner.SafeSetSelection (dayStart);
+			calcBreakStartSpinner.SafeSetSelection (calcBreakStart, false);
+			calcBreakEndSpinner.SafeSetSelection (calcBreakEnd, false);
+			dailyHoursTimeFrameSpinner.SafeSetSelection (dayStart, false);
 
-			calcBreakSpinner.SafeSetSelection (cal);
+			calcBreakSpinner.SafeSetSelection (cal, false);
 
 			// Week-start option 2 is shown as option 1 while a home-screen widget is placed. The
 			// stored value is left unchanged here.
@@ -139,7 +138,7 @@ namespace HoursTrackerApp.GAndroid.Preferences
 					wStart = 1;
 				}
 			}
-			weekStartSpinner.SafeSetSelection(wStart);
+			weekStartSpinner.SafeSetSelection(wStart, false);
 			// Each selection saves at once and restarts the clocked-in notification and widget
 			// service so they use the new week start.
 			weekStartSpinner.ItemSelected += async (sender, e) => 
@@ -162,7 +161,7 @@ namespace HoursTrackerApp.GAndroid.Preferences
 				}
 			}
 			// save
-			AppServices2.UserSettingsProvider.SetSetting(StringTable.GetText(14107), position.ToString (CultureInfo.InvariantCulture));
+			AppServices2.UserSettingsProvider.WriteSettingWithName(StringTable.GetText(14107), position.ToString (CultureInfo.InvariantCulture));
 		}
 
 		/// <summary>
@@ -183,17 +182,17 @@ namespace HoursTrackerApp.GAndroid.Preferences
 			var currency = (((_currencySpinner.Adapter as CurrencyCultureAdapter).Items)[_currencySpinner.SelectedItemPosition]).Name;
 
 
-			AppServices2.UserSettingsProvider.SetSetting(StringTable.GetText(18217), useWorkedTime ? "True" : "False");
+			AppServices2.UserSettingsProvider.WriteSettingWithName(StringTable.GetText(18217), useWorkedTime ? "1" : "0");
 
-			AppServices2.UserSettingsProvider.SetSetting(StringTable.GetText(18248), excludeEndedIncompleteShift ? "True" : "False");
+			AppServices2.UserSettingsProvider.WriteSettingWithName(StringTable.GetText(18248), excludeEndedIncompleteShift ? "1" : "0");
 
 			// Positions are written with the invariant culture so they read back the same under
 			// any locale.
-			AppServices2.UserSettingsProvider.SetSetting(StringTable.GetText(18289), calcBreak.ToString (CultureInfo.InvariantCulture));
-			AppServices2.UserSettingsProvider.SetSetting (StringTable.GetText(18314), calcBreakStart.ToString (CultureInfo.InvariantCulture));
-			AppServices2.UserSettingsProvider.SetSetting (StringTable.GetText(18347), calcBreakEnd.ToString(CultureInfo.InvariantCulture));
-			AppServices2.UserSettingsProvider.SetSetting (StringTable.GetText(18372), dayStart.ToString (CultureInfo.InvariantCulture));
-			AppServices2.UserSettingsProvider.SetSetting (StringTable.GetText(18401), currency);
+			AppServices2.UserSettingsProvider.WriteSettingWithName(StringTable.GetText(18289), calcBreak.ToString (CultureInfo.InvariantCulture));
+			AppServices2.UserSettingsProvider.WriteSettingWithName (StringTable.GetText(18314), calcBreakStart.ToString (CultureInfo.InvariantCulture));
+			AppServices2.UserSettingsProvider.WriteSettingWithName (StringTable.GetText(18347), calcBreakEnd.ToString(CultureInfo.InvariantCulture));
+			AppServices2.UserSettingsProvider.WriteSettingWithName (StringTable.GetText(18372), dayStart.ToString (CultureInfo.InvariantCulture));
+			AppServices2.UserSettingsProvider.WriteSettingWithName (StringTable.GetText(18401), currency);
 
 			// This saves the week start again and repeats the widget conflict check.
 			weekStartSpinner_Selected();
@@ -202,8 +201,8 @@ namespace HoursTrackerApp.GAndroid.Preferences
 			FlurryAgent.LogEvent("preferences_change", parameters);
 
 			// These are sent after every setting is written so receivers read the new values.
-			MessageBus<DisplayPreferencesChangedNotification>.Default2.Send(this, new DisplayPreferencesChangedNotification());
-			MessageBus<AppScope>.Default2.Send(this, new AppScope());
+			NotificationCenter<DisplayPreferencesChangedNotification>.DefaultCenter.PostNotification(this, new DisplayPreferencesChangedNotification());
+			NotificationCenter<AppScope>.DefaultCenter.PostNotification(this, new AppScope());
 
 			base.Finish();
 		}

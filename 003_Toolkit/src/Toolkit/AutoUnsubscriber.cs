@@ -89,9 +89,16 @@ namespace prinotix.HoursTracker.Csharp.Portable.Common
                 return;
             }
 
-            this.Flush();
-
-            current.Value = null;
+            try
+            {
+                this.Flush();
+            }
+            finally
+            {
+                // A handler that throws must not leave the scope open: the thread's later posts
+                // would otherwise be queued for good.
+                current.Value = null;
+            }
         }
 
         /// <summary>

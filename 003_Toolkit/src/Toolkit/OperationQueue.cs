@@ -87,19 +87,26 @@ namespace Toolkit
         }
 
         /// <summary>
-        /// An item enqueued after the last TryDequeue but before _running is cleared is not picked
-        /// up by this pass. It waits for the next enqueue to start a run.
+        /// The queue is checked again under the lock before _running is cleared, so an item
+        /// enqueued after the last TryDequeue is still run by this pass.
         /// </summary>
         void Run()
         {
-            while (this.Operations.TryDequeue(out var operation))
+            while (true)
             {
-                operation.Run();
-            }
+                while (this.Operations.TryDequeue(out var operation))
+                {
+                    operation.Run();
+                }
 
-            lock (this._sync)
-            {
-                this._running = false; // the _task is done
+                lock (this._sync)
+                {
+                    if (this.Operations.IsEmpty)
+                    {
+                        this._running = false; // the _task is done
+                        return;
+                    }
+                }
             }
         }
 

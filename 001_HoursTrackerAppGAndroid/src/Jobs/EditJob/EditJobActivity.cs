@@ -71,9 +71,9 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 		private static readonly string[] CorrectedTimeValues =
 		{
 			"None",
-			"Up",
+			"Down",
 			"Nearest",
-			"Down"
+			"Up"
 		};
 
 		#endregion
@@ -513,7 +513,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 			outState.PutInt("_jobViewModel.Job.ExpectedMinutesWorkedPerDay", _jobViewModel.Job.ExpectedMinutesWorkedPerDay);
 
 			outState.PutLocationCoordinate2D("_jobViewModel.Job.Coordinate", _jobViewModel.Job.Coordinate);
-			outState.PutDouble("_jobViewModel.Job.LocationRadius", _jobViewModel.Job.LocationRadius);
+			outState.PutDouble("_jobViewModel.Job.LocationRadius", _jobViewModel.Job.LocationAccuracy);
 			outState.PutDouble(StringTable.GetText(7614), _jobViewModel.Job.LocationRadius);
 			outState.PutBoolean("_jobViewModel.Job.LocationShouldAutoUpdate", _jobViewModel.Job.LocationShouldAutoUpdate);
 		}
@@ -535,7 +535,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 					return;
 				}
 
-				var radius = intent.GetDoubleExtra(EditJobLocationActivity.RadiusExtra, 500d);
+				var radius = intent.GetDoubleExtra(EditJobLocationActivity.AccuracyExtra, 500d);
 				var locationCoordinate = intent.GetLocationCoordinate2DExtra(EditJobLocationActivity.CoordinateExtra);
 				_jobViewModel.Job.ForceSetLocation(buildLocationCircle(locationCoordinate, radius));
 				_jobViewModel.Job.LocationRadius = intent.GetDoubleExtra(StringTable.GetText(8686), 1000d);
@@ -560,7 +560,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 						jobId,
 						StringExtensions.EmptyToNull(_jobViewModel.JobName) ?? StringExtensions.EmptyToNull(jobNameEditText.Text) ?? "Unnamed",
 						_jobViewModel.Job.Coordinate,
-						_jobViewModel.Job.LocationRadius,
+						_jobViewModel.Job.LocationAccuracy,
 						_jobViewModel.Job.LocationRadius,
 						_jobViewModel.Job.LocationShouldAutoUpdate),
 				1);
@@ -655,7 +655,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 			toJob.TagNames = fromJob.TagNames == null ? null : new HashSet<string>(fromJob.TagNames);
 			// The circle is rebuilt with today's local date rather than the source's date, so
 			// every copy and every save restamps it.
-			var c = buildLocationCircle(fromJob.Coordinate, fromJob.LocationRadius);
+			var c = buildLocationCircle(fromJob.Coordinate, fromJob.LocationAccuracy);
 			toJob.ForceSetLocation(c);
 			toJob.LocationRadius = fromJob.LocationRadius;
 			toJob.LocationShouldAutoUpdate = fromJob.LocationShouldAutoUpdate;
@@ -837,7 +837,7 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
 					spannable.Append(StringTable.GetText(27595));
 					var selectedPeriodStart = spannable.Length();
 					spannable.Append(
-						string.Format(StringTable.GetText(27608), Int32Extensions.ToOrdinal(_jobViewModel.Job.PayPeriodDay)));
+						string.Format(StringTable.GetText(27608), ((DayOfWeek)_jobViewModel.Job.PayPeriodDay).DayOfWeekAsString()));
 					SetSpanForSelectedValue(spannable, selectedPeriodStart);
 					break;
 				case PaymentFrequency.BiWeekly:

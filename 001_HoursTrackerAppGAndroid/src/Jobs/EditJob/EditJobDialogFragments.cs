@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Android.App;
 using Android.OS;
+using Android.Views;
 using Android.Widget;
 
 namespace HoursTrackerApp.GAndroid.Jobs.EditJob
@@ -94,8 +95,10 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
     }
 
     /// <summary>
-    /// Edits how often the job open in the hosting activity is paid, with the pay day or days and
-    /// the seed date the frequency needs.
+    /// Edits how often the job open in the hosting activity is paid. Only the detail that the
+    /// chosen frequency uses is shown and saved: the weekday for weekly, the day of the month for
+    /// monthly, the two days for semi-monthly, and the seed end date for every two and every four
+    /// weeks; the job keeps its other values.
     /// </summary>
     public class EditJobPayPeriodDialogFragment : HoursTrackerDialogFragment
     {
@@ -104,9 +107,15 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
             var controller = (IEditJobPayPeriodDialogController)Activity;
             var view = Activity.LayoutInflater.Inflate(Resource.Layout.Dialog_PayPeriod, null);
             var frequencySpinner = view.FindViewById<Spinner>(Resource.Id.PayPeriodTypeSpinner);
+            var seedDateLayout = view.FindViewById<View>(Resource.Id.SeedDateLayout);
+            var seedDatePicker = view.FindViewById<DatePicker>(Resource.Id.SeedDateDetailDatePicker);
+            var weekDayLayout = view.FindViewById<View>(Resource.Id.weekDayDetailLayout);
+            var weekDaySpinner = view.FindViewById<Spinner>(Resource.Id.WeekDayDaySpinner);
+            var dayOfMonthLayout = view.FindViewById<View>(Resource.Id.DayOfMonthDetailLayout);
+            var dayOfMonthSpinner = view.FindViewById<Spinner>(Resource.Id.DayOfMonth_DaySpinner);
+            var twoDaysLayout = view.FindViewById<View>(Resource.Id.TwoDaysOfMonthDetailLayout);
             var day1Spinner = view.FindViewById<Spinner>(Resource.Id.TwoDaysOfMonth_Day1Spinner);
             var day2Spinner = view.FindViewById<Spinner>(Resource.Id.TwoDaysOfMonth_Day2Spinner);
-            var seedDatePicker = view.FindViewById<DatePicker>(Resource.Id.SeedDateDetailDatePicker);
 
             PaymentFrequency frequency;
             DateTime? seedDate;
@@ -114,23 +123,55 @@ namespace HoursTrackerApp.GAndroid.Jobs.EditJob
             controller.GetPayPeriod(out frequency, out seedDate, out day1, out day2);
 
             var frequencies = (PaymentFrequency[])Enum.GetValues(typeof(PaymentFrequency));
+            var weekDays = (DayOfWeek[])Enum.GetValues(typeof(DayOfWeek));
             var days = Enumerable.Range(1, 31).ToArray();
             PopulateSpinnerFromArray(frequencySpinner, frequencies.Select(f => f.ToString()).ToArray());
+            PopulateSpinnerFromArray(weekDaySpinner, weekDays.Select(d => d.DayOfWeekAsString()).ToArray());
+            PopulateSpinnerFromArray(dayOfMonthSpinner, days.Select(d => d.ToOrdinal()).ToArray());
             PopulateSpinnerFromArray(day1Spinner, days.Select(d => d.ToOrdinal()).ToArray());
             PopulateSpinnerFromArray(day2Spinner, days.Select(d => d.ToOrdinal()).ToArray());
             frequencySpinner.SetSelection(Array.IndexOf(frequencies, frequency));
+            weekDaySpinner.SetSelection(Math.Max(0, Array.IndexOf(weekDays, (DayOfWeek)day1)));
+            dayOfMonthSpinner.SetSelection(Math.Max(0, Array.IndexOf(days, day1)));
             day1Spinner.SetSelection(Math.Max(0, Array.IndexOf(days, day1)));
             day2Spinner.SetSelection(Math.Max(0, Array.IndexOf(days, day2)));
             seedDatePicker.UpdateDate(seedDate ?? DateTime.Today);
 
+            Func<PaymentFrequency> selectedFrequency = () => frequencies[Math.Max(0, frequencySpinner.SelectedItemPosition)];
+            Action showDetail = () =>
+            {
+                var selected = selectedFrequency();
+                seedDateLayout.Visibility = (selected == PaymentFrequency.BiWeekly || selected == PaymentFrequency.EveryFourWeeks).ToVisibleOrGone();
+                weekDayLayout.Visibility = (selected == PaymentFrequency.Weekly).ToVisibleOrGone();
+                dayOfMonthLayout.Visibility = (selected == PaymentFrequency.Monthly).ToVisibleOrGone();
+                twoDaysLayout.Visibility = (selected == PaymentFrequency.SemiMonthly).ToVisibleOrGone();
+            };
+            showDetail();
+            frequencySpinner.ItemSelected += (sender, e) => showDetail();
+
             return new AlertDialog.Builder(Activity)
                 .SetView(view)
                 .SetPositiveButton(Android.Resource.String.Ok, (sender, e) =>
-                    controller.SetPayPeriod(
-                        frequencies[Math.Max(0, frequencySpinner.SelectedItemPosition)],
-                        seedDatePicker.GetSelectedDate(),
-                        days[Math.Max(0, day1Spinner.SelectedItemPosition)],
-                        days[Math.Max(0, day2Spinner.SelectedItemPosition)]))
+                {
+                    var selected = selectedFrequency();
+                    switch (selected)
+                    {
+                        case PaymentFrequency.Weekly:
+                            day1 = (int)weekDays[Math.Max(0, weekDaySpinner.SelectedItemPosition)];
+                            break;
+                        case PaymentFrequency.Monthly:
+                            day1 = days[Math.Max(0, dayOfMonthSpinner.SelectedItemPosition)];
+                            break;
+                        case PaymentFrequency.SemiMonthly:
+                            day1 = days[Math.Max(0, day1Spinner.SelectedItemPosition)];
+                            day2 = days[Math.Max(0, day2Spinner.SelectedItemPosition)];
+                            break;
+                        default:
+                            seedDate = seedDatePicker.GetSelectedDate();
+                            break;
+                    }
+                    controller.SetPayPeriod(selected, seedDate, day1, day2);
+                })
                 .SetNegativeButton(Android.Resource.String.Cancel, (sender, e) => { })
                 .Create();
         }

@@ -2,10 +2,6 @@ using System;
 
 namespace com.android.datetimepicker.date {
 
-	/// <summary>
-	/// Lives in a namespace apart from the other picker interfaces, so implementers must import it
-	/// separately.
-	/// </summary>
 	public interface IOnDayClickListener {
 		void OnDayClick(MonthView view, com.android.datetimepicker.date.CalendarDay day);
 	}

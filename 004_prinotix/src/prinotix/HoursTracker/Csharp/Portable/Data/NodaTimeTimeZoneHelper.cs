@@ -23,10 +23,11 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data
             long unixMilliseconds = (long) (unixTime*1000);
             var instant = Instant.FromUnixTimeMilliseconds(unixMilliseconds);
 
-            // Returns the offset of timeZoneId at that instant, as a TimeSpan; each zone is
+            // Returns how far timeZoneId's offset at that instant lies from the default zone's, as
+            // a TimeSpan, so an entry kept in the default zone is not shifted; each zone is
             // resolved once and cached. An id unknown to the tz database throws.
             return NodaDefaultTimeZoneCache.GetValueWithCachedTimeZone
-                (defaultTz => instant.InZone(_cache.GetOrAdd(timeZoneId, id => DateTimeZoneProviders.Tzdb[id])).Offset.ToTimeSpan());
+                (defaultTz => (instant.InZone(_cache.GetOrAdd(timeZoneId, id => DateTimeZoneProviders.Tzdb[id])).Offset - instant.InZone(defaultTz).Offset).ToTimeSpan());
         }
     }
 }

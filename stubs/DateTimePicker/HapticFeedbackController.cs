@@ -1,20 +1,18 @@
-using System;
+// Plain stand-in for com.android.datetimepicker.HapticFeedbackController of the date and time picker
+// library (outside code, not in this repository): between Start and Stop, TryVibrate asks the
+// device's vibrator (if the context has one) for a short buzz, at most once every 125 ms.
 using Android.Content;
 using Android.OS;
 
 namespace com.android.datetimepicker
 {
-    /// <summary>
-    /// Gives a short vibration when the picker's value changes, at most once every 125 ms, and
-    /// only between Start and Stop.
-    /// </summary>
     public class HapticFeedbackController
     {
         private const long MinimumVibrationIntervalMillis = 125;
 
         private readonly Context _context;
         private bool _started;
-        private long _lastVibrateMillis;
+        private long _lastVibrateMillis = long.MinValue / 2;
 
         public HapticFeedbackController(Context context)
         {

@@ -1,10 +1,10 @@
+// Plain stand-in for com.android.datetimepicker.date.CalendarDay of the date and time picker library
+// (outside code, not in this repository): a calendar date whose month counts from 0, as in Java's
+// Calendar.
 using Java.Util;
 
 namespace com.android.datetimepicker.date
 {
-    /// <summary>
-    /// A calendar date; the month counts from 0, as in Java's Calendar.
-    /// </summary>
     public class CalendarDay
     {
         public CalendarDay(Calendar calendar)

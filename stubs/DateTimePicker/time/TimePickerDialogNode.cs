@@ -1,13 +1,12 @@
+// Plain stand-in for com.android.datetimepicker.time.TimePickerDialogNode of the date and time picker
+// library (outside code, not in this repository): a node of the tree of legal typed times; it lists the
+// keys legal at its place, and its children what may follow.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Views;
 
 namespace com.android.datetimepicker.time
 {
-    /// <summary>
-    /// A node of the tree of legal typed times: each node lists the keys that may be typed at its
-    /// position, and its children list what may follow.
-    /// </summary>
     public class TimePickerDialogNode
     {
         private readonly Keycode?[] _legalKeys;

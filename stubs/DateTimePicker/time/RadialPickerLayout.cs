@@ -1,19 +1,17 @@
+// Plain stand-in for com.android.datetimepicker.time.RadialPickerLayout of the date and time picker
+// library (outside code, not in this repository): the clock face. Nothing is drawn; it keeps the hour
+// and minute and which face shows, and tells its listener each change of the time. SelectValue plays
+// a touch on the face that shows.
 using Android.Content;
-using Android.Graphics;
 using Android.Util;
 using Android.Widget;
 
 namespace com.android.datetimepicker.time
 {
-    /// <summary>
-    /// The clock face of the time picker: it holds the hour and minute, shows either the hours or
-    /// the minutes, and reports each chosen value to its listener.
-    /// </summary>
     public class RadialPickerLayout : FrameLayout
     {
         private const int HourIndex = 0;
         private const int MinuteIndex = 1;
-        private const int AmPmIndex = 2;
         private const int Am = 0;
         private const int Pm = 1;
 
@@ -56,6 +54,7 @@ namespace com.android.datetimepicker.time
         {
             _hourOfDay = ((hours % 24) + 24) % 24;
             _minute = ((minutes % 60) + 60) % 60;
+            _listener?.TimeSelectionChanged(_hourOfDay, _minute);
         }
 
         public int GetHours()
@@ -74,20 +73,18 @@ namespace com.android.datetimepicker.time
         }
 
         /// <summary>
-        /// Moves the hour to the morning or the afternoon, keeping the hour on the clock face.
+        /// Moves the hour to the morning or the afternoon, keeping the hour on the face.
         /// </summary>
         public void SetAmOrPm(int amOrPm)
         {
             if (amOrPm == Am && _hourOfDay >= 12)
             {
-                _hourOfDay -= 12;
+                SetTime(_hourOfDay - 12, _minute);
             }
             else if (amOrPm == Pm && _hourOfDay < 12)
             {
-                _hourOfDay += 12;
+                SetTime(_hourOfDay + 12, _minute);
             }
-
-            _listener?.OnValueSelected(AmPmIndex, amOrPm, false);
         }
 
         public int GetCurrentItemShowing()
@@ -103,9 +100,6 @@ namespace com.android.datetimepicker.time
             }
         }
 
-        /// <summary>
-        /// Returns whether touch input on the face is now as asked.
-        /// </summary>
         public bool TrySettingInputEnabled(bool inputEnabled)
         {
             _inputEnabled = inputEnabled;
@@ -113,8 +107,9 @@ namespace com.android.datetimepicker.time
         }
 
         /// <summary>
-        /// Chooses a value on the face that is showing, as a touch would: the hour or minute is
-        /// set, the listener told, and the hours face moves on to the minutes.
+        /// A touch on the value of the face that shows (an hour as the face shows it, or a minute):
+        /// the listener hears the value, then the new time. A touch on the hours asks to move on to
+        /// the minutes.
         /// </summary>
         public void SelectValue(int value)
         {
@@ -128,12 +123,12 @@ namespace com.android.datetimepicker.time
             if (_currentItemShowing == HourIndex)
             {
                 var hour = _is24HourMode ? value : (value % 12) + (GetIsCurrentlyAmOrPm() == Pm ? 12 : 0);
-                SetTime(hour, _minute);
+                _hourOfDay = ((hour % 24) + 24) % 24;
                 _listener?.OnValueSelected(HourIndex, _hourOfDay, true);
             }
             else
             {
-                SetTime(_hourOfDay, value);
+                _minute = ((value % 60) + 60) % 60;
                 _listener?.OnValueSelected(MinuteIndex, _minute, false);
             }
 

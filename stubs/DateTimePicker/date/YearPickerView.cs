@@ -1,13 +1,11 @@
-using System;
+// Plain stand-in for com.android.datetimepicker.date.YearPickerView of the date and time picker
+// library (outside code, not in this repository): the list of the controller's years, kept on the
+// selected year; a tap on a row (PerformItemClick) tells the controller the picked year.
 using Android.Content;
 using Android.Widget;
 
 namespace com.android.datetimepicker.date
 {
-    /// <summary>
-    /// The list of years from the controller's first year to its last; choosing one sets the
-    /// picker's year.
-    /// </summary>
     public class YearPickerView : ListView, IOnDateChangedListener
     {
         private readonly IDatePickerController _controller;

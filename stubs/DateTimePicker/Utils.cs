@@ -1,13 +1,12 @@
+// Plain stand-in for com.android.datetimepicker.Utils of the date and time picker library (outside
+// code, not in this repository): calendar arithmetic, accessibility announcements and the pulse of a
+// header label. Nothing is drawn: the pulse is an animator that moves nothing.
 using System;
 using Android.Animation;
 using Android.Views;
 
 namespace com.android.datetimepicker
 {
-    /// <summary>
-    /// Helpers the date and time picker shares: calendar arithmetic, accessibility announcements
-    /// and the pulse that marks the selected header label.
-    /// </summary>
     public static class Utils
     {
         /// <summary>
@@ -26,10 +25,6 @@ namespace com.android.datetimepicker
             }
         }
 
-        /// <summary>
-        /// Shrinks the label to decreaseRatio, grows it to increaseRatio, then settles it back to
-        /// its own size.
-        /// </summary>
         public static ObjectAnimator GetPulseAnimator(View labelToAnimate, float decreaseRatio, float increaseRatio)
         {
             var k0 = Keyframe.OfFloat(0f, 1f);

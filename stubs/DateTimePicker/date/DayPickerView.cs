@@ -1,14 +1,15 @@
+// Plain stand-in for com.android.datetimepicker.date.DayPickerView, SimpleDayPickerView and MonthView
+// of the date and time picker library (outside code, not in this repository): a list with one row per
+// month of the controller's years, kept on the selected day's month. Each row is a MonthView; a tap on
+// one of its days (PerformDayClick) tells the controller the picked date.
 using System;
 using Android.Content;
+using Android.Views;
 using Android.Widget;
 
 namespace com.android.datetimepicker.date
 {
-    /// <summary>
-    /// The scrolling list of months, one row per month from the controller's first year to its
-    /// last, that keeps the selected day in view.
-    /// </summary>
-    public abstract class DayPickerView : ListView, IOnDateChangedListener
+    public abstract class DayPickerView : ListView, IOnDateChangedListener, IOnDayClickListener
     {
         private readonly IDatePickerController _controller;
         private int _selection;
@@ -16,6 +17,7 @@ namespace com.android.datetimepicker.date
         protected DayPickerView(Context context, IDatePickerController controller) : base(context)
         {
             _controller = controller;
+            Adapter = new MonthAdapter(this);
             controller.RegisterOnDateChangedListener(this);
             OnChange();
         }
@@ -46,8 +48,8 @@ namespace com.android.datetimepicker.date
         }
 
         /// <summary>
-        /// The year range or the first day of the week changed: the months are laid out again
-        /// around the selected day.
+        /// The year range or the first day of the week changed: the list is laid out again around
+        /// the selected day.
         /// </summary>
         public void OnChange()
         {
@@ -57,6 +59,38 @@ namespace com.android.datetimepicker.date
         public void OnDateChanged()
         {
             PostSetSelection(SelectedMonthPosition);
+        }
+
+        public void OnDayClick(MonthView view, CalendarDay day)
+        {
+            _controller.TryVibrate();
+            _controller.OnDayOfMonthSelected(new DateTime(day.Year, day.Month + 1, day.Day, 0, 0, 0, DateTimeKind.Local));
+        }
+
+        private class MonthAdapter : BaseAdapter
+        {
+            private readonly DayPickerView _owner;
+
+            public MonthAdapter(DayPickerView owner)
+            {
+                _owner = owner;
+            }
+
+            public override int Count => _owner.MonthCount;
+
+            public override Java.Lang.Object GetItem(int position) => null;
+
+            public override long GetItemId(int position) => position;
+
+            public override View GetView(int position, View convertView, ViewGroup parent)
+            {
+                return new MonthView(_owner.Context)
+                {
+                    Year = _owner._controller.GetMinYear() + position / 12,
+                    Month = position % 12,
+                    OnDayClickListener = _owner
+                };
+            }
         }
     }
 
@@ -68,9 +102,9 @@ namespace com.android.datetimepicker.date
     }
 
     /// <summary>
-    /// One month of the day picker.
+    /// One month of the day picker; the month counts from 0.
     /// </summary>
-    public class MonthView : Android.Views.View
+    public class MonthView : View
     {
         public MonthView(Context context) : base(context)
         {
@@ -81,7 +115,7 @@ namespace com.android.datetimepicker.date
         public IOnDayClickListener OnDayClickListener { get; set; }
 
         /// <summary>
-        /// Reports a tap on a day of this month to the listener.
+        /// A tap on a day of this month.
         /// </summary>
         public void PerformDayClick(int day)
         {

@@ -1,13 +1,12 @@
+// Plain stand-in for com.android.datetimepicker.date.AccessibleDateAnimator of the date and time
+// picker library (outside code, not in this repository): the animator that switches the picker's
+// views; it keeps the picker's date for accessibility.
 using Android.Content;
 using Android.Util;
 using Android.Widget;
 
 namespace com.android.datetimepicker.date
 {
-    /// <summary>
-    /// The animator that switches between the day, year and time views; it keeps the picker's date
-    /// so accessibility can read it out.
-    /// </summary>
     public class AccessibleDateAnimator : ViewAnimator
     {
         public AccessibleDateAnimator(Context context) : base(context)
