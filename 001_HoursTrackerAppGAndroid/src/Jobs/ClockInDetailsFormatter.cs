@@ -10,11 +10,6 @@ using Android.Widget;
 using prinotix.HoursTracker.Csharp.Portable.Business;
 using HoursTrackerApp.GAndroid;
 using HoursTrackerApp.GAndroid.Model;
-using HoursTrackerApp.GAndroid;
-using HoursTrackerApp.GAndroid;
-using HoursTrackerApp.GAndroid;
-using HoursTrackerApp.GAndroid;
-using HoursTrackerApp.GAndroid;
 using System.ComponentModel;
 using Android.Text;
 using Android.Text.Format;
@@ -27,17 +22,12 @@ using Android.Support.V4.Widget;
 using Debug = System.Diagnostics.Debug;
 using ElapsedEventArgs = System.Timers.ElapsedEventArgs;
 using prinotix.HoursTracker.Csharp.Portable.Common;
-using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Common;
 using Android.Runtime;
-using prinotix.HoursTracker.Csharp.Portable.Common;
 using NodaTime;
 using Android.Graphics.Drawables;
 using Android.Support.Design.Widget;
 using ActionBar = Android.Support.V7.App.ActionBar;
 using AlertDialog = Android.App.AlertDialog;
-using Android.Text.Style;
-using HoursTrackerApp.GAndroid.Common;
 
 namespace HoursTrackerApp.GAndroid.Jobs
 {
