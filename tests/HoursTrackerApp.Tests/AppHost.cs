@@ -23,8 +23,8 @@ namespace HoursTracker.Tests
     /// Plays the device for the app's tests, once per test run: a files folder in temp, the
     /// application created and its OnCreate run. The database file is made anew from the seed
     /// schema where the app keeps it (the user's documents folder); since the app's connection
-    /// string is a hidden string, the host hands AppContext an unopened connection to that file
-    /// under the formatted name, and the app opens, upgrades and uses it as it does on a device.
+    /// string is a hidden string, the host hands AppContext an unopened connection to that file under the formatted name, and
+    /// the app opens, upgrades and uses it as it does on a device.
     /// </summary>
     internal static class AppHost
     {
@@ -56,27 +56,10 @@ namespace HoursTracker.Tests
                 command.CommandText = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Seed.sql"));
                 command.ExecuteNonQuery();
             }
-            HandDatabaseToApp(databasePath);
-            return application;
-        }
-
-        /// <summary>
-        /// After the app has closed its database and failed to reopen it through its hidden
-        /// connection string, hands it an unopened connection to the file again, as at start.
-        /// </summary>
-        public static void ReopenDatabase()
-        {
-            if (typeof(AppContext).GetField("_connection", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) == null)
-            {
-                HandDatabaseToApp(AppContext.GetDatabaseFilepath());
-            }
-        }
-
-        static void HandDatabaseToApp(string databasePath)
-        {
             var fields = typeof(AppContext).GetFields(BindingFlags.NonPublic | BindingFlags.Static);
             fields.Single(f => f.Name == "_connection").SetValue(null, new SqliteConnection("Data Source=" + databasePath));
             fields.Single(f => f.Name == "_connectionString").SetValue(null, string.Format(StringTable.GetText(3056), databasePath));
+            return application;
         }
 
         /// <summary>
