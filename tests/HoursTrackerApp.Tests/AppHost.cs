@@ -145,5 +145,18 @@ namespace HoursTracker.Tests
     internal sealed class CloseActivitiesAfterEachTestAttribute : BeforeAfterTestAttribute
     {
         public override void After(MethodInfo methodUnderTest) => AppHost.CloseAll();
+
+        /// <summary>
+        /// Work an earlier test left running (a backup) may have closed the database, which the
+        /// app then cannot reopen through its hidden connection string: it is handed again.
+        /// </summary>
+        public override void Before(MethodInfo methodUnderTest)
+        {
+            var connection = typeof(AppContext).GetField("_connection", BindingFlags.NonPublic | BindingFlags.Static);
+            if (AppHost.Application != null && connection.GetValue(null) == null)
+            {
+                connection.SetValue(null, new SqliteConnection("Data Source=" + AppContext.GetDatabaseFilepath()));
+            }
+        }
     }
 }
