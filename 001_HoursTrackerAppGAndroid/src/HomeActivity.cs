@@ -30,6 +30,7 @@ namespace HoursTrackerApp.GAndroid
                     .Add(Resource.Id.fragmentContainer, JobsList, JobsListFragmentTag)
                     .Commit();
             }
+            WhatsNewDialogFragment.ShowIfFirstTime(this);
         }
 
         protected override void OnResume()

@@ -12,8 +12,6 @@ using com.android.datetimepicker.time;
 
 using HoursTrackerApp.GAndroid.Locations;
 using HoursTrackerApp.GAndroid.Model;
-using HoursTrackerApp.Permissions;
-using HoursTrackerApp.Business;
 
 using Payload;
 
@@ -121,7 +119,7 @@ namespace HoursTrackerApp.GAndroid
 
                 // The default reminder is the local time of the last clock-in, or of now if there
                 // is none, rounded to 5 minutes.
-                var roundedDt = RoundToNearest(LocalTimeConverter.ToLocalDate(jobView.Job.LastClockInTimeUtc ?? DateTime.Now), TimeSpan.FromMinutes(5));
+                var roundedDt = RoundToNearest(DateTimeKindExtensions.ToLocalTimeFast(jobView.Job.CurrentDateTimeStarted ?? DateTime.Now), TimeSpan.FromMinutes(5));
 
                 reminderHour = roundedDt.Hour;
                 reminderMinute = roundedDt.Minute;
@@ -138,18 +136,18 @@ namespace HoursTrackerApp.GAndroid
             }
 
             var dialog = new AlertDialog.Builder(Activity);
-            var view = Activity.LayoutInflater.Inflate(Resource.Layout.OnboardingSetUpAfterFirstClockInDialog, null);
-            var renameView = view.FindViewById<ViewGroup>(Resource.Id.daily_log_clock_in_dialog_header);
-            var jobNameEditText = view.FindViewById<EditText>(Resource.Id.name_edit_text);
-            var offRadioButton = view.FindViewById<RadioButton>(Resource.Id.clock_in_clockin_checkbox);
-            var notifyRadioButton = view.FindViewById<RadioButton>(Resource.Id.clock_in_both_checkbox);
-            var notifyAndClockInRadioButton = view.FindViewById<RadioButton>(Resource.Id.clock_in_clockout_checkbox);
-            reminderCheckbox = view.FindViewById<CheckBox>(Resource.Id.daily_reminder_time_label_check_box);
-            setTimeButton = view.FindViewById<Button>(Resource.Id.daily_reminder_time_button);
-            var bedtimeReminderSpinner = view.FindViewById<Spinner>(Resource.Id.bedtime_reminder_spinner);
-            var hasExpectedMinutesCheckBox = view.FindViewById<CheckBox>(Resource.Id.expected_hours_worked_time_label_check_box);
-            var hoursEditText = view.FindViewById<EditText>(Resource.Id.hours_entry_edit_text);
-            var minutesEditText = view.FindViewById<EditText>(Resource.Id.minutes_entry_edit_text);
+            var view = Activity.LayoutInflater.Inflate(Resource.Layout.Onboarding_SetUpAfterFirstClockIn, null);
+            var renameView = view.FindViewById<ViewGroup>(Resource.Id.OnboardingChangeSampleJobNameLayout);
+            var jobNameEditText = view.FindViewById<EditText>(Resource.Id.OnboardingJobNameEditText);
+            var offRadioButton = view.FindViewById<RadioButton>(Resource.Id.OnboardingLocationAwarenessDontUseLocation);
+            var notifyRadioButton = view.FindViewById<RadioButton>(Resource.Id.OnboardingLocationAwarenessRemindMe);
+            var notifyAndClockInRadioButton = view.FindViewById<RadioButton>(Resource.Id.OnboardingLocationAwarenessClockInOut);
+            reminderCheckbox = view.FindViewById<CheckBox>(Resource.Id.OnboardingAlarmEnabledCheckbox);
+            setTimeButton = view.FindViewById<Button>(Resource.Id.OnboardingAlarmTimeButton);
+            var bedtimeReminderSpinner = view.FindViewById<Spinner>(Resource.Id.OnboardingAlarmTypeSpinner);
+            var hasExpectedMinutesCheckBox = view.FindViewById<CheckBox>(Resource.Id.OnboardingTimePerDayEnabledCheckbox);
+            var hoursEditText = view.FindViewById<EditText>(Resource.Id.OnboardingTimePerDayHoursEditText);
+            var minutesEditText = view.FindViewById<EditText>(Resource.Id.OnboardingTimePerDayMinutesEditText);
 
             renameView.Visibility = (jobView.JobName == "Default Job Name").ToVisibleOrGone();
 

@@ -2773,8 +2773,6 @@ namespace HoursTrackerApp.GAndroid {
 			
 			public const int backUpNowView = 2131493743;
 			
-			public const int bedtime_reminder_spinner = 2131493744;
-			
 			public const int calcBreakEndSpinner = 2131493745;
 			
 			public const int calcBreakSpinner = 2131493746;
@@ -2785,23 +2783,11 @@ namespace HoursTrackerApp.GAndroid {
 			
 			public const int checkeditem1 = 2131493749;
 			
-			public const int clock_in_both_checkbox = 2131493750;
-			
-			public const int clock_in_clockin_checkbox = 2131493751;
-			
-			public const int clock_in_clockout_checkbox = 2131493752;
-			
 			public const int cloudAccountInfoUsername = 2131493753;
 			
 			public const int cloudLoginButton = 2131493754;
 			
 			public const int cloudSignUpButton = 2131493755;
-			
-			public const int daily_log_clock_in_dialog_header = 2131493756;
-			
-			public const int daily_reminder_time_button = 2131493757;
-			
-			public const int daily_reminder_time_label_check_box = 2131493758;
 			
 			public const int date = 2131493759;
 			
@@ -2815,13 +2801,9 @@ namespace HoursTrackerApp.GAndroid {
 			
 			public const int enableCloudBackupsView = 2131493764;
 			
-			public const int expected_hours_worked_time_label_check_box = 2131493765;
-			
 			public const int filter_empty_view = 2131493766;
 			
 			public const int filter_listview = 2131493767;
-			
-			public const int hours_entry_edit_text = 2131493768;
 			
 			public const int hyperlink = 2131493769;
 			
@@ -2834,10 +2816,6 @@ namespace HoursTrackerApp.GAndroid {
 			public const int menu_filter_contextual_delete = 2131493773;
 			
 			public const int menu_filter_contextual_select_all = 2131493774;
-			
-			public const int minutes_entry_edit_text = 2131493775;
-			
-			public const int name_edit_text = 2131493776;
 			
 			public const int nonvalidAccountView = 2131493777;
 			
@@ -3208,8 +3186,6 @@ namespace HoursTrackerApp.GAndroid {
 			public const int GenericTwoRowListItem = 2130968718;
 			
 			public const int HoursTrackerCloud_main_view = 2130968719;
-			
-			public const int OnboardingSetUpAfterFirstClockInDialog = 2130968720;
 			
 			public const int PromptForHoursTrackerCloud = 2130968721;
 			

@@ -1,4 +1,5 @@
 using System.Linq;
+using Android.Preferences;
 using Android.Widget;
 using HoursTrackerApp.GAndroid;
 using AppContext = HoursTrackerApp.GAndroid.AppContext;
@@ -22,6 +23,25 @@ namespace HoursTracker.Tests
             Assert.Equal(36d, AppContext.SharedDataManager.GetDatabaseVersion());
             var jobs = (HoursTrackerApp.GAndroid.Jobs.JobListAdapter)home.JobsList.ListAdapter;
             Assert.True(AppHost.WaitFor(() => Enumerable.Range(0, jobs.Count).Any(i => jobs[i].Job.JobName == "Listed on home")));
+        }
+
+        /// <summary>
+        /// What's new shows once after an update from another release, and not on a fresh install.
+        /// </summary>
+        [Fact]
+        public void HomeShowsWhatsNewOnceAfterAnUpdate()
+        {
+            var preferences = PreferenceManager.GetDefaultSharedPreferences(AppHost.Application);
+            preferences.Edit().Remove(Payload.StringTable.GetText(7339)).Commit();
+            var home = AppHost.Launch<HomeActivity>();
+            Assert.Null(home.FragmentManager.FindFragmentByTag(Payload.StringTable.GetText(7475)));
+
+            preferences.Edit().PutString(Payload.StringTable.GetText(7339), "an earlier release").Commit();
+            home = AppHost.Launch<HomeActivity>();
+            Assert.True(((WhatsNewDialogFragment)home.FragmentManager.FindFragmentByTag(Payload.StringTable.GetText(7475))).Shown);
+
+            home = AppHost.Launch<HomeActivity>();
+            Assert.Null(home.FragmentManager.FindFragmentByTag(Payload.StringTable.GetText(7475)));
         }
     }
 }

@@ -159,6 +159,21 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
+        public void OnlyTheFirstClockInOffersToSetTheJobUp()
+        {
+            Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(AppHost.Application).Edit()
+                .Remove(nameof(OnboardingSetUpAfterFirstClockInDialogFragment)).Commit();
+            var screen = OpenJob(NewJob("First clock-in"));
+            var go = ControlsView(screen, Resource.Id.editclockin_stop_clock);
+
+            go.PerformClick();
+            Shown<OnboardingSetUpAfterFirstClockInDialogFragment>(screen, nameof(OnboardingSetUpAfterFirstClockInDialogFragment)).Dismiss();
+            go.PerformClick();
+            go.PerformClick();
+            Assert.Null(screen.FragmentManager.FindFragmentByTag(nameof(OnboardingSetUpAfterFirstClockInDialogFragment)));
+        }
+
+        [Fact]
         public void ABreakStartsFromTheLongPressDialogAndTheGoButtonEndsIt()
         {
             var job = NewJob("Break");

@@ -20,7 +20,6 @@ using System.Collections.Generic;
 using Com.Google.Android.Gms.Ads;
 using HoursTrackerApp.GAndroid.InAppBilling;
 using prinotix.HoursTracker.Csharp.Portable.Data;
-using prinotix.HoursTracker.Csharp.Portable.Data;
 using prinotix.HoursTracker.Csharp.Portable.Facade;
 using prinotix.HoursTracker.Csharp.Portable.Business;
 using Payload;
@@ -775,6 +774,13 @@ namespace HoursTrackerApp.GAndroid.Jobs
             {
                 SharedJobFacade.SharedInstance.ClockIn(_JobUiView.Job, optionalDateTime, dueToLocation);
                 SetUpClockInDetailCycler();
+                // The user's first clock-in offers to set the job up, once per install.
+                var preferences = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Activity);
+                if (!preferences.GetBoolean(nameof(OnboardingSetUpAfterFirstClockInDialogFragment), false))
+                {
+                    preferences.Edit().PutBoolean(nameof(OnboardingSetUpAfterFirstClockInDialogFragment), true).Apply();
+                    new OnboardingSetUpAfterFirstClockInDialogFragment(_JobUiView.Job.JobId).Show(FragmentManager, nameof(OnboardingSetUpAfterFirstClockInDialogFragment));
+                }
             }
             // After any clock change the properties, view and menu are refreshed, and then an
             // interstitial ad opportunity is published.

@@ -55,6 +55,11 @@ namespace Payload
         public static bool IsPersonalDiscountSupported() => false;
 
         /// <summary>
+        /// A tablet: the device's smallest screen width is at least 600 dp.
+        /// </summary>
+        public static bool IsTablet() => Application.Context.Resources.Configuration.SmallestScreenWidthDp >= 600;
+
+        /// <summary>
         /// The names of the jobs that the personal (premium) edition's job limit keeps, A to Z.
         /// </summary>
         public static IList<string> GetLimitsJobNames()
