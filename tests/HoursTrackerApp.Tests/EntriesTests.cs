@@ -53,24 +53,6 @@ namespace HoursTracker.Tests
 
         static DateTime Day(int daysAgo, int hour, int minute = 0) => DateTime.Today.AddDays(-daysAgo).AddHours(hour).AddMinutes(minute);
 
-        /// <summary>
-        /// Plays Android for a layout that declares the entries list: the fragment is created
-        /// under its id before the activity looks it up in OnCreate.
-        /// </summary>
-        static T OpenWithEntriesList<T>(Intent intent, int fragmentId) where T : Activity, new()
-        {
-            SynchronizationContext.SetSynchronizationContext(null);
-            var activity = AppHost.Track(new T { Intent = intent });
-            if (typeof(T) == typeof(JobItemActivity))
-                activity.FragmentManager.BeginTransaction().Add(Resource.Id.jobControlsFragment, new JobControlsFragment()).Commit();
-            activity.FragmentManager.BeginTransaction().Add(fragmentId, new EntriesListFragment()).Commit();
-            activity.PerformCreate(null);
-            Assert.False(activity.IsFinishing);
-            activity.PerformStart();
-            activity.PerformResume();
-            return activity;
-        }
-
         static SummarizingEntriesListAdapter<EntriesListAdapter, TimeWorkedEntryUiView> ListOf(Activity activity, int fragmentId) =>
             (SummarizingEntriesListAdapter<EntriesListAdapter, TimeWorkedEntryUiView>)((EntriesListFragment)activity.FragmentManager.FindFragmentById(fragmentId)).ListAdapter;
 
@@ -98,13 +80,13 @@ namespace HoursTracker.Tests
 
         static void Done(Activity editor) => editor.OnOptionsItemSelected(new MenuItem(Resource.Id.actionbar_done));
 
-        [Fact(Skip = "Fails in some runs: the job screen can read its job from a job list cached before the job was added (HoursTrackerUiModel.GetJob returns null), and its entries list then never loads; open")]
+        [Fact]
         public void AJobsScreenListsItsEntries()
         {
             var job = NewJob("Entries list");
             var entry = NewEntry(job, Day(2, 9), Day(2, 17), "listed");
 
-            var screen = OpenWithEntriesList<JobItemActivity>(JobItemActivity.CreateIntent(AppHost.Application, job.JobId), Resource.Id.entriesListFragment);
+            var screen = AppHost.Launch<JobItemActivity>(JobItemActivity.CreateIntent(AppHost.Application, job.JobId));
 
             var list = ListOf(screen, Resource.Id.entriesListFragment);
             Assert.True(AppHost.WaitFor(() => EntryIdsShown(list).Contains(entry.TimeWorkedEntryId)));
@@ -151,9 +133,7 @@ namespace HoursTracker.Tests
             Assert.Equal(5m, section.TotalHours);
             Assert.Equal(50m, section.TotalEarnings);
 
-            var detail = OpenWithEntriesList<ListOfEntriesDetailActivity>(
-                ListOfEntriesDetailActivity.CreateIntent(home, section, TimeEntryFacadeAggregationStyle.DayThenJob, new JobItemFilter[0]),
-                Resource.Id.ListOfEntriesDetail_Fragment);
+            var detail = AppHost.Launch<ListOfEntriesDetailActivity>(ListOfEntriesDetailActivity.CreateIntent(home, section, TimeEntryFacadeAggregationStyle.DayThenJob, new JobItemFilter[0]));
             var list = ListOf(detail, Resource.Id.ListOfEntriesDetail_Fragment);
             Assert.True(AppHost.WaitFor(() => EntryIdsShown(list).Length == 2));
             // Newest first.
@@ -171,8 +151,7 @@ namespace HoursTracker.Tests
                 .PayPeriods.Single(p => p.UnderlyingEntries.Any(e => e.TimeWorkedEntryView.JobId == job.JobId));
             Assert.Equal(3m, period.TotalFractionalDuration);
 
-            var detail = OpenWithEntriesList<ListOfEntriesDetailActivity>(ListOfEntriesDetailActivity.CreateIntent(home, period, new JobItemFilter[0]),
-                Resource.Id.ListOfEntriesDetail_Fragment);
+            var detail = AppHost.Launch<ListOfEntriesDetailActivity>(ListOfEntriesDetailActivity.CreateIntent(home, period, new JobItemFilter[0]));
             var list = ListOf(detail, Resource.Id.ListOfEntriesDetail_Fragment);
             Assert.True(AppHost.WaitFor(() => EntryIdsShown(list).Length == 1));
             Assert.Equal(entry.TimeWorkedEntryId, EntryIdsShown(list).Single());

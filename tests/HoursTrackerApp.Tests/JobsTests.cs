@@ -91,22 +91,10 @@ namespace HoursTracker.Tests
         static TimeWorkedEntry[] StoredEntries(Job job) =>
             AppContext.SharedDataManager.GetTimeWorkedEntryByJob(job, CancellationToken.None).ToArray();
 
-        /// <summary>
-        /// Plays Android for activity_job_item: inflating the layout creates the two fragments it
-        /// declares, under their ids, before the activity looks them up in OnCreate.
-        /// </summary>
         JobItemActivity OpenJob(Intent intent)
         {
-            SynchronizationContext.SetSynchronizationContext(null);
-            var activity = Opened(new JobItemActivity { Intent = intent });
-            activity.FragmentManager.BeginTransaction()
-                .Add(Resource.Id.jobControlsFragment, new JobControlsFragment())
-                .Add(Resource.Id.entriesListFragment, new EntriesListFragment())
-                .Commit();
-            activity.PerformCreate(null);
+            var activity = Opened(AppHost.Launch<JobItemActivity>(intent));
             Assert.False(activity.IsFinishing);
-            activity.PerformStart();
-            activity.PerformResume();
             return activity;
         }
 
