@@ -71,7 +71,7 @@ namespace Android.Gms.Location {
 		public static Android.Locations.Location LastLocation { get; set; }
 
 		/// <summary>The geofences added and not removed, by request id.</summary>
-		public static IDictionary<string, IGeofence> Geofences { get; } = new Dictionary<string, IGeofence> ();
+		public static IDictionary<string, IGeofence> Geofences { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, IGeofence> ();
 
 		/// <summary>The pending intent the last geofences were added with: the one a transition fires.</summary>
 		public static PendingIntent GeofencesIntent { get; private set; }

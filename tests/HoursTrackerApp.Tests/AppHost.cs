@@ -12,6 +12,8 @@ using Xunit.Sdk;
 using HoursTrackerApp.GAndroid;
 using Mono.Data.Sqlite;
 using Payload;
+using prinotix.HoursTracker.Csharp.Portable.Business;
+using prinotix.HoursTracker.Csharp.Portable.Common;
 using AppContext = HoursTrackerApp.GAndroid.AppContext;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -151,6 +153,28 @@ namespace HoursTracker.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Background work (a backup reads the file with the connection closed) may leave the app
+        /// no connection, which it cannot reopen through its hidden connection string: an
+        /// unopened one to the file is handed again, under the app's own lock, so no open that
+        /// is under way can drop it after. The lists that failed to load meanwhile are dropped,
+        /// as after a restore.
+        /// </summary>
+        public static void HandTheDatabaseAgain()
+        {
+            var fields = typeof(AppContext).GetFields(BindingFlags.NonPublic | BindingFlags.Static);
+            var connection = fields.Single(f => f.Name == "_connection");
+            lock (fields.Single(f => f.Name == "InitLocker").GetValue(null))
+            {
+                if (Application == null || connection.GetValue(null) != null)
+                {
+                    return;
+                }
+                connection.SetValue(null, new SqliteConnection("Data Source=" + AppContext.GetDatabaseFilepath()));
+            }
+            NotificationCenter<DataManagerChangedJobOrTimeDataNotification>.DefaultCenter.PostNotification(null, new DataManagerChangedJobOrTimeDataNotification());
+        }
     }
 
     internal sealed class CloseActivitiesAfterEachTestAttribute : BeforeAfterTestAttribute
@@ -158,16 +182,8 @@ namespace HoursTracker.Tests
         public override void After(MethodInfo methodUnderTest) => AppHost.CloseAll();
 
         /// <summary>
-        /// Work an earlier test left running (a backup) may have closed the database, which the
-        /// app then cannot reopen through its hidden connection string: it is handed again.
+        /// Work an earlier test left running (a backup) may have closed the database.
         /// </summary>
-        public override void Before(MethodInfo methodUnderTest)
-        {
-            var connection = typeof(AppContext).GetField("_connection", BindingFlags.NonPublic | BindingFlags.Static);
-            if (AppHost.Application != null && connection.GetValue(null) == null)
-            {
-                connection.SetValue(null, new SqliteConnection("Data Source=" + AppContext.GetDatabaseFilepath()));
-            }
-        }
+        public override void Before(MethodInfo methodUnderTest) => AppHost.HandTheDatabaseAgain();
     }
 }

@@ -63,7 +63,7 @@ namespace HoursTracker.Tests
 
         public void Dispose()
         {
-            ReopenDatabaseAsTheHostDoes();
+            AppHost.HandTheDatabaseAgain();
             AndroidHoursTrackerCloudClient.ClearCredentials();
             UserSettings.UserSettingsProvider.WriteSettingWithName(SettingsConstants.DriveFilesBackupSettingName, BooleanSetting.Off);
             PackageManagerField.SetValue(null, _standInPackageManager);
@@ -237,7 +237,7 @@ namespace HoursTracker.Tests
             // string.Format(StringTable.GetText(3056), transferFilepath), a hidden string, so the
             // restore reports failure, the live file is left as it was and home is not reopened.
             Assert.DoesNotContain(list.StartedIntents, i => i.Component?.Type == typeof(HomeActivity));
-            ReopenDatabaseAsTheHostDoes();
+            AppHost.HandTheDatabaseAgain();
             var idle = new List<Job>();
             var running = new List<Job>();
             AppContext.SharedDataManager.PopulateIdleAndRunningJobs(idle, running);
@@ -323,18 +323,6 @@ namespace HoursTracker.Tests
                     ? new PackageInfo { PackageName = packageName, VersionName = "1.0", VersionCode = 1 }
                     : null;
             }
-        }
-
-        /// <summary>
-        /// A backup reads the database file with the connection closed, and the app reopens it
-        /// through its hidden connection string, which fails; this hands AppContext an unopened
-        /// connection to the file again, as AppHost does at start.
-        /// </summary>
-        private static void ReopenDatabaseAsTheHostDoes()
-        {
-            var connection = typeof(AppContext).GetField("_connection", BindingFlags.NonPublic | BindingFlags.Static);
-            if (connection.GetValue(null) == null)
-                connection.SetValue(null, new SqliteConnection("Data Source=" + AppContext.GetDatabaseFilepath()));
         }
 
         private static HoursTrackerCloudActivity LaunchCloudScreen()

@@ -222,7 +222,7 @@ namespace HoursTracker.Tests
             Assert.Equal(job.JobId, reached.ContentIntent.Intent.GetIntExtra(JobItemActivity.JobItemActivityJobId, 0));
         }
 
-        [Fact(Skip = "Passes alone or first; after a test that clocks a job in or out, LocationTracker.SetUp registers no geofence even when called directly (locations area)")]
+        [Fact]
         public void AfterRebootLocationTrackingIsSetUpAgain()
         {
             var job = NewJob("Tracked after reboot");
