@@ -39,6 +39,16 @@ namespace HoursTrackerApp.GAndroid
         }
 
         /// <summary>
+        /// A row of the layout, reusing convertView, whose one text view shows the text.
+        /// </summary>
+        protected static View TextRow(Android.App.Activity context, View convertView, ViewGroup parent, int layout, string text)
+        {
+            var view = convertView ?? context.LayoutInflater.Inflate(layout, parent, false);
+            view.FindViewById<TextView>(Android.Resource.Id.Text1).Text = text;
+            return view;
+        }
+
+        /// <summary>
         /// Returns the holder kept in the view's Tag, making and storing one when the view has none
         /// of this type.
         /// </summary>

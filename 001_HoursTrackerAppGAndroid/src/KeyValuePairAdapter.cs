@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Android.App;
 using Android.Views;
-using Android.Widget;
 
 namespace HoursTrackerApp.GAndroid
 {
@@ -19,19 +18,12 @@ namespace HoursTrackerApp.GAndroid
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            return CreateRow(position, convertView, parent, Resource.Layout.SpinnerItem);
+            return TextRow(_context, convertView, parent, Resource.Layout.SpinnerItem, this[position].Value);
         }
 
         public override View GetDropDownView(int position, View convertView, ViewGroup parent)
         {
-            return CreateRow(position, convertView, parent, Android.Resource.Layout.SimpleSpinnerDropDownItem);
-        }
-
-        private View CreateRow(int position, View convertView, ViewGroup parent, int layout)
-        {
-            var view = convertView ?? _context.LayoutInflater.Inflate(layout, parent, false);
-            view.FindViewById<TextView>(Android.Resource.Id.Text1).Text = this[position].Value;
-            return view;
+            return TextRow(_context, convertView, parent, Android.Resource.Layout.SimpleSpinnerDropDownItem, this[position].Value);
         }
     }
 }

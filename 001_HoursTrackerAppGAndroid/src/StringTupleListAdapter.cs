@@ -1,7 +1,6 @@
 using System;
 using Android.App;
 using Android.Views;
-using Android.Widget;
 
 namespace HoursTrackerApp.GAndroid
 {
@@ -19,9 +18,7 @@ namespace HoursTrackerApp.GAndroid
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var view = convertView ?? _context.LayoutInflater.Inflate(Android.Resource.Layout.SimpleListItem1, parent, false);
-            view.FindViewById<TextView>(Android.Resource.Id.Text1).Text = this[position].Item1;
-            return view;
+            return TextRow(_context, convertView, parent, Android.Resource.Layout.SimpleListItem1, this[position].Item1);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System.Globalization;
 using Android.App;
 using Android.Views;
-using Android.Widget;
 
 namespace HoursTrackerApp.GAndroid.Preferences
 {
@@ -20,19 +19,12 @@ namespace HoursTrackerApp.GAndroid.Preferences
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            return CreateRow(position, convertView, parent, Resource.Layout.SpinnerItem);
+            return TextRow(_context, convertView, parent, Resource.Layout.SpinnerItem, this[position].DisplayName);
         }
 
         public override View GetDropDownView(int position, View convertView, ViewGroup parent)
         {
-            return CreateRow(position, convertView, parent, Android.Resource.Layout.SimpleSpinnerDropDownItem);
-        }
-
-        private View CreateRow(int position, View convertView, ViewGroup parent, int layout)
-        {
-            var view = convertView ?? _context.LayoutInflater.Inflate(layout, parent, false);
-            view.FindViewById<TextView>(Android.Resource.Id.Text1).Text = this[position].DisplayName;
-            return view;
+            return TextRow(_context, convertView, parent, Android.Resource.Layout.SimpleSpinnerDropDownItem, this[position].DisplayName);
         }
     }
 }
