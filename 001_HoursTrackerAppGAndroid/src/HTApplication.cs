@@ -75,6 +75,8 @@ namespace HoursTrackerApp.GAndroid
         {
             base.OnCreate();
 
+            InAppBilling.SubscriptionPurchasesManager.Instance.Init(this);
+
             // Notification channels exist only from API 26. Creating a channel whose ID already
             // exists on each launch does not reset settings the user has changed.
             if ((int)Build.VERSION.SdkInt >= 26)

@@ -1,7 +1,8 @@
 // Plain stand-in for part of Android's Java runtime (Mono.Android): Android.Runtime, the JNI helpers
 // that generated bindings use (JNIEnv, JValue, RegisterAttribute, XAPeerMembers, JNINativeWrapper and
-// the JavaList/JavaDictionary/JavaCollection converters). There is no Java side here: calls return
-// their defaults (null handles, false, 0, null arrays), so a binding runs as an SDK that is not there.
+// the JavaList/JavaDictionary/JavaCollection converters). Strings, the lists and maps that the
+// Java-side stand-in answers with and the maps handed to it convert both ways (Java.Interop.JavaSide.cs);
+// other calls return their defaults (null handles, false, 0, null arrays).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -56,8 +57,8 @@ namespace Android.Runtime {
 	}
 
 	public static partial class JNIEnv {
-		public static IntPtr NewString (string text) => IntPtr.Zero;
-		public static string GetString (IntPtr value, JniHandleOwnership transfer) => null;
+		public static IntPtr NewString (string text) => JavaSide.Add (text);
+		public static string GetString (IntPtr value, JniHandleOwnership transfer) => JavaSide.ObjectOf (value) as string;
 		public static void DeleteLocalRef (IntPtr jobject) {}
 		public static IntPtr NewGlobalRef (IntPtr jobject) => IntPtr.Zero;
 		public static void DeleteGlobalRef (IntPtr jobject) {}
@@ -79,7 +80,7 @@ namespace Android.Runtime {
 
 	public partial class JavaList<T> : JavaList {
 		public static IntPtr ToLocalJniHandle (IList<T> items) => IntPtr.Zero;
-		public static IList<T> FromJniHandle (IntPtr handle, JniHandleOwnership transfer) => null;
+		public static IList<T> FromJniHandle (IntPtr handle, JniHandleOwnership transfer) => JavaSide.ListOf<T> (handle);
 	}
 
 	public partial class JavaCollection<T> : Java.Lang.Object {
@@ -87,7 +88,7 @@ namespace Android.Runtime {
 	}
 
 	public partial class JavaDictionary<K, V> : Java.Lang.Object {
-		public static IntPtr ToLocalJniHandle (IDictionary<K, V> dictionary) => IntPtr.Zero;
-		public static IDictionary<K, V> FromJniHandle (IntPtr handle, JniHandleOwnership transfer) => null;
+		public static IntPtr ToLocalJniHandle (IDictionary<K, V> dictionary) => JavaSide.NewMap (dictionary);
+		public static IDictionary<K, V> FromJniHandle (IntPtr handle, JniHandleOwnership transfer) => JavaSide.MapOf<K, V> (handle);
 	}
 }

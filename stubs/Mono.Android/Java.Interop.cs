@@ -1,7 +1,7 @@
 // Plain stand-in for part of Android's Java runtime (Mono.Android): Java.Interop, the layer through
 // which generated bindings call Java (JniPeerMembers and its Invoke*Method calls, JniObjectReference,
-// JniArgumentValue). There is no Java side here: every call returns its default (a null handle,
-// false, 0), so a binding runs as an SDK that is not there.
+// JniArgumentValue). A call reaches the Java-side stand-in's method for its class and member
+// (Java.Interop.JavaSide.cs); every other call returns its default (a null handle, false, 0).
 using System;
 
 namespace Java.Interop {
@@ -19,12 +19,12 @@ namespace Java.Interop {
 	}
 
 	public partial struct JniArgumentValue {
-		public JniArgumentValue (bool value) {}
-		public JniArgumentValue (int value) {}
-		public JniArgumentValue (long value) {}
-		public JniArgumentValue (float value) {}
-		public JniArgumentValue (double value) {}
-		public JniArgumentValue (IntPtr value) {}
+		public JniArgumentValue (bool value) { j = value ? 1 : 0; }
+		public JniArgumentValue (int value) { j = value; }
+		public JniArgumentValue (long value) { j = value; }
+		public JniArgumentValue (float value) { d = value; }
+		public JniArgumentValue (double value) { d = value; }
+		public JniArgumentValue (IntPtr value) { l = value; }
 	}
 
 	public partial class JniType {
@@ -35,36 +35,51 @@ namespace Java.Interop {
 		public JniPeerMembers (string jniPeerTypeName, Type managedPeerType)
 		{
 			ManagedPeerType = managedPeerType;
+			InstanceMethods = new JniInstanceMethods (jniPeerTypeName);
+			StaticMethods = new JniStaticMethods (jniPeerTypeName);
+			StaticFields = new JniStaticFields (jniPeerTypeName);
 		}
 
 		public JniType JniPeerType { get; } = new JniType ();
 		public Type ManagedPeerType { get; }
-		public JniInstanceMethods InstanceMethods { get; } = new JniInstanceMethods ();
-		public JniStaticMethods StaticMethods { get; } = new JniStaticMethods ();
-		public JniStaticFields StaticFields { get; } = new JniStaticFields ();
+		public JniInstanceMethods InstanceMethods { get; }
+		public JniStaticMethods StaticMethods { get; }
+		public JniStaticFields StaticFields { get; }
 
 		public sealed partial class JniInstanceMethods {
-			public unsafe JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters) => default;
+			readonly string type;
+
+			internal JniInstanceMethods (string type) => this.type = type;
+
+			public unsafe JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters) => JavaSide.Reference (JavaSide.Call (type, "<init>." + constructorSignature, null, parameters));
 			public unsafe void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) {}
-			public unsafe void InvokeAbstractVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) {}
-			public unsafe bool InvokeAbstractBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-			public unsafe int InvokeAbstractInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-			public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) {}
-			public unsafe bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-			public unsafe int InvokeNonvirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-			public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe long InvokeNonvirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+			public unsafe void InvokeAbstractVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide.Call (type, encodedMember, self, parameters);
+			public unsafe bool InvokeAbstractBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide.Call (type, encodedMember, self, parameters) is true;
+			public unsafe int InvokeAbstractInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide.Call (type, encodedMember, self, parameters) is int v ? v : 0;
+			public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide.Reference (JavaSide.Call (type, encodedMember, self, parameters));
+			public unsafe void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide.Call (type, encodedMember, self, parameters);
+			public unsafe bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide.Call (type, encodedMember, self, parameters) is true;
+			public unsafe int InvokeNonvirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide.Call (type, encodedMember, self, parameters) is int v ? v : 0;
+			public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide.Reference (JavaSide.Call (type, encodedMember, self, parameters));
+			public unsafe long InvokeNonvirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide.Call (type, encodedMember, self, parameters) is long v ? v : 0;
 		}
 
 		public sealed partial class JniStaticMethods {
-			public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) {}
-			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) => false;
-			public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => default;
+			readonly string type;
+
+			internal JniStaticMethods (string type) => this.type = type;
+
+			public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) => JavaSide.Call (type, encodedMember, null, parameters);
+			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) => JavaSide.Call (type, encodedMember, null, parameters) is true;
+			public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => JavaSide.Reference (JavaSide.Call (type, encodedMember, null, parameters));
 		}
 
 		public sealed partial class JniStaticFields {
-			public JniObjectReference GetObjectValue (string encodedMember) => default;
+			readonly string type;
+
+			internal JniStaticFields (string type) => this.type = type;
+
+			public unsafe JniObjectReference GetObjectValue (string encodedMember) => JavaSide.Reference (JavaSide.Call (type, encodedMember, null, null));
 		}
 	}
 

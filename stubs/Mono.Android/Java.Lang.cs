@@ -1,7 +1,8 @@
 // Plain stand-in for part of Android's Java runtime (Mono.Android): Java.Lang, the base of every Java
-// peer (Object, Enum, Throwable) and the boxed Java values. There is no Java side here: a peer keeps
-// the handle it is given (a null handle when made from managed code), GetObject finds no peer and
-// returns null, and calls return their defaults, so a binding runs as an SDK that is not there.
+// peer (Object, Enum, Throwable) and the boxed Java values. A peer made from managed code gets its
+// Java object when a call first hands it to Java; one made for a Java object keeps its handle, and
+// GetObject finds the handle's peer, or makes one for an object of the Java-side stand-in
+// (Java.Interop.JavaSide.cs). A null handle gives null.
 using System;
 using Android.Runtime;
 using Java.Interop;
@@ -13,17 +14,19 @@ namespace Java.Lang {
 		static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Object", typeof (Object));
 
 		IntPtr handle;
+		readonly bool madeInManagedCode;
 
 		public Object ()
 		{
+			madeInManagedCode = true;
 		}
 
 		protected Object (IntPtr javaReference, JniHandleOwnership transfer)
 		{
-			handle = javaReference;
+			SetHandle (javaReference, transfer);
 		}
 
-		public IntPtr Handle => handle;
+		public IntPtr Handle => handle != IntPtr.Zero || !madeInManagedCode ? handle : handle = JavaSide.Add (this);
 
 		public virtual JniPeerMembers JniPeerMembers => _members;
 
@@ -34,19 +37,19 @@ namespace Java.Lang {
 		protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
 		{
 			handle = value;
+			JavaSide.Bind (value, this);
 		}
 
-		// No Java object stands behind a handle here, so no peer is found.
 		public static T GetObject<T> (IntPtr handle, JniHandleOwnership transfer)
 			where T : class
 		{
-			return null;
+			return JavaSide.Peer (handle, typeof (T)) as T;
 		}
 
 		public static T GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer)
 			where T : class
 		{
-			return null;
+			return JavaSide.Peer (handle, typeof (T)) as T;
 		}
 
 		public void Dispose ()

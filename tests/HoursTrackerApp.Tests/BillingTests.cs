@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Preferences;
@@ -130,27 +131,26 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void SubscribeWithThePurchaseSdkAbsentShowsNoTrialAndSubscribesNothing()
+        public void SubscribeFromMoreOffersTheTrialWhichFindsNoOfferingAndUnlocksNothing()
         {
             var home = AppHost.Launch<HomeActivity>();
             var upgradeNow = MoreFooter(home).FindViewById<TextView>(Resource.Id.upgradeNowText);
+            var ui = new UiThread();
 
-            var failures = new FailureRecordingContext();
-            SynchronizationContext.SetSynchronizationContext(failures);
-            try
-            {
-                upgradeNow.PerformClick();
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(null);
-            }
+            ui.Run(() => upgradeNow.PerformClick());
 
-            // The trial check asks the SDK, whose shared instance is not there.
-            Assert.IsType<NullReferenceException>(failures.Exceptions.Single());
-            Assert.Null(home.FragmentManager.FindFragmentByTag("subscribe from More footer"));
+            // The trial check asks the configured SDK, whose customer bought nothing: the trial is offered.
+            var trial = Assert.IsType<SubscriptionNewUserTrialDialogFragment>(home.FragmentManager.FindFragmentByTag("subscribe from More footer"));
+            Assert.True(trial.Dialog.IsShowing);
             Assert.Null(home.FragmentManager.FindFragmentByTag("upgrade now"));
+
+            // The SDK's offerings hold no current offering, so there is no trial to start: it closes.
+            ui.RunPosted();
+            Assert.False(trial.Shown);
+            Assert.Null(home.FragmentManager.FindFragmentByTag("subscribe from More footer"));
+            Assert.Empty(ui.Failures);
             Assert.True(Entitlements.IsTryingPersonal());
+            Assert.True(Entitlements.ShouldShowAds());
         }
 
         [Fact]
@@ -216,6 +216,68 @@ namespace HoursTracker.Tests
             var adapter = new MoreMenuListAdapter(home);
             adapter.SetItems(new[] { Tuple.Create("edition placeholder", "") }, false);
             return adapter.GetView(0, null, new FrameLayout(home));
+        }
+
+        /// <summary>
+        /// The device's UI thread for a tap: the tap runs at once, and the work it schedules to run
+        /// after it waits until the test lets the thread go on. Async handlers' failures are kept.
+        /// </summary>
+        sealed class UiThread : TaskScheduler
+        {
+            readonly Queue<Task> scheduled = new Queue<Task>();
+            readonly FailureRecordingContext context = new FailureRecordingContext();
+
+            public List<Exception> Failures => context.Exceptions;
+
+            public void Run(Action tap)
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                try
+                {
+                    var task = new Task(tap);
+                    task.RunSynchronously(this);
+                    task.GetAwaiter().GetResult();
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(null);
+                }
+            }
+
+            public void RunPosted()
+            {
+                while (true)
+                {
+                    Task next;
+                    lock (scheduled)
+                    {
+                        if (scheduled.Count == 0)
+                        {
+                            return;
+                        }
+                        next = scheduled.Dequeue();
+                    }
+                    Run(() => TryExecuteTask(next));
+                }
+            }
+
+            protected override void QueueTask(Task task)
+            {
+                lock (scheduled)
+                {
+                    scheduled.Enqueue(task);
+                }
+            }
+
+            protected override bool TryExecuteTaskInline(Task task, bool taskWasPreviouslyQueued) => !taskWasPreviouslyQueued && TryExecuteTask(task);
+
+            protected override IEnumerable<Task> GetScheduledTasks()
+            {
+                lock (scheduled)
+                {
+                    return scheduled.ToArray();
+                }
+            }
         }
 
         /// <summary>
