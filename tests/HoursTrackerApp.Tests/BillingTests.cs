@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
@@ -12,6 +11,7 @@ using Android.Widget;
 using Com.Google.Android.Gms.Ads;
 using HoursTrackerApp.GAndroid;
 using HoursTrackerApp.GAndroid.InAppBilling;
+using HoursTrackerApp.GAndroid.Jobs;
 using HoursTrackerApp.GAndroid.Jobs.EditJob;
 using HoursTrackerApp.GAndroid.Model;
 using Payload;
@@ -42,7 +42,7 @@ namespace HoursTracker.Tests
         [Fact]
         public void NewJobPastTheFreeLimitShowsTheAddJobUpsell()
         {
-            AddJobsUpToTheFreeLimit();
+            AddJobsUpTo(3);
 
             var editJob = OpenNewJobFromHome();
 
@@ -54,12 +54,14 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void PlayBillingPurchaseUnlocksThePersonalEditionAndClosesTheUpsell()
+        public void PlayBillingPurchaseUnlocksThePersonalEditionWhoseFiveJobsStillLeaveTheNewJob()
         {
-            AddJobsUpToTheFreeLimit();
+            // Five jobs: past the free edition's three and at the personal edition's five.
+            AddJobsUpTo(5);
             var editJob = OpenNewJobFromHome();
             var upsell = (UpsellDialogFragment)editJob.FragmentManager.FindFragmentByTag("upsellDialog");
             Assert.True(Entitlements.IsTryingPersonal());
+            Assert.False(editJob.IsFinishing);
             BillingClientManager.Instance.GetProductsAsync().Wait();
 
             try
@@ -70,11 +72,10 @@ namespace HoursTracker.Tests
                 Assert.False(Entitlements.IsTryingPersonal());
                 Assert.True(Entitlements.IsTryingPremium());
                 Assert.False(Entitlements.ShouldShowAds());
-                // The upsell closes when the purchase lifted the job limit, else it leaves the screen.
-                if (Entitlements.CanAddJob())
-                    Assert.False(upsell.Shown);
-                else
-                    Assert.True(editJob.IsFinishing);
+                // The purchase did not lift the limit the upsell was shown for: it leaves the screen.
+                Assert.False(Entitlements.CanAddJob());
+                Assert.True(upsell.Shown);
+                Assert.True(editJob.IsFinishing);
             }
             finally
             {
@@ -102,17 +103,20 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void HomeSyncsPurchasesWhileResumedAndTheStoreRestoresNothing()
+        public void HomeAsksForTheBillingServiceOnStartAndOnPurchaseUpdatesWhileResumed()
         {
             DataManagerActivity.SynchronizePurchasesAgain();
             var home = AppHost.Launch<HomeActivity>();
 
-            var receiver = home.RegisteredReceivers.Single(r => r.GetType().Name == "PurchasesUpdatedReceiver");
-            receiver.OnReceive(home, new Intent(MessageConstants.PurchasesListUpdated));
-            Assert.True(Entitlements.IsTryingPersonal());
+            // The device has no billing service: each sync asks for it, it never connects, nothing is restored.
+            Assert.Equal("com.android.vending", BillingServiceRequests(home).Single().Package);
+            home.SendBroadcast(new Intent(MessageConstants.PurchasesListUpdated));
+            Assert.Equal(2, BillingServiceRequests(home).Count());
 
             home.PerformPause();
-            Assert.DoesNotContain(receiver, home.RegisteredReceivers);
+            home.SendBroadcast(new Intent(MessageConstants.PurchasesListUpdated));
+            Assert.Equal(2, BillingServiceRequests(home).Count());
+            Assert.True(Entitlements.IsTryingPersonal());
         }
 
         [Fact]
@@ -154,23 +158,26 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void InterstitialAdLoadsForTheFreeEditionOnceItsTimeHasCome()
+        public void TheJobScreenLoadsAnInterstitialAdForTheFreeEditionOnceItsTimeHasCome()
         {
             var prefs = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
             var due = DateTime.UtcNow.AddMinutes(-1);
             prefs.Edit().PutDateTime(NextInterstitialAdShowTimeKey, due).Apply();
+            var job = new Job { JobName = "Billing ads " + Guid.NewGuid().ToString("N") };
+            AppContext.SharedDataManager.InsertIntoDatabase(job);
 
-            InterstitialAdManager.Instance.PreloadInterstitialAdIfAppropriate();
+            var screen = AppHost.Launch<JobItemActivity>(JobItemActivity.CreateIntent(AppHost.Application, job.JobId));
 
-            var ad = (InterstitialAd)typeof(InterstitialAdManager)
-                .GetField("interstitialAd", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(InterstitialAdManager.Instance);
-            Assert.NotNull(ad);
+            var ad = Assert.Single(InterstitialAd.Requested);
             Assert.Equal(StringTable.GetText(13203), ad.AdUnitId);
             Assert.NotNull(ad.LastRequest);
 
-            // No ad loads through the stand-in, so the opportunity shows nothing and keeps the time.
-            NotificationCenter<InterstitialAdOpportunityOccurredNotification>.DefaultCenter.PostNotification(this, new InterstitialAdOpportunityOccurredNotification());
+            // No ad loads through the stand-in, so the clock changes' opportunities show nothing and keep the time.
+            var go = screen.FragmentManager.FindFragmentById(Resource.Id.jobControlsFragment).View.FindViewById<View>(Resource.Id.editclockin_stop_clock);
+            go.PerformClick();
+            go.PerformClick();
+            Assert.Equal(JobClockState.ClockedOut, AppContext.SharedDataManager.GetJob(job.JobId).ClockState);
+            Assert.Single(AppContext.SharedDataManager.GetTimeWorkedEntryByJob(job, CancellationToken.None));
             Assert.Equal(due, prefs.GetDateTime(NextInterstitialAdShowTimeKey).Value, TimeSpan.FromSeconds(1));
         }
 
@@ -186,11 +193,11 @@ namespace HoursTracker.Tests
         }
 
         /// <summary>
-        /// Adds jobs until the free edition's three are there (data is shared across the run).
+        /// Adds jobs until there are as many as asked (data is shared across the run).
         /// </summary>
-        static void AddJobsUpToTheFreeLimit()
+        static void AddJobsUpTo(int count)
         {
-            while (HoursTrackerUiModel.JobsAnyOrder.Result.Count() < 3)
+            while (HoursTrackerUiModel.JobsAnyOrder.Result.Count() < count)
             {
                 AppContext.SharedDataManager.InsertIntoDatabase(new Job { JobName = "Billing " + Guid.NewGuid().ToString("N") });
             }
@@ -206,6 +213,14 @@ namespace HoursTracker.Tests
             var intent = home.StartedIntents.Last();
             Assert.Equal(typeof(EditJobActivity), intent.Component.Type);
             return AppHost.Launch<EditJobActivity>(intent);
+        }
+
+        /// <summary>
+        /// The bindings to Play's billing service that the screen asked Android for.
+        /// </summary>
+        static IEnumerable<Intent> BillingServiceRequests(Activity activity)
+        {
+            return activity.ServiceBindings.Select(binding => binding.Key).Where(intent => intent.Action == "com.android.vending.billing.InAppBillingService.BIND");
         }
 
         /// <summary>
