@@ -64,7 +64,7 @@ namespace Java.Interop {
 		internal static void Bind (IntPtr handle, Java.Lang.Object peer)
 		{
 			lock (gate) {
-				if (handle != IntPtr.Zero && !peers.ContainsKey (handle))
+				if (!peers.ContainsKey (handle))
 					peers [handle] = peer;
 			}
 		}

@@ -37,7 +37,8 @@ namespace Java.Lang {
 		protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
 		{
 			handle = value;
-			JavaSide.Bind (value, this);
+			if (value != IntPtr.Zero)
+				JavaSide.Bind (value, this);
 		}
 
 		public static T GetObject<T> (IntPtr handle, JniHandleOwnership transfer)
