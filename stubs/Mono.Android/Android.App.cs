@@ -98,7 +98,7 @@ namespace Android.App {
 
 		public virtual MenuInflater MenuInflater => new MenuInflater (this);
 
-		public virtual ActionBar ActionBar { get; } = new ActionBar ();
+		public virtual ActionBar ActionBar => actionBar ?? (actionBar = new ActionBar (this));
 
 		public virtual Window Window { get; } = new Window ();
 
@@ -319,7 +319,7 @@ namespace Android.App {
 		public bool Visible { get; private set; } = true;
 		public string Title { get; set; }
 		public string Subtitle { get; set; }
-		public int NavigationMode { get; set; }
+		public ActionBarNavigationMode NavigationMode { get; set; }
 		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) {}
 		public void SetHomeButtonEnabled (bool enabled) {}
 		public void SetDisplayShowTitleEnabled (bool showTitle) {}
