@@ -6,7 +6,8 @@ using HoursTrackerApp.GAndroid.Model;
 namespace HoursTrackerApp.GAndroid
 {
     /// <summary>
-    /// The home screen hosts the Set Filters dialog for its list, the jobs: the dialog lists the
+    /// The home screen hosts the Set Filters dialog for the page shown: a page with filters of its
+    /// own (entries, pay periods) answers it; otherwise the dialog is the jobs list's, listing the
     /// saved job filters with the active ones marked, and its manage button opens the job filters
     /// list.
     /// </summary>
@@ -14,8 +15,16 @@ namespace HoursTrackerApp.GAndroid
     {
         private int[] _selectedJobFilterIds = new int[0];
 
+        private ISetFiltersDialogFragmentController PageFilters =>
+            FragmentManager.FindFragmentById(Resource.Id.fragmentContainer) as ISetFiltersDialogFragmentController;
+
         public void GetFilters(out IEnumerable<IFilter> availableFilters, out IEnumerable<IFilter> selectedFilters)
         {
+            if (PageFilters != null)
+            {
+                PageFilters.GetFilters(out availableFilters, out selectedFilters);
+                return;
+            }
             var filters = SharedFilterFacade.SharedInstance.GetJobFilters().ToList();
             availableFilters = filters;
             selectedFilters = filters.Where(filter => _selectedJobFilterIds.Contains(filter.FilterId)).ToList();
@@ -23,11 +32,21 @@ namespace HoursTrackerApp.GAndroid
 
         public void SetSelectedFilterIds(int[] selectedFilterIds)
         {
+            if (PageFilters != null)
+            {
+                PageFilters.SetSelectedFilterIds(selectedFilterIds);
+                return;
+            }
             _selectedJobFilterIds = selectedFilterIds;
         }
 
         public void NavigateToManageFilters()
         {
+            if (PageFilters != null)
+            {
+                PageFilters.NavigateToManageFilters();
+                return;
+            }
             StartActivity(FiltersListActivity.CreateIntent(this, FilterType.Jobs));
         }
     }

@@ -2683,6 +2683,12 @@ namespace HoursTrackerApp.GAndroid {
 			
 			public const int x = 2131493698;
 			
+			public const int AggregateByDay = 2131493805;
+			
+			public const int AggregateByMonth = 2131493806;
+			
+			public const int AggregateByWeek = 2131493807;
+			
 			public const int CancelTitleBtn = 2131493699;
 			
 			public const int Currency = 2131493700;
@@ -2704,6 +2710,10 @@ namespace HoursTrackerApp.GAndroid {
 			public const int ExcludeEndedIncompleteShiftCheckbox = 2131493708;
 			
 			public const int ExcludeFilterBtn = 2131493709;
+			
+			public const int GroupByDate = 2131493808;
+			
+			public const int GroupByJob = 2131493809;
 			
 			public const int IncludeFilterBtn = 2131493710;
 			
