@@ -121,5 +121,14 @@ namespace HoursTrackerApp.GAndroid
             // OnCreate carries on whatever the status service does.
             new HTApiClient().FetchStatus(Android.App.Application.Context.PackageManager.GetPackageInfo(Android.App.Application.Context.PackageName, (PackageInfoFlags)0)).EatErrors();
         }
+
+        /// <summary>
+        /// The screens' cached lists are dropped when the system runs low on memory.
+        /// </summary>
+        public override void OnLowMemory()
+        {
+            base.OnLowMemory();
+            Model.HoursTrackerUiModel.LowMemory();
+        }
     }
 }

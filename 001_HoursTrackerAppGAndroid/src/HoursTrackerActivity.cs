@@ -1,12 +1,14 @@
 using System;
 using Android.App;
+using Android.OS;
 using Android.Runtime;
 
 namespace HoursTrackerApp.GAndroid
 {
     /// <summary>
     /// Base of the app's activities: the location-permission request and the dialog that explains
-    /// why the permissions are needed before asking for them.
+    /// why the permissions are needed before asking for them, the content's insets and the daily
+    /// active user.
     /// </summary>
     public class HoursTrackerActivity : Activity
     {
@@ -16,6 +18,24 @@ namespace HoursTrackerApp.GAndroid
 
         protected HoursTrackerActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
+        }
+
+        /// <summary>
+        /// The screen's content keeps clear of the system bars, which Android 15 draws over it.
+        /// </summary>
+        protected override void OnPostCreate(Bundle savedInstanceState)
+        {
+            base.OnPostCreate(savedInstanceState);
+            InsetsListener.ApplyActivityInsets(FindViewById(Android.Resource.Id.Content));
+        }
+
+        /// <summary>
+        /// Any screen coming to the front counts the user as active today (once a day).
+        /// </summary>
+        protected override void OnResume()
+        {
+            base.OnResume();
+            Analytics.TrackDailyActiveUser().EatErrors();
         }
 
         /// <summary>
