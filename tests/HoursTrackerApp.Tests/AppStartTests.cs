@@ -1,10 +1,14 @@
+using System;
 using System.Linq;
+using Android.App;
 using Android.Preferences;
 using Android.Widget;
 using HoursTrackerApp.GAndroid;
+using HoursTrackerApp.GAndroid.HoursTrackerCloud;
 using AppContext = HoursTrackerApp.GAndroid.AppContext;
 using prinotix.HoursTracker.Csharp.Portable.Business;
 using Xunit;
+using Resource = HoursTrackerApp.GAndroid.Resource;
 
 namespace HoursTracker.Tests
 {
@@ -42,6 +46,22 @@ namespace HoursTracker.Tests
 
             home = AppHost.Launch<HomeActivity>();
             Assert.Null(home.FragmentManager.FindFragmentByTag(Payload.StringTable.GetText(7475)));
+        }
+
+        [Fact]
+        public void HomesMorePageOpensCloudBackup()
+        {
+            var home = AppHost.Launch<HomeActivity>();
+            home.ActionBar.GetTabAt(3).Select();
+
+            var list = ((ListFragment)home.FragmentManager.FindFragmentById(Resource.Id.fragmentContainer)).ListView;
+            var rows = Enumerable.Range(0, list.Adapter.Count).Select(i => list.Adapter.GetView(i, null, list)).ToArray();
+            var cloud = Array.FindIndex(rows, row => row.FindViewById<TextView>(Android.Resource.Id.Text1).Text == "HoursTracker Cloud");
+            list.PerformItemClick(rows[cloud], cloud, list.Adapter.GetItemId(cloud));
+
+            var intent = home.StartedIntents.Last();
+            Assert.Equal(typeof(HoursTrackerCloudActivity), intent.Component.Type);
+            Assert.False(AppHost.Launch<HoursTrackerCloudActivity>(intent).IsFinishing);
         }
     }
 }

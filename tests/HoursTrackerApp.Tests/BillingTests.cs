@@ -126,7 +126,8 @@ namespace HoursTracker.Tests
             Assert.Equal("Subscribe", upgradeNow.Text);
             Assert.True(upgradeNow.PaintFlags.HasFlag(Android.Graphics.PaintFlags.UnderlineText));
             Assert.Equal(ViewStates.Gone, footer.FindViewById<TextView>(Resource.Id.subscriptionUpdateNowText).Visibility);
-            Assert.StartsWith("HoursTracker", footer.FindViewById<TextView>(Resource.Id.appEditionVersionText).Text);
+            // The version the manifest gives the package.
+            Assert.Equal("HoursTracker 1.0", footer.FindViewById<TextView>(Resource.Id.appEditionVersionText).Text);
         }
 
         [Fact]
@@ -209,13 +210,13 @@ namespace HoursTracker.Tests
         }
 
         /// <summary>
-        /// The More list's edition row, drawn by its adapter on the home screen.
+        /// The edition row that ends Home's More page (its last tab), as the page's list draws it.
         /// </summary>
         static View MoreFooter(HomeActivity home)
         {
-            var adapter = new MoreMenuListAdapter(home);
-            adapter.SetItems(new[] { Tuple.Create("edition placeholder", "") }, false);
-            return adapter.GetView(0, null, new FrameLayout(home));
+            home.ActionBar.GetTabAt(3).Select();
+            var list = ((ListFragment)home.FragmentManager.FindFragmentById(Resource.Id.fragmentContainer)).ListView;
+            return list.Adapter.GetView(list.Adapter.Count - 1, null, list);
         }
 
         /// <summary>

@@ -17,6 +17,7 @@ using Xunit;
 using AppContext = HoursTrackerApp.GAndroid.AppContext;
 using Resource = HoursTrackerApp.GAndroid.Resource;
 using AppServices2 = prinotix.HoursTracker.Csharp.Portable.Business.UserSettings;
+using AppServices = prinotix.HoursTracker.Csharp.Portable.Business.HoursTrackerBootstrap;
 
 namespace HoursTracker.Tests
 {
@@ -112,49 +113,131 @@ namespace HoursTracker.Tests
             Assert.Equal(AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(8.5m), View<TextView>(detail, Resource.Id.TotalDurationTextView).Text);
         }
 
-        [Fact]
-        public void AllEntriesGroupedByDayShowSectionTotalsAndOpenTheirEntries()
+        /// <summary>
+        /// Entries tagged for one test, and an entry or pay period filter of that tag (FilterType's).
+        /// </summary>
+        static TimeWorkedEntry Tagged(TimeWorkedEntry entry, string tag)
         {
-            var first = NewJob("Grouped A");
-            var second = NewJob("Grouped B");
-            var day = Day(40, 0);
-            var a = NewEntry(first, day.AddHours(8), day.AddHours(10));
-            var b = NewEntry(second, day.AddHours(11), day.AddHours(14));
+            entry.TagNames = new HashSet<string> { tag };
+            SharedTimeEntryFacade.SharedInstance.SaveEntry(entry);
+            return entry;
+        }
+
+        static JobItemFilter FilterOf(string tag, Action<JobItemFilter> save)
+        {
+            var filter = new JobItemFilter { Name = tag };
+            filter.IncludeTagNames.Add(tag);
+            save(filter);
+            return filter;
+        }
+
+        /// <summary>
+        /// A tap on Home's tab; the page it shows fills Home's container.
+        /// </summary>
+        static ListFragment HomePage(HomeActivity home, int tab)
+        {
+            home.ActionBar.GetTabAt(tab).Select();
+            return (ListFragment)home.FragmentManager.FindFragmentById(Resource.Id.fragmentContainer);
+        }
+
+        /// <summary>
+        /// What the page's list draws, row by row, once it shows what the test waits for. The rows
+        /// load in the background, so a drawing that a load changed midway is drawn again.
+        /// </summary>
+        static View[] Rows(ListFragment page, Func<View[], bool> shown)
+        {
+            View[] rows = null;
+            Exception drawing = null;
+            var shownInTime = AppHost.WaitFor(() =>
+            {
+                try
+                {
+                    var list = page.ListView;
+                    rows = Enumerable.Range(0, list.Adapter.Count).Select(i => list.Adapter.GetView(i, null, list)).ToArray();
+                    drawing = null;
+                    return shown(rows);
+                }
+                catch (Exception e)
+                {
+                    drawing = e;
+                    return false;
+                }
+            });
+            Assert.True(shownInTime, drawing?.ToString());
+            return rows;
+        }
+
+        static string[] Texts(View[] rows, int id) => rows.Select(row => row.FindViewById<TextView>(id).Text).ToArray();
+
+        static void Tap(ListFragment page, View[] rows, int position) => page.ListView.PerformItemClick(rows[position], position, page.ListView.Adapter.GetItemId(position));
+
+        static string Hours(decimal hours) => AppContext.DurationFormatter.DisplayStringFromFractionalHoursDuration(hours);
+
+        static string Money(decimal amount) => AppServices.SharedInstance.FormatMoney(amount);
+
+        [Fact]
+        public void HomesEntriesAreTotalledByDayAndByWeekAndAPeriodsHeaderOpensItsEntries()
+        {
+            var tag = "home entries " + Guid.NewGuid().ToString("N");
+            var first = NewJob("Home entries A");
+            var second = NewJob("Home entries B");
+            var wednesday = new DateTime(1998, 3, 4);
+            var a = Tagged(NewEntry(first, wednesday.AddHours(8), wednesday.AddHours(10)), tag);
+            var b = Tagged(NewEntry(second, wednesday.AddHours(11), wednesday.AddHours(14)), tag);
+            var monday = Tagged(NewEntry(first, wednesday.AddDays(-2).AddHours(9), wednesday.AddDays(-2).AddHours(10)), tag);
+            var filter = FilterOf(tag, SharedFilterFacade.SharedInstance.SaveEntryFilter);
 
             var home = AppHost.Launch<HomeActivity>();
-            var rows = HoursTrackerUiModel.GetAggregatedTimeEntryViews(TimeEntryFacadeAggregationStyle.DayThenJob, new JobItemFilter[0], CancellationToken.None).Result
-                .Where(r => r.Aggregation.JobId == first.JobId || r.Aggregation.JobId == second.JobId).ToList();
-            Assert.Equal(2, rows.Count);
-            var adapter = new AggregatedEntriesSectioningAdapter(home, new AggregatedEntriesListAdapter(home), Resource.Layout.AggregatedTimeEntriesSummary, false);
-            adapter.SetItems(rows, true);
+            var page = HomePage(home, 1);
+            // The Set Filters dialog answers through Home for the page shown.
+            home.SetSelectedFilterIds(new[] { filter.FilterId });
 
-            Assert.True(adapter.TryGetSectionItem(0, out var section));
-            Assert.Equal(2, section.NumberOfEntries);
-            Assert.Equal(5m, section.TotalHours);
-            Assert.Equal(50m, section.TotalEarnings);
+            // By day: the summary, Wednesday's header over its two jobs, Monday's over one.
+            var rows = Rows(page, shown => shown.Length == 6 && Texts(shown, Resource.Id.DurationHeaderTextView).Contains(Hours(5m)));
+            Assert.Equal(Hours(6m), Texts(rows, Resource.Id.summary_total_time)[0]);
+            Assert.Equal(Money(60m), Texts(rows, Resource.Id.summary_total_dollars)[0]);
+            Assert.Contains(Money(50m), Texts(rows, Resource.Id.EarningsHeaderTextView));
 
-            var detail = AppHost.Launch<ListOfEntriesDetailActivity>(ListOfEntriesDetailActivity.CreateIntent(home, section, TimeEntryFacadeAggregationStyle.DayThenJob, new JobItemFilter[0]));
+            // By week: the summary, the week's header over its two jobs.
+            page.OnOptionsItemSelected(new MenuItem(Resource.Id.AggregateByWeek));
+            rows = Rows(page, shown => shown.Length == 4 && Texts(shown, Resource.Id.DurationHeaderTextView).Contains(Hours(6m)));
+            var week = Array.IndexOf(Texts(rows, Resource.Id.DurationHeaderTextView), Hours(6m));
+            Assert.Equal(Money(60m), Texts(rows, Resource.Id.EarningsHeaderTextView)[week]);
+
+            Tap(page, rows, week);
+            var detail = AppHost.Launch<ListOfEntriesDetailActivity>(home.StartedIntents.Last());
             var list = ListOf(detail, Resource.Id.ListOfEntriesDetail_Fragment);
-            Assert.True(AppHost.WaitFor(() => EntryIdsShown(list).Length == 2));
+            Assert.True(AppHost.WaitFor(() => EntryIdsShown(list).Length == 3));
             // Newest first.
-            Assert.Equal(new[] { b.TimeWorkedEntryId, a.TimeWorkedEntryId }, EntryIdsShown(list));
+            Assert.Equal(new[] { b.TimeWorkedEntryId, a.TimeWorkedEntryId, monday.TimeWorkedEntryId }, EntryIdsShown(list));
         }
 
         [Fact]
-        public void APayPeriodOpensTheEntriesItHolds()
+        public void HomesPayPeriodsShowTheirTotalsByJobAndATappedPeriodOpensItsEntries()
         {
-            var job = NewJob("Pay period");
-            var entry = NewEntry(job, Day(1, 9), Day(1, 12));
+            var tag = "home pay periods " + Guid.NewGuid().ToString("N");
+            var job = NewJob("Home pay period");
+            var tuesday = Tagged(NewEntry(job, new DateTime(1998, 5, 5, 9, 0, 0), new DateTime(1998, 5, 5, 12, 0, 0)), tag);
+            var wednesday = Tagged(NewEntry(job, new DateTime(1998, 5, 6, 9, 0, 0), new DateTime(1998, 5, 6, 10, 0, 0)), tag);
+            var filter = FilterOf(tag, SharedFilterFacade.SharedInstance.SavePayPeriodFilter);
+
             var home = AppHost.Launch<HomeActivity>();
+            var page = HomePage(home, 2);
+            home.SetSelectedFilterIds(new[] { filter.FilterId });
+            page.OnOptionsItemSelected(new MenuItem(Resource.Id.GroupByJob));
 
-            var period = HoursTrackerUiModel.GetGroupedPayPeriodViews(PayPeriodFacadeGroupingStyle.Job, new JobItemFilter[0], CancellationToken.None).Result
-                .PayPeriods.Single(p => p.UnderlyingEntries.Any(e => e.TimeWorkedEntryView.JobId == job.JobId));
-            Assert.Equal(3m, period.TotalFractionalDuration);
+            // The summary, the job's header, its one week: 4 hours, $40 earned, $32 net at 80%.
+            var rows = Rows(page, shown => Texts(shown, Resource.Id.DescriptionHeaderTextView).Contains(job.JobName));
+            Assert.Equal(3, rows.Length);
+            Assert.Equal(Hours(4m), Texts(rows, Resource.Id.summary_total_time)[0]);
+            Assert.Equal(Money(32m), Texts(rows, Resource.Id.summary_total_dollars)[0]);
+            Assert.Equal(Money(40m), Texts(rows, Resource.Id.AggregatedEarningsTextView)[2]);
 
-            var detail = AppHost.Launch<ListOfEntriesDetailActivity>(ListOfEntriesDetailActivity.CreateIntent(home, period, new JobItemFilter[0]));
+            Tap(page, rows, 2);
+            var detail = AppHost.Launch<ListOfEntriesDetailActivity>(home.StartedIntents.Last());
             var list = ListOf(detail, Resource.Id.ListOfEntriesDetail_Fragment);
-            Assert.True(AppHost.WaitFor(() => EntryIdsShown(list).Length == 1));
-            Assert.Equal(entry.TimeWorkedEntryId, EntryIdsShown(list).Single());
+            Assert.True(AppHost.WaitFor(() => EntryIdsShown(list).Length == 2));
+            Assert.Equal(new[] { tuesday.TimeWorkedEntryId, wednesday.TimeWorkedEntryId }.OrderBy(id => id), EntryIdsShown(list).OrderBy(id => id));
             Assert.Equal(job.JobName, View<TextView>(detail, Resource.Id.ListOfEntriesDetailTitle).Text);
         }
 
