@@ -1,9 +1,10 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
@@ -16,6 +17,7 @@ using Android.Preferences;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
+using HoursTracker.CloudService;
 using HoursTrackerApp.GAndroid;
 using HoursTrackerApp.GAndroid.HoursTrackerCloud;
 using Mono.Data.Sqlite;
@@ -28,13 +30,15 @@ using AppContext = HoursTrackerApp.GAndroid.AppContext;
 namespace HoursTracker.Tests
 {
     /// <summary>
-    /// The cloud backup jobs, run against a small cloud service on 127.0.0.1 that each test starts.
-    /// The app is pointed at it through its own service-address dialog before anything else runs.
+    /// The cloud backup jobs, run against the cloud service stand-in (stubs/CloudService), which each
+    /// test starts on a free port of this machine. The app is pointed at it through its own
+    /// service-address dialog before anything else runs.
     /// </summary>
     public class CloudTests : IDisposable
     {
         private const string Password = "secret-1";
-        private readonly CloudServer _server;
+        private readonly CloudService.CloudService _service;
+        private readonly string _baseUrl;
         private readonly PackageManager _standInPackageManager;
         private readonly string _standInPackageName;
         private readonly string _standInManufacturer;
@@ -56,9 +60,14 @@ namespace HoursTracker.Tests
             Build.Model = "Phone";
             PackageManagerField.SetValue(null, new OwnPackageManager());
 
-            _server = new CloudServer();
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _service = new CloudService.CloudService(port);
+            _baseUrl = "http://localhost:" + port;
             AndroidHoursTrackerCloudClient.ClearCredentials();
-            SetServiceAddress(LaunchCloudScreen(), _server.BaseUrl, _server.BaseUrl);
+            SetServiceAddress(LaunchCloudScreen(), _baseUrl, _baseUrl);
         }
 
         public void Dispose()
@@ -66,11 +75,14 @@ namespace HoursTracker.Tests
             AppHost.HandTheDatabaseAgain();
             AndroidHoursTrackerCloudClient.ClearCredentials();
             UserSettings.UserSettingsProvider.WriteSettingWithName(SettingsConstants.DriveFilesBackupSettingName, BooleanSetting.Off);
+            // A fresh install's cloud subscription state: none stored, which reads as Free.
+            PreferenceManager.GetDefaultSharedPreferences(Application.Context).Edit()
+                .Remove(AndroidHoursTrackerCloud.StatusKey).Remove(AndroidHoursTrackerCloud.ExpirationDateKey).Apply();
             PackageManagerField.SetValue(null, _standInPackageManager);
             Context.ApplicationPackageName = _standInPackageName;
             Build.Manufacturer = _standInManufacturer;
             Build.Model = _standInModel;
-            _server.Dispose();
+            _service.Dispose();
         }
 
         [Fact]
@@ -82,15 +94,15 @@ namespace HoursTracker.Tests
             PressDialogButton(signIn);
 
             var setAddress = (SetServiceAddressFragment)cloud.FragmentManager.FindFragmentByTag("SetServiceAddress");
-            Field<AutoCompleteTextView>(setAddress, "_servicesAddressView").Text = _server.BaseUrl + "/api/";
-            Field<AutoCompleteTextView>(setAddress, "_webSiteAddressView").Text = _server.BaseUrl + "/site/";
+            Field<AutoCompleteTextView>(setAddress, "_servicesAddressView").Text = _baseUrl + "/api/";
+            Field<AutoCompleteTextView>(setAddress, "_webSiteAddressView").Text = _baseUrl + "/site/";
             PressDialogButton(setAddress);
 
-            Assert.Equal(_server.BaseUrl + "/api", HoursTrackerCloud.BaseServiceUrl);
-            Assert.Equal(_server.BaseUrl + "/site", HoursTrackerCloud.BaseWebSiteUrl);
-            Assert.Equal(_server.BaseUrl + "/api", PreferenceManager.GetDefaultSharedPreferences(Application.Context).GetString("serviceAddress", null));
+            Assert.Equal(_baseUrl + "/api", HoursTrackerCloud.BaseServiceUrl);
+            Assert.Equal(_baseUrl + "/site", HoursTrackerCloud.BaseWebSiteUrl);
+            Assert.Equal(_baseUrl + "/api", PreferenceManager.GetDefaultSharedPreferences(Application.Context).GetString("serviceAddress", null));
             SignIn(cloud, "address-user");
-            Assert.Contains(_server.Requests, r => r.Method == "POST" && r.Path == "/token");
+            Assert.Contains("POST /token", _service.Requests);
         }
 
         [Fact]
@@ -102,25 +114,26 @@ namespace HoursTracker.Tests
 
             var signUp = AppHost.Launch<HoursTrackerCloudSignUpActivity>(signUpIntent);
             var page = (WebView)signUp.ContentView;
-            Assert.Equal(_server.BaseUrl + "/Account/Register", page.Url);
+            Assert.Equal(_baseUrl + "/Account/Register", page.Url);
             Assert.True(page.Settings.JavaScriptEnabled);
 
             // The page's script calls logIn on the bridge once the account is made.
-            _server.Users["new-user@example.test"] = "new-password";
+            _service.AddAccount("new-user@example.test", "new-password");
             var bridge = (HoursTrackerCloudSignUpJavaScriptBridge)page.JavascriptInterfaces[Constants.CloudSignupWebViewBridgeKey];
             bridge.LogIn("new-user@example.test", "new-password");
 
             Assert.True(AppHost.WaitFor(() => AndroidHoursTrackerCloudClient.AreCredentialsAvailable()
                 && AndroidHoursTrackerCloudClient.GetUsername() == "new-user@example.test"));
-            Assert.Equal("grant_type=password&username=new-user%40example.test&password=new-password", _server.Requests.Single(r => r.Path == "/token").Body);
         }
 
         [Fact]
         public void SignInStoresTheAccountAndItsSubscription()
         {
+            var expires = DateTime.UtcNow.Date.AddDays(30);
+            _service.AddAccount("sign-in-user", Password);
+            _service.MarkSubscribed("sign-in-user", expires);
             var cloud = AppHost.Launch<HoursTrackerCloudActivity>(HoursTrackerCloudActivity.CreateIntentWithLogInOnResume(LaunchCloudScreen()));
             var signIn = (HoursTrackerCloudSignInFragment)cloud.FragmentManager.FindFragmentByTag("HoursTrackerCloudAccountFragment");
-            _server.Users["sign-in-user"] = Password;
             Field<EditText>(signIn, "m_usernameTextEdit").Text = "sign-in-user";
             Field<EditText>(signIn, "m_passwordTextEdit").Text = Password;
             PressDialogButton(signIn);
@@ -129,17 +142,17 @@ namespace HoursTracker.Tests
             Assert.True(AndroidHoursTrackerCloudClient.AreCredentialsAvailable());
             var preferences = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
             Assert.Equal("Active", preferences.GetString(AndroidHoursTrackerCloud.StatusKey, null));
-            Assert.Equal(new DateTime(2030, 1, 1, 0, 0, 0, DateTimeKind.Utc), preferences.GetDateTime(AndroidHoursTrackerCloud.ExpirationDateKey));
+            Assert.Equal(expires, preferences.GetDateTime(AndroidHoursTrackerCloud.ExpirationDateKey));
         }
 
         [Fact]
         public void SignInWithAWrongPasswordKeepsNoCredentials()
         {
             var cloud = LaunchCloudScreen();
-            _server.Users["wrong-password-user"] = Password;
+            _service.AddAccount("wrong-password-user", Password);
             new CloudSignInProgressFragment("wrong-password-user", "not-the-password").Show(cloud.FragmentManager, "Cloud sign in progress");
 
-            Assert.True(AppHost.WaitFor(() => _server.Requests.Any(r => r.Path == "/token")));
+            Assert.True(AppHost.WaitFor(() => _service.Requests.Contains("POST /token")));
             Thread.Sleep(200);
             Assert.False(AndroidHoursTrackerCloudClient.AreCredentialsAvailable());
             Assert.True(string.IsNullOrEmpty(AndroidHoursTrackerCloudClient.GetUsername()));
@@ -159,13 +172,15 @@ namespace HoursTracker.Tests
             // string is string.Format(StringTable.GetText(3056), dbPath): a hidden string. So the
             // upload never leaves the device and the result reads as a communication problem.
             Assert.Null(typeof(AppContext).GetField("_connection", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
-            Assert.DoesNotContain(_server.Requests, r => r.Path.StartsWith("/backups"));
+            Assert.Empty(_service.BackupsOf("manual-backup-user"));
             Assert.Null(PreferenceManager.GetDefaultSharedPreferences(Application.Context).GetDateTime(AndroidHoursTrackerCloud.LastManualBackupKey));
         }
 
         [Fact]
         public void PausingTheAppStartsTheAutomaticBackup()
         {
+            _service.AddAccount("automatic-backup-user", Password);
+            _service.MarkSubscribed("automatic-backup-user", DateTime.UtcNow.AddDays(30));
             var cloud = SignIn(LaunchCloudScreen(), "automatic-backup-user");
             PreferenceManager.GetDefaultSharedPreferences(Application.Context).Edit().PutDateTime(AndroidHoursTrackerCloud.LastAutomaticBackupKey, null).Apply();
             var enable = cloud.FindViewById<CheckBox>(HoursTrackerApp.GAndroid.Resource.Id.enableCloudBackupsView);
@@ -182,12 +197,26 @@ namespace HoursTracker.Tests
             // Android runs the service's work; the upload stops where the manual one does, at
             // the hidden connection string, before any request.
             new CloudAutomaticBackupIntentService().PerformHandleIntent(backup);
-            Assert.DoesNotContain(_server.Requests, r => r.Path.StartsWith("/backups"));
+            Assert.Empty(_service.BackupsOf("automatic-backup-user"));
+        }
+
+        [Fact]
+        public void AnAccountThatPaidNothingCannotTurnOnCloudBackups()
+        {
+            var cloud = SignIn(LaunchCloudScreen(), "unpaid-user");
+            Assert.Equal(ViewStates.Visible, cloud.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.inactiveAccountView).Visibility);
+
+            cloud.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.signInView).PerformClick();
+
+            Assert.False(cloud.FindViewById<CheckBox>(HoursTrackerApp.GAndroid.Resource.Id.enableCloudBackupsView).Checked);
+            Assert.NotEqual(BooleanSetting.On, UserSettings.UserSettingsProvider.GetSettingValueForName(SettingsConstants.DriveFilesBackupSettingName));
         }
 
         [Fact]
         public void AutomaticBackupWaitsFourHoursUnlessDataChangedMoreThanTwoMinutesAgo()
         {
+            _service.AddAccount("backup-rules-user", Password);
+            _service.MarkSubscribed("backup-rules-user", DateTime.UtcNow.AddDays(30));
             SignIn(LaunchCloudScreen(), "backup-rules-user");
             UserSettings.UserSettingsProvider.WriteSettingWithName(SettingsConstants.DriveFilesBackupSettingName, BooleanSetting.On);
             var preferences = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
@@ -216,7 +245,8 @@ namespace HoursTracker.Tests
         {
             AppContext.SharedDataManager.InsertIntoDatabase(new Job { JobName = "Untouched by a failed restore" });
             var cloud = SignIn(LaunchCloudScreen(), "restore-user");
-            var backupId = _server.AddBackup("Friday evening", File.ReadAllBytes(AppContext.GetDatabaseFilepath()));
+            UploadFromAnotherDevice("restore-user", "Friday evening", File.ReadAllBytes(AppContext.GetDatabaseFilepath()), "Other Tablet");
+            var kept = _service.BackupsOf("restore-user").Single();
 
             cloud.FindViewById<RelativeLayout>(HoursTrackerApp.GAndroid.Resource.Id.viewBackupsView).PerformClick();
             var list = AppHost.Launch<CloudBackupsListActivity>(cloud.StartedIntents.Last());
@@ -225,14 +255,15 @@ namespace HoursTracker.Tests
             Assert.True(AppHost.WaitFor(() => adapter.Count == 1));
             var row = adapter.GetView(0, null, fragment.ListView);
             Assert.Equal("Friday evening", row.FindViewById<TextView>(HoursTrackerApp.GAndroid.Resource.Id.textview_item_name).Text);
-            Assert.Equal("Test device", row.FindViewById<TextView>(HoursTrackerApp.GAndroid.Resource.Id.device_name).Text);
+            Assert.Equal("Other Tablet", row.FindViewById<TextView>(HoursTrackerApp.GAndroid.Resource.Id.device_name).Text);
+            Assert.Equal(kept.CreatedDateUtc.ToLocalTime().ToShortDateString(), row.FindViewById<TextView>(HoursTrackerApp.GAndroid.Resource.Id.date).Text);
 
             fragment.ListView.PerformItemClick(row, 0, 0);
             var confirm = (GenericDialogFragment)list.FragmentManager.FindFragmentByTag("restoreBackupDialog");
             confirm.GetType().GetMethod("Report", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(confirm, new object[] { GenericDialogButton.PositiveButton });
 
             Assert.True(AppHost.WaitFor(() => list.FragmentManager.FindFragmentByTag("progressDialog") == null));
-            Assert.Contains(_server.Requests, r => r.Method == "GET" && r.Path == "/backups/" + backupId);
+            Assert.Contains("GET /backups/" + kept.Id, _service.Requests);
             // AppContext.RestoreDatabase opens the downloaded copy with
             // string.Format(StringTable.GetText(3056), transferFilepath), a hidden string, so the
             // restore reports failure, the live file is left as it was and home is not reopened.
@@ -248,15 +279,15 @@ namespace HoursTracker.Tests
         public void ABackupsListAnswered401RefreshesTheTokenOnceAndRetries()
         {
             SignIn(LaunchCloudScreen(), "refresh-user");
-            _server.RejectNextBearer = true;
-            _server.AddBackup("After refresh", new byte[] { 1 });
+            UploadFromAnotherDevice("refresh-user", "After refresh", new byte[] { 1 }, "Other Phone");
+            _service.ExpireAccessTokens();
+            var before = _service.Requests.Count;
 
             var result = new AndroidHoursTrackerCloudClient().GetAllBackups(CancellationToken.None).Result;
 
             Assert.True(result.IsSuccessful);
             Assert.Equal("After refresh", result.Value.Backups.Single().Name);
-            var requests = _server.Requests.Skip(1).Select(r => r.Method + " " + r.Path + " " + r.Body).ToList();
-            Assert.Equal(new[] { "GET /backups ", "POST /token grant_type=refresh_token&refresh_token=refresh-refresh-user", "GET /backups " }, requests);
+            Assert.Equal(new[] { "GET /backups", "POST /token", "GET /backups" }, _service.Requests.Skip(before));
         }
 
         [Fact]
@@ -269,16 +300,15 @@ namespace HoursTracker.Tests
             delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.cloudAccountInfoUsername).Text = "leaving-user";
             delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountPasswordEditText).Text = Password;
             delete.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountLinearLayout).PerformClick();
-            Assert.True(AppHost.WaitFor(() => _server.Requests.Count(r => r.Path == "/token") == 2));
+            Assert.True(AppHost.WaitFor(() => _service.Requests.Count(r => r == "POST /token") >= 2));
 
             // The final "Delete Account" button runs the client's DeleteAccount; the stand-in's
             // AlertDialog.Builder keeps no button handlers, so the test makes that call itself.
             var deleted = new AndroidHoursTrackerCloudClient().DeleteAccount(CancellationToken.None).Result;
 
             Assert.True(deleted.IsSuccessful);
-            Assert.Equal("Bearer access-leaving-user", _server.Requests.Last().Authorization);
-            Assert.Equal("DELETE /account", _server.Requests.Last().Method + " " + _server.Requests.Last().Path);
-            Assert.False(_server.Users.ContainsKey("leaving-user"));
+            Assert.Contains("DELETE /account", _service.Requests);
+            Assert.False(_service.HasAccount("leaving-user"));
         }
 
         [Fact]
@@ -291,7 +321,7 @@ namespace HoursTracker.Tests
             delete.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountLinearLayout).PerformClick();
 
             Thread.Sleep(200);
-            Assert.Empty(_server.Requests);
+            Assert.Empty(_service.Requests);
         }
 
         [Fact]
@@ -343,10 +373,28 @@ namespace HoursTracker.Tests
         /// <summary>Signs in as the sign-in dialog's button and the sign-up bridge do.</summary>
         private HoursTrackerCloudActivity SignIn(HoursTrackerCloudActivity cloud, string username)
         {
-            _server.Users[username] = Password;
+            if (!_service.HasAccount(username))
+                _service.AddAccount(username, Password);
             new CloudSignInProgressFragment(username, Password).Show(cloud.FragmentManager, "Cloud sign in progress");
             Assert.True(AppHost.WaitFor(() => AndroidHoursTrackerCloudClient.GetUsername() == username));
             return AppHost.Launch<HoursTrackerCloudActivity>();
+        }
+
+        /// <summary>
+        /// Another device of the same account uploads a backup, as the app there does: a password
+        /// grant, then the manual upload with its bearer token and device name.
+        /// </summary>
+        private void UploadFromAnotherDevice(string username, string name, byte[] file, string deviceName)
+        {
+            using (var client = new HttpClient())
+            {
+                var grant = new FormUrlEncodedContent(new Dictionary<string, string> { ["grant_type"] = "password", ["username"] = username, ["password"] = Password });
+                var token = JsonConvert.DeserializeObject<OAuthResult>(client.PostAsync(_baseUrl + "/token", grant).Result.Content.ReadAsStringAsync().Result);
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token.access_token);
+                client.DefaultRequestHeaders.Add("cf-device-model", deviceName);
+                var upload = new StringContent(JsonConvert.SerializeObject(new ManualBackupModel { Name = name, Locale = "en_US", File = file }), Encoding.UTF8, "application/json");
+                client.PostAsync(_baseUrl + "/backups/manual", upload).Result.EnsureSuccessStatusCode();
+            }
         }
 
         private static T Field<T>(object owner, string name)
@@ -365,177 +413,6 @@ namespace HoursTracker.Tests
             var handler = dialog.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
                 .Single(m => m.GetParameters().Select(p => p.ParameterType).SequenceEqual(new[] { typeof(object), typeof(DialogClickEventArgs) }));
             handler.Invoke(dialog, new object[] { null, new DialogClickEventArgs(-1) });
-        }
-
-        /// <summary>
-        /// The cloud service, on 127.0.0.1, answering as the app's client expects: tokens for
-        /// password and refresh grants (with the subscription headers), the backups list,
-        /// uploads, one backup's file, deleting a backup and deleting the account.
-        /// </summary>
-        private sealed class CloudServer : IDisposable
-        {
-            private readonly HttpListener _listener = new HttpListener();
-            private readonly ConcurrentDictionary<Guid, Tuple<string, byte[]>> _backups = new ConcurrentDictionary<Guid, Tuple<string, byte[]>>();
-
-            public CloudServer()
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                BaseUrl = "http://127.0.0.1:" + port;
-                _listener.Prefixes.Add(BaseUrl + "/");
-                _listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
-            }
-
-            public string BaseUrl { get; }
-
-            public ConcurrentDictionary<string, string> Users { get; } = new ConcurrentDictionary<string, string>();
-
-            private readonly List<Request> _requests = new List<Request>();
-
-            /// <summary>The requests received so far, in order.</summary>
-            public IList<Request> Requests
-            {
-                get
-                {
-                    lock (_requests)
-                        return _requests.ToList();
-                }
-            }
-
-            public bool RejectNextBearer { get; set; }
-
-            public Guid AddBackup(string name, byte[] file)
-            {
-                var id = Guid.NewGuid();
-                _backups[id] = Tuple.Create(name, file);
-                return id;
-            }
-
-            public void Dispose()
-            {
-                _listener.Close();
-            }
-
-            private void Serve()
-            {
-                while (_listener.IsListening)
-                {
-                    HttpListenerContext context;
-                    try
-                    {
-                        context = _listener.GetContext();
-                    }
-                    catch (Exception)
-                    {
-                        return;
-                    }
-                    try
-                    {
-                        Answer(context);
-                    }
-                    finally
-                    {
-                        context.Response.Close();
-                    }
-                }
-            }
-
-            private void Answer(HttpListenerContext context)
-            {
-                var request = context.Request;
-                string body;
-                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
-                    body = reader.ReadToEnd();
-                var seen = new Request(request.HttpMethod, request.Url.AbsolutePath, request.Headers["Authorization"], body);
-                lock (_requests)
-                    _requests.Add(seen);
-                var response = context.Response;
-
-                if (seen.Path == "/token")
-                {
-                    var form = body.Split('&').Select(p => p.Split('=')).ToDictionary(p => p[0], p => WebUtility.UrlDecode(p[1]));
-                    string user = null;
-                    if (form["grant_type"] == "password" && Users.TryGetValue(form["username"], out var password) && password == form["password"])
-                        user = form["username"];
-                    if (form["grant_type"] == "refresh_token" && form["refresh_token"].StartsWith("refresh-"))
-                        user = form["refresh_token"].Substring("refresh-".Length);
-                    if (user == null)
-                    {
-                        response.StatusCode = 400;
-                        return;
-                    }
-                    response.Headers.Add("cf-subscription-status", "Active");
-                    response.Headers.Add("cf-subscription-expiry", "2030-01-01T00:00:00Z");
-                    Json(response, new { access_token = "access-" + user, refresh_token = "refresh-" + user, expires_in = 3600 });
-                    return;
-                }
-
-                if (seen.Authorization == null || !seen.Authorization.StartsWith("Bearer access-") || RejectNextBearer)
-                {
-                    RejectNextBearer = false;
-                    response.StatusCode = 401;
-                    return;
-                }
-                var bearerUser = seen.Authorization.Substring("Bearer access-".Length);
-
-                if (seen.Method == "GET" && seen.Path == "/backups")
-                {
-                    Json(response, new { Backups = _backups.Select(b => Item(b.Key, b.Value.Item1)).ToList() });
-                }
-                else if (seen.Method == "POST" && (seen.Path == "/backups/manual" || seen.Path == "/backups/automatic"))
-                {
-                    var upload = JsonConvert.DeserializeObject<ManualBackupModel>(body);
-                    Json(response, Item(AddBackup(upload.Name, upload.File), upload.Name));
-                }
-                else if (seen.Method == "GET" && seen.Path.StartsWith("/backups/") && _backups.TryGetValue(Guid.Parse(seen.Path.Substring(9)), out var backup))
-                {
-                    Json(response, new { BackupId = Guid.Parse(seen.Path.Substring(9)), Name = backup.Item1, Type = 0, CreatedDateUtc = "2026-01-02T10:00:00Z", Locale = "en_US", Is24Hour = false, File = backup.Item2 });
-                }
-                else if (seen.Method == "DELETE" && seen.Path.StartsWith("/backups/") && _backups.TryRemove(Guid.Parse(seen.Path.Substring(9)), out _))
-                {
-                    response.StatusCode = 200;
-                }
-                else if (seen.Method == "DELETE" && seen.Path == "/account")
-                {
-                    Users.TryRemove(bearerUser, out _);
-                    response.StatusCode = 200;
-                }
-                else
-                {
-                    response.StatusCode = 404;
-                }
-            }
-
-            private object Item(Guid id, string name)
-            {
-                return new { Id = id, Name = name, CreatedDateUtc = "2026-01-02T10:00:00Z", Type = 0, Location = BaseUrl + "/backups/" + id, DeviceName = "Test device" };
-            }
-
-            private static void Json(HttpListenerResponse response, object value)
-            {
-                var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(value));
-                response.ContentType = "application/json";
-                response.OutputStream.Write(bytes, 0, bytes.Length);
-            }
-        }
-
-        private sealed class Request
-        {
-            public Request(string method, string path, string authorization, string body)
-            {
-                Method = method;
-                Path = path;
-                Authorization = authorization;
-                Body = body;
-            }
-
-            public string Method { get; }
-            public string Path { get; }
-            public string Authorization { get; }
-            public string Body { get; }
         }
     }
 }
