@@ -119,15 +119,13 @@ namespace HoursTracker.CloudService
                         _requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
                         Answer(context.Request, body, context.Response);
                     }
+                    context.Response.Close();
                 }
                 catch (Exception exception)
                 {
+                    // The client sees the connection drop, as from a failing service.
                     Console.Error.WriteLine(exception);
-                    context.Response.StatusCode = 500;
-                }
-                finally
-                {
-                    context.Response.Close();
+                    context.Response.Abort();
                 }
             }
         }
