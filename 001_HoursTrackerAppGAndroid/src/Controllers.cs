@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 
 using prinotix.HoursTracker.Csharp.Portable.Facade;
-using prinotix.HoursTracker.Csharp.Portable.Facade;
 using HoursTrackerApp.GAndroid.HoursTrackerCloud;
 
 namespace HoursTrackerApp.GAndroid {

@@ -42,6 +42,22 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
+        public void ClockOutBeforeTheClockInEndsTheEntryAtItsStart()
+        {
+            using (var db = new TestDatabase())
+            {
+                var facade = new JobFacade(db.DataManager);
+                var job = db.NewJob("Early");
+                facade.ClockIn(job, Nine.AddHours(1));
+                facade.ClockOut(job, Nine);
+
+                var entry = db.DataManager.GetTimeWorkedEntryByJob(job, CancellationToken.None).Single();
+                Assert.Equal(Nine.AddHours(1), entry.DateTimeEnded.ToUniversalTime());
+                Assert.Equal(0m, entry.FractionalDuration);
+            }
+        }
+
+        [Fact]
         public void PauseThenResumeSubtractsThePausedTimeFromTheEntry()
         {
             using (var db = new TestDatabase())

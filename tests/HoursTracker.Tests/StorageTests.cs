@@ -20,7 +20,8 @@ namespace HoursTracker.Tests
                 Assert.Equal(31d, db.DataManager.GetDatabaseVersion());
                 using (var insert = db.Connection.CreateCommand())
                 {
-                    insert.CommandText = "INSERT INTO Job (name, currentDateTimeStarted) VALUES ('Running', ?)";
+                    insert.CommandText = "INSERT INTO Job (name, currentDateTimeStarted) VALUES (?, ?)";
+                    insert.Parameters.Add(new SqliteParameter { Value = "Running" });
                     insert.Parameters.Add(new SqliteParameter { Value = Nine.ToUnixTimestamp() });
                     insert.ExecuteNonQuery();
                 }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using prinotix.HoursTracker.Csharp.Portable.Business;
 
 using prinotix.HoursTracker.Csharp.Portable.Facade;
-using prinotix.HoursTracker.Csharp.Portable.Facade;
 
 namespace HoursTrackerApp.GAndroid.DateTimePicker {
 	

@@ -13,7 +13,6 @@ using Android.Graphics;
 using Android.Text.Style;
 
 using prinotix.HoursTracker.Csharp.Portable.Business;
-using prinotix.HoursTracker.Csharp.Portable.Business;
 using HoursTrackerApp.GAndroid.Model;
 using Payload;
 using System.Threading;

@@ -327,8 +327,6 @@ namespace prinotix.HoursTracker.Csharp.Portable.Business
 			// Here the end is clamped so it never precedes the start.
 			timeWorkedEntry.SetDateTimeEnded(clockOut.ToUniversalTimeFast() >= this._currentDateTimeStarted.Value.ToUniversalTimeFast() ? clockOut : this._currentDateTimeStarted.Value, dueToLocation);
 
-			timeWorkedEntry.DateTimeStarted = this._currentDateTimeStarted.Value;
-			timeWorkedEntry.DateTimeEnded = clockOut;
 			timeWorkedEntry.EffectiveHourlyRate = HourlyRate;
 			timeWorkedEntry.Comment = Comment;
 			if (CurrentTagNames != null)
