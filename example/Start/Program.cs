@@ -3,10 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Xml.Linq;
 using Android.App;
 using Android.Content;
-using Android.Content.Res;
+using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
 using HoursTrackerApp.GAndroid;
@@ -14,9 +13,9 @@ using HoursTrackerApp.GAndroid;
 namespace HoursTrackerApp.Start
 {
     /// <summary>
-    /// Plays Android's part for the app and no more: reads the manifest, creates the application
-    /// and runs its OnCreate, launches the launcher activity, and follows each activity that an
-    /// activity starts, printing every step. The first step that throws ends the run, with the
+    /// Plays Android's part for the app and no more: installs the app from its build (its
+    /// manifest), creates the application and runs its OnCreate, launches the launcher activity,
+    /// and follows each activity that an activity starts, printing every step. The first step that throws ends the run, with the
     /// exception shown.
     /// </summary>
     public static class Program
@@ -36,24 +35,17 @@ namespace HoursTrackerApp.Start
 
         private static void Run()
         {
-            var appDirectory = FindAppDirectory();
-            var manifest = XDocument.Load(Path.Combine(appDirectory, "Properties", "AndroidManifest.xml"));
-            XNamespace android = "http://schemas.android.com/apk/res/android";
-            var package = (string)manifest.Root.Attribute("package");
-            var targetSdk = (int)manifest.Root.Element("uses-sdk").Attribute(android + "targetSdkVersion");
-
-            // The device: the installed package, its API level, its assets, its private files and
-            // the system services the app looks up.
+            // The device: the app installed from its build, its private files and the system
+            // services the app looks up.
+            PackageManager.Install(AppDomain.CurrentDomain.BaseDirectory);
+            var package = Context.ApplicationPackageName;
             var dataDirectory = Path.Combine(Path.GetTempPath(), "hourstracker-start", package);
             Directory.CreateDirectory(dataDirectory);
             System.Environment.SetEnvironmentVariable("HOME", dataDirectory);
-            Context.ApplicationPackageName = package;
             Context.FilesDirectory = Path.Combine(dataDirectory, "files");
-            Build.VERSION.SdkInt = (BuildVersionCodes)targetSdk;
-            AssetManager.RootDirectory = Path.Combine(appDirectory, "Assets");
             Context.RegisterSystemService(Context.NotificationService, new NotificationManager());
             Context.RegisterSystemService(Context.AlarmService, new AlarmManager());
-            Print("device: package {0}, API level {1}, data in {2}", package, targetSdk, dataDirectory);
+            Print("device: package {0}, API level {1}, data in {2}", package, (int)Build.VERSION.SdkInt, dataDirectory);
 
             var appAssembly = typeof(HTApplication).Assembly;
             var applicationType = appAssembly.GetTypes().Single(t => t.GetCustomAttribute<ApplicationAttribute>() != null);
@@ -188,20 +180,6 @@ namespace HoursTrackerApp.Start
         private static void Print(string format, params object[] args)
         {
             Console.WriteLine("==> " + string.Format(format, args));
-        }
-
-        private static string FindAppDirectory()
-        {
-            for (var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); directory != null; directory = directory.Parent)
-            {
-                var candidate = Path.Combine(directory.FullName, "001_HoursTrackerAppGAndroid");
-                if (Directory.Exists(candidate))
-                {
-                    return candidate;
-                }
-            }
-
-            throw new DirectoryNotFoundException("001_HoursTrackerAppGAndroid was not found above " + AppDomain.CurrentDomain.BaseDirectory);
         }
 
         private sealed class StepFailedException : Exception

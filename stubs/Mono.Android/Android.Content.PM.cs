@@ -1,7 +1,10 @@
 // Plain stand-in for Android.Content.PM (Mono.Android): the package manager and the enums of the
 // manifest attributes. There is no system behind it: the package manager knows no package, so
-// GetPackageInfo returns null, and every permission check answers Denied.
+// GetPackageInfo returns null, and every permission check answers Denied. Install sets the device up
+// for the app from its manifest, for whoever plays Android's part.
 using System;
+using System.IO;
+using System.Xml.Linq;
 
 namespace Android.Content.PM {
 
@@ -94,6 +97,20 @@ namespace Android.Content.PM {
 	public partial class PackageManager : Java.Lang.Object {
 		public const string FeatureLocation = "android.hardware.location";
 		public const string FeatureLocationGps = "android.hardware.location.gps";
+
+		/// <summary>
+		/// Installs the app whose build is in the folder, as a device installs its package: the
+		/// manifest (Properties/AndroidManifest.xml) gives the package name and the API level (its
+		/// target SDK), and the app's assets are read from its Assets folder.
+		/// </summary>
+		public static void Install (string appDirectory)
+		{
+			XNamespace android = "http://schemas.android.com/apk/res/android";
+			var manifest = XDocument.Load (Path.Combine (appDirectory, "Properties", "AndroidManifest.xml")).Root;
+			Context.ApplicationPackageName = (string) manifest.Attribute ("package");
+			Android.OS.Build.VERSION.SdkInt = (Android.OS.BuildVersionCodes) (int) manifest.Element ("uses-sdk").Attribute (android + "targetSdkVersion");
+			Android.Content.Res.AssetManager.RootDirectory = Path.Combine (appDirectory, "Assets");
+		}
 
 		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) => null;
 

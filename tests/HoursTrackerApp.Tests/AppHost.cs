@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using Android.App;
 using Android.Content;
+using Android.Content.PM;
 
 using Android.Runtime;
 using Xunit;
@@ -22,8 +23,9 @@ using AppContext = HoursTrackerApp.GAndroid.AppContext;
 namespace HoursTracker.Tests
 {
     /// <summary>
-    /// Plays the device for the app's tests, once per test run: a files folder in temp, the
-    /// application created and its OnCreate run. The database file is made anew from the seed
+    /// Plays the device for the app's tests, once per test run, as the start does: the app
+    /// installed from its build (its manifest), a files folder in temp, the application created
+    /// and its OnCreate run. The database file is made anew from the seed
     /// schema where the app keeps it (the user's documents folder); since the app's connection
     /// string is a hidden string, the host hands AppContext an unopened connection to that file under the formatted name, and
     /// the app opens, upgrades and uses it as it does on a device.
@@ -36,6 +38,7 @@ namespace HoursTracker.Tests
 
         static Application Start()
         {
+            PackageManager.Install(AppDomain.CurrentDomain.BaseDirectory);
             var home = Path.Combine(Path.GetTempPath(), "hours-app-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Context.FilesDirectory = Path.Combine(home, "files");
