@@ -587,7 +587,7 @@ namespace HoursTrackerApp.GAndroid
         /// </summary>
         public static string GetVersionDescription()
         {
-            return Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0)?.VersionName;
+            return Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0).VersionName;
         }
 
         public static string GetDatabaseFilepath()

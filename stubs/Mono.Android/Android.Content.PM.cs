@@ -1,7 +1,7 @@
 // Plain stand-in for Android.Content.PM (Mono.Android): the package manager and the enums of the
-// manifest attributes. There is no system behind it: the package manager knows no package, so
-// GetPackageInfo returns null, and every permission check answers Denied. Install sets the device up
-// for the app from its manifest, for whoever plays Android's part.
+// manifest attributes. There is no system behind it: the package manager knows only the app that
+// Install installed (its package, versionCode and versionName, from its manifest), so GetPackageInfo
+// returns null for any other package, and every permission check answers Denied.
 using System;
 using System.IO;
 using System.Xml.Linq;
@@ -93,26 +93,39 @@ namespace Android.Content.PM {
 		public long LastUpdateTime { get; set; }
 	}
 
-	/// <summary>Knows no package: lookups return null and checks answer Denied.</summary>
+	/// <summary>Knows the installed app's package only: other lookups return null and checks answer Denied.</summary>
 	public partial class PackageManager : Java.Lang.Object {
+		static PackageInfo installed;
+
 		public const string FeatureLocation = "android.hardware.location";
 		public const string FeatureLocationGps = "android.hardware.location.gps";
 
 		/// <summary>
 		/// Installs the app whose build is in the folder, as a device installs its package: the
-		/// manifest (Properties/AndroidManifest.xml) gives the package name and the API level (its
-		/// target SDK), and the app's assets are read from its Assets folder.
+		/// manifest (Properties/AndroidManifest.xml) gives the package, its version and the API level
+		/// (its target SDK), and the app's assets are read from its Assets folder.
 		/// </summary>
 		public static void Install (string appDirectory)
 		{
 			XNamespace android = "http://schemas.android.com/apk/res/android";
 			var manifest = XDocument.Load (Path.Combine (appDirectory, "Properties", "AndroidManifest.xml")).Root;
-			Context.ApplicationPackageName = (string) manifest.Attribute ("package");
+			installed = new PackageInfo {
+				PackageName = (string) manifest.Attribute ("package"),
+				VersionCode = (int) manifest.Attribute (android + "versionCode"),
+				VersionName = (string) manifest.Attribute (android + "versionName"),
+			};
+			Context.ApplicationPackageName = installed.PackageName;
 			Android.OS.Build.VERSION.SdkInt = (Android.OS.BuildVersionCodes) (int) manifest.Element ("uses-sdk").Attribute (android + "targetSdkVersion");
 			Android.Content.Res.AssetManager.RootDirectory = Path.Combine (appDirectory, "Assets");
 		}
 
-		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) => null;
+		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) =>
+			installed == null || packageName != installed.PackageName ? null : new PackageInfo {
+				PackageName = installed.PackageName,
+				VersionCode = installed.VersionCode,
+				LongVersionCode = installed.VersionCode,
+				VersionName = installed.VersionName,
+			};
 
 		public virtual Intent GetLaunchIntentForPackage (string packageName) => null;
 
