@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("HoursTrackerApp.GAndroid.Resource", IsApplication=true)]
+
 namespace HoursTrackerApp.GAndroid {
 	
 	

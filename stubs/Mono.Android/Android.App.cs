@@ -117,18 +117,13 @@ namespace Android.App {
 		/// <summary>The view set by SetContentView; a plain layout until one is set.</summary>
 		public View ContentView => contentView ?? (contentView = new FrameLayout (this));
 
-		/// <summary>
-		/// The fragments a layout declares, by layout id and then by the fragment's id. No layout
-		/// file is read here, so whoever plays Android names them; inflating the layout creates them.
-		/// </summary>
-		public static readonly Dictionary<int, Dictionary<int, Func<Fragment>>> DeclaredFragments = new Dictionary<int, Dictionary<int, Func<Fragment>>> ();
-
+		/// <summary>Inflates the layout as the content; the fragments its file declares are created under their ids.</summary>
 		public virtual void SetContentView (int layoutResID)
 		{
-			contentView = new FrameLayout (this) { Id = layoutResID };
-			if (DeclaredFragments.TryGetValue (layoutResID, out var fragments))
-				foreach (var fragment in fragments)
-					FragmentManager.BeginTransaction ().Add (fragment.Key, fragment.Value ()).Commit ();
+			var fragments = new List<KeyValuePair<int, Type>> ();
+			contentView = LayoutInflater.Inflate (layoutResID, null, false, fragments);
+			foreach (var fragment in fragments)
+				FragmentManager.BeginTransaction ().Add (fragment.Key, (Fragment) Activator.CreateInstance (fragment.Value)).Commit ();
 		}
 
 		public virtual void SetContentView (View view)

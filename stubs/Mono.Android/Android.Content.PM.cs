@@ -103,7 +103,8 @@ namespace Android.Content.PM {
 		/// <summary>
 		/// Installs the app whose build is in the folder, as a device installs its package: the
 		/// manifest (Properties/AndroidManifest.xml) gives the package, its version and the API level
-		/// (its target SDK), and the app's assets are read from its Assets folder.
+		/// (its target SDK), and the app's assets and resources are read from its Assets and
+		/// Resources folders.
 		/// </summary>
 		public static void Install (string appDirectory)
 		{
@@ -117,6 +118,7 @@ namespace Android.Content.PM {
 			Context.ApplicationPackageName = installed.PackageName;
 			Android.OS.Build.VERSION.SdkInt = (Android.OS.BuildVersionCodes) (int) manifest.Element ("uses-sdk").Attribute (android + "targetSdkVersion");
 			Android.Content.Res.AssetManager.RootDirectory = Path.Combine (appDirectory, "Assets");
+			Android.Content.Res.Resources.RootDirectory = Path.Combine (appDirectory, "Resources");
 		}
 
 		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) =>

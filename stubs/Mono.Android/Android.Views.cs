@@ -1,8 +1,8 @@
 // Plain stand-in for Android.Views (Mono.Android): View, ViewGroup, LayoutInflater, menus and windows.
 // Nothing is drawn: properties keep what is set, events can be raised (PerformClick), and
 // FindViewById<T> returns one T per id per root view, created on first lookup. Inflating a layout
-// gives an empty FrameLayout whose views are made as they are looked up (a type declared for the layout
-// or the id is made instead where it fits: Android.Views.Pickers.cs).
+// makes what the app's layout file declares (Android.Views.Layouts.cs), or else an empty FrameLayout;
+// other views are made as they are looked up.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -170,7 +170,7 @@ namespace Android.Views {
 			lock (map) {
 				if (map.TryGetValue (id, out var existing) && existing is T found)
 					return found;
-				var created = (T) Make (id, typeof (T), root.Context);
+				var created = (T) Activator.CreateInstance (typeof (T), root.Context);
 				created.Id = id;
 				created.Parent = root as ViewGroup;
 				map [id] = created;
@@ -497,7 +497,7 @@ namespace Android.Views {
 		}
 	}
 
-	/// <summary>Inflating gives an empty FrameLayout (or the root it is attached to); its views are made on lookup.</summary>
+	/// <summary>Inflating gives the layout file's views, or an empty FrameLayout (or the root it is attached to); other views are made on lookup.</summary>
 	public partial class LayoutInflater : Java.Lang.Object {
 		public LayoutInflater (Context context)
 		{
@@ -510,9 +510,13 @@ namespace Android.Views {
 
 		public View Inflate (int resource, ViewGroup root) => Inflate (resource, root, root != null);
 
-		public View Inflate (int resource, ViewGroup root, bool attachToRoot)
+		public View Inflate (int resource, ViewGroup root, bool attachToRoot) => Inflate (resource, root, attachToRoot, null);
+
+		/// <summary>Inflates the layout; the fragments it declares are added to the list, when one is given.</summary>
+		internal View Inflate (int resource, ViewGroup root, bool attachToRoot, IList<KeyValuePair<int, Type>> fragments)
 		{
-			var view = View.Make (resource, typeof (ViewGroup), root?.Context ?? Context, typeof (Android.Widget.FrameLayout));
+			var context = root?.Context ?? Context;
+			var view = FromLayoutFile (resource, context, fragments) ?? new Android.Widget.FrameLayout (context) { Id = resource };
 			if (attachToRoot && root != null) {
 				root.AddView (view);
 				return root;

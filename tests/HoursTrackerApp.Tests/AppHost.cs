@@ -49,17 +49,6 @@ namespace HoursTracker.Tests
             // the start keep a run of tests from waiting on the pool to grow.
             System.Threading.ThreadPool.SetMinThreads(64, 64);
 
-            // The fragments that the app's layouts declare.
-            Activity.DeclaredFragments[Resource.Layout.activity_job_item] = new Dictionary<int, Func<Fragment>>
-            {
-                [Resource.Id.jobControlsFragment] = () => new HoursTrackerApp.GAndroid.Jobs.JobControlsFragment(),
-                [Resource.Id.entriesListFragment] = () => new HoursTrackerApp.GAndroid.Entries.EntriesListFragment(),
-            };
-            Activity.DeclaredFragments[Resource.Layout.FragmentContainerActivityLayout] = new Dictionary<int, Func<Fragment>>
-            {
-                [Resource.Id.ListOfEntriesDetail_Fragment] = () => new HoursTrackerApp.GAndroid.Entries.EntriesListFragment(),
-            };
-
             var application = new HTApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
             application.OnCreate();
             var databasePath = AppContext.GetDatabaseFilepath();

@@ -66,20 +66,10 @@ namespace HoursTracker.Tests
             (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         /// <summary>
-        /// Plays Android for FiltersListActivity's layout: SetContentView inflates the list
-        /// fragment it declares, under its id.
+        /// Opens the filters list screen; its layout declares the list.
         /// </summary>
-        static FiltersListFragment OpenFiltersList(Intent intent)
-        {
-            SynchronizationContext.SetSynchronizationContext(null);
-            var activity = AppHost.Track(new FiltersListActivity { Intent = intent });
-            activity.PerformCreate(null);
-            var fragment = new FiltersListFragment();
-            activity.FragmentManager.BeginTransaction().Add(Resource.Id.FiltersListActivity_FiltersListFragment, fragment).Commit();
-            activity.PerformStart();
-            activity.PerformResume();
-            return fragment;
-        }
+        static FiltersListFragment OpenFiltersList(Intent intent) =>
+            (FiltersListFragment)AppHost.Launch<FiltersListActivity>(intent).FragmentManager.FindFragmentById(Resource.Id.FiltersListActivity_FiltersListFragment);
 
         static string[] ListedFilterNames(FiltersListFragment list)
         {

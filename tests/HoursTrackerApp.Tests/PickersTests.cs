@@ -25,21 +25,6 @@ namespace HoursTracker.Tests
     /// </summary>
     public class PickersTests
     {
-        /// <summary>
-        /// Plays the picker's layouts, which the Android build compiles and the stand-in reads none
-        /// of: the views the picker casts to a type are of that type.
-        /// </summary>
-        static PickersTests()
-        {
-            View.DeclareType(Resource.Layout.datetimepicker_dialog, typeof(LinearLayout));
-            View.DeclareType(Resource.Id.time_picker, typeof(RadialPickerLayout));
-            View.DeclareType(Resource.Id.date_picker_month_and_day, typeof(LinearLayout));
-            View.DeclareType(Resource.Id.animDayPickerDayOfMonthText, typeof(TextView));
-            View.DeclareType(Resource.Id.date_picker_month, typeof(TextView));
-            View.DeclareType(Resource.Id.time_picker_month, typeof(TextView));
-            View.DeclareType(Resource.Id.date_picker_year, typeof(TextView));
-        }
-
         public PickersTests()
         {
             Assert.NotNull(AppHost.Application);
