@@ -1,8 +1,10 @@
 // Plain stand-in for Android.App (Mono.Android): Application, Activity, Service, fragments, dialogs,
 // notifications, alarms and pending intents, and the attributes that declare components. There is no
 // system behind it: lifecycle methods run only when whoever plays Android's part calls the Perform...
-// helpers, FindViewById<T> creates one T per id per root view, dialogs and notifications show nothing,
-// and alarms never fire (what is posted and set is kept: Android.App.Notifications.cs).
+// helpers, FindViewById<T> creates one T per id per root view, a layout set on an activity is read from
+// the app's layout file (Android.Views.Layouts.cs), dialogs and notifications show nothing (an alert
+// dialog's buttons and items run their handlers when pressed), and alarms never fire (what is posted
+// and set is kept: Android.App.Notifications.cs).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -697,7 +699,11 @@ namespace Android.App {
 		public void SetEmptyText (string text) => EmptyText = text;
 	}
 
-	/// <summary>Without a dialog of its own it gets a plain one, its view in it as on Android; Dismiss tells OnDismiss while attached.</summary>
+	/// <summary>
+	/// Without a dialog of its own it gets a plain one, its view in it as on Android. It listens to its
+	/// dialog as on Android: the dialog's dismissal (a button press, Dismiss) tells OnDismiss once while
+	/// attached and removes the fragment; its cancel tells OnCancel.
+	/// </summary>
 	public partial class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener {
 		public DialogFragment ()
 		{
@@ -709,8 +715,11 @@ namespace Android.App {
 
 		public Dialog Dialog { get; private set; }
 
+		bool dismissed;
+
 		internal override void PerformCreate (ViewGroup container)
 		{
+			dismissed = false;
 			if (!ShowsDialog) {
 				base.PerformCreate (container);
 				return;
@@ -722,11 +731,16 @@ namespace Android.App {
 			if (Dialog == null) {
 				Dialog = new Dialog (Activity);
 				View = OnCreateView (Activity.LayoutInflater, null, null);
-				if (View != null)
+				if (View != null) {
+					Dialog.SetContentView (View);
 					OnViewCreated (View, null);
+				}
 			}
+			var dialog = Dialog;
+			dialog.CancelEvent += (sender, e) => OnCancel (dialog);
+			dialog.DismissEvent += (sender, e) => Dismissed ();
 			OnActivityCreated (null);
-			Dialog?.Show ();
+			dialog.Show ();
 		}
 
 		public bool Cancelable { get; set; } = true;
@@ -752,9 +766,17 @@ namespace Android.App {
 
 		public virtual void Dismiss ()
 		{
+			Dialog?.Dismiss ();
+			Dismissed ();
+		}
+
+		void Dismissed ()
+		{
 			Shown = false;
-			if (IsAdded)
-				OnDismiss (Dialog);
+			if (dismissed || !IsAdded)
+				return;
+			dismissed = true;
+			OnDismiss (Dialog);
 			FragmentManager?.BeginTransaction ().Remove (this).Commit ();
 		}
 
@@ -780,7 +802,11 @@ namespace Android.App {
 		NoInput = 3,
 	}
 
+	/// <summary>Shows nothing; it keeps its view, and its dismissal is told once per Show, as on Android.</summary>
 	public partial class Dialog : Java.Lang.Object, IDialogInterface {
+		View contentView;
+		bool open;
+
 		public Dialog (Context context)
 		{
 			Context = context;
@@ -804,7 +830,7 @@ namespace Android.App {
 
 		public virtual void Show ()
 		{
-			IsShowing = true;
+			IsShowing = open = true;
 			ShowEvent?.Invoke (this, EventArgs.Empty);
 		}
 
@@ -813,6 +839,9 @@ namespace Android.App {
 		public virtual void Dismiss ()
 		{
 			IsShowing = false;
+			if (!open)
+				return;
+			open = false;
 			DismissEvent?.Invoke (this, EventArgs.Empty);
 		}
 
@@ -842,29 +871,49 @@ namespace Android.App {
 		{
 		}
 
-		public void SetContentView (View view)
-		{
-		}
+		public void SetContentView (View view) => contentView = view;
 
-		public T FindViewById<T> (int id) where T : View => null;
+		/// <summary>A view of the dialog's view; null when it has none.</summary>
+		public T FindViewById<T> (int id) where T : View => contentView?.FindViewById<T> (id);
 	}
 
 	public partial class AlertDialog : Dialog {
+		readonly Dictionary<int, Button> buttons = new Dictionary<int, Button> ();
+		readonly Dictionary<int, EventHandler<DialogClickEventArgs>> handlers = new Dictionary<int, EventHandler<DialogClickEventArgs>> ();
+
 		protected AlertDialog (Context context) : base (context)
 		{
 		}
 
-		public Button GetButton (int whichButton) => new Button (Context);
+		/// <summary>
+		/// The same button for the same DialogButtonType value; a press runs the handler set for it
+		/// with that value as Which, then dismisses the dialog, as Android does.
+		/// </summary>
+		public Button GetButton (int whichButton)
+		{
+			lock (buttons) {
+				if (!buttons.TryGetValue (whichButton, out var button)) {
+					buttons [whichButton] = button = new Button (Context);
+					button.Click += (sender, e) => {
+						handlers.TryGetValue (whichButton, out var handler);
+						handler?.Invoke (this, new DialogClickEventArgs (whichButton));
+						Dismiss ();
+					};
+				}
+				return button;
+			}
+		}
+
+		/// <summary>The list of the items set on the builder, or null; a tapped item runs the items handler with its position as Which, then dismisses the dialog.</summary>
+		public ListView ListView { get; private set; }
 
 		public void SetMessage (string message)
 		{
 		}
 
-		public void SetView (View view)
-		{
-		}
+		public void SetView (View view) => SetContentView (view);
 
-		/// <summary>Keeps what is set; Create makes a dialog that shows nothing.</summary>
+		/// <summary>Keeps what is set, with the button and item handlers; Create makes a dialog that shows nothing and runs them when pressed.</summary>
 		public partial class Builder : Java.Lang.Object {
 			public Builder (Context context)
 			{
@@ -891,21 +940,55 @@ namespace Android.App {
 			public Builder SetView (int layoutResId) => this;
 			public Builder SetIcon (int iconId) => this;
 			public Builder SetCancelable (bool cancelable) { Cancelable = cancelable; return this; }
-			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetPositiveButton (int textId, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetPositiveButton (string text, IDialogInterfaceOnClickListener listener) => this;
-			public Builder SetPositiveButton (int textId, IDialogInterfaceOnClickListener listener) => this;
-			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetNegativeButton (int textId, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetNegativeButton (string text, IDialogInterfaceOnClickListener listener) => this;
-			public Builder SetNegativeButton (int textId, IDialogInterfaceOnClickListener listener) => this;
-			public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetNeutralButton (int textId, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetItems (string [] items, EventHandler<DialogClickEventArgs> handler) => this;
+			readonly Dictionary<int, EventHandler<DialogClickEventArgs>> handlers = new Dictionary<int, EventHandler<DialogClickEventArgs>> ();
+			string [] items;
+			EventHandler<DialogClickEventArgs> itemsHandler;
+
+			Builder Button (DialogButtonType which, EventHandler<DialogClickEventArgs> handler)
+			{
+				handlers [(int) which] = handler;
+				return this;
+			}
+
+			static EventHandler<DialogClickEventArgs> Handler (IDialogInterfaceOnClickListener listener) => (sender, e) => listener?.OnClick ((IDialogInterface) sender, e.Which);
+
+			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Positive, handler);
+			public Builder SetPositiveButton (int textId, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Positive, handler);
+			public Builder SetPositiveButton (string text, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Positive, Handler (listener));
+			public Builder SetPositiveButton (int textId, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Positive, Handler (listener));
+			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Negative, handler);
+			public Builder SetNegativeButton (int textId, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Negative, handler);
+			public Builder SetNegativeButton (string text, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Negative, Handler (listener));
+			public Builder SetNegativeButton (int textId, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Negative, Handler (listener));
+			public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Neutral, handler);
+			public Builder SetNeutralButton (int textId, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Neutral, handler);
+
+			public Builder SetItems (string [] items, EventHandler<DialogClickEventArgs> handler)
+			{
+				this.items = items;
+				itemsHandler = handler;
+				return this;
+			}
 			public Builder SetOnCancelListener (IDialogInterfaceOnCancelListener listener) => this;
 			public Builder SetOnDismissListener (IDialogInterfaceOnDismissListener listener) => this;
 
-			public AlertDialog Create () => new AlertDialog (Context);
+			public AlertDialog Create ()
+			{
+				var dialog = new AlertDialog (Context);
+				foreach (var handler in handlers)
+					dialog.handlers [handler.Key] = handler.Value;
+				if (View != null)
+					dialog.SetView (View);
+				if (items != null) {
+					var onItem = itemsHandler;
+					dialog.ListView = new ListView (Context) { Adapter = new ArrayAdapter<string> (Context, 0, items) };
+					dialog.ListView.ItemClick += (sender, e) => {
+						onItem?.Invoke (dialog, new DialogClickEventArgs (e.Position));
+						dialog.Dismiss ();
+					};
+				}
+				return dialog;
+			}
 
 			public AlertDialog Show ()
 			{

@@ -471,6 +471,13 @@ namespace Android.Content {
 		void OnDismiss (IDialogInterface dialog);
 	}
 
+	/// <summary>The value of each of a dialog's buttons, as Android's.</summary>
+	public enum DialogButtonType {
+		Positive = -1,
+		Negative = -2,
+		Neutral = -3,
+	}
+
 	public partial class DialogClickEventArgs : EventArgs {
 		public DialogClickEventArgs (int which)
 		{

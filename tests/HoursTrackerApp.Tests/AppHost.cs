@@ -87,6 +87,12 @@ namespace HoursTracker.Tests
         }
     
         /// <summary>
+        /// The user presses a button of the alert dialog that the fragment shows.
+        /// </summary>
+        public static void Press(Fragment dialog, DialogButtonType button) =>
+            ((AlertDialog)((DialogFragment)dialog).Dialog).GetButton((int)button).PerformClick();
+
+        /// <summary>
         /// Waits up to ten seconds for work the app does in the background.
         /// </summary>
         public static bool WaitFor(Func<bool> condition)

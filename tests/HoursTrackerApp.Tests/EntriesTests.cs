@@ -266,10 +266,10 @@ namespace HoursTracker.Tests
             var editor = OpenEditor(job, entry.TimeWorkedEntryId);
 
             var tag = "tag " + job.JobName;
-            // The tags dialog (PickTagsButton) answers through SetSelectedTags; it is not shown
-            // here, as the stand-in's non-generic FindViewById gives no TextView for its section
-            // title, which SimpleSectioningAdapter checks.
-            editor.SetSelectedTags(new HashSet<string> { tag }, new HashSet<string>());
+            View<Button>(editor, Resource.Id.PickTagsButton).PerformClick();
+            var tags = (EditTagsDialogFragment)editor.FragmentManager.FindFragmentByTag(nameof(EditTagsDialogFragment));
+            tags.Dialog.FindViewById<AutoCompleteTextView>(Resource.Id.EditTags_TagEditor).Text = tag;
+            AppHost.Press(tags, DialogButtonType.Positive);
             Done(editor);
 
             Assert.Equal(new[] { tag }, Stored(job).Single().TagNames.ToArray());
@@ -287,8 +287,9 @@ namespace HoursTracker.Tests
                 .PutExtra(TimeEntryDetailActivity.TimeEntryDetailActivityTimeWorkedEntryId, gone.TimeWorkedEntryId));
 
             detail.OnOptionsItemSelected(new MenuItem(Resource.Id.MenuItemDelete));
-            Assert.IsType<DeleteEntryDialogFragment>(detail.FragmentManager.FindFragmentByTag(nameof(DeleteEntryDialogFragment)));
-            detail.DeleteEntry();
+            var confirm = detail.FragmentManager.FindFragmentByTag(nameof(DeleteEntryDialogFragment));
+            Assert.IsType<DeleteEntryDialogFragment>(confirm);
+            AppHost.Press(confirm, DialogButtonType.Positive);
 
             Assert.True(detail.IsFinishing);
             Assert.Equal(new[] { kept.TimeWorkedEntryId }, Stored(job).Select(e => e.TimeWorkedEntryId));

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -62,8 +61,17 @@ namespace HoursTracker.Tests
             return home.StartedIntents.Last();
         }
 
-        static T Field<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        static T DialogView<T>(Fragment dialog, int id) where T : View => ((DialogFragment)dialog).Dialog.FindViewById<T>(id);
+
+        /// <summary>
+        /// Types a tag into the tags dialog that the screen shows and closes it with its button.
+        /// </summary>
+        static void ChooseTag(Activity screen, string tag)
+        {
+            var dialog = screen.FragmentManager.FindFragmentByTag("FilterEditTagsDialog");
+            DialogView<AutoCompleteTextView>(dialog, Resource.Id.EditTags_TagEditor).Text = tag;
+            AppHost.Press(dialog, DialogButtonType.Positive);
+        }
 
         /// <summary>
         /// Opens the filters list screen; its layout declares the list.
@@ -131,13 +139,13 @@ namespace HoursTracker.Tests
 
             jobsButton.PerformClick();
             var dialog = (PickJobsDialogFragment)export.FragmentManager.FindFragmentByTag("jobs_dialog");
-            var list = Field<ListView>(dialog, "_listView");
+            var list = DialogView<ListView>(dialog, Resource.Id.PickJobsListView);
             var rows = (PickJobsListAdapter)list.Adapter;
             if (rows[0].Selected)
                 list.PerformItemClick(null, 0, 0); // all jobs off
             var row = Enumerable.Range(1, rows.Count - 1).Single(i => rows[i].Job.JobId == first.JobId);
             list.PerformItemClick(null, row, row);
-            dialog.OnDismiss(dialog.Dialog);
+            AppHost.Press(dialog, DialogButtonType.Positive);
 
             Assert.Equal(new[] { first.JobId }, AppContext.SharedDataManager.GetExportJobs().Select(j => j.JobId).ToArray());
             Assert.Equal(first.JobName, jobsButton.Text);
@@ -146,10 +154,10 @@ namespace HoursTracker.Tests
             // The "all jobs" row checks every job and reports all jobs as an empty pick.
             jobsButton.PerformClick();
             dialog = (PickJobsDialogFragment)export.FragmentManager.FindFragmentByTag("jobs_dialog");
-            list = Field<ListView>(dialog, "_listView");
+            list = DialogView<ListView>(dialog, Resource.Id.PickJobsListView);
             list.PerformItemClick(null, 0, 0);
             Assert.True(Enumerable.Range(0, list.Adapter.Count).All(i => ((PickJobsListAdapter)list.Adapter)[i].Selected));
-            dialog.OnDismiss(dialog.Dialog);
+            AppHost.Press(dialog, DialogButtonType.Positive);
 
             Assert.Empty(AppContext.SharedDataManager.GetExportJobs());
             Assert.True(export.AllJobsSelected);
@@ -170,10 +178,9 @@ namespace HoursTracker.Tests
                 var editor = AppHost.Launch<EditFilterActivity>(list.Activity.StartedIntents.Last());
                 Assert.False(editor.IsEditing);
                 editor.FindViewById<EditText>(Resource.Id.FilterNameEditText).Text = "  " + name + " ";
-                // The button picks which side the tags dialog edits; the dialog itself can't
-                // build its sectioned list under the stand-in, so its done call is made here.
-                Record.Exception(() => editor.FindViewById<Button>(Resource.Id.IncludeFilterBtn).PerformClick());
-                editor.SetSelectedTags(new HashSet<string> { "billable" }, new HashSet<string> { SystemGeneratedTags.SystemGeneratedTagThisMonth });
+                // The button picks which side the tags dialog edits.
+                editor.FindViewById<Button>(Resource.Id.IncludeFilterBtn).PerformClick();
+                ChooseTag(editor, "billable");
                 Save(editor);
                 Assert.True(editor.IsFinishing);
 
@@ -181,7 +188,6 @@ namespace HoursTracker.Tests
                 Assert.True(AppHost.WaitFor(() => ListedFilterNames(list).Contains(name)));
                 var stored = HoursTrackerUiModel.GetFilter(((HoursTrackerApp.GAndroid.Filters.FiltersListAdapter)list.ListAdapter).Items.Single(f => f.FilterName == name).Filter.FilterId, type).Filter;
                 Assert.Equal(new[] { "billable" }, stored.IncludeTagNames.ToArray());
-                Assert.Equal(new[] { SystemGeneratedTags.SystemGeneratedTagThisMonth }, stored.IncludeSystemTagNames.ToArray());
                 Assert.Empty(stored.ExcludeTagNames);
 
                 // Edit: a tapped row opens the editor on that filter.
@@ -191,10 +197,8 @@ namespace HoursTracker.Tests
                 Assert.True(editor.IsEditing);
                 Assert.Equal(name, editor.FindViewById<EditText>(Resource.Id.FilterNameEditText).Text);
                 editor.FindViewById<EditText>(Resource.Id.FilterNameEditText).Text = name + " renamed";
-                // The button picks which side the tags dialog edits; the dialog itself can't
-                // build its sectioned list under the stand-in, so its done call is made here.
-                Record.Exception(() => editor.FindViewById<Button>(Resource.Id.ExcludeFilterBtn).PerformClick());
-                editor.SetSelectedTags(new HashSet<string> { "travel" }, new HashSet<string>());
+                editor.FindViewById<Button>(Resource.Id.ExcludeFilterBtn).PerformClick();
+                ChooseTag(editor, "travel");
                 Save(editor);
 
                 list = OpenFiltersList(FiltersListActivity.CreateIntent(AppHost.Launch<HomeActivity>(), type));
@@ -209,8 +213,7 @@ namespace HoursTracker.Tests
                 list.OnListItemClick(list.ListView, null, position, position);
                 editor = AppHost.Launch<EditFilterActivity>(list.Activity.StartedIntents.Last());
                 editor.OnOptionsItemSelected(new MenuItem(Resource.Id.DeleteProjectMenuItem));
-                Assert.NotNull(editor.FragmentManager.FindFragmentByTag("DeleteFilterDialogFragment"));
-                editor.DeleteFilter();
+                AppHost.Press(editor.FragmentManager.FindFragmentByTag("DeleteFilterDialogFragment"), DialogButtonType.Positive);
                 Assert.True(editor.IsFinishing);
 
                 list = OpenFiltersList(FiltersListActivity.CreateIntent(AppHost.Launch<HomeActivity>(), type));
@@ -226,12 +229,13 @@ namespace HoursTracker.Tests
             var home = AppHost.Launch<HomeActivity>();
 
             Assert.True(home.OnOptionsItemSelected(new MenuItem(Resource.Id.Set_Filters)));
-            var dialog = (SetFiltersDialogFragment)home.FragmentManager.FindFragmentByTag(nameof(SetFiltersDialogFragment));
-            var list = Field<ListView>(dialog, "_listView");
+            var dialog = home.FragmentManager.FindFragmentByTag(nameof(SetFiltersDialogFragment));
+            var list = DialogView<ListView>(dialog, Resource.Id.filter_listview);
             var rows = (HoursTrackerApp.GAndroid.FiltersListAdapter)list.Adapter;
             var row = Enumerable.Range(0, rows.Count).Single(i => rows[i].FilterName == filter.Name);
             Assert.False(rows[row].Selected);
             list.PerformItemClick(null, row, row);
+            AppHost.Press(dialog, DialogButtonType.Positive);
 
             home.GetFilters(out var available, out var selected);
             Assert.Contains(filter.FilterId, available.Select(f => f.FilterId));
@@ -239,13 +243,13 @@ namespace HoursTracker.Tests
 
             // Shown again, the active filter comes first and checked.
             home.OnOptionsItemSelected(new MenuItem(Resource.Id.Set_Filters));
-            dialog = (SetFiltersDialogFragment)home.FragmentManager.FindFragmentByTag(nameof(SetFiltersDialogFragment));
-            rows = (HoursTrackerApp.GAndroid.FiltersListAdapter)Field<ListView>(dialog, "_listView").Adapter;
+            dialog = home.FragmentManager.FindFragmentByTag(nameof(SetFiltersDialogFragment));
+            rows = (HoursTrackerApp.GAndroid.FiltersListAdapter)DialogView<ListView>(dialog, Resource.Id.filter_listview).Adapter;
             Assert.Equal(filter.Name, rows[0].FilterName);
             Assert.True(rows[0].Selected);
 
             // The dialog's manage button opens the job filters list.
-            home.NavigateToManageFilters();
+            AppHost.Press(dialog, DialogButtonType.Neutral);
             var manage = home.StartedIntents.Last();
             Assert.Equal(typeof(FiltersListActivity), manage.Component.Type);
             var filters = OpenFiltersList(manage);

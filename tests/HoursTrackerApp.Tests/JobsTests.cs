@@ -112,6 +112,8 @@ namespace HoursTracker.Tests
             return (T)fragment;
         }
 
+        static T DialogView<T>(DialogFragment dialog, int id) where T : View => dialog.Dialog.FindViewById<T>(id);
+
         static Intent Started<T>(Activity activity) => activity.StartedIntents.Last(i => i.Component.Type == typeof(T));
 
         [Fact]
@@ -170,8 +172,8 @@ namespace HoursTracker.Tests
             go.PerformClick();
 
             go.PerformLongClick();
-            Shown<ClockOutNowAccessoryDialogFragment>(screen, "Stop clock now long press");
-            screen.BreakNow();
+            var choices = Shown<ClockOutNowAccessoryDialogFragment>(screen, "Stop clock now long press");
+            DialogView<Button>(choices, Resource.Id.BreakNowButton).PerformClick();
             Assert.Equal(JobClockState.OnBreak, Stored(job.JobId).ClockState);
 
             go.PerformClick();
@@ -198,8 +200,8 @@ namespace HoursTracker.Tests
             Assert.Equal(pausedAt, Stored(job.JobId).CurrentPauseDateTimeStarted);
 
             ControlsView(screen, Resource.Id.editclockin_stop_clock).PerformLongClick();
-            Shown<UnpauseNowAccessoryDialogFragment>(screen, "Unbreak now long press");
-            screen.ResumeNow();
+            var choices = Shown<UnpauseNowAccessoryDialogFragment>(screen, "Unbreak now long press");
+            DialogView<Button>(choices, Resource.Id.UnpauseNowButton).PerformClick();
             Assert.Equal(JobClockState.ClockedIn, Stored(job.JobId).ClockState);
             Assert.Null(Stored(job.JobId).CurrentPauseDateTimeStarted);
         }
@@ -212,8 +214,7 @@ namespace HoursTracker.Tests
             ControlsView(screen, Resource.Id.editclockin_stop_clock).PerformClick();
 
             Controls(screen).OnOptionsItemSelected(new MenuItem(Resource.Id.ClockInMenuItemUndo));
-            Shown<UndoClockInDialogFragment>(screen, "Undo-clock-in dialog");
-            screen.UndoClockIn();
+            AppHost.Press(Shown<UndoClockInDialogFragment>(screen, "Undo-clock-in dialog"), DialogButtonType.Positive);
 
             Assert.Equal(JobClockState.ClockedOut, Stored(job.JobId).ClockState);
             Assert.Null(Stored(job.JobId).CurrentDateTimeStarted);
@@ -239,6 +240,11 @@ namespace HoursTracker.Tests
             Assert.Equal("started early", stored.Comment);
         }
 
+        /// <summary>
+        /// The id EditCommentFragment gives its comment field.
+        /// </summary>
+        const int CommentFieldId = 9870001;
+
         [Fact]
         public void AClockOutAsksForACommentOnTheNewEntryWhenTheSettingIsOn()
         {
@@ -257,9 +263,10 @@ namespace HoursTracker.Tests
                 AppServices2.UserSettingsProvider.WriteSettingWithName("shouldShowStartStopClockLongPressTutorial", "0");
             }
 
-            Shown<EditCommentFragment>(screen, "Update comment dialog");
+            var comment = Shown<EditCommentFragment>(screen, "Update comment dialog");
             Assert.Equal("Comment on " + job.JobName, screen.Prompt);
-            screen.DoneEditingComment("bring the ladder");
+            DialogView<EditText>(comment, CommentFieldId).Text = "bring the ladder";
+            AppHost.Press(comment, DialogButtonType.Positive);
             Assert.Equal("bring the ladder", StoredEntries(job).Single().Comment);
             Assert.Null(Stored(job.JobId).Comment);
         }
@@ -294,15 +301,30 @@ namespace HoursTracker.Tests
             editor.FindViewById<EditText>(Resource.Id.editJobNameEditText).Text = name;
 
             editor.FindViewById<Button>(Resource.Id.editJobSetOvertimeButton).PerformClick();
-            Shown<EditJobOvertimeSettingsDialogFragment>(editor, StringTable.GetText(28147));
-            editor.SetOvertimeSettings(new OvertimeSettings { Rate1 = OvertimeRate.TimeAndAHalf, NumberOfHoursForOvertime1 = 8 }, false);
+            var overtime = Shown<EditJobOvertimeSettingsDialogFragment>(editor, StringTable.GetText(28147));
+            var rate = DialogView<Spinner>(overtime, Resource.Id.Overtime1TypeSpinner);
+            rate.SetSelection(((ArrayAdapter<string>)rate.Adapter).GetPosition(OvertimeRate.TimeAndAHalf.ToString()));
+            DialogView<EditText>(overtime, Resource.Id.OvertimeHours1EditText).Text = "8";
+            AppHost.Press(overtime, DialogButtonType.Positive);
+
             editor.FindViewById<Button>(Resource.Id.editJobSetPayPeriodButton).PerformClick();
-            Shown<EditJobPayPeriodDialogFragment>(editor, StringTable.GetText(28267));
-            editor.SetPayPeriod(JobPaymentFrequency.SemiMonthly, null, 15, 30);
+            var payPeriod = Shown<EditJobPayPeriodDialogFragment>(editor, StringTable.GetText(28267));
+            var frequency = DialogView<Spinner>(payPeriod, Resource.Id.PayPeriodTypeSpinner);
+            frequency.SetSelection(((ArrayAdapter<string>)frequency.Adapter).GetPosition(JobPaymentFrequency.SemiMonthly.ToString()));
+            DialogView<Spinner>(payPeriod, Resource.Id.TwoDaysOfMonth_Day1Spinner).SetSelection(14); // the 15th
+            DialogView<Spinner>(payPeriod, Resource.Id.TwoDaysOfMonth_Day2Spinner).SetSelection(29); // the 30th
+            AppHost.Press(payPeriod, DialogButtonType.Positive);
+
             editor.FindViewById<Button>(Resource.Id.editJobBindTimeEntryMinutesPerDayButton).PerformClick();
-            Shown<EditJobTimePerDayDialogFragment>(editor, StringTable.GetText(28084));
-            editor.SetExpectedMinutesPerDay(450);
-            editor.SetSelectedTags(new System.Collections.Generic.HashSet<string> { "site-" + name }, new System.Collections.Generic.HashSet<string>());
+            var timePerDay = Shown<EditJobTimePerDayDialogFragment>(editor, StringTable.GetText(28084));
+            DialogView<EditText>(timePerDay, Resource.Id.TimePerDayHoursEditText).Text = "7";
+            DialogView<EditText>(timePerDay, Resource.Id.TimePerDayMinutesEditText).Text = "30";
+            AppHost.Press(timePerDay, DialogButtonType.Positive);
+
+            editor.FindViewById<Button>(Resource.Id.editJobTagsButton).PerformClick();
+            var tags = Shown<EditTagsDialogFragment>(editor, "EditTagsDialog");
+            DialogView<AutoCompleteTextView>(tags, Resource.Id.EditTags_TagEditor).Text = "site-" + name;
+            AppHost.Press(tags, DialogButtonType.Positive);
             Done(editor);
 
             Assert.True(editor.IsFinishing);
@@ -355,9 +377,9 @@ namespace HoursTracker.Tests
             var job = NewJob("Deleted");
             var screen = OpenJob(job);
             Assert.True(screen.OnOptionsItemSelected(new MenuItem(Resource.Id.actionDeleteJob)));
-            Shown<DeleteJobDialogFragment>(screen, "deleteJobDialog");
+            var confirm = Shown<DeleteJobDialogFragment>(screen, "deleteJobDialog");
 
-            screen.DeleteJob();
+            AppHost.Press(confirm, DialogButtonType.Positive);
 
             Assert.True(screen.IsFinishing);
             Assert.Null(StoredByName(job.JobName));
@@ -390,9 +412,9 @@ namespace HoursTracker.Tests
             rate.Text = "25";
 
             Done(editor);
-            Shown<ChangeJobHourlyRateDialogFragment>(editor, StringTable.GetText(27194));
+            var apply = Shown<ChangeJobHourlyRateDialogFragment>(editor, StringTable.GetText(27194));
             Assert.Equal(10f, Stored(job.JobId).HourlyRate);
-            editor.UpdateExistingEntriesToNewJobHourlyRate();
+            AppHost.Press(apply, DialogButtonType.Positive);
 
             Assert.Equal(25f, Stored(job.JobId).HourlyRate);
             Assert.Equal(25f, StoredEntries(job).Single().EffectiveHourlyRate);
