@@ -1130,7 +1130,7 @@ namespace Android.App {
 		{
 		}
 
-		public bool AreNotificationsEnabled () => false;
+		public bool AreNotificationsEnabled () => true;
 	}
 
 	[Flags]

@@ -1,6 +1,10 @@
 // Plain stand-in for Android.Appwidget (Mono.Android): the widget manager and provider base. There is
-// no home screen: no widget is placed, so the manager knows no widget ids and updates are only kept.
+// no home screen: a widget is placed only by whoever plays the user (PlaceWidget), and the provider is
+// then sent its update as the launcher does; the one manager knows the placed widgets' ids, and updates
+// are only kept.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -17,9 +21,38 @@ namespace Android.Appwidget {
 		public const string OptionAppwidgetMaxWidth = "appWidgetMaxWidth";
 		public const string OptionAppwidgetMaxHeight = "appWidgetMaxHeight";
 
-		public static AppWidgetManager GetInstance (Context context) => new AppWidgetManager ();
+		static readonly AppWidgetManager instance = new AppWidgetManager ();
+		static readonly Dictionary<int, ComponentName> placed = new Dictionary<int, ComponentName> ();
+		static int lastId;
 
-		public int [] GetAppWidgetIds (ComponentName provider) => new int [0];
+		public static AppWidgetManager GetInstance (Context context) => instance;
+
+		public int [] GetAppWidgetIds (ComponentName provider)
+		{
+			lock (placed)
+				return placed.Where (p => p.Value.ClassName == provider.ClassName).Select (p => p.Key).ToArray ();
+		}
+
+		/// <summary>
+		/// The user places a widget of the provider on the home screen: it gets a new id, and the
+		/// provider is sent its update for it, as the launcher does.
+		/// </summary>
+		public int PlaceWidget (Context context, ComponentName provider)
+		{
+			int id;
+			lock (placed)
+				placed [id = ++lastId] = provider;
+			var update = new Intent (ActionAppwidgetUpdate).SetComponent (provider).PutExtra (ExtraAppwidgetIds, new [] { id });
+			((BroadcastReceiver) Activator.CreateInstance (provider.Type)).OnReceive (context, update);
+			return id;
+		}
+
+		/// <summary>The user removes the widget from the home screen.</summary>
+		public void RemoveWidget (int appWidgetId)
+		{
+			lock (placed)
+				placed.Remove (appWidgetId);
+		}
 
 		public Bundle GetAppWidgetOptions (int appWidgetId) => new Bundle ();
 
@@ -43,8 +76,11 @@ namespace Android.Appwidget {
 		{
 		}
 
+		/// <summary>An update is handed to OnUpdate with its widget ids.</summary>
 		public override void OnReceive (Context context, Intent intent)
 		{
+			if (intent.Action == AppWidgetManager.ActionAppwidgetUpdate)
+				OnUpdate (context, AppWidgetManager.GetInstance (context), intent.GetIntArrayExtra (AppWidgetManager.ExtraAppwidgetIds));
 		}
 
 		public virtual void OnUpdate (Context context, AppWidgetManager appWidgetManager, int [] appWidgetIds)

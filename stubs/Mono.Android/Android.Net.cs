@@ -1,5 +1,5 @@
 // Plain stand-in for Android.Net (Mono.Android): Uri, a parsed string, and the connectivity types.
-// There is no network state: no connection is reported as active.
+// The device is connected, as a fresh one is: the active network reports itself connected.
 using System;
 
 namespace Android.Net {
@@ -59,10 +59,10 @@ namespace Android.Net {
 	}
 
 	public partial class ConnectivityManager : Java.Lang.Object {
-		public NetworkInfo ActiveNetworkInfo => null;
+		public NetworkInfo ActiveNetworkInfo => new NetworkInfo ();
 	}
 
 	public partial class NetworkInfo : Java.Lang.Object {
-		public bool IsConnected => false;
+		public bool IsConnected => true;
 	}
 }

@@ -100,7 +100,7 @@ namespace Android.Support.V4.App {
 	public partial class NotificationManagerCompat : Java.Lang.Object {
 		public static NotificationManagerCompat From (Context context) => new NotificationManagerCompat ();
 
-		public bool AreNotificationsEnabled () => false;
+		public bool AreNotificationsEnabled () => true;
 
 		public void Notify (int id, Notification notification)
 		{

@@ -38,6 +38,8 @@ namespace HoursTracker.Tests
 
         public void Dispose()
         {
+            if (widget != 0)
+                AppWidgetManager.GetInstance(AppHost.Application).RemoveWidget(widget);
             service?.OnDestroy();
             ClockOutRunningJobs();
         }
@@ -54,6 +56,8 @@ namespace HoursTracker.Tests
         }
 
         ClockedInNotificationAndWidgetService service;
+
+        int widget;
 
         static int counter;
 
@@ -109,6 +113,9 @@ namespace HoursTracker.Tests
             var paused = NewJob("Notified paused");
             SharedJobFacade.SharedInstance.ClockIn(paused, DateTime.UtcNow.AddMinutes(-30));
             SharedJobFacade.SharedInstance.PauseJob(paused, DateTime.UtcNow.AddMinutes(-5));
+            // The user places the widget on the home screen.
+            var widgets = AppWidgetManager.GetInstance(AppHost.Application);
+            widget = widgets.PlaceWidget(AppHost.Application, new ComponentName(AppHost.Application, typeof(HTWidgetProvider)));
 
             StartService();
             Assert.True(AppHost.WaitFor(() => ClockedInNotificationAndWidgetService.IsStarted));
@@ -125,11 +132,9 @@ namespace HoursTracker.Tests
             Assert.Equal(paused.JobName + " - paused", pausedNotification.ContentTitle);
             Assert.Equal(new[] { "Resume", "Clock out" }, pausedNotification.Actions.Select(a => a.Title));
 
-            // The widget, as the home screen asks for it.
-            var widgets = AppWidgetManager.GetInstance(AppHost.Application);
-            new HTWidgetProvider().OnUpdate(AppHost.Application, widgets, new[] { 8101 });
-            Assert.True(AppHost.WaitFor(() => widgets.GetAppWidgetViews(8101) != null));
-            var views = widgets.GetAppWidgetViews(8101);
+            // The widget, as the provider and the service drew it.
+            Assert.True(AppHost.WaitFor(() => widgets.GetAppWidgetViews(widget) != null));
+            var views = widgets.GetAppWidgetViews(widget);
             Assert.Equal(Resource.Layout.AppWidget1xN, views.LayoutId);
             // Running jobs by name: the paused one ("Notified p...") before the working one.
             Assert.Equal(paused.JobName, views.GetText(Resource.Id.job_name_textview_1));
@@ -147,6 +152,9 @@ namespace HoursTracker.Tests
             Assert.Equal(buttons.Take(4).Select(b => b.Intent.Action), buttons.Skip(4).Select(b => b.Intent.Action));
             Tap(views.GetOnClickPendingIntent(Resource.Id.break_button_2));
             Assert.Equal(JobClockState.OnBreak, Stored(working).ClockState);
+            // The clock change reaches the placed widget through the service the app restarts.
+            StartService();
+            Assert.True(AppHost.WaitFor(() => widgets.GetAppWidgetViews(widget).GetVisibility(Resource.Id.start_clock_button_2) == ViewStates.Visible));
             Tap(Button(pausedNotification, "Resume").ActionIntent);
             Assert.Equal(JobClockState.ClockedIn, Stored(paused).ClockState);
             Tap(Button(running, "Clock out").ActionIntent);
