@@ -161,11 +161,14 @@ namespace HoursTracker.Tests
         /// </summary>
         public static void HandTheDatabaseAgain()
         {
+            // As on a device, the application exists before any of the app's code runs: touching
+            // AppContext first would start its location set-up with no application context.
+            Assert.NotNull(Application);
             var fields = typeof(AppContext).GetFields(BindingFlags.NonPublic | BindingFlags.Static);
             var connection = fields.Single(f => f.Name == "_connection");
             lock (fields.Single(f => f.Name == "InitLocker").GetValue(null))
             {
-                if (Application == null || connection.GetValue(null) != null)
+                if (connection.GetValue(null) != null)
                 {
                     return;
                 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Android;
 using Android.App;
@@ -42,21 +41,6 @@ namespace HoursTracker.Tests
                 Application.GrantedPermissions.Add(Manifest.Permission.AccessCoarseLocation);
             }
             GoogleApiAvailability.Availability = ConnectionResult.Success;
-            RestartTrackerQueueLostBeforeTheApplication();
-        }
-
-        /// <summary>
-        /// The host touches AppContext before it creates the application, so the tracker's first
-        /// set-up (queued by AppContext's static constructor) runs while there is no application
-        /// context yet, fails, and leaves the tracker's work queue stopped. On a device the
-        /// application exists first; this gives the tracker the fresh queue it would have had.
-        /// </summary>
-        static void RestartTrackerQueueLostBeforeTheApplication()
-        {
-            var field = typeof(LocationTracker).GetField("_culturedOperationQueue", BindingFlags.NonPublic | BindingFlags.Instance);
-            var queue = field.GetValue(LocationTracker.Instance);
-            if (queue.GetType().GetProperty("Task").GetValue(queue) is System.Threading.Tasks.Task task && task.IsFaulted)
-                field.SetValue(LocationTracker.Instance, Payload.CultureRetainingOperationQueueFactory.Create());
         }
 
         public void Dispose()
