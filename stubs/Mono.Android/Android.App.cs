@@ -969,6 +969,7 @@ namespace Android.App {
 				itemsHandler = handler;
 				return this;
 			}
+
 			public Builder SetOnCancelListener (IDialogInterfaceOnCancelListener listener) => this;
 			public Builder SetOnDismissListener (IDialogInterfaceOnDismissListener listener) => this;
 
