@@ -6,12 +6,10 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using Android.App;
 using Android.Content;
-using Android.Content.PM;
 using Android.OS;
 using Android.Preferences;
 using Android.Views;
@@ -39,26 +37,18 @@ namespace HoursTracker.Tests
         private const string Password = "secret-1";
         private readonly CloudService.CloudService _service;
         private readonly string _baseUrl;
-        private readonly PackageManager _standInPackageManager;
-        private readonly string _standInPackageName;
         private readonly string _standInManufacturer;
         private readonly string _standInModel;
 
         public CloudTests()
         {
-            // Started before the device learns the app's package, so the app's start-up status
-            // fetch keeps finding no package and never calls out.
             Assert.NotNull(AppHost.Application);
-            _standInPackageName = Context.ApplicationPackageName;
             _standInManufacturer = Build.Manufacturer;
             _standInModel = Build.Model;
-            _standInPackageManager = PackageManagerField.GetValue(null) as PackageManager;
-
-            // The device knows its own app and names itself, as a phone does.
-            Context.ApplicationPackageName = "com.prinotix.HoursTrackerFree.Android";
+            // The device names itself, as a phone does: the cloud client sends the name as its
+            // user agent, which may not be blank.
             Build.Manufacturer = "Maker";
             Build.Model = "Phone";
-            PackageManagerField.SetValue(null, new OwnPackageManager());
 
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -67,7 +57,7 @@ namespace HoursTracker.Tests
             _service = new CloudService.CloudService(port);
             _baseUrl = "http://localhost:" + port;
             AndroidHoursTrackerCloudClient.ClearCredentials();
-            SetServiceAddress(LaunchCloudScreen(), _baseUrl, _baseUrl);
+            SetServiceAddress(_baseUrl, _baseUrl);
         }
 
         public void Dispose()
@@ -78,8 +68,6 @@ namespace HoursTracker.Tests
             // A fresh install's cloud subscription state: none stored, which reads as Free.
             PreferenceManager.GetDefaultSharedPreferences(Application.Context).Edit()
                 .Remove(AndroidHoursTrackerCloud.StatusKey).Remove(AndroidHoursTrackerCloud.ExpirationDateKey).Apply();
-            PackageManagerField.SetValue(null, _standInPackageManager);
-            Context.ApplicationPackageName = _standInPackageName;
             Build.Manufacturer = _standInManufacturer;
             Build.Model = _standInModel;
             _service.Dispose();
@@ -88,20 +76,12 @@ namespace HoursTracker.Tests
         [Fact]
         public void SetServiceAddressFromTheSignInDialogPointsTheClientAtIt()
         {
-            var cloud = AppHost.Launch<HoursTrackerCloudActivity>(HoursTrackerCloudActivity.CreateIntentWithLogInOnResume(LaunchCloudScreen()));
-            var signIn = (HoursTrackerCloudSignInFragment)cloud.FragmentManager.FindFragmentByTag("HoursTrackerCloudAccountFragment");
-            Field<EditText>(signIn, "m_usernameTextEdit").Text = "Sign Up";
-            PressDialogButton(signIn);
-
-            var setAddress = (SetServiceAddressFragment)cloud.FragmentManager.FindFragmentByTag("SetServiceAddress");
-            Field<AutoCompleteTextView>(setAddress, "_servicesAddressView").Text = _baseUrl + "/api/";
-            Field<AutoCompleteTextView>(setAddress, "_webSiteAddressView").Text = _baseUrl + "/site/";
-            PressDialogButton(setAddress);
+            SetServiceAddress(_baseUrl + "/api/", _baseUrl + "/site/");
 
             Assert.Equal(_baseUrl + "/api", HoursTrackerCloud.BaseServiceUrl);
             Assert.Equal(_baseUrl + "/site", HoursTrackerCloud.BaseWebSiteUrl);
             Assert.Equal(_baseUrl + "/api", PreferenceManager.GetDefaultSharedPreferences(Application.Context).GetString("serviceAddress", null));
-            SignIn(cloud, "address-user");
+            SignIn("address-user");
             Assert.Contains("POST /token", _service.Requests);
         }
 
@@ -132,14 +112,11 @@ namespace HoursTracker.Tests
             var expires = DateTime.UtcNow.Date.AddDays(30);
             _service.AddAccount("sign-in-user", Password);
             _service.MarkSubscribed("sign-in-user", expires);
-            var cloud = AppHost.Launch<HoursTrackerCloudActivity>(HoursTrackerCloudActivity.CreateIntentWithLogInOnResume(LaunchCloudScreen()));
-            var signIn = (HoursTrackerCloudSignInFragment)cloud.FragmentManager.FindFragmentByTag("HoursTrackerCloudAccountFragment");
-            Field<EditText>(signIn, "m_usernameTextEdit").Text = "sign-in-user";
-            Field<EditText>(signIn, "m_passwordTextEdit").Text = Password;
-            PressDialogButton(signIn);
 
-            Assert.True(AppHost.WaitFor(() => AndroidHoursTrackerCloudClient.GetUsername() == "sign-in-user"));
+            var cloud = SignIn("sign-in-user");
+
             Assert.True(AndroidHoursTrackerCloudClient.AreCredentialsAvailable());
+            Assert.Equal(ViewStates.Visible, cloud.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.activeAccountView).Visibility);
             var preferences = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
             Assert.Equal("Active", preferences.GetString(AndroidHoursTrackerCloud.StatusKey, null));
             Assert.Equal(expires, preferences.GetDateTime(AndroidHoursTrackerCloud.ExpirationDateKey));
@@ -148,12 +125,14 @@ namespace HoursTracker.Tests
         [Fact]
         public void SignInWithAWrongPasswordKeepsNoCredentials()
         {
-            var cloud = LaunchCloudScreen();
             _service.AddAccount("wrong-password-user", Password);
-            new CloudSignInProgressFragment("wrong-password-user", "not-the-password").Show(cloud.FragmentManager, "Cloud sign in progress");
+            var cloud = PressSignIn("wrong-password-user", "not-the-password");
+            var progress = (DialogFragment)cloud.FragmentManager.FindFragmentByTag("Cloud sign in progress");
 
-            Assert.True(AppHost.WaitFor(() => _service.Requests.Contains("POST /token")));
-            Thread.Sleep(200);
+            // The refusal is shown in front of the progress dialog; its OK closes both.
+            Assert.True(AppHost.WaitFor(() => Dialog.LastShown != progress.Dialog));
+            PressFront(DialogButtonType.Positive);
+            Assert.Null(cloud.FragmentManager.FindFragmentByTag("Cloud sign in progress"));
             Assert.False(AndroidHoursTrackerCloudClient.AreCredentialsAvailable());
             Assert.True(string.IsNullOrEmpty(AndroidHoursTrackerCloudClient.GetUsername()));
         }
@@ -161,17 +140,21 @@ namespace HoursTracker.Tests
         [Fact]
         public void BackUpNowReadsTheDatabaseThenStopsAtTheHiddenConnectionString()
         {
-            var cloud = SignIn(LaunchCloudScreen(), "manual-backup-user");
+            var cloud = SignIn("manual-backup-user");
             cloud.FindViewById<RelativeLayout>(HoursTrackerApp.GAndroid.Resource.Id.backUpNowView).PerformClick();
-            var nameDialog = (CloudManualBackupFragment)cloud.FragmentManager.FindFragmentByTag("CloudManualBackupFragmentTag");
-            Field<EditText>(nameDialog, "_editText").Text = "Before the move";
-            PressDialogButton(nameDialog);
+            var nameDialog = (DialogFragment)cloud.FragmentManager.FindFragmentByTag("CloudManualBackupFragmentTag");
+            nameDialog.Dialog.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id._editText).Text = "Before the move";
+            AppHost.Press(nameDialog, DialogButtonType.Positive);
+            var progress = (DialogFragment)cloud.FragmentManager.FindFragmentByTag("cloudManualBackup");
 
             // GetDatabaseAsBytes closes the database to read its file; the token read that
             // follows reopens it through AppContext.CreateOrReuseConnection, whose connection
             // string is string.Format(StringTable.GetText(3056), dbPath): a hidden string. So the
-            // upload never leaves the device and the result reads as a communication problem.
-            Assert.Null(typeof(AppContext).GetField("_connection", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+            // upload never leaves the device and the result reads as a communication problem,
+            // shown in front of the progress dialog; its OK closes both.
+            Assert.True(AppHost.WaitFor(() => Dialog.LastShown != progress.Dialog));
+            PressFront(DialogButtonType.Positive);
+            Assert.Null(cloud.FragmentManager.FindFragmentByTag("cloudManualBackup"));
             Assert.Empty(_service.BackupsOf("manual-backup-user"));
             Assert.Null(PreferenceManager.GetDefaultSharedPreferences(Application.Context).GetDateTime(AndroidHoursTrackerCloud.LastManualBackupKey));
         }
@@ -181,7 +164,7 @@ namespace HoursTracker.Tests
         {
             _service.AddAccount("automatic-backup-user", Password);
             _service.MarkSubscribed("automatic-backup-user", DateTime.UtcNow.AddDays(30));
-            var cloud = SignIn(LaunchCloudScreen(), "automatic-backup-user");
+            var cloud = SignIn("automatic-backup-user");
             PreferenceManager.GetDefaultSharedPreferences(Application.Context).Edit().PutDateTime(AndroidHoursTrackerCloud.LastAutomaticBackupKey, null).Apply();
             var enable = cloud.FindViewById<CheckBox>(HoursTrackerApp.GAndroid.Resource.Id.enableCloudBackupsView);
             cloud.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.signInView).PerformClick();
@@ -203,7 +186,7 @@ namespace HoursTracker.Tests
         [Fact]
         public void AnAccountThatPaidNothingCannotTurnOnCloudBackups()
         {
-            var cloud = SignIn(LaunchCloudScreen(), "unpaid-user");
+            var cloud = SignIn("unpaid-user");
             Assert.Equal(ViewStates.Visible, cloud.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.inactiveAccountView).Visibility);
 
             cloud.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.signInView).PerformClick();
@@ -217,7 +200,7 @@ namespace HoursTracker.Tests
         {
             _service.AddAccount("backup-rules-user", Password);
             _service.MarkSubscribed("backup-rules-user", DateTime.UtcNow.AddDays(30));
-            SignIn(LaunchCloudScreen(), "backup-rules-user");
+            SignIn("backup-rules-user");
             UserSettings.UserSettingsProvider.WriteSettingWithName(SettingsConstants.DriveFilesBackupSettingName, BooleanSetting.On);
             var preferences = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
 
@@ -244,7 +227,7 @@ namespace HoursTracker.Tests
         public void ListBackupsAndRestoreOneStopsAtTheHiddenConnectionString()
         {
             AppContext.SharedDataManager.InsertIntoDatabase(new Job { JobName = "Untouched by a failed restore" });
-            var cloud = SignIn(LaunchCloudScreen(), "restore-user");
+            var cloud = SignIn("restore-user");
             UploadFromAnotherDevice("restore-user", "Friday evening", File.ReadAllBytes(AppContext.GetDatabaseFilepath()), "Other Tablet");
             var kept = _service.BackupsOf("restore-user").Single();
 
@@ -259,8 +242,7 @@ namespace HoursTracker.Tests
             Assert.Equal(kept.CreatedDateUtc.ToLocalTime().ToShortDateString(), row.FindViewById<TextView>(HoursTrackerApp.GAndroid.Resource.Id.date).Text);
 
             fragment.ListView.PerformItemClick(row, 0, 0);
-            var confirm = (GenericDialogFragment)list.FragmentManager.FindFragmentByTag("restoreBackupDialog");
-            confirm.GetType().GetMethod("Report", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(confirm, new object[] { GenericDialogButton.PositiveButton });
+            AppHost.Press(list.FragmentManager.FindFragmentByTag("restoreBackupDialog"), DialogButtonType.Positive);
 
             Assert.True(AppHost.WaitFor(() => list.FragmentManager.FindFragmentByTag("progressDialog") == null));
             Assert.Contains("GET /backups/" + kept.Id, _service.Requests);
@@ -278,7 +260,7 @@ namespace HoursTracker.Tests
         [Fact]
         public void ABackupsListAnswered401RefreshesTheTokenOnceAndRetries()
         {
-            SignIn(LaunchCloudScreen(), "refresh-user");
+            SignIn("refresh-user");
             UploadFromAnotherDevice("refresh-user", "After refresh", new byte[] { 1 }, "Other Phone");
             _service.ExpireAccessTokens();
             var before = _service.Requests.Count;
@@ -291,37 +273,40 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void DeleteTheAccountAfterSigningInAgain()
+        public void DeleteTheAccountAfterTheWordDeleteInCapitalsAndSigningInAgain()
         {
-            var cloud = SignIn(LaunchCloudScreen(), "leaving-user");
+            var cloud = SignIn("leaving-user");
+            UploadFromAnotherDevice("leaving-user", "Last week", new byte[] { 1 }, "Other Phone");
             cloud.FindViewById<TextView>(HoursTrackerApp.GAndroid.Resource.Id.accountUsernameView).PerformClick();
             var delete = AppHost.Launch<DeleteCloudAccountActivity>(cloud.StartedIntents.Last());
-            delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.deleteConfirmEditText).Text = "DELETE";
             delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.cloudAccountInfoUsername).Text = "leaving-user";
             delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountPasswordEditText).Text = Password;
-            delete.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountLinearLayout).PerformClick();
-            Assert.True(AppHost.WaitFor(() => _service.Requests.Count(r => r == "POST /token") >= 2));
+            var confirmWord = delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.deleteConfirmEditText);
+            var deleteButton = delete.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountLinearLayout);
 
-            // The final "Delete Account" button runs the client's DeleteAccount; the stand-in's
-            // AlertDialog.Builder keeps no button handlers, so the test makes that call itself.
-            var deleted = new AndroidHoursTrackerCloudClient().DeleteAccount(CancellationToken.None).Result;
+            // "delete" in small letters is answered at once by a dialog asking for the capitals.
+            confirmWord.Text = "delete";
+            var inFront = Dialog.LastShown;
+            deleteButton.PerformClick();
+            Assert.NotSame(inFront, Dialog.LastShown);
+            PressFront(DialogButtonType.Negative);
 
-            Assert.True(deleted.IsSuccessful);
-            Assert.Contains("DELETE /account", _service.Requests);
+            confirmWord.Text = "DELETE";
+            inFront = Dialog.LastShown;
+            deleteButton.PerformClick();
+            // Signed in again, the app asks "Are you sure?"; Delete Account deletes it, and the OK
+            // of "Account Deleted." signs out and closes the screen.
+            Assert.True(AppHost.WaitFor(() => Dialog.LastShown != inFront));
+            Assert.True(_service.HasAccount("leaving-user"));
+            inFront = Dialog.LastShown;
+            PressFront(DialogButtonType.Positive);
+            Assert.True(AppHost.WaitFor(() => Dialog.LastShown != inFront));
+            PressFront(DialogButtonType.Negative);
+
             Assert.False(_service.HasAccount("leaving-user"));
-        }
-
-        [Fact]
-        public void DeleteAccountAsksForTheWordDeleteInCapitals()
-        {
-            var delete = AppHost.Launch<DeleteCloudAccountActivity>();
-            delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.deleteConfirmEditText).Text = "delete";
-            delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.cloudAccountInfoUsername).Text = "leaving-user";
-            delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountPasswordEditText).Text = Password;
-            delete.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountLinearLayout).PerformClick();
-
-            Thread.Sleep(200);
-            Assert.Empty(_service.Requests);
+            Assert.Empty(_service.BackupsOf("leaving-user"));
+            Assert.False(AndroidHoursTrackerCloudClient.AreCredentialsAvailable());
+            Assert.True(delete.IsFinishing);
         }
 
         [Fact]
@@ -329,7 +314,7 @@ namespace HoursTracker.Tests
         {
             const string seen = "hasViewedCloudProm2";
             UserSettings.UserSettingsProvider.WriteSettingWithName(seen, "0");
-            SignIn(LaunchCloudScreen(), "promo-user");
+            SignIn("promo-user");
             AppHost.Launch<HomeActivity>();
             Assert.Equal(0, UserSettings.UserSettingsProvider.GetSettingIntValueForName(seen));
 
@@ -340,44 +325,50 @@ namespace HoursTracker.Tests
             Assert.NotEqual(0, UserSettings.UserSettingsProvider.GetSettingIntValueForName(seen));
         }
 
-        // ---- host helpers: the device's part ----
-
-        private static readonly FieldInfo PackageManagerField = typeof(Context).GetField("packageManager", BindingFlags.NonPublic | BindingFlags.Static);
-
-        /// <summary>A device's package manager knows the app that asks about itself.</summary>
-        private sealed class OwnPackageManager : PackageManager
-        {
-            public override PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
-            {
-                return packageName == Context.ApplicationPackageName
-                    ? new PackageInfo { PackageName = packageName, VersionName = "1.0", VersionCode = 1 }
-                    : null;
-            }
-        }
+        // ---- the user's part ----
 
         private static HoursTrackerCloudActivity LaunchCloudScreen()
         {
             return AppHost.Launch<HoursTrackerCloudActivity>();
         }
 
-        /// <summary>The sign-in dialog's "sign up" username opens this dialog; its Set button saves.</summary>
-        private static void SetServiceAddress(Activity host, string serviceAddress, string webSiteAddress)
+        /// <summary>Types into the sign-in dialog that the cloud screen opens, and taps Sign In.</summary>
+        private static HoursTrackerCloudActivity PressSignIn(string username, string password)
         {
-            var dialog = new SetServiceAddressFragment();
-            dialog.Show(host.FragmentManager, "SetServiceAddress");
-            Field<AutoCompleteTextView>(dialog, "_servicesAddressView").Text = serviceAddress;
-            Field<AutoCompleteTextView>(dialog, "_webSiteAddressView").Text = webSiteAddress;
-            PressDialogButton(dialog);
+            var cloud = AppHost.Launch<HoursTrackerCloudActivity>(HoursTrackerCloudActivity.CreateIntentWithLogInOnResume(LaunchCloudScreen()));
+            var signIn = (DialogFragment)cloud.FragmentManager.FindFragmentByTag("HoursTrackerCloudAccountFragment");
+            signIn.Dialog.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.usernameText).Text = username;
+            signIn.Dialog.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.passwordText).Text = password;
+            AppHost.Press(signIn, DialogButtonType.Positive);
+            return cloud;
         }
 
-        /// <summary>Signs in as the sign-in dialog's button and the sign-up bridge do.</summary>
-        private HoursTrackerCloudActivity SignIn(HoursTrackerCloudActivity cloud, string username)
+        /// <summary>The sign-in dialog's "Sign Up" username opens the address dialog; its Set button saves.</summary>
+        private static void SetServiceAddress(string serviceAddress, string webSiteAddress)
+        {
+            var cloud = PressSignIn("Sign Up", "");
+            var setAddress = (DialogFragment)cloud.FragmentManager.FindFragmentByTag("SetServiceAddress");
+            setAddress.Dialog.FindViewById<AutoCompleteTextView>(HoursTrackerApp.GAndroid.Resource.Id.servicesAddress).Text = serviceAddress;
+            setAddress.Dialog.FindViewById<AutoCompleteTextView>(HoursTrackerApp.GAndroid.Resource.Id.webSiteAddress).Text = webSiteAddress;
+            AppHost.Press(setAddress, DialogButtonType.Positive);
+        }
+
+        /// <summary>Signs in through the sign-in dialog, then opens the cloud screen again.</summary>
+        private HoursTrackerCloudActivity SignIn(string username)
         {
             if (!_service.HasAccount(username))
                 _service.AddAccount(username, Password);
-            new CloudSignInProgressFragment(username, Password).Show(cloud.FragmentManager, "Cloud sign in progress");
-            Assert.True(AppHost.WaitFor(() => AndroidHoursTrackerCloudClient.GetUsername() == username));
+            var cloud = PressSignIn(username, Password);
+            // The progress dialog closes once the success alert is in front.
+            Assert.True(AppHost.WaitFor(() => cloud.FragmentManager.FindFragmentByTag("Cloud sign in progress") == null));
+            Assert.Equal(username, AndroidHoursTrackerCloudClient.GetUsername());
             return AppHost.Launch<HoursTrackerCloudActivity>();
+        }
+
+        /// <summary>Presses a button of the dialog in front.</summary>
+        private static void PressFront(DialogButtonType button)
+        {
+            ((AlertDialog)Dialog.LastShown).GetButton((int)button).PerformClick();
         }
 
         /// <summary>
@@ -395,24 +386,6 @@ namespace HoursTracker.Tests
                 var upload = new StringContent(JsonConvert.SerializeObject(new ManualBackupModel { Name = name, Locale = "en_US", File = file }), Encoding.UTF8, "application/json");
                 client.PostAsync(_baseUrl + "/backups/manual", upload).Result.EnsureSuccessStatusCode();
             }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        /// <summary>
-        /// The stand-in's AlertDialog.Builder keeps no button handlers, so a tap on a dialog's
-        /// acting button is played by calling the dialog's own handler: the one method of the
-        /// dialog that takes (sender, DialogClickEventArgs); its Cancel handlers do nothing and
-        /// live apart from it.
-        /// </summary>
-        private static void PressDialogButton(object dialog)
-        {
-            var handler = dialog.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
-                .Single(m => m.GetParameters().Select(p => p.ParameterType).SequenceEqual(new[] { typeof(object), typeof(DialogClickEventArgs) }));
-            handler.Invoke(dialog, new object[] { null, new DialogClickEventArgs(-1) });
         }
     }
 }
