@@ -828,13 +828,9 @@ namespace Android.App {
 
 		public event EventHandler ShowEvent;
 
-		/// <summary>The dialog shown last: the one in front on the screen, whose buttons the user presses.</summary>
-		public static Dialog LastShown { get; private set; }
-
 		public virtual void Show ()
 		{
 			IsShowing = open = true;
-			LastShown = this;
 			ShowEvent?.Invoke (this, EventArgs.Empty);
 		}
 

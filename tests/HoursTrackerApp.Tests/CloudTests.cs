@@ -15,7 +15,6 @@ using Android.Preferences;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using HoursTracker.CloudService;
 using HoursTrackerApp.GAndroid;
 using HoursTrackerApp.GAndroid.HoursTrackerCloud;
 using Mono.Data.Sqlite;
