@@ -133,6 +133,9 @@ namespace Android.App {
 			contentView = view;
 		}
 
+		/// <summary>The dialogs shown over this activity's window, newest last, until they are dismissed.</summary>
+		public IList<Dialog> ShownDialogs { get; } = new List<Dialog> ();
+
 		public T FindViewById<T> (int id) where T : View => ContentView.FindViewById<T> (id);
 
 		public View FindViewById (int id) => ContentView.FindViewById (id);
@@ -831,6 +834,7 @@ namespace Android.App {
 		public virtual void Show ()
 		{
 			IsShowing = open = true;
+			(Context as Activity)?.ShownDialogs.Add (this);
 			ShowEvent?.Invoke (this, EventArgs.Empty);
 		}
 
@@ -842,6 +846,7 @@ namespace Android.App {
 			if (!open)
 				return;
 			open = false;
+			(Context as Activity)?.ShownDialogs.Remove (this);
 			DismissEvent?.Invoke (this, EventArgs.Empty);
 		}
 
