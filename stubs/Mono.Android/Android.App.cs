@@ -445,18 +445,51 @@ namespace Android.App {
 				fragment.OnResume ();
 		}
 
+		/// <summary>Brings the fragment down from the activity's state, then destroys it.</summary>
 		internal void Remove (Fragment fragment)
 		{
-			if (fragment.Tag != null)
+			if (tapping > 0) {
+				afterTap.Add (() => Remove (fragment));
+				return;
+			}
+			if (fragment.Tag != null && FindFragmentByTag (fragment.Tag) == fragment)
 				byTag.Remove (fragment.Tag);
-			if (fragment.Id != 0)
+			if (fragment.Id != 0 && FindFragmentById (fragment.Id) == fragment)
 				byId.Remove (fragment.Id);
-			if (added.Remove (fragment))
-				fragment.PerformDestroy ();
+			if (!added.Remove (fragment))
+				return;
+			if (activity.IsResumed)
+				fragment.OnPause ();
+			if (activity.IsStarted)
+				fragment.OnStop ();
+			fragment.PerformDestroy ();
+		}
+
+		[ThreadStatic] static int tapping;
+		[ThreadStatic] static List<Action> afterTap;
+
+		/// <summary>
+		/// Runs a tap's handlers; a fragment removed meanwhile (a dialog dismissed by its button) stays
+		/// attached until they are done, as Android runs a committed transaction on the main thread's next turn.
+		/// </summary>
+		internal static void Tap (Action handlers)
+		{
+			afterTap = afterTap ?? new List<Action> ();
+			tapping++;
+			try {
+				handlers ();
+			} finally {
+				tapping--;
+			}
+			while (tapping == 0 && afterTap.Count > 0) {
+				var next = afterTap [0];
+				afterTap.RemoveAt (0);
+				next ();
+			}
 		}
 	}
 
-	/// <summary>Adds and removes fragments at once: no fragment lifecycle runs.</summary>
+	/// <summary>Adds and removes fragments at once (a removal during a tap, once the tap is handled).</summary>
 	public partial class FragmentTransaction : Java.Lang.Object {
 		readonly FragmentManager manager;
 

@@ -149,7 +149,7 @@ namespace Android.Views {
 		public virtual bool PerformClick ()
 		{
 			var click = Click;
-			click?.Invoke (this, EventArgs.Empty);
+			Android.App.FragmentManager.Tap (() => click?.Invoke (this, EventArgs.Empty));
 			return click != null;
 		}
 
