@@ -5,7 +5,10 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
+using com.android.datetimepicker.date;
+using com.android.datetimepicker.time;
 using HoursTrackerApp.GAndroid;
+using HoursTrackerApp.GAndroid.DateTimePicker;
 using HoursTrackerApp.GAndroid.Entries;
 using HoursTrackerApp.GAndroid.Jobs;
 using HoursTrackerApp.GAndroid.Jobs.EditJob;
@@ -114,6 +117,24 @@ namespace HoursTracker.Tests
 
         static T DialogView<T>(DialogFragment dialog, int id) where T : View => dialog.Dialog.FindViewById<T>(id);
 
+        /// <summary>
+        /// Picks a day and time on a date and time picker as the user does (see PickersTests): opens
+        /// the month and taps the day, then the hours, and touches the hour and minute on the clock
+        /// face; on a 12-hour face the half of the day is switched with the AM/PM label.
+        /// </summary>
+        static void Pick(DateTimePickerDialog picker, DateTime at)
+        {
+            picker.View.FindViewById(Resource.Id.pickers).FindViewById(Resource.Id.date_picker_month_and_day).PerformClick();
+            var months = (DayPickerView)picker.View.FindViewById<AccessibleDateAnimator>(Resource.Id.date_animator).GetChildAt(0);
+            ((MonthView)months.Adapter.GetView((at.Year - picker.GetMinYear()) * 12 + at.Month - 1, null, months)).PerformDayClick(at.Day);
+            var face = (RadialPickerLayout)picker.View.FindViewById(Resource.Id.time_picker);
+            picker.View.FindViewById(Resource.Id.hours).PerformClick();
+            face.SelectValue(at.Hour);
+            if (face.GetHours() != at.Hour)
+                picker.View.FindViewById(Resource.Id.time_picker_header).PerformClick();
+            face.SelectValue(at.Minute);
+        }
+
         static Intent Started<T>(Activity activity) => activity.StartedIntents.Last(i => i.Component.Type == typeof(T));
 
         [Fact]
@@ -181,21 +202,25 @@ namespace HoursTracker.Tests
             Assert.Empty(StoredEntries(job));
         }
 
-        /// <summary>
-        /// The times are handed in as the Start and Pause pickers hand them to their controller
-        /// (the picker itself cannot show under the stand-in: see the report).
-        /// </summary>
         [Fact]
         public void AClockInAndAPauseAtChosenTimesThenAnUnpauseNow()
         {
             var job = NewJob("Pause");
             var screen = OpenJob(job);
-            var startedAt = Minute(DateTime.Now.AddHours(-2));
-            screen.DateTimeWasSelected(startedAt, JobClockState.ClockedIn);
+            var at = ControlsView(screen, Resource.Id.editclockin_stop_clock_in_future);
+            var startedAt = DateTime.Today.AddDays(-1).AddHours(9);
+            at.PerformClick();
+            var start = Shown<StartStopClockAtFragment>(screen, "Start-stop clock at");
+            Pick(start, startedAt);
+            start.PositiveButton.PerformClick();
             Assert.Equal(startedAt, Stored(job.JobId).CurrentDateTimeStarted);
 
-            var pausedAt = Minute(DateTime.Now.AddHours(-1));
-            screen.DateTimeWasSelected(pausedAt, JobClockState.Paused);
+            var pausedAt = startedAt.AddHours(1).AddMinutes(25);
+            at.PerformLongClick();
+            DialogView<Button>(Shown<StopClockAtAccessoryDialogFragment>(screen, "Stop clock at long press"), Resource.Id.PauseAtButton).PerformClick();
+            var pause = Shown<StartStopClockAtFragment>(screen, "Break at dialog");
+            Pick(pause, pausedAt);
+            pause.PositiveButton.PerformClick();
             Assert.Equal(JobClockState.Paused, Stored(job.JobId).ClockState);
             Assert.Equal(pausedAt, Stored(job.JobId).CurrentPauseDateTimeStarted);
 
@@ -385,9 +410,6 @@ namespace HoursTracker.Tests
             Assert.Null(StoredByName(job.JobName));
         }
 
-        /// <summary>
-        /// The date is handed in as the dialog's picker hands it to its controller.
-        /// </summary>
         [Fact]
         public void DeletingAJobsOldEntriesKeepsTheNewerOnes()
         {
@@ -396,7 +418,12 @@ namespace HoursTracker.Tests
             AddEntry(job, DateTime.Today.AddDays(-2).AddHours(9), 3);
             var screen = OpenJob(job);
 
-            screen.DeleteOldEntries(DateTime.Today.AddDays(-10));
+            Assert.True(screen.OnOptionsItemSelected(new MenuItem(Resource.Id.actionDeleteOldEntries)));
+            var picker = Shown<DeleteOldEntriesByJobFragment>(screen, "DeleteOldEntriesByJobFragment");
+            Pick(picker, DateTime.Today.AddDays(-10));
+            picker.PositiveButton.PerformClick();
+            var confirm = Assert.IsType<AlertDialog>(screen.ShownDialogs.Last());
+            confirm.GetButton((int)DialogButtonType.Positive).PerformClick();
 
             Assert.Equal(DateTime.Today.AddDays(-2).AddHours(9), StoredEntries(job).Single().DateTimeStarted);
         }
