@@ -129,8 +129,8 @@ namespace HoursTracker.Tests
             var progress = (DialogFragment)cloud.FragmentManager.FindFragmentByTag("Cloud sign in progress");
 
             // The refusal is shown in front of the progress dialog; its OK closes both.
-            Assert.True(AppHost.WaitFor(() => Dialog.LastShown != progress.Dialog));
-            PressFront(DialogButtonType.Positive);
+            Assert.True(AppHost.WaitFor(() => cloud.ShownDialogs.LastOrDefault() != progress.Dialog));
+            PressFront(cloud, DialogButtonType.Positive);
             Assert.Null(cloud.FragmentManager.FindFragmentByTag("Cloud sign in progress"));
             Assert.False(AndroidHoursTrackerCloudClient.AreCredentialsAvailable());
             Assert.True(string.IsNullOrEmpty(AndroidHoursTrackerCloudClient.GetUsername()));
@@ -151,8 +151,8 @@ namespace HoursTracker.Tests
             // string is string.Format(StringTable.GetText(3056), dbPath): a hidden string. So the
             // upload never leaves the device and the result reads as a communication problem,
             // shown in front of the progress dialog; its OK closes both.
-            Assert.True(AppHost.WaitFor(() => Dialog.LastShown != progress.Dialog));
-            PressFront(DialogButtonType.Positive);
+            Assert.True(AppHost.WaitFor(() => cloud.ShownDialogs.LastOrDefault() != progress.Dialog));
+            PressFront(cloud, DialogButtonType.Positive);
             Assert.Null(cloud.FragmentManager.FindFragmentByTag("cloudManualBackup"));
             Assert.Empty(_service.BackupsOf("manual-backup-user"));
             Assert.Null(PreferenceManager.GetDefaultSharedPreferences(Application.Context).GetDateTime(AndroidHoursTrackerCloud.LastManualBackupKey));
@@ -285,22 +285,19 @@ namespace HoursTracker.Tests
 
             // "delete" in small letters is answered at once by a dialog asking for the capitals.
             confirmWord.Text = "delete";
-            var inFront = Dialog.LastShown;
             deleteButton.PerformClick();
-            Assert.NotSame(inFront, Dialog.LastShown);
-            PressFront(DialogButtonType.Negative);
+            Assert.Single(delete.ShownDialogs);
+            PressFront(delete, DialogButtonType.Negative);
 
             confirmWord.Text = "DELETE";
-            inFront = Dialog.LastShown;
             deleteButton.PerformClick();
             // Signed in again, the app asks "Are you sure?"; Delete Account deletes it, and the OK
             // of "Account Deleted." signs out and closes the screen.
-            Assert.True(AppHost.WaitFor(() => Dialog.LastShown != inFront));
+            Assert.True(AppHost.WaitFor(() => delete.ShownDialogs.Count == 1));
             Assert.True(_service.HasAccount("leaving-user"));
-            inFront = Dialog.LastShown;
-            PressFront(DialogButtonType.Positive);
-            Assert.True(AppHost.WaitFor(() => Dialog.LastShown != inFront));
-            PressFront(DialogButtonType.Negative);
+            PressFront(delete, DialogButtonType.Positive);
+            Assert.True(AppHost.WaitFor(() => delete.ShownDialogs.Count == 1));
+            PressFront(delete, DialogButtonType.Negative);
 
             Assert.False(_service.HasAccount("leaving-user"));
             Assert.Empty(_service.BackupsOf("leaving-user"));
@@ -364,10 +361,10 @@ namespace HoursTracker.Tests
             return AppHost.Launch<HoursTrackerCloudActivity>();
         }
 
-        /// <summary>Presses a button of the dialog in front.</summary>
-        private static void PressFront(DialogButtonType button)
+        /// <summary>Presses a button of the dialog in front of the screen.</summary>
+        private static void PressFront(Activity screen, DialogButtonType button)
         {
-            ((AlertDialog)Dialog.LastShown).GetButton((int)button).PerformClick();
+            ((AlertDialog)screen.ShownDialogs.Last()).GetButton((int)button).PerformClick();
         }
 
         /// <summary>
