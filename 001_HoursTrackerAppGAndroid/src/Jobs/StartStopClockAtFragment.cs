@@ -104,9 +104,9 @@ namespace HoursTrackerApp.GAndroid.Jobs
 
         void SetupTimeRelativeToNowDetailText(DateTime selectedDateTime)
         {
-            // Clocking out shows the chosen time relative to now. Any other state shows it
-            // relative to the job's clock-in.
-            if(m_desiredClockState == JobClockState.ClockedOut)
+            // A job that is clocked out shows the chosen time relative to now; a running job shows
+            // it relative to its clock-in.
+            if(m_job.Job.ClockState == JobClockState.ClockedOut)
             {
                 SetSelectedDateTimeDetailText(m_timeRelativeToNow.GetDescriptionOfIntervalToNow(selectedDateTime));
 
