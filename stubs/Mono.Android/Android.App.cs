@@ -1,8 +1,10 @@
 // Plain stand-in for Android.App (Mono.Android): Application, Activity, Service, fragments, dialogs,
 // notifications, alarms and pending intents, and the attributes that declare components. There is no
 // system behind it: lifecycle methods run only when whoever plays Android's part calls the Perform...
-// helpers, FindViewById<T> creates one T per id per root view, dialogs and notifications show nothing,
-// and alarms never fire (what is posted and set is kept: Android.App.Notifications.cs).
+// helpers, FindViewById<T> creates one T per id per root view, a layout set on an activity is read from
+// the app's layout file (Android.Views.Layouts.cs), dialogs and notifications show nothing (an alert
+// dialog's buttons and items run their handlers when pressed), and alarms never fire (what is posted
+// and set is kept: Android.App.Notifications.cs).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -117,24 +119,22 @@ namespace Android.App {
 		/// <summary>The view set by SetContentView; a plain layout until one is set.</summary>
 		public View ContentView => contentView ?? (contentView = new FrameLayout (this));
 
-		/// <summary>
-		/// The fragments a layout declares, by layout id and then by the fragment's id. No layout
-		/// file is read here, so whoever plays Android names them; inflating the layout creates them.
-		/// </summary>
-		public static readonly Dictionary<int, Dictionary<int, Func<Fragment>>> DeclaredFragments = new Dictionary<int, Dictionary<int, Func<Fragment>>> ();
-
+		/// <summary>Inflates the layout as the content; the fragments its file declares are created under their ids.</summary>
 		public virtual void SetContentView (int layoutResID)
 		{
-			contentView = new FrameLayout (this) { Id = layoutResID };
-			if (DeclaredFragments.TryGetValue (layoutResID, out var fragments))
-				foreach (var fragment in fragments)
-					FragmentManager.BeginTransaction ().Add (fragment.Key, fragment.Value ()).Commit ();
+			var fragments = new List<KeyValuePair<int, Type>> ();
+			contentView = LayoutInflater.Inflate (layoutResID, null, false, fragments);
+			foreach (var fragment in fragments)
+				FragmentManager.BeginTransaction ().Add (fragment.Key, (Fragment) Activator.CreateInstance (fragment.Value)).Commit ();
 		}
 
 		public virtual void SetContentView (View view)
 		{
 			contentView = view;
 		}
+
+		/// <summary>The dialogs shown over this activity's window, newest last, until they are dismissed.</summary>
+		public IList<Dialog> ShownDialogs { get; } = new List<Dialog> ();
 
 		public T FindViewById<T> (int id) where T : View => ContentView.FindViewById<T> (id);
 
@@ -445,18 +445,51 @@ namespace Android.App {
 				fragment.OnResume ();
 		}
 
+		/// <summary>Brings the fragment down from the activity's state, then destroys it.</summary>
 		internal void Remove (Fragment fragment)
 		{
-			if (fragment.Tag != null)
+			if (tapping > 0) {
+				afterTap.Add (() => Remove (fragment));
+				return;
+			}
+			if (fragment.Tag != null && FindFragmentByTag (fragment.Tag) == fragment)
 				byTag.Remove (fragment.Tag);
-			if (fragment.Id != 0)
+			if (fragment.Id != 0 && FindFragmentById (fragment.Id) == fragment)
 				byId.Remove (fragment.Id);
-			if (added.Remove (fragment))
-				fragment.PerformDestroy ();
+			if (!added.Remove (fragment))
+				return;
+			if (activity.IsResumed)
+				fragment.OnPause ();
+			if (activity.IsStarted)
+				fragment.OnStop ();
+			fragment.PerformDestroy ();
+		}
+
+		[ThreadStatic] static int tapping;
+		[ThreadStatic] static List<Action> afterTap;
+
+		/// <summary>
+		/// Runs a tap's handlers; a fragment removed meanwhile (a dialog dismissed by its button) stays
+		/// attached until they are done, as Android runs a committed transaction on the main thread's next turn.
+		/// </summary>
+		internal static void Tap (Action handlers)
+		{
+			afterTap = afterTap ?? new List<Action> ();
+			tapping++;
+			try {
+				handlers ();
+			} finally {
+				tapping--;
+			}
+			while (tapping == 0 && afterTap.Count > 0) {
+				var next = afterTap [0];
+				afterTap.RemoveAt (0);
+				next ();
+			}
 		}
 	}
 
-	/// <summary>Adds and removes fragments at once: no fragment lifecycle runs.</summary>
+	/// <summary>Adds and removes fragments at once (a removal during a tap, once the tap is handled).</summary>
 	public partial class FragmentTransaction : Java.Lang.Object {
 		readonly FragmentManager manager;
 
@@ -702,7 +735,11 @@ namespace Android.App {
 		public void SetEmptyText (string text) => EmptyText = text;
 	}
 
-	/// <summary>Without a dialog of its own it gets a plain one, its view in it as on Android; Dismiss tells OnDismiss while attached.</summary>
+	/// <summary>
+	/// Without a dialog of its own it gets a plain one, its view in it as on Android. It listens to its
+	/// dialog as on Android: the dialog's dismissal (a button press, Dismiss) tells OnDismiss once while
+	/// attached and removes the fragment; its cancel tells OnCancel.
+	/// </summary>
 	public partial class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener {
 		public DialogFragment ()
 		{
@@ -714,8 +751,11 @@ namespace Android.App {
 
 		public Dialog Dialog { get; private set; }
 
+		bool dismissed;
+
 		internal override void PerformCreate (ViewGroup container)
 		{
+			dismissed = false;
 			if (!ShowsDialog) {
 				base.PerformCreate (container);
 				return;
@@ -727,11 +767,16 @@ namespace Android.App {
 			if (Dialog == null) {
 				Dialog = new Dialog (Activity);
 				View = OnCreateView (Activity.LayoutInflater, null, null);
-				if (View != null)
+				if (View != null) {
+					Dialog.SetContentView (View);
 					OnViewCreated (View, null);
+				}
 			}
+			var dialog = Dialog;
+			dialog.CancelEvent += (sender, e) => OnCancel (dialog);
+			dialog.DismissEvent += (sender, e) => Dismissed ();
 			OnActivityCreated (null);
-			Dialog?.Show ();
+			dialog.Show ();
 		}
 
 		public bool Cancelable { get; set; } = true;
@@ -757,9 +802,17 @@ namespace Android.App {
 
 		public virtual void Dismiss ()
 		{
+			Dialog?.Dismiss ();
+			Dismissed ();
+		}
+
+		void Dismissed ()
+		{
 			Shown = false;
-			if (IsAdded)
-				OnDismiss (Dialog);
+			if (dismissed || !IsAdded)
+				return;
+			dismissed = true;
+			OnDismiss (Dialog);
 			FragmentManager?.BeginTransaction ().Remove (this).Commit ();
 		}
 
@@ -785,7 +838,11 @@ namespace Android.App {
 		NoInput = 3,
 	}
 
+	/// <summary>Shows nothing; it keeps its view, and its dismissal is told once per Show, as on Android.</summary>
 	public partial class Dialog : Java.Lang.Object, IDialogInterface {
+		View contentView;
+		bool open;
+
 		public Dialog (Context context)
 		{
 			Context = context;
@@ -809,7 +866,8 @@ namespace Android.App {
 
 		public virtual void Show ()
 		{
-			IsShowing = true;
+			IsShowing = open = true;
+			(Context as Activity)?.ShownDialogs.Add (this);
 			ShowEvent?.Invoke (this, EventArgs.Empty);
 		}
 
@@ -818,6 +876,10 @@ namespace Android.App {
 		public virtual void Dismiss ()
 		{
 			IsShowing = false;
+			if (!open)
+				return;
+			open = false;
+			(Context as Activity)?.ShownDialogs.Remove (this);
 			DismissEvent?.Invoke (this, EventArgs.Empty);
 		}
 
@@ -847,29 +909,49 @@ namespace Android.App {
 		{
 		}
 
-		public void SetContentView (View view)
-		{
-		}
+		public void SetContentView (View view) => contentView = view;
 
-		public T FindViewById<T> (int id) where T : View => null;
+		/// <summary>A view of the dialog's view; null when it has none.</summary>
+		public T FindViewById<T> (int id) where T : View => contentView?.FindViewById<T> (id);
 	}
 
 	public partial class AlertDialog : Dialog {
+		readonly Dictionary<int, Button> buttons = new Dictionary<int, Button> ();
+		readonly Dictionary<int, EventHandler<DialogClickEventArgs>> handlers = new Dictionary<int, EventHandler<DialogClickEventArgs>> ();
+
 		protected AlertDialog (Context context) : base (context)
 		{
 		}
 
-		public Button GetButton (int whichButton) => new Button (Context);
+		/// <summary>
+		/// The same button for the same DialogButtonType value; a press runs the handler set for it
+		/// with that value as Which, then dismisses the dialog, as Android does.
+		/// </summary>
+		public Button GetButton (int whichButton)
+		{
+			lock (buttons) {
+				if (!buttons.TryGetValue (whichButton, out var button)) {
+					buttons [whichButton] = button = new Button (Context);
+					button.Click += (sender, e) => {
+						handlers.TryGetValue (whichButton, out var handler);
+						handler?.Invoke (this, new DialogClickEventArgs (whichButton));
+						Dismiss ();
+					};
+				}
+				return button;
+			}
+		}
+
+		/// <summary>The list of the items set on the builder, or null; a tapped item runs the items handler with its position as Which, then dismisses the dialog.</summary>
+		public ListView ListView { get; private set; }
 
 		public void SetMessage (string message)
 		{
 		}
 
-		public void SetView (View view)
-		{
-		}
+		public void SetView (View view) => SetContentView (view);
 
-		/// <summary>Keeps what is set; Create makes a dialog that shows nothing.</summary>
+		/// <summary>Keeps what is set, with the button and item handlers; Create makes a dialog that shows nothing and runs them when pressed.</summary>
 		public partial class Builder : Java.Lang.Object {
 			public Builder (Context context)
 			{
@@ -896,21 +978,56 @@ namespace Android.App {
 			public Builder SetView (int layoutResId) => this;
 			public Builder SetIcon (int iconId) => this;
 			public Builder SetCancelable (bool cancelable) { Cancelable = cancelable; return this; }
-			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetPositiveButton (int textId, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetPositiveButton (string text, IDialogInterfaceOnClickListener listener) => this;
-			public Builder SetPositiveButton (int textId, IDialogInterfaceOnClickListener listener) => this;
-			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetNegativeButton (int textId, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetNegativeButton (string text, IDialogInterfaceOnClickListener listener) => this;
-			public Builder SetNegativeButton (int textId, IDialogInterfaceOnClickListener listener) => this;
-			public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetNeutralButton (int textId, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetItems (string [] items, EventHandler<DialogClickEventArgs> handler) => this;
+			readonly Dictionary<int, EventHandler<DialogClickEventArgs>> handlers = new Dictionary<int, EventHandler<DialogClickEventArgs>> ();
+			string [] items;
+			EventHandler<DialogClickEventArgs> itemsHandler;
+
+			Builder Button (DialogButtonType which, EventHandler<DialogClickEventArgs> handler)
+			{
+				handlers [(int) which] = handler;
+				return this;
+			}
+
+			static EventHandler<DialogClickEventArgs> Handler (IDialogInterfaceOnClickListener listener) => (sender, e) => listener?.OnClick ((IDialogInterface) sender, e.Which);
+
+			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Positive, handler);
+			public Builder SetPositiveButton (int textId, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Positive, handler);
+			public Builder SetPositiveButton (string text, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Positive, Handler (listener));
+			public Builder SetPositiveButton (int textId, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Positive, Handler (listener));
+			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Negative, handler);
+			public Builder SetNegativeButton (int textId, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Negative, handler);
+			public Builder SetNegativeButton (string text, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Negative, Handler (listener));
+			public Builder SetNegativeButton (int textId, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Negative, Handler (listener));
+			public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Neutral, handler);
+			public Builder SetNeutralButton (int textId, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Neutral, handler);
+
+			public Builder SetItems (string [] items, EventHandler<DialogClickEventArgs> handler)
+			{
+				this.items = items;
+				itemsHandler = handler;
+				return this;
+			}
+
 			public Builder SetOnCancelListener (IDialogInterfaceOnCancelListener listener) => this;
 			public Builder SetOnDismissListener (IDialogInterfaceOnDismissListener listener) => this;
 
-			public AlertDialog Create () => new AlertDialog (Context);
+			public AlertDialog Create ()
+			{
+				var dialog = new AlertDialog (Context);
+				foreach (var handler in handlers)
+					dialog.handlers [handler.Key] = handler.Value;
+				if (View != null)
+					dialog.SetView (View);
+				if (items != null) {
+					var onItem = itemsHandler;
+					dialog.ListView = new ListView (Context) { Adapter = new ArrayAdapter<string> (Context, 0, items) };
+					dialog.ListView.ItemClick += (sender, e) => {
+						onItem?.Invoke (dialog, new DialogClickEventArgs (e.Position));
+						dialog.Dismiss ();
+					};
+				}
+				return dialog;
+			}
 
 			public AlertDialog Show ()
 			{
@@ -1052,7 +1169,7 @@ namespace Android.App {
 		{
 		}
 
-		public bool AreNotificationsEnabled () => false;
+		public bool AreNotificationsEnabled () => true;
 	}
 
 	[Flags]

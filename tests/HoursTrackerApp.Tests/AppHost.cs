@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using Android.App;
 using Android.Content;
+using Android.Content.PM;
 
 using Android.Runtime;
 using Xunit;
@@ -22,8 +23,9 @@ using AppContext = HoursTrackerApp.GAndroid.AppContext;
 namespace HoursTracker.Tests
 {
     /// <summary>
-    /// Plays the device for the app's tests, once per test run: a files folder in temp, the
-    /// application created and its OnCreate run. The database file is made anew from the seed
+    /// Plays the device for the app's tests, once per test run, as the start does: the app
+    /// installed from its build (its manifest), a files folder in temp, the application created
+    /// and its OnCreate run. The database file is made anew from the seed
     /// schema where the app keeps it (the user's documents folder); since the app's connection
     /// string is a hidden string, the host hands AppContext an unopened connection to that file under the formatted name, and
     /// the app opens, upgrades and uses it as it does on a device.
@@ -36,6 +38,7 @@ namespace HoursTracker.Tests
 
         static Application Start()
         {
+            PackageManager.Install(AppDomain.CurrentDomain.BaseDirectory);
             var home = Path.Combine(Path.GetTempPath(), "hours-app-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Context.FilesDirectory = Path.Combine(home, "files");
@@ -45,17 +48,6 @@ namespace HoursTracker.Tests
             // The app blocks pool threads on the results of other pool work; enough threads from
             // the start keep a run of tests from waiting on the pool to grow.
             System.Threading.ThreadPool.SetMinThreads(64, 64);
-
-            // The fragments that the app's layouts declare.
-            Activity.DeclaredFragments[Resource.Layout.activity_job_item] = new Dictionary<int, Func<Fragment>>
-            {
-                [Resource.Id.jobControlsFragment] = () => new HoursTrackerApp.GAndroid.Jobs.JobControlsFragment(),
-                [Resource.Id.entriesListFragment] = () => new HoursTrackerApp.GAndroid.Entries.EntriesListFragment(),
-            };
-            Activity.DeclaredFragments[Resource.Layout.FragmentContainerActivityLayout] = new Dictionary<int, Func<Fragment>>
-            {
-                [Resource.Id.ListOfEntriesDetail_Fragment] = () => new HoursTrackerApp.GAndroid.Entries.EntriesListFragment(),
-            };
 
             var application = new HTApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
             application.OnCreate();
@@ -94,6 +86,12 @@ namespace HoursTracker.Tests
             return activity;
         }
     
+        /// <summary>
+        /// The user presses a button of the alert dialog that the fragment shows.
+        /// </summary>
+        public static void Press(Fragment dialog, DialogButtonType button) =>
+            ((AlertDialog)((DialogFragment)dialog).Dialog).GetButton((int)button).PerformClick();
+
         /// <summary>
         /// Waits up to ten seconds for work the app does in the background.
         /// </summary>
@@ -163,11 +161,14 @@ namespace HoursTracker.Tests
         /// </summary>
         public static void HandTheDatabaseAgain()
         {
+            // As on a device, the application exists before any of the app's code runs: touching
+            // AppContext first would start its location set-up with no application context.
+            Assert.NotNull(Application);
             var fields = typeof(AppContext).GetFields(BindingFlags.NonPublic | BindingFlags.Static);
             var connection = fields.Single(f => f.Name == "_connection");
             lock (fields.Single(f => f.Name == "InitLocker").GetValue(null))
             {
-                if (Application == null || connection.GetValue(null) != null)
+                if (connection.GetValue(null) != null)
                 {
                     return;
                 }

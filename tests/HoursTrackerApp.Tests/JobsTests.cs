@@ -5,7 +5,10 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
+using com.android.datetimepicker.date;
+using com.android.datetimepicker.time;
 using HoursTrackerApp.GAndroid;
+using HoursTrackerApp.GAndroid.DateTimePicker;
 using HoursTrackerApp.GAndroid.Entries;
 using HoursTrackerApp.GAndroid.Jobs;
 using HoursTrackerApp.GAndroid.Jobs.EditJob;
@@ -112,6 +115,26 @@ namespace HoursTracker.Tests
             return (T)fragment;
         }
 
+        static T DialogView<T>(DialogFragment dialog, int id) where T : View => dialog.Dialog.FindViewById<T>(id);
+
+        /// <summary>
+        /// Picks a day and time on a date and time picker as the user does (see PickersTests): opens
+        /// the month and taps the day, then the hours, and touches the hour and minute on the clock
+        /// face; on a 12-hour face the half of the day is switched with the AM/PM label.
+        /// </summary>
+        static void Pick(DateTimePickerDialog picker, DateTime at)
+        {
+            picker.View.FindViewById(Resource.Id.pickers).FindViewById(Resource.Id.date_picker_month_and_day).PerformClick();
+            var months = (DayPickerView)picker.View.FindViewById<AccessibleDateAnimator>(Resource.Id.date_animator).GetChildAt(0);
+            ((MonthView)months.Adapter.GetView((at.Year - picker.GetMinYear()) * 12 + at.Month - 1, null, months)).PerformDayClick(at.Day);
+            var face = (RadialPickerLayout)picker.View.FindViewById(Resource.Id.time_picker);
+            picker.View.FindViewById(Resource.Id.hours).PerformClick();
+            face.SelectValue(at.Hour);
+            if (face.GetHours() != at.Hour)
+                picker.View.FindViewById(Resource.Id.time_picker_header).PerformClick();
+            face.SelectValue(at.Minute);
+        }
+
         static Intent Started<T>(Activity activity) => activity.StartedIntents.Last(i => i.Component.Type == typeof(T));
 
         [Fact]
@@ -170,8 +193,8 @@ namespace HoursTracker.Tests
             go.PerformClick();
 
             go.PerformLongClick();
-            Shown<ClockOutNowAccessoryDialogFragment>(screen, "Stop clock now long press");
-            screen.BreakNow();
+            var choices = Shown<ClockOutNowAccessoryDialogFragment>(screen, "Stop clock now long press");
+            DialogView<Button>(choices, Resource.Id.BreakNowButton).PerformClick();
             Assert.Equal(JobClockState.OnBreak, Stored(job.JobId).ClockState);
 
             go.PerformClick();
@@ -179,27 +202,31 @@ namespace HoursTracker.Tests
             Assert.Empty(StoredEntries(job));
         }
 
-        /// <summary>
-        /// The times are handed in as the Start and Pause pickers hand them to their controller
-        /// (the picker itself cannot show under the stand-in: see the report).
-        /// </summary>
         [Fact]
         public void AClockInAndAPauseAtChosenTimesThenAnUnpauseNow()
         {
             var job = NewJob("Pause");
             var screen = OpenJob(job);
-            var startedAt = Minute(DateTime.Now.AddHours(-2));
-            screen.DateTimeWasSelected(startedAt, JobClockState.ClockedIn);
+            var at = ControlsView(screen, Resource.Id.editclockin_stop_clock_in_future);
+            var startedAt = DateTime.Today.AddDays(-1).AddHours(9);
+            at.PerformClick();
+            var start = Shown<StartStopClockAtFragment>(screen, "Start-stop clock at");
+            Pick(start, startedAt);
+            start.PositiveButton.PerformClick();
             Assert.Equal(startedAt, Stored(job.JobId).CurrentDateTimeStarted);
 
-            var pausedAt = Minute(DateTime.Now.AddHours(-1));
-            screen.DateTimeWasSelected(pausedAt, JobClockState.Paused);
+            var pausedAt = startedAt.AddHours(1).AddMinutes(25);
+            at.PerformLongClick();
+            DialogView<Button>(Shown<StopClockAtAccessoryDialogFragment>(screen, "Stop clock at long press"), Resource.Id.PauseAtButton).PerformClick();
+            var pause = Shown<StartStopClockAtFragment>(screen, "Break at dialog");
+            Pick(pause, pausedAt);
+            pause.PositiveButton.PerformClick();
             Assert.Equal(JobClockState.Paused, Stored(job.JobId).ClockState);
             Assert.Equal(pausedAt, Stored(job.JobId).CurrentPauseDateTimeStarted);
 
             ControlsView(screen, Resource.Id.editclockin_stop_clock).PerformLongClick();
-            Shown<UnpauseNowAccessoryDialogFragment>(screen, "Unbreak now long press");
-            screen.ResumeNow();
+            var choices = Shown<UnpauseNowAccessoryDialogFragment>(screen, "Unbreak now long press");
+            DialogView<Button>(choices, Resource.Id.UnpauseNowButton).PerformClick();
             Assert.Equal(JobClockState.ClockedIn, Stored(job.JobId).ClockState);
             Assert.Null(Stored(job.JobId).CurrentPauseDateTimeStarted);
         }
@@ -212,8 +239,7 @@ namespace HoursTracker.Tests
             ControlsView(screen, Resource.Id.editclockin_stop_clock).PerformClick();
 
             Controls(screen).OnOptionsItemSelected(new MenuItem(Resource.Id.ClockInMenuItemUndo));
-            Shown<UndoClockInDialogFragment>(screen, "Undo-clock-in dialog");
-            screen.UndoClockIn();
+            AppHost.Press(Shown<UndoClockInDialogFragment>(screen, "Undo-clock-in dialog"), DialogButtonType.Positive);
 
             Assert.Equal(JobClockState.ClockedOut, Stored(job.JobId).ClockState);
             Assert.Null(Stored(job.JobId).CurrentDateTimeStarted);
@@ -239,6 +265,11 @@ namespace HoursTracker.Tests
             Assert.Equal("started early", stored.Comment);
         }
 
+        /// <summary>
+        /// The id EditCommentFragment gives its comment field.
+        /// </summary>
+        const int CommentFieldId = 9870001;
+
         [Fact]
         public void AClockOutAsksForACommentOnTheNewEntryWhenTheSettingIsOn()
         {
@@ -257,9 +288,10 @@ namespace HoursTracker.Tests
                 AppServices2.UserSettingsProvider.WriteSettingWithName("shouldShowStartStopClockLongPressTutorial", "0");
             }
 
-            Shown<EditCommentFragment>(screen, "Update comment dialog");
+            var comment = Shown<EditCommentFragment>(screen, "Update comment dialog");
             Assert.Equal("Comment on " + job.JobName, screen.Prompt);
-            screen.DoneEditingComment("bring the ladder");
+            DialogView<EditText>(comment, CommentFieldId).Text = "bring the ladder";
+            AppHost.Press(comment, DialogButtonType.Positive);
             Assert.Equal("bring the ladder", StoredEntries(job).Single().Comment);
             Assert.Null(Stored(job.JobId).Comment);
         }
@@ -294,15 +326,30 @@ namespace HoursTracker.Tests
             editor.FindViewById<EditText>(Resource.Id.editJobNameEditText).Text = name;
 
             editor.FindViewById<Button>(Resource.Id.editJobSetOvertimeButton).PerformClick();
-            Shown<EditJobOvertimeSettingsDialogFragment>(editor, StringTable.GetText(28147));
-            editor.SetOvertimeSettings(new OvertimeSettings { Rate1 = OvertimeRate.TimeAndAHalf, NumberOfHoursForOvertime1 = 8 }, false);
+            var overtime = Shown<EditJobOvertimeSettingsDialogFragment>(editor, StringTable.GetText(28147));
+            var rate = DialogView<Spinner>(overtime, Resource.Id.Overtime1TypeSpinner);
+            rate.SetSelection(((ArrayAdapter<string>)rate.Adapter).GetPosition(OvertimeRate.TimeAndAHalf.ToString()));
+            DialogView<EditText>(overtime, Resource.Id.OvertimeHours1EditText).Text = "8";
+            AppHost.Press(overtime, DialogButtonType.Positive);
+
             editor.FindViewById<Button>(Resource.Id.editJobSetPayPeriodButton).PerformClick();
-            Shown<EditJobPayPeriodDialogFragment>(editor, StringTable.GetText(28267));
-            editor.SetPayPeriod(JobPaymentFrequency.SemiMonthly, null, 15, 30);
+            var payPeriod = Shown<EditJobPayPeriodDialogFragment>(editor, StringTable.GetText(28267));
+            var frequency = DialogView<Spinner>(payPeriod, Resource.Id.PayPeriodTypeSpinner);
+            frequency.SetSelection(((ArrayAdapter<string>)frequency.Adapter).GetPosition(JobPaymentFrequency.SemiMonthly.ToString()));
+            DialogView<Spinner>(payPeriod, Resource.Id.TwoDaysOfMonth_Day1Spinner).SetSelection(14); // the 15th
+            DialogView<Spinner>(payPeriod, Resource.Id.TwoDaysOfMonth_Day2Spinner).SetSelection(29); // the 30th
+            AppHost.Press(payPeriod, DialogButtonType.Positive);
+
             editor.FindViewById<Button>(Resource.Id.editJobBindTimeEntryMinutesPerDayButton).PerformClick();
-            Shown<EditJobTimePerDayDialogFragment>(editor, StringTable.GetText(28084));
-            editor.SetExpectedMinutesPerDay(450);
-            editor.SetSelectedTags(new System.Collections.Generic.HashSet<string> { "site-" + name }, new System.Collections.Generic.HashSet<string>());
+            var timePerDay = Shown<EditJobTimePerDayDialogFragment>(editor, StringTable.GetText(28084));
+            DialogView<EditText>(timePerDay, Resource.Id.TimePerDayHoursEditText).Text = "7";
+            DialogView<EditText>(timePerDay, Resource.Id.TimePerDayMinutesEditText).Text = "30";
+            AppHost.Press(timePerDay, DialogButtonType.Positive);
+
+            editor.FindViewById<Button>(Resource.Id.editJobTagsButton).PerformClick();
+            var tags = Shown<EditTagsDialogFragment>(editor, "EditTagsDialog");
+            DialogView<AutoCompleteTextView>(tags, Resource.Id.EditTags_TagEditor).Text = "site-" + name;
+            AppHost.Press(tags, DialogButtonType.Positive);
             Done(editor);
 
             Assert.True(editor.IsFinishing);
@@ -355,17 +402,14 @@ namespace HoursTracker.Tests
             var job = NewJob("Deleted");
             var screen = OpenJob(job);
             Assert.True(screen.OnOptionsItemSelected(new MenuItem(Resource.Id.actionDeleteJob)));
-            Shown<DeleteJobDialogFragment>(screen, "deleteJobDialog");
+            var confirm = Shown<DeleteJobDialogFragment>(screen, "deleteJobDialog");
 
-            screen.DeleteJob();
+            AppHost.Press(confirm, DialogButtonType.Positive);
 
             Assert.True(screen.IsFinishing);
             Assert.Null(StoredByName(job.JobName));
         }
 
-        /// <summary>
-        /// The date is handed in as the dialog's picker hands it to its controller.
-        /// </summary>
         [Fact]
         public void DeletingAJobsOldEntriesKeepsTheNewerOnes()
         {
@@ -374,7 +418,12 @@ namespace HoursTracker.Tests
             AddEntry(job, DateTime.Today.AddDays(-2).AddHours(9), 3);
             var screen = OpenJob(job);
 
-            screen.DeleteOldEntries(DateTime.Today.AddDays(-10));
+            Assert.True(screen.OnOptionsItemSelected(new MenuItem(Resource.Id.actionDeleteOldEntries)));
+            var picker = Shown<DeleteOldEntriesByJobFragment>(screen, "DeleteOldEntriesByJobFragment");
+            Pick(picker, DateTime.Today.AddDays(-10));
+            picker.PositiveButton.PerformClick();
+            var confirm = Assert.IsType<AlertDialog>(screen.ShownDialogs.Last());
+            confirm.GetButton((int)DialogButtonType.Positive).PerformClick();
 
             Assert.Equal(DateTime.Today.AddDays(-2).AddHours(9), StoredEntries(job).Single().DateTimeStarted);
         }
@@ -390,9 +439,9 @@ namespace HoursTracker.Tests
             rate.Text = "25";
 
             Done(editor);
-            Shown<ChangeJobHourlyRateDialogFragment>(editor, StringTable.GetText(27194));
+            var apply = Shown<ChangeJobHourlyRateDialogFragment>(editor, StringTable.GetText(27194));
             Assert.Equal(10f, Stored(job.JobId).HourlyRate);
-            editor.UpdateExistingEntriesToNewJobHourlyRate();
+            AppHost.Press(apply, DialogButtonType.Positive);
 
             Assert.Equal(25f, Stored(job.JobId).HourlyRate);
             Assert.Equal(25f, StoredEntries(job).Single().EffectiveHourlyRate);
