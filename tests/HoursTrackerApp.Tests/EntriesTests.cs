@@ -114,7 +114,7 @@ namespace HoursTracker.Tests
         }
 
         /// <summary>
-        /// Entries tagged for one test, and an entry or pay period filter of that tag (FilterType's).
+        /// A test's entries carry its own tag, and its entry or pay period filter includes that tag.
         /// </summary>
         static TimeWorkedEntry Tagged(TimeWorkedEntry entry, string tag)
         {
@@ -141,30 +141,28 @@ namespace HoursTracker.Tests
         }
 
         /// <summary>
-        /// What the page's list draws, row by row, once it shows what the test waits for. The rows
-        /// load in the background, so a drawing that a load changed midway is drawn again.
+        /// Chooses the filter in Home's Set Filters dialog, which the page shown answers, and closes it.
         /// </summary>
-        static View[] Rows(ListFragment page, Func<View[], bool> shown)
+        static void ChooseFilter(HomeActivity home, JobItemFilter filter)
         {
-            View[] rows = null;
-            Exception drawing = null;
-            var shownInTime = AppHost.WaitFor(() =>
-            {
-                try
-                {
-                    var list = page.ListView;
-                    rows = Enumerable.Range(0, list.Adapter.Count).Select(i => list.Adapter.GetView(i, null, list)).ToArray();
-                    drawing = null;
-                    return shown(rows);
-                }
-                catch (Exception e)
-                {
-                    drawing = e;
-                    return false;
-                }
-            });
-            Assert.True(shownInTime, drawing?.ToString());
-            return rows;
+            Assert.True(home.OnOptionsItemSelected(new MenuItem(Resource.Id.Set_Filters)));
+            var dialog = (DialogFragment)home.FragmentManager.FindFragmentByTag(nameof(SetFiltersDialogFragment));
+            var list = dialog.Dialog.FindViewById<ListView>(Resource.Id.filter_listview);
+            var rows = (HoursTrackerApp.GAndroid.FiltersListAdapter)list.Adapter;
+            var row = Enumerable.Range(0, rows.Count).Single(i => rows[i].FilterName == filter.Name);
+            list.PerformItemClick(null, row, row);
+            AppHost.Press(dialog, DialogButtonType.Positive);
+        }
+
+        /// <summary>
+        /// What the page's list draws, row by row, once it is shown (the page shows its progress
+        /// while its rows load).
+        /// </summary>
+        static View[] Rows(ListFragment page)
+        {
+            Assert.True(AppHost.WaitFor(() => page.ListShown));
+            var list = page.ListView;
+            return Enumerable.Range(0, list.Adapter.Count).Select(i => list.Adapter.GetView(i, null, list)).ToArray();
         }
 
         static string[] Texts(View[] rows, int id) => rows.Select(row => row.FindViewById<TextView>(id).Text).ToArray();
@@ -189,18 +187,20 @@ namespace HoursTracker.Tests
 
             var home = AppHost.Launch<HomeActivity>();
             var page = HomePage(home, 1);
-            // The Set Filters dialog answers through Home for the page shown.
-            home.SetSelectedFilterIds(new[] { filter.FilterId });
+            ChooseFilter(home, filter);
 
             // By day: the summary, Wednesday's header over its two jobs, Monday's over one.
-            var rows = Rows(page, shown => shown.Length == 6 && Texts(shown, Resource.Id.DurationHeaderTextView).Contains(Hours(5m)));
+            var rows = Rows(page);
+            Assert.Equal(6, rows.Length);
             Assert.Equal(Hours(6m), Texts(rows, Resource.Id.summary_total_time)[0]);
             Assert.Equal(Money(60m), Texts(rows, Resource.Id.summary_total_dollars)[0]);
+            Assert.Contains(Hours(5m), Texts(rows, Resource.Id.DurationHeaderTextView));
             Assert.Contains(Money(50m), Texts(rows, Resource.Id.EarningsHeaderTextView));
 
             // By week: the summary, the week's header over its two jobs.
             page.OnOptionsItemSelected(new MenuItem(Resource.Id.AggregateByWeek));
-            rows = Rows(page, shown => shown.Length == 4 && Texts(shown, Resource.Id.DurationHeaderTextView).Contains(Hours(6m)));
+            rows = Rows(page);
+            Assert.Equal(4, rows.Length);
             var week = Array.IndexOf(Texts(rows, Resource.Id.DurationHeaderTextView), Hours(6m));
             Assert.Equal(Money(60m), Texts(rows, Resource.Id.EarningsHeaderTextView)[week]);
 
@@ -223,12 +223,13 @@ namespace HoursTracker.Tests
 
             var home = AppHost.Launch<HomeActivity>();
             var page = HomePage(home, 2);
-            home.SetSelectedFilterIds(new[] { filter.FilterId });
+            ChooseFilter(home, filter);
             page.OnOptionsItemSelected(new MenuItem(Resource.Id.GroupByJob));
 
             // The summary, the job's header, its one week: 4 hours, $40 earned, $32 net at 80%.
-            var rows = Rows(page, shown => Texts(shown, Resource.Id.DescriptionHeaderTextView).Contains(job.JobName));
+            var rows = Rows(page);
             Assert.Equal(3, rows.Length);
+            Assert.Equal(job.JobName, Texts(rows, Resource.Id.DescriptionHeaderTextView)[1]);
             Assert.Equal(Hours(4m), Texts(rows, Resource.Id.summary_total_time)[0]);
             Assert.Equal(Money(32m), Texts(rows, Resource.Id.summary_total_dollars)[0]);
             Assert.Equal(Money(40m), Texts(rows, Resource.Id.AggregatedEarningsTextView)[2]);

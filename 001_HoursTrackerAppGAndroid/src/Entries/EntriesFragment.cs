@@ -24,6 +24,7 @@ namespace HoursTrackerApp.GAndroid.Entries
         private AggregationStyle _aggregationStyle = AggregationStyle.DayThenJob;
         private int[] _selectedFilterIds = new int[0];
         private Task _lastLoad = Task.CompletedTask;
+        private int _loadCount;
         private AggregatedEntriesSectioningAdapter _sections;
         private SummarizingEntriesListAdapter<AggregatedEntriesSectioningAdapter, AggregatedTimeWorkedEntryUiView> _adapter;
 
@@ -133,11 +134,14 @@ namespace HoursTrackerApp.GAndroid.Entries
 
         /// <summary>
         /// The totals load in the background, each load after the one before it, as the shared cache
-        /// answers one request at a time; the rows change on the UI thread. A failed load is logged
-        /// and leaves the list as it was.
+        /// answers one request at a time; the list shows its progress until the last load asked for
+        /// has set its rows, on the UI thread. A failed load is logged and leaves the rows as they
+        /// were.
         /// </summary>
         private void LoadEntries()
         {
+            var load = Interlocked.Increment(ref _loadCount);
+            Activity?.RunOnUiThread(() => SetListShown(false));
             var aggregationStyle = _aggregationStyle;
             var filters = SelectedFilters();
             _lastLoad = _lastLoad.ContinueWith(previous =>
@@ -146,10 +150,19 @@ namespace HoursTrackerApp.GAndroid.Entries
                 if (task.IsFaulted)
                 {
                     AndroidLog.Error(LogTag, "Unable to load entries: {0}", task.Exception.GetBaseException());
-                    return;
                 }
 
-                Activity?.RunOnUiThread(() => _adapter?.SetItems(task.Result, true));
+                Activity?.RunOnUiThread(() =>
+                {
+                    if (!task.IsFaulted)
+                    {
+                        _adapter?.SetItems(task.Result, true);
+                    }
+                    if (load == _loadCount)
+                    {
+                        SetListShown(true);
+                    }
+                });
             });
         }
     }

@@ -27,6 +27,7 @@ namespace HoursTrackerApp.GAndroid.Entries
         private GroupingStyle _groupingStyle = GroupingStyle.Date;
         private int[] _selectedFilterIds = new int[0];
         private Task _lastLoad = Task.CompletedTask;
+        private int _loadCount;
         private PayPeriodsSectioningAdapter _sections;
         private SummarizingEntriesListAdapter<PayPeriodsSectioningAdapter, PayPeriodUiView> _adapter;
 
@@ -135,11 +136,14 @@ namespace HoursTrackerApp.GAndroid.Entries
 
         /// <summary>
         /// The pay periods load in the background, each load after the one before it, as the shared
-        /// cache answers one request at a time; the rows change on the UI thread. A failed load is
-        /// logged and leaves the list as it was.
+        /// cache answers one request at a time; the list shows its progress until the last load asked
+        /// for has set its rows, on the UI thread. A failed load is logged and leaves the rows as they
+        /// were.
         /// </summary>
         private void LoadPayPeriods()
         {
+            var load = Interlocked.Increment(ref _loadCount);
+            Activity?.RunOnUiThread(() => SetListShown(false));
             var groupingStyle = _groupingStyle;
             var filters = SelectedFilters();
             _lastLoad = _lastLoad.ContinueWith(previous =>
@@ -148,10 +152,19 @@ namespace HoursTrackerApp.GAndroid.Entries
                 if (task.IsFaulted)
                 {
                     AndroidLog.Error(LogTag, "Unable to load pay periods: {0}", task.Exception.GetBaseException());
-                    return;
                 }
 
-                Activity?.RunOnUiThread(() => _adapter?.SetItems(task.Result.PayPeriods, true));
+                Activity?.RunOnUiThread(() =>
+                {
+                    if (!task.IsFaulted)
+                    {
+                        _adapter?.SetItems(task.Result.PayPeriods, true);
+                    }
+                    if (load == _loadCount)
+                    {
+                        SetListShown(true);
+                    }
+                });
             });
         }
 
