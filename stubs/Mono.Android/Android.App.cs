@@ -763,14 +763,13 @@ namespace Android.App {
 			OnAttach (Activity);
 			OnAttach ((Context) Activity);
 			OnCreate (null);
-			Dialog = OnCreateDialog (null);
-			if (Dialog == null) {
-				Dialog = new Dialog (Activity);
-				View = OnCreateView (Activity.LayoutInflater, null, null);
-				if (View != null) {
-					Dialog.SetContentView (View);
-					OnViewCreated (View, null);
-				}
+			// As on Android, the fragment's view is created after its dialog and, where there is
+			// one, becomes the dialog's content.
+			Dialog = OnCreateDialog (null) ?? new Dialog (Activity);
+			View = OnCreateView (Activity.LayoutInflater, null, null);
+			if (View != null) {
+				Dialog.SetContentView (View);
+				OnViewCreated (View, null);
 			}
 			var dialog = Dialog;
 			dialog.CancelEvent += (sender, e) => OnCancel (dialog);

@@ -32,8 +32,9 @@ namespace Android.OS {
 	}
 
 	public static partial class Build {
-		public static string Manufacturer { get; set; } = "";
-		public static string Model { get; set; } = "";
+		// A device whose build names no maker or model answers "unknown", as Android does.
+		public static string Manufacturer { get; set; } = "unknown";
+		public static string Model { get; set; } = "unknown";
 		public static string Brand { get; set; } = "";
 		public static string Device { get; set; } = "";
 		public static string Product { get; set; } = "";

@@ -36,18 +36,10 @@ namespace HoursTracker.Tests
         private const string Password = "secret-1";
         private readonly CloudService.CloudService _service;
         private readonly string _baseUrl;
-        private readonly string _standInManufacturer;
-        private readonly string _standInModel;
 
         public CloudTests()
         {
             Assert.NotNull(AppHost.Application);
-            _standInManufacturer = Build.Manufacturer;
-            _standInModel = Build.Model;
-            // The device names itself, as a phone does: the cloud client sends the name as its
-            // user agent, which may not be blank.
-            Build.Manufacturer = "Maker";
-            Build.Model = "Phone";
 
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -67,8 +59,6 @@ namespace HoursTracker.Tests
             // A fresh install's cloud subscription state: none stored, which reads as Free.
             PreferenceManager.GetDefaultSharedPreferences(Application.Context).Edit()
                 .Remove(AndroidHoursTrackerCloud.StatusKey).Remove(AndroidHoursTrackerCloud.ExpirationDateKey).Apply();
-            Build.Manufacturer = _standInManufacturer;
-            Build.Model = _standInModel;
             _service.Dispose();
         }
 
