@@ -159,6 +159,36 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
+        public void RestoreInTheTrialOfferFindsNothingToUnlock()
+        {
+            var home = AppHost.Launch<HomeActivity>();
+            var upgradeNow = MoreFooter(home).FindViewById<TextView>(Resource.Id.upgradeNowText);
+            var ui = new UiThread();
+            ui.Run(() => upgradeNow.PerformClick());
+            var trial = (SubscriptionNewUserTrialDialogFragment)home.FragmentManager.FindFragmentByTag("subscribe from More footer");
+            var answers = 0;
+            NotificationCenter<SubscriptionStatusUpdatedNotification>.DefaultCenter.SubscribeToPosted(this, (sender, e) => Interlocked.Increment(ref answers));
+
+            try
+            {
+                // Restore asks Play's billing and the purchase SDK, which find nothing this user bought.
+                ui.Run(() => trial.Dialog.FindViewById<View>(Resource.Id.redeemCodeLayout).PerformClick());
+                ui.RunPosted();
+            }
+            finally
+            {
+                NotificationCenter<SubscriptionStatusUpdatedNotification>.DefaultCenter.Unsubscribe(this);
+            }
+
+            Assert.True(answers > 0);
+            Assert.False(trial.Shown);
+            Assert.Null(home.FragmentManager.FindFragmentByTag("subscribe from More footer"));
+            Assert.Empty(ui.Failures);
+            Assert.True(Entitlements.IsTryingPersonal());
+            Assert.Equal("Free", MoreFooter(home).FindViewById<TextView>(Resource.Id.appEditionHelpText).Text);
+        }
+
+        [Fact]
         public void TheJobScreenLoadsAnInterstitialAdForTheFreeEditionOnceItsTimeHasCome()
         {
             var prefs = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
