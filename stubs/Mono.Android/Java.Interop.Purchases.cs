@@ -113,7 +113,6 @@ namespace Java.Interop {
 
 		/// <summary>No offering is configured: none is current and none is named.</summary>
 		sealed class Offerings {
-			public object Current;
 			public readonly Dictionary<object, object> All = new Dictionary<object, object> ();
 		}
 
