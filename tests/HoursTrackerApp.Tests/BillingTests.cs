@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Preferences;
@@ -11,6 +11,7 @@ using Android.Widget;
 using Com.Google.Android.Gms.Ads;
 using HoursTrackerApp.GAndroid;
 using HoursTrackerApp.GAndroid.InAppBilling;
+using HoursTrackerApp.GAndroid.Jobs;
 using HoursTrackerApp.GAndroid.Jobs.EditJob;
 using HoursTrackerApp.GAndroid.Model;
 using Payload;
@@ -41,7 +42,7 @@ namespace HoursTracker.Tests
         [Fact]
         public void NewJobPastTheFreeLimitShowsTheAddJobUpsell()
         {
-            AddJobsUpToTheFreeLimit();
+            AddJobsUpTo(3);
 
             var editJob = OpenNewJobFromHome();
 
@@ -53,12 +54,14 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void PlayBillingPurchaseUnlocksThePersonalEditionAndClosesTheUpsell()
+        public void PlayBillingPurchaseUnlocksThePersonalEditionWhoseFiveJobsStillLeaveTheNewJob()
         {
-            AddJobsUpToTheFreeLimit();
+            // Five jobs: past the free edition's three and at the personal edition's five.
+            AddJobsUpTo(5);
             var editJob = OpenNewJobFromHome();
             var upsell = (UpsellDialogFragment)editJob.FragmentManager.FindFragmentByTag("upsellDialog");
             Assert.True(Entitlements.IsTryingPersonal());
+            Assert.False(editJob.IsFinishing);
             BillingClientManager.Instance.GetProductsAsync().Wait();
 
             try
@@ -69,11 +72,10 @@ namespace HoursTracker.Tests
                 Assert.False(Entitlements.IsTryingPersonal());
                 Assert.True(Entitlements.IsTryingPremium());
                 Assert.False(Entitlements.ShouldShowAds());
-                // The upsell closes when the purchase lifted the job limit, else it leaves the screen.
-                if (Entitlements.CanAddJob())
-                    Assert.False(upsell.Shown);
-                else
-                    Assert.True(editJob.IsFinishing);
+                // The purchase did not lift the limit the upsell was shown for: it leaves the screen.
+                Assert.False(Entitlements.CanAddJob());
+                Assert.True(upsell.Shown);
+                Assert.True(editJob.IsFinishing);
             }
             finally
             {
@@ -101,17 +103,20 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void HomeSyncsPurchasesWhileResumedAndTheStoreRestoresNothing()
+        public void HomeAsksForTheBillingServiceOnStartAndOnPurchaseUpdatesWhileResumed()
         {
             DataManagerActivity.SynchronizePurchasesAgain();
             var home = AppHost.Launch<HomeActivity>();
 
-            var receiver = home.RegisteredReceivers.Single(r => r.GetType().Name == "PurchasesUpdatedReceiver");
-            receiver.OnReceive(home, new Intent(MessageConstants.PurchasesListUpdated));
-            Assert.True(Entitlements.IsTryingPersonal());
+            // The device has no billing service: each sync asks for it, it never connects, nothing is restored.
+            Assert.Equal("com.android.vending", BillingServiceRequests(home).Single().Package);
+            home.SendBroadcast(new Intent(MessageConstants.PurchasesListUpdated));
+            Assert.Equal(2, BillingServiceRequests(home).Count());
 
             home.PerformPause();
-            Assert.DoesNotContain(receiver, home.RegisteredReceivers);
+            home.SendBroadcast(new Intent(MessageConstants.PurchasesListUpdated));
+            Assert.Equal(2, BillingServiceRequests(home).Count());
+            Assert.True(Entitlements.IsTryingPersonal());
         }
 
         [Fact]
@@ -131,47 +136,79 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void SubscribeWithThePurchaseSdkAbsentShowsNoTrialAndSubscribesNothing()
+        public void SubscribeFromMoreOffersTheTrialWhichFindsNoOfferingAndUnlocksNothing()
         {
             var home = AppHost.Launch<HomeActivity>();
             var upgradeNow = MoreFooter(home).FindViewById<TextView>(Resource.Id.upgradeNowText);
+            var ui = new UiThread();
 
-            var failures = new FailureRecordingContext();
-            SynchronizationContext.SetSynchronizationContext(failures);
-            try
-            {
-                upgradeNow.PerformClick();
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(null);
-            }
+            ui.Run(() => upgradeNow.PerformClick());
 
-            // The trial check asks the SDK, whose shared instance is not there.
-            Assert.IsType<NullReferenceException>(failures.Exceptions.Single());
-            Assert.Null(home.FragmentManager.FindFragmentByTag("subscribe from More footer"));
+            // The trial check asks the configured SDK, whose customer bought nothing: the trial is offered.
+            var trial = Assert.IsType<SubscriptionNewUserTrialDialogFragment>(home.FragmentManager.FindFragmentByTag("subscribe from More footer"));
+            Assert.True(trial.Dialog.IsShowing);
             Assert.Null(home.FragmentManager.FindFragmentByTag("upgrade now"));
+
+            // The SDK's offerings hold no current offering, so there is no trial to start: it closes.
+            ui.RunPosted();
+            Assert.False(trial.Shown);
+            Assert.Null(home.FragmentManager.FindFragmentByTag("subscribe from More footer"));
+            Assert.Empty(ui.Failures);
             Assert.True(Entitlements.IsTryingPersonal());
+            Assert.True(Entitlements.ShouldShowAds());
         }
 
         [Fact]
-        public void InterstitialAdLoadsForTheFreeEditionOnceItsTimeHasCome()
+        public void RestoreInTheTrialOfferFindsNothingToUnlock()
+        {
+            var home = AppHost.Launch<HomeActivity>();
+            var upgradeNow = MoreFooter(home).FindViewById<TextView>(Resource.Id.upgradeNowText);
+            var ui = new UiThread();
+            ui.Run(() => upgradeNow.PerformClick());
+            var trial = (SubscriptionNewUserTrialDialogFragment)home.FragmentManager.FindFragmentByTag("subscribe from More footer");
+            var answers = 0;
+            NotificationCenter<SubscriptionStatusUpdatedNotification>.DefaultCenter.SubscribeToPosted(this, (sender, e) => Interlocked.Increment(ref answers));
+
+            try
+            {
+                // Restore asks Play's billing and the purchase SDK, which find nothing this user bought.
+                ui.Run(() => trial.Dialog.FindViewById<View>(Resource.Id.redeemCodeLayout).PerformClick());
+                ui.RunPosted();
+            }
+            finally
+            {
+                NotificationCenter<SubscriptionStatusUpdatedNotification>.DefaultCenter.Unsubscribe(this);
+            }
+
+            Assert.True(answers > 0);
+            Assert.False(trial.Shown);
+            Assert.Null(home.FragmentManager.FindFragmentByTag("subscribe from More footer"));
+            Assert.Empty(ui.Failures);
+            Assert.True(Entitlements.IsTryingPersonal());
+            Assert.Equal("Free", MoreFooter(home).FindViewById<TextView>(Resource.Id.appEditionHelpText).Text);
+        }
+
+        [Fact]
+        public void TheJobScreenLoadsAnInterstitialAdForTheFreeEditionOnceItsTimeHasCome()
         {
             var prefs = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
             var due = DateTime.UtcNow.AddMinutes(-1);
             prefs.Edit().PutDateTime(NextInterstitialAdShowTimeKey, due).Apply();
+            var job = new Job { JobName = "Billing ads " + Guid.NewGuid().ToString("N") };
+            AppContext.SharedDataManager.InsertIntoDatabase(job);
 
-            InterstitialAdManager.Instance.PreloadInterstitialAdIfAppropriate();
+            var screen = AppHost.Launch<JobItemActivity>(JobItemActivity.CreateIntent(AppHost.Application, job.JobId));
 
-            var ad = (InterstitialAd)typeof(InterstitialAdManager)
-                .GetField("interstitialAd", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(InterstitialAdManager.Instance);
-            Assert.NotNull(ad);
+            var ad = Assert.Single(InterstitialAd.Requested);
             Assert.Equal(StringTable.GetText(13203), ad.AdUnitId);
             Assert.NotNull(ad.LastRequest);
 
-            // No ad loads through the stand-in, so the opportunity shows nothing and keeps the time.
-            NotificationCenter<InterstitialAdOpportunityOccurredNotification>.DefaultCenter.PostNotification(this, new InterstitialAdOpportunityOccurredNotification());
+            // No ad loads through the stand-in, so the clock changes' opportunities show nothing and keep the time.
+            var go = screen.FragmentManager.FindFragmentById(Resource.Id.jobControlsFragment).View.FindViewById<View>(Resource.Id.editclockin_stop_clock);
+            go.PerformClick();
+            go.PerformClick();
+            Assert.Equal(JobClockState.ClockedOut, AppContext.SharedDataManager.GetJob(job.JobId).ClockState);
+            Assert.Single(AppContext.SharedDataManager.GetTimeWorkedEntryByJob(job, CancellationToken.None));
             Assert.Equal(due, prefs.GetDateTime(NextInterstitialAdShowTimeKey).Value, TimeSpan.FromSeconds(1));
         }
 
@@ -187,11 +224,11 @@ namespace HoursTracker.Tests
         }
 
         /// <summary>
-        /// Adds jobs until the free edition's three are there (data is shared across the run).
+        /// Adds jobs until there are as many as asked (data is shared across the run).
         /// </summary>
-        static void AddJobsUpToTheFreeLimit()
+        static void AddJobsUpTo(int count)
         {
-            while (HoursTrackerUiModel.JobsAnyOrder.Result.Count() < 3)
+            while (HoursTrackerUiModel.JobsAnyOrder.Result.Count() < count)
             {
                 AppContext.SharedDataManager.InsertIntoDatabase(new Job { JobName = "Billing " + Guid.NewGuid().ToString("N") });
             }
@@ -210,6 +247,14 @@ namespace HoursTracker.Tests
         }
 
         /// <summary>
+        /// The bindings to Play's billing service that the screen asked Android for.
+        /// </summary>
+        static IEnumerable<Intent> BillingServiceRequests(Activity activity)
+        {
+            return activity.ServiceBindings.Select(binding => binding.Key).Where(intent => intent.Action == "com.android.vending.billing.InAppBillingService.BIND");
+        }
+
+        /// <summary>
         /// The edition row that ends Home's More page (its last tab), as the page's list draws it.
         /// </summary>
         static View MoreFooter(HomeActivity home)
@@ -217,6 +262,68 @@ namespace HoursTracker.Tests
             home.ActionBar.GetTabAt(3).Select();
             var list = ((ListFragment)home.FragmentManager.FindFragmentById(Resource.Id.fragmentContainer)).ListView;
             return list.Adapter.GetView(list.Adapter.Count - 1, null, list);
+        }
+
+        /// <summary>
+        /// The device's UI thread for a tap: the tap runs at once, and the work it schedules to run
+        /// after it waits until the test lets the thread go on. Async handlers' failures are kept.
+        /// </summary>
+        sealed class UiThread : TaskScheduler
+        {
+            readonly Queue<Task> scheduled = new Queue<Task>();
+            readonly FailureRecordingContext context = new FailureRecordingContext();
+
+            public List<Exception> Failures => context.Exceptions;
+
+            public void Run(Action tap)
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                try
+                {
+                    var task = new Task(tap);
+                    task.RunSynchronously(this);
+                    task.GetAwaiter().GetResult();
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(null);
+                }
+            }
+
+            public void RunPosted()
+            {
+                while (true)
+                {
+                    Task next;
+                    lock (scheduled)
+                    {
+                        if (scheduled.Count == 0)
+                        {
+                            return;
+                        }
+                        next = scheduled.Dequeue();
+                    }
+                    Run(() => TryExecuteTask(next));
+                }
+            }
+
+            protected override void QueueTask(Task task)
+            {
+                lock (scheduled)
+                {
+                    scheduled.Enqueue(task);
+                }
+            }
+
+            protected override bool TryExecuteTaskInline(Task task, bool taskWasPreviouslyQueued) => !taskWasPreviouslyQueued && TryExecuteTask(task);
+
+            protected override IEnumerable<Task> GetScheduledTasks()
+            {
+                lock (scheduled)
+                {
+                    return scheduled.ToArray();
+                }
+            }
         }
 
         /// <summary>
