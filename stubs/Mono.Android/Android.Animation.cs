@@ -8,16 +8,9 @@ namespace Android.Animation {
 		public virtual long Duration { get; set; }
 		public virtual bool IsRunning { get; private set; }
 		public virtual void Start () => IsRunning = true;
-		public virtual void Cancel () => IsRunning = false;
-		public virtual void End () => IsRunning = false;
 	}
 
 	public partial class ValueAnimator : Animator {
-		public virtual Animator SetDuration (long duration)
-		{
-			Duration = duration;
-			return this;
-		}
 	}
 
 	public sealed partial class Keyframe : Java.Lang.Object {
@@ -26,13 +19,10 @@ namespace Android.Animation {
 
 	public partial class PropertyValuesHolder : Java.Lang.Object {
 		public static PropertyValuesHolder OfKeyframe (string propertyName, params Keyframe [] values) => new PropertyValuesHolder ();
-		public static PropertyValuesHolder OfFloat (string propertyName, params float [] values) => new PropertyValuesHolder ();
 	}
 
 	public sealed partial class ObjectAnimator : ValueAnimator {
 		public static ObjectAnimator OfPropertyValuesHolder (Java.Lang.Object target, params PropertyValuesHolder [] values) => new ObjectAnimator ();
-		public static ObjectAnimator OfFloat (Java.Lang.Object target, string propertyName, params float [] values) => new ObjectAnimator ();
-		public static ObjectAnimator OfInt (Java.Lang.Object target, string propertyName, params int [] values) => new ObjectAnimator ();
 		public new ObjectAnimator SetDuration (long duration)
 		{
 			Duration = duration;

@@ -1,8 +1,6 @@
 // Plain stand-in for Android.App.Backup (Mono.Android): the backup manager and the backup agent base.
 // There is no backup transport: DataChanged is counted and nothing is sent.
-using System;
 using Android.Content;
-using Android.OS;
 using Android.Runtime;
 
 namespace Android.App.Backup {
@@ -19,14 +17,6 @@ namespace Android.App.Backup {
 		public static int DataChangedCount { get; private set; }
 
 		public void DataChanged () => DataChangedCount++;
-
-		public static void DataChanged (string packageName) => DataChangedCount++;
-	}
-
-	public sealed partial class BackupDataInput : Java.Lang.Object {
-	}
-
-	public sealed partial class BackupDataOutput : Java.Lang.Object {
 	}
 
 	public abstract partial class BackupAgent : ContextWrapper {
@@ -34,21 +24,9 @@ namespace Android.App.Backup {
 		{
 		}
 
-		protected BackupAgent (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
 		public virtual void OnCreate ()
 		{
 		}
-
-		public virtual void OnDestroy ()
-		{
-		}
-
-		public abstract void OnBackup (ParcelFileDescriptor oldState, BackupDataOutput data, ParcelFileDescriptor newState);
-
-		public abstract void OnRestore (BackupDataInput data, int appVersionCode, ParcelFileDescriptor newState);
 	}
 
 	public partial interface IBackupHelper : IJavaObject {
@@ -59,19 +37,7 @@ namespace Android.App.Backup {
 		{
 		}
 
-		protected BackupAgentHelper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
 		public void AddHelper (string keyPrefix, IBackupHelper helper)
-		{
-		}
-
-		public override void OnBackup (ParcelFileDescriptor oldState, BackupDataOutput data, ParcelFileDescriptor newState)
-		{
-		}
-
-		public override void OnRestore (BackupDataInput data, int appVersionCode, ParcelFileDescriptor newState)
 		{
 		}
 	}
@@ -92,11 +58,5 @@ namespace Android.App.Backup {
 		}
 
 		public string [] PrefGroups { get; }
-	}
-}
-
-namespace Android.OS {
-
-	public partial class ParcelFileDescriptor : Java.Lang.Object {
 	}
 }

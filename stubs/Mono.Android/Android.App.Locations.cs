@@ -20,7 +20,7 @@ namespace Android.App {
 
 namespace Android.Provider {
 
-	public sealed partial class Settings {
+	public sealed partial class Settings : Java.Lang.Object {
 		public const string ActionSettings = "android.settings.SETTINGS";
 	}
 }

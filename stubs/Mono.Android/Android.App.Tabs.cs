@@ -12,7 +12,6 @@ namespace Android.App {
 
 	public enum ActionBarNavigationMode {
 		Standard = 0,
-		List = 1,
 		Tabs = 2,
 	}
 
@@ -32,8 +31,6 @@ namespace Android.App {
 		public Tab SelectedTab { get; private set; }
 
 		public int SelectedNavigationIndex => SelectedTab?.Position ?? -1;
-
-		public int TabCount => tabs.Count;
 
 		public Tab NewTab () => new Tab (this);
 

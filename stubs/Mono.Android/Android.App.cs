@@ -3,8 +3,8 @@
 // system behind it: lifecycle methods run only when whoever plays Android's part calls the Perform...
 // helpers, FindViewById<T> creates one T per id per root view, a layout set on an activity is read from
 // the app's layout file (Android.Views.Layouts.cs), dialogs and notifications show nothing (an alert
-// dialog's buttons and items run their handlers when pressed), and alarms never fire (what is posted
-// and set is kept: Android.App.Notifications.cs).
+// dialog's buttons run their handlers when pressed), and alarms never fire (what is posted and set is
+// kept: Android.App.Notifications.cs).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -18,17 +18,11 @@ namespace Android.App {
 
 	public enum Result {
 		Canceled = 0,
-		FirstUser = 1,
 		Ok = -1,
 	}
 
 	public partial class Application : ContextWrapper {
 		static Application current;
-
-		public Application ()
-		{
-			current = this;
-		}
 
 		protected Application (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
@@ -45,27 +39,9 @@ namespace Android.App {
 		{
 		}
 
-		public virtual void OnTerminate ()
-		{
-		}
-
 		public virtual void OnLowMemory ()
 		{
 		}
-
-		public virtual void OnTrimMemory (TrimMemory level)
-		{
-		}
-	}
-
-	public enum TrimMemory {
-		RunningModerate = 5,
-		RunningLow = 10,
-		RunningCritical = 15,
-		UiHidden = 20,
-		Background = 40,
-		Moderate = 60,
-		Complete = 80,
 	}
 
 	public partial class Activity : ContextThemeWrapper {
@@ -83,8 +59,6 @@ namespace Android.App {
 		}
 
 		public virtual Intent Intent { get; set; }
-
-		public Application Application => Application.Context as Application;
 
 		public bool IsFinishing { get; private set; }
 
@@ -104,17 +78,11 @@ namespace Android.App {
 
 		public virtual Window Window { get; } = new Window ();
 
-		public virtual string Title { get; set; }
-
-		public virtual Java.Lang.ICharSequence TitleFormatted { get; set; }
-
 		public Result ResultCode { get; private set; }
 
 		public Intent ResultData { get; private set; }
 
 		public virtual View CurrentFocus => null;
-
-		public virtual ComponentName CallingActivity => null;
 
 		/// <summary>The view set by SetContentView; a plain layout until one is set.</summary>
 		public View ContentView => contentView ?? (contentView = new FrameLayout (this));
@@ -144,8 +112,6 @@ namespace Android.App {
 
 		public virtual void Finish () => IsFinishing = true;
 
-		public void SetResult (Result resultCode) => ResultCode = resultCode;
-
 		public void SetResult (Result resultCode, Intent data)
 		{
 			ResultCode = resultCode;
@@ -153,8 +119,6 @@ namespace Android.App {
 		}
 
 		public virtual void StartActivityForResult (Intent intent, int requestCode) => StartActivity (intent);
-
-		public void StartActivityForResult (Type activityType, int requestCode) => StartActivityForResult (new Intent (this, activityType), requestCode);
 
 		public virtual void StartIntentSenderForResult (IntentSender intent, int requestCode, Intent fillInIntent, ActivityFlags flagsMask, ActivityFlags flagsValues, int extraFlags)
 		{
@@ -164,15 +128,11 @@ namespace Android.App {
 		{
 		}
 
-		public virtual bool ShouldShowRequestPermissionRationale (string permission) => false;
-
 		public virtual void InvalidateOptionsMenu ()
 		{
 		}
 
 		public virtual void OnBackPressed () => Finish ();
-
-		public void SetTitle (int titleId) => Title = GetString (titleId);
 
 		protected virtual void OnCreate (Bundle savedInstanceState)
 		{
@@ -186,15 +146,7 @@ namespace Android.App {
 		{
 		}
 
-		protected virtual void OnRestart ()
-		{
-		}
-
 		protected virtual void OnResume ()
-		{
-		}
-
-		protected virtual void OnPostResume ()
 		{
 		}
 
@@ -211,15 +163,7 @@ namespace Android.App {
 			IsDestroyed = true;
 		}
 
-		protected virtual void OnNewIntent (Intent intent)
-		{
-		}
-
 		protected virtual void OnSaveInstanceState (Bundle outState)
-		{
-		}
-
-		protected virtual void OnRestoreInstanceState (Bundle savedInstanceState)
 		{
 		}
 
@@ -227,23 +171,9 @@ namespace Android.App {
 		{
 		}
 
-		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, Permission [] grantResults)
-		{
-		}
-
 		public virtual bool OnCreateOptionsMenu (IMenu menu) => false;
 
-		public virtual bool OnPrepareOptionsMenu (IMenu menu) => false;
-
 		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
-
-		public virtual void OnAttachedToWindow ()
-		{
-		}
-
-		public virtual void OnConfigurationChanged (Android.Content.Res.Configuration newConfig)
-		{
-		}
 
 		// The calls Android makes into an activity, for whoever plays Android's part.
 		public void PerformCreate (Bundle savedInstanceState)
@@ -260,7 +190,6 @@ namespace Android.App {
 				fragment.OnStart ();
 		}
 
-		public void PerformRestart () => OnRestart ();
 		public void PerformResume ()
 		{
 			OnResume ();
@@ -295,9 +224,7 @@ namespace Android.App {
 
 	[Flags]
 	public enum ActionBarDisplayOptions {
-		UseLogo = 1,
 		ShowHome = 2,
-		HomeAsUp = 4,
 		ShowTitle = 8,
 		ShowCustom = 16,
 	}
@@ -306,9 +233,7 @@ namespace Android.App {
 		public ActionBarDisplayOptions DisplayOptions { get; private set; }
 		public View CustomView { get; private set; }
 		public void SetDisplayOptions (ActionBarDisplayOptions options, ActionBarDisplayOptions mask) => DisplayOptions = (DisplayOptions & ~mask) | (options & mask);
-		public void SetCustomView (View view) => CustomView = view;
 		public void SetCustomView (View view, LayoutParams layoutParams) => CustomView = view;
-		public void SetCustomView (int resId) {}
 
 		public new partial class LayoutParams : ViewGroup.MarginLayoutParams {
 			public LayoutParams (int width, int height) : base (width, height)
@@ -316,29 +241,16 @@ namespace Android.App {
 			}
 		}
 
-		public bool Visible { get; private set; } = true;
 		public string Title { get; set; }
-		public string Subtitle { get; set; }
 		public ActionBarNavigationMode NavigationMode { get; set; }
 		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) {}
-		public void SetHomeButtonEnabled (bool enabled) {}
 		public void SetDisplayShowTitleEnabled (bool showTitle) {}
-		public void SetDisplayShowHomeEnabled (bool showHome) {}
-		public void SetIcon (int resId) {}
-		public void Hide () => Visible = false;
-		public void Show () => Visible = true;
 	}
 
 	public partial class Service : ContextWrapper {
 		public Service ()
 		{
 		}
-
-		protected Service (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
-		public Application Application => Application.Context as Application;
 
 		public virtual void OnCreate ()
 		{
@@ -348,23 +260,13 @@ namespace Android.App {
 
 		public virtual IBinder OnBind (Intent intent) => null;
 
-		public virtual bool OnUnbind (Intent intent) => false;
-
 		public virtual void OnDestroy ()
 		{
 		}
 
 		public void StartForeground (int id, Notification notification) => (GetSystemService (NotificationService) as NotificationManager)?.Notify (id, notification);
 
-		public void StopForeground (bool removeNotification)
-		{
-		}
-
 		public void StopSelf ()
-		{
-		}
-
-		public void StopSelf (int startId)
 		{
 		}
 	}
@@ -378,10 +280,6 @@ namespace Android.App {
 		{
 		}
 
-		protected IntentService (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
 		protected abstract void OnHandleIntent (Intent intent);
 
 		/// <summary>Runs the work that Android would run on the service's worker thread.</summary>
@@ -391,14 +289,10 @@ namespace Android.App {
 	public enum StartCommandResult {
 		StickyCompatibility = 0,
 		Sticky = 1,
-		NotSticky = 2,
-		RedeliverIntent = 3,
 	}
 
 	[Flags]
 	public enum StartCommandFlags {
-		Redelivery = 1,
-		Retry = 2,
 	}
 
 	public partial class FragmentManager : Java.Lang.Object {
@@ -416,14 +310,6 @@ namespace Android.App {
 		public Fragment FindFragmentByTag (string tag) => tag != null && byTag.TryGetValue (tag, out var f) ? f : null;
 
 		public Fragment FindFragmentById (int id) => byId.TryGetValue (id, out var f) ? f : null;
-
-		public bool ExecutePendingTransactions () => false;
-
-		public void PopBackStack ()
-		{
-		}
-
-		public int BackStackEntryCount => 0;
 
 		readonly List<Fragment> added = new List<Fragment> ();
 
@@ -504,30 +390,9 @@ namespace Android.App {
 
 		public FragmentTransaction Add (int containerViewId, Fragment fragment, string tag) { manager.Add (containerViewId, fragment, tag); return this; }
 
-		public FragmentTransaction Replace (int containerViewId, Fragment fragment) { manager.Add (containerViewId, fragment, null); return this; }
-
-		public FragmentTransaction Replace (int containerViewId, Fragment fragment, string tag) { manager.Add (containerViewId, fragment, tag); return this; }
-
 		public FragmentTransaction Remove (Fragment fragment) { manager.Remove (fragment); return this; }
 
-		public FragmentTransaction Show (Fragment fragment) => this;
-
-		public FragmentTransaction Hide (Fragment fragment) => this;
-
-		public FragmentTransaction AddToBackStack (string name) => this;
-
-		public FragmentTransaction SetTransition (FragmentTransit transit) => this;
-
 		public int Commit () => 0;
-
-		public int CommitAllowingStateLoss () => 0;
-	}
-
-	public enum FragmentTransit {
-		None = 0,
-		FragmentOpen = 4097,
-		FragmentClose = 8194,
-		FragmentFade = 4099,
 	}
 
 	public partial class Fragment : Java.Lang.Object {
@@ -541,17 +406,11 @@ namespace Android.App {
 
 		public Activity Activity { get; private set; }
 
-		public Context Context => Activity;
-
 		public FragmentManager FragmentManager { get; private set; }
-
-		public FragmentManager ChildFragmentManager => FragmentManager;
 
 		public string Tag { get; private set; }
 
 		public int Id { get; private set; }
-
-		public Bundle Arguments { get; set; }
 
 		public bool IsAdded => Activity != null;
 
@@ -559,15 +418,7 @@ namespace Android.App {
 
 		public bool IsResumed => Activity?.IsResumed ?? false;
 
-		public bool IsDetached => Activity == null;
-
-		public bool RetainInstance { get; set; }
-
 		public bool HasOptionsMenu { get; private set; }
-
-		public Fragment TargetFragment { get; private set; }
-
-		public int TargetRequestCode { get; private set; }
 
 		public View View { get; protected set; }
 
@@ -605,19 +456,9 @@ namespace Android.App {
 
 		public string GetString (int resId) => resId.ToString ();
 
-		public string GetString (int resId, params Java.Lang.Object [] formatArgs) => resId.ToString ();
-
 		public void SetHasOptionsMenu (bool hasMenu) => HasOptionsMenu = hasMenu;
 
-		public void SetTargetFragment (Fragment fragment, int requestCode)
-		{
-			TargetFragment = fragment;
-			TargetRequestCode = requestCode;
-		}
-
 		public void StartActivity (Intent intent) => Activity?.StartActivity (intent);
-
-		public void StartActivityForResult (Intent intent, int requestCode) => Activity?.StartActivityForResult (intent, requestCode);
 
 		public virtual void OnAttach (Activity activity)
 		{
@@ -673,23 +514,11 @@ namespace Android.App {
 		{
 		}
 
-		public virtual void OnActivityResult (int requestCode, Result resultCode, Intent data)
-		{
-		}
-
 		public virtual void OnCreateOptionsMenu (IMenu menu, MenuInflater inflater)
 		{
 		}
 
 		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
-
-		public virtual void OnPrepareOptionsMenu (IMenu menu)
-		{
-		}
-
-		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, Permission [] grantResults)
-		{
-		}
 	}
 
 	public partial class ListFragment : Fragment {
@@ -738,14 +567,10 @@ namespace Android.App {
 	/// <summary>
 	/// Without a dialog of its own it gets a plain one, its view in it as on Android. It listens to its
 	/// dialog as on Android: the dialog's dismissal (a button press, Dismiss) tells OnDismiss once while
-	/// attached and removes the fragment; its cancel tells OnCancel.
+	/// attached and removes the fragment.
 	/// </summary>
-	public partial class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener {
+	public partial class DialogFragment : Fragment {
 		public DialogFragment ()
-		{
-		}
-
-		protected DialogFragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
 
@@ -772,7 +597,6 @@ namespace Android.App {
 				OnViewCreated (View, null);
 			}
 			var dialog = Dialog;
-			dialog.CancelEvent += (sender, e) => OnCancel (dialog);
 			dialog.DismissEvent += (sender, e) => Dismissed ();
 			OnActivityCreated (null);
 			dialog.Show ();
@@ -792,13 +616,6 @@ namespace Android.App {
 			Shown = true;
 		}
 
-		public virtual int Show (FragmentTransaction transaction, string tag)
-		{
-			transaction?.Add (this, tag).Commit ();
-			Shown = true;
-			return 0;
-		}
-
 		public virtual void Dismiss ()
 		{
 			Dialog?.Dismiss ();
@@ -815,26 +632,9 @@ namespace Android.App {
 			FragmentManager?.BeginTransaction ().Remove (this).Commit ();
 		}
 
-		public virtual void DismissAllowingStateLoss () => Dismiss ();
-
-		public void SetStyle (DialogFragmentStyle style, int theme)
-		{
-		}
-
-		public virtual void OnCancel (IDialogInterface dialog)
-		{
-		}
-
 		public virtual void OnDismiss (IDialogInterface dialog)
 		{
 		}
-	}
-
-	public enum DialogFragmentStyle {
-		Normal = 0,
-		NoTitle = 1,
-		NoFrame = 2,
-		NoInput = 3,
 	}
 
 	/// <summary>Shows nothing; it keeps its view, and its dismissal is told once per Show, as on Android.</summary>
@@ -847,17 +647,11 @@ namespace Android.App {
 			Context = context;
 		}
 
-		public Dialog (Context context, int themeResId) : this (context)
-		{
-		}
-
 		public Context Context { get; }
 
 		public bool IsShowing { get; private set; }
 
 		public Window Window { get; } = new Window ();
-
-		public event EventHandler CancelEvent;
 
 		public event EventHandler DismissEvent;
 
@@ -870,8 +664,6 @@ namespace Android.App {
 			ShowEvent?.Invoke (this, EventArgs.Empty);
 		}
 
-		public virtual void Hide () => IsShowing = false;
-
 		public virtual void Dismiss ()
 		{
 			IsShowing = false;
@@ -880,32 +672,6 @@ namespace Android.App {
 			open = false;
 			(Context as Activity)?.ShownDialogs.Remove (this);
 			DismissEvent?.Invoke (this, EventArgs.Empty);
-		}
-
-		public virtual void Cancel ()
-		{
-			CancelEvent?.Invoke (this, EventArgs.Empty);
-			Dismiss ();
-		}
-
-		public void SetCancelable (bool flag)
-		{
-		}
-
-		public void SetCanceledOnTouchOutside (bool cancel)
-		{
-		}
-
-		public void SetTitle (string title)
-		{
-		}
-
-		public void SetTitle (int titleId)
-		{
-		}
-
-		public void SetContentView (int layoutResID)
-		{
 		}
 
 		public void SetContentView (View view) => contentView = view;
@@ -941,24 +707,17 @@ namespace Android.App {
 			}
 		}
 
-		/// <summary>The list of the items set on the builder, or null; a tapped item runs the items handler with its position as Which, then dismisses the dialog.</summary>
-		public ListView ListView { get; private set; }
-
 		public void SetMessage (string message)
 		{
 		}
 
 		public void SetView (View view) => SetContentView (view);
 
-		/// <summary>Keeps what is set, with the button and item handlers; Create makes a dialog that shows nothing and runs them when pressed.</summary>
+		/// <summary>Keeps what is set, with the button handlers; Create makes a dialog that shows nothing and runs them when pressed.</summary>
 		public partial class Builder : Java.Lang.Object {
 			public Builder (Context context)
 			{
 				Context = context;
-			}
-
-			public Builder (Context context, int themeResId) : this (context)
-			{
 			}
 
 			public Context Context { get; }
@@ -969,17 +728,11 @@ namespace Android.App {
 
 			public Builder SetTitle (string title) { Title = title; return this; }
 			public Builder SetTitle (int titleId) { Title = titleId.ToString (); return this; }
-			public Builder SetTitle (Java.Lang.ICharSequence title) { Title = title?.ToString (); return this; }
 			public Builder SetMessage (string message) { Message = message; return this; }
 			public Builder SetMessage (int messageId) { Message = messageId.ToString (); return this; }
-			public Builder SetMessage (Java.Lang.ICharSequence message) { Message = message?.ToString (); return this; }
 			public Builder SetView (View view) { View = view; return this; }
-			public Builder SetView (int layoutResId) => this;
-			public Builder SetIcon (int iconId) => this;
 			public Builder SetCancelable (bool cancelable) { Cancelable = cancelable; return this; }
 			readonly Dictionary<int, EventHandler<DialogClickEventArgs>> handlers = new Dictionary<int, EventHandler<DialogClickEventArgs>> ();
-			string [] items;
-			EventHandler<DialogClickEventArgs> itemsHandler;
 
 			Builder Button (DialogButtonType which, EventHandler<DialogClickEventArgs> handler)
 			{
@@ -987,28 +740,12 @@ namespace Android.App {
 				return this;
 			}
 
-			static EventHandler<DialogClickEventArgs> Handler (IDialogInterfaceOnClickListener listener) => (sender, e) => listener?.OnClick ((IDialogInterface) sender, e.Which);
-
 			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Positive, handler);
 			public Builder SetPositiveButton (int textId, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Positive, handler);
-			public Builder SetPositiveButton (string text, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Positive, Handler (listener));
-			public Builder SetPositiveButton (int textId, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Positive, Handler (listener));
 			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Negative, handler);
 			public Builder SetNegativeButton (int textId, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Negative, handler);
-			public Builder SetNegativeButton (string text, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Negative, Handler (listener));
-			public Builder SetNegativeButton (int textId, IDialogInterfaceOnClickListener listener) => Button (DialogButtonType.Negative, Handler (listener));
 			public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Neutral, handler);
 			public Builder SetNeutralButton (int textId, EventHandler<DialogClickEventArgs> handler) => Button (DialogButtonType.Neutral, handler);
-
-			public Builder SetItems (string [] items, EventHandler<DialogClickEventArgs> handler)
-			{
-				this.items = items;
-				itemsHandler = handler;
-				return this;
-			}
-
-			public Builder SetOnCancelListener (IDialogInterfaceOnCancelListener listener) => this;
-			public Builder SetOnDismissListener (IDialogInterfaceOnDismissListener listener) => this;
 
 			public AlertDialog Create ()
 			{
@@ -1017,14 +754,6 @@ namespace Android.App {
 					dialog.handlers [handler.Key] = handler.Value;
 				if (View != null)
 					dialog.SetView (View);
-				if (items != null) {
-					var onItem = itemsHandler;
-					dialog.ListView = new ListView (Context) { Adapter = new ArrayAdapter<string> (Context, 0, items) };
-					dialog.ListView.ItemClick += (sender, e) => {
-						onItem?.Invoke (dialog, new DialogClickEventArgs (e.Position));
-						dialog.Dismiss ();
-					};
-				}
 				return dialog;
 			}
 
@@ -1041,17 +770,6 @@ namespace Android.App {
 		public ProgressDialog (Context context) : base (context)
 		{
 		}
-
-		public bool Indeterminate { get; set; }
-
-		public void SetProgressStyle (ProgressDialogStyle style)
-		{
-		}
-	}
-
-	public enum ProgressDialogStyle {
-		Spinner = 0,
-		Horizontal = 1,
 	}
 
 	public partial class Notification : Java.Lang.Object {
@@ -1062,44 +780,18 @@ namespace Android.App {
 
 	[Flags]
 	public enum NotificationFlags {
-		ShowLights = 1,
-		OngoingEvent = 2,
-		Insistent = 4,
-		OnlyAlertOnce = 8,
 		AutoCancel = 16,
-		NoClear = 32,
-		ForegroundService = 64,
 	}
 
 	public enum NotificationImportance {
-		Unspecified = -1000,
 		None = 0,
-		Min = 1,
 		Low = 2,
 		Default = 3,
-		High = 4,
-		Max = 5,
-	}
-
-	public enum NotificationPriority {
-		Min = -2,
-		Low = -1,
-		Default = 0,
-		High = 1,
-		Max = 2,
-	}
-
-	public enum NotificationVisibility {
-		Secret = -1,
-		Private = 0,
-		Public = 1,
 	}
 
 	[Flags]
 	public enum NotificationDefaults {
 		Sound = 1,
-		Vibrate = 2,
-		Lights = 4,
 		All = -1,
 	}
 
@@ -1114,71 +806,31 @@ namespace Android.App {
 		public string Id { get; }
 		public string Name { get; set; }
 		public NotificationImportance Importance { get; set; }
-		public string Description { get; set; }
 		public Android.Net.Uri Sound { get; private set; }
 		public bool LightsEnabled { get; private set; }
 		public bool VibrationEnabled { get; private set; }
-		public bool ShowBadge { get; private set; } = true;
 
 		public void SetSound (Android.Net.Uri sound, Android.Media.AudioAttributes audioAttributes) => Sound = sound;
 		public void EnableLights (bool lights) => LightsEnabled = lights;
 		public void EnableVibration (bool vibration) => VibrationEnabled = vibration;
-		public void SetShowBadge (bool showBadge) => ShowBadge = showBadge;
 	}
 
-	/// <summary>Keeps the channels it is given; notifications show nothing.</summary>
+	/// <summary>Notifications show nothing; what is posted is kept (Android.App.Notifications.cs).</summary>
 	public partial class NotificationManager : Java.Lang.Object {
-		readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel> ();
-
-		public IList<NotificationChannel> NotificationChannels {
-			get { lock (channels) return new List<NotificationChannel> (channels.Values); }
-		}
-
 		public void CreateNotificationChannel (NotificationChannel channel)
 		{
-			lock (channels)
-				channels [channel.Id] = channel;
-		}
-
-		public NotificationChannel GetNotificationChannel (string channelId)
-		{
-			lock (channels)
-				return channels.TryGetValue (channelId, out var channel) ? channel : null;
-		}
-
-		public void DeleteNotificationChannel (string channelId)
-		{
-			lock (channels)
-				channels.Remove (channelId);
 		}
 
 		public void Notify (int id, Notification notification) => Keep (id, notification);
 
-		public void Notify (string tag, int id, Notification notification)
-		{
-		}
-
 		public void Cancel (int id) => Drop (id);
-
-		public void Cancel (string tag, int id)
-		{
-		}
-
-		public void CancelAll ()
-		{
-		}
-
-		public bool AreNotificationsEnabled () => true;
 	}
 
 	[Flags]
 	public enum PendingIntentFlags {
 		OneShot = 0x40000000,
-		NoCreate = 0x20000000,
 		CancelCurrent = 0x10000000,
 		UpdateCurrent = 0x08000000,
-		Immutable = 0x04000000,
-		Mutable = 0x02000000,
 	}
 
 	public sealed partial class PendingIntent : Java.Lang.Object {
@@ -1201,15 +853,7 @@ namespace Android.App {
 
 		public static PendingIntent GetBroadcast (Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent (context, requestCode, intent, flags);
 
-		public static PendingIntent GetService (Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent (context, requestCode, intent, flags);
-
-		public static PendingIntent GetForegroundService (Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent (context, requestCode, intent, flags);
-
 		public void Cancel ()
-		{
-		}
-
-		public void Send ()
 		{
 		}
 	}
@@ -1226,8 +870,6 @@ namespace Android.App {
 
 		public static TaskStackBuilder Create (Context context) => new TaskStackBuilder (context);
 
-		public int IntentCount => intents.Count;
-
 		public TaskStackBuilder AddNextIntent (Intent nextIntent)
 		{
 			intents.Add (nextIntent);
@@ -1241,108 +883,34 @@ namespace Android.App {
 	public enum AlarmType {
 		RtcWakeup = 0,
 		Rtc = 1,
-		ElapsedRealtimeWakeup = 2,
-		ElapsedRealtime = 3,
 	}
 
 	/// <summary>Alarms are accepted and never fire.</summary>
 	public partial class AlarmManager : Java.Lang.Object {
-		public const long IntervalFifteenMinutes = 900000;
-		public const long IntervalHalfHour = 1800000;
-		public const long IntervalHour = 3600000;
-		public const long IntervalDay = 86400000;
-
 		public void Set (AlarmType type, long triggerAtMillis, PendingIntent operation) => Keep (type, triggerAtMillis, operation);
-		public void SetExact (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
-		public void SetExactAndAllowWhileIdle (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
-		public void SetAndAllowWhileIdle (AlarmType type, long triggerAtMillis, PendingIntent operation) {}
-		public void SetRepeating (AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) {}
-		public void SetInexactRepeating (AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) {}
 		public void Cancel (PendingIntent operation) => Drop (operation);
-		public bool CanScheduleExactAlarms () => false;
-	}
-
-	public enum LaunchMode {
-		Multiple = 0,
-		SingleTop = 1,
-		SingleTask = 2,
-		SingleInstance = 3,
 	}
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false)]
 	public sealed partial class ActivityAttribute : Attribute {
-		public bool AllowEmbedded { get; set; }
-		public bool AlwaysRetainTaskState { get; set; }
-		public bool ClearTaskOnLaunch { get; set; }
-		public ConfigChanges ConfigurationChanges { get; set; }
-		public bool Enabled { get; set; }
-		public bool ExcludeFromRecents { get; set; }
 		public bool Exported { get; set; }
-		public bool FinishOnTaskLaunch { get; set; }
-		public bool HardwareAccelerated { get; set; }
-		public string Icon { get; set; }
 		public string Label { get; set; }
-		public LaunchMode LaunchMode { get; set; }
 		public bool MainLauncher { get; set; }
-		public string Name { get; set; }
 		public bool NoHistory { get; set; }
-		public string ParentActivity { get; set; }
-		public Type ParentActivityType { get; set; }
-		public string Permission { get; set; }
-		public string Process { get; set; }
-		public ScreenOrientation ScreenOrientation { get; set; }
-		public string TaskAffinity { get; set; }
 		public string Theme { get; set; }
-		public SoftInput WindowSoftInputMode { get; set; }
 		public UiOptions UiOptions { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Assembly | AttributeTargets.Class, AllowMultiple = false)]
 	public sealed partial class ApplicationAttribute : Attribute {
-		public bool AllowBackup { get; set; }
 		public Type BackupAgent { get; set; }
 		public bool Debuggable { get; set; }
-		public string Description { get; set; }
-		public bool Enabled { get; set; }
-		public bool HardwareAccelerated { get; set; }
 		public string Icon { get; set; }
-		public string Label { get; set; }
-		public bool LargeHeap { get; set; }
 		public string Logo { get; set; }
-		public string Name { get; set; }
-		public bool Persistent { get; set; }
-		public string Process { get; set; }
 		public bool RestoreAnyVersion { get; set; }
-		public bool SupportsRtl { get; set; }
-		public string Theme { get; set; }
-		public bool UsesCleartextTraffic { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false)]
 	public sealed partial class ServiceAttribute : Attribute {
-		public bool Enabled { get; set; }
-		public bool Exported { get; set; }
-		public ForegroundService ForegroundServiceType { get; set; }
-		public string Icon { get; set; }
-		public bool IsolatedProcess { get; set; }
-		public string Label { get; set; }
-		public string Name { get; set; }
-		public string Permission { get; set; }
-		public string Process { get; set; }
-	}
-
-	[AttributeUsage (AttributeTargets.Assembly, AllowMultiple = true)]
-	public sealed partial class UsesPermissionAttribute : Attribute {
-		public UsesPermissionAttribute ()
-		{
-		}
-
-		public UsesPermissionAttribute (string name)
-		{
-			Name = name;
-		}
-
-		public string Name { get; set; }
-		public int MaxSdkVersion { get; set; }
 	}
 }

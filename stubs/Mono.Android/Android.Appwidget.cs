@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Widget;
 
 namespace Android.Appwidget {
@@ -15,11 +14,7 @@ namespace Android.Appwidget {
 	public partial class AppWidgetManager : Java.Lang.Object {
 		public const string ActionAppwidgetUpdate = "android.appwidget.action.APPWIDGET_UPDATE";
 		public const string ExtraAppwidgetIds = "appWidgetIds";
-		public const string ExtraAppwidgetId = "appWidgetId";
 		public const string OptionAppwidgetMinWidth = "appWidgetMinWidth";
-		public const string OptionAppwidgetMinHeight = "appWidgetMinHeight";
-		public const string OptionAppwidgetMaxWidth = "appWidgetMaxWidth";
-		public const string OptionAppwidgetMaxHeight = "appWidgetMaxHeight";
 
 		static readonly AppWidgetManager instance = new AppWidgetManager ();
 		static readonly Dictionary<int, ComponentName> placed = new Dictionary<int, ComponentName> ();
@@ -57,22 +52,10 @@ namespace Android.Appwidget {
 		public Bundle GetAppWidgetOptions (int appWidgetId) => new Bundle ();
 
 		public void UpdateAppWidget (int appWidgetId, RemoteViews views) => Keep (appWidgetId, views);
-
-		public void UpdateAppWidget (int [] appWidgetIds, RemoteViews views)
-		{
-		}
-
-		public void UpdateAppWidget (ComponentName provider, RemoteViews views)
-		{
-		}
 	}
 
 	public partial class AppWidgetProvider : BroadcastReceiver {
 		public AppWidgetProvider ()
-		{
-		}
-
-		protected AppWidgetProvider (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
 
@@ -84,18 +67,6 @@ namespace Android.Appwidget {
 		}
 
 		public virtual void OnUpdate (Context context, AppWidgetManager appWidgetManager, int [] appWidgetIds)
-		{
-		}
-
-		public virtual void OnDeleted (Context context, int [] appWidgetIds)
-		{
-		}
-
-		public virtual void OnEnabled (Context context)
-		{
-		}
-
-		public virtual void OnDisabled (Context context)
 		{
 		}
 

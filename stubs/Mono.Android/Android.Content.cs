@@ -16,55 +16,27 @@ namespace Android.Content {
 
 	public enum FileCreationMode {
 		Private = 0,
-		WorldReadable = 1,
-		WorldWriteable = 2,
 		Append = 32768,
-		MultiProcess = 4,
 	}
 
 	[Flags]
 	public enum ActivityFlags {
-		NoHistory = 0x40000000,
-		SingleTop = 0x20000000,
-		NewTask = 0x10000000,
-		MultipleTask = 0x08000000,
 		ClearTop = 0x04000000,
-		ForwardResult = 0x02000000,
-		PreviousIsTop = 0x01000000,
-		ExcludeFromRecents = 0x00800000,
-		BroughtToFront = 0x00400000,
-		ResetTaskIfNeeded = 0x00200000,
-		LaunchedFromHistory = 0x00100000,
-		ClearWhenTaskReset = 0x00080000,
-		NoUserAction = 0x00040000,
 		ReorderToFront = 0x00020000,
-		NoAnimation = 0x00010000,
-		ClearTask = 0x00008000,
-		TaskOnHome = 0x00004000,
 		GrantReadUriPermission = 0x00000001,
-		GrantWriteUriPermission = 0x00000002,
 		IncludeStoppedPackages = 0x00000020,
-		ExcludeStoppedPackages = 0x00000010,
 	}
 
 	[Flags]
 	public enum Bind {
 		AutoCreate = 1,
-		DebugUnbind = 2,
-		NotForeground = 4,
 	}
 
 	public partial class Context : Java.Lang.Object {
 		public const string AlarmService = "alarm";
 		public const string NotificationService = "notification";
-		public const string LocationService = "location";
-		public const string ConnectivityService = "connectivity";
 		public const string InputMethodService = "input_method";
-		public const string LayoutInflaterService = "layout_inflater";
-		public const string PowerService = "power";
 		public const string VibratorService = "vibrator";
-		public const string WindowService = "window";
-		public const string ClipboardService = "clipboard";
 
 		static readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences> ();
 		static readonly Resources resources = new Resources ();
@@ -73,7 +45,6 @@ namespace Android.Content {
 		static readonly Dictionary<string, Java.Lang.Object> systemServices = new Dictionary<string, Java.Lang.Object> ();
 
 		readonly List<Intent> startedIntents = new List<Intent> ();
-		readonly List<BroadcastReceiver> registeredReceivers = new List<BroadcastReceiver> ();
 
 		public Context ()
 		{
@@ -89,8 +60,6 @@ namespace Android.Content {
 		/// <summary>Every intent passed to StartActivity, StartService or StartForegroundService, in order.</summary>
 		public IList<Intent> StartedIntents => startedIntents;
 
-		public IList<BroadcastReceiver> RegisteredReceivers => registeredReceivers;
-
 		public virtual Context ApplicationContext => Application.Context ?? this;
 
 		public virtual Resources Resources => resources;
@@ -101,11 +70,7 @@ namespace Android.Content {
 
 		public virtual string PackageName => ApplicationPackageName;
 
-		public virtual ContentResolver ContentResolver { get; } = new ContentResolver ();
-
 		public string GetString (int resId) => Resources.GetString (resId);
-
-		public string GetString (int resId, params Java.Lang.Object [] formatArgs) => Resources.GetString (resId);
 
 		public virtual ISharedPreferences GetSharedPreferences (string name, FileCreationMode mode)
 		{
@@ -135,8 +100,6 @@ namespace Android.Content {
 				startedIntents.Add (intent);
 		}
 
-		public virtual void StartActivity (Intent intent, Bundle options) => StartActivity (intent);
-
 		public void StartActivity (Type type) => StartActivity (new Intent (this, type));
 
 		public virtual ComponentName StartService (Intent service)
@@ -160,18 +123,11 @@ namespace Android.Content {
 
 		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter)
 		{
-			lock (registeredReceivers)
-				registeredReceivers.Add (receiver);
 			KeepFilter (receiver, filter);
 			return null;
 		}
 
-		public virtual void UnregisterReceiver (BroadcastReceiver receiver)
-		{
-			lock (registeredReceivers)
-				registeredReceivers.Remove (receiver);
-			DropFilter (receiver);
-		}
+		public virtual void UnregisterReceiver (BroadcastReceiver receiver) => DropFilter (receiver);
 
 		public virtual Permission CheckSelfPermission (string permission) => Permission.Denied;
 
@@ -189,8 +145,6 @@ namespace Android.Content {
 		public virtual void GrantUriPermission (string toPackage, Android.Net.Uri uri, ActivityFlags modeFlags)
 		{
 		}
-
-		public Res.TypedArray ObtainStyledAttributes (int [] attrs) => new Res.TypedArray ();
 	}
 
 	public partial class ContextWrapper : Context {
@@ -198,20 +152,8 @@ namespace Android.Content {
 		{
 		}
 
-		public ContextWrapper (Context @base)
-		{
-			BaseContext = @base;
-		}
-
 		protected ContextWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
-		}
-
-		public Context BaseContext { get; private set; }
-
-		protected virtual void AttachBaseContext (Context @base)
-		{
-			BaseContext = @base;
 		}
 	}
 
@@ -226,12 +168,6 @@ namespace Android.Content {
 		public ComponentName (Context pkg, string cls)
 		{
 			PackageName = pkg?.PackageName;
-			ClassName = cls;
-		}
-
-		public ComponentName (string pkg, string cls)
-		{
-			PackageName = pkg;
 			ClassName = cls;
 		}
 
@@ -250,9 +186,7 @@ namespace Android.Content {
 		public const string ActionSendMultiple = "android.intent.action.SEND_MULTIPLE";
 		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
-		public const string ActionSendto = "android.intent.action.SENDTO";
 		public const string CategoryLauncher = "android.intent.category.LAUNCHER";
-		public const string CategoryDefault = "android.intent.category.DEFAULT";
 		public const string ExtraEmail = "android.intent.extra.EMAIL";
 		public const string ExtraSubject = "android.intent.extra.SUBJECT";
 		public const string ExtraText = "android.intent.extra.TEXT";
@@ -278,13 +212,6 @@ namespace Android.Content {
 		public Intent (Context packageContext, Type type)
 		{
 			Component = new ComponentName (packageContext, type);
-		}
-
-		public Intent (string action, Android.Net.Uri uri, Context packageContext, Type type)
-			: this (packageContext, type)
-		{
-			Action = action;
-			Data = uri;
 		}
 
 		public Intent (Intent o)
@@ -316,8 +243,6 @@ namespace Android.Content {
 
 		public Intent SetAction (string action) { Action = action; return this; }
 
-		public Intent SetData (Android.Net.Uri data) { Data = data; return this; }
-
 		public Intent SetType (string type) { Type = type; return this; }
 
 		public Intent SetFlags (ActivityFlags flags) { Flags = flags; return this; }
@@ -338,8 +263,6 @@ namespace Android.Content {
 
 		public bool HasExtra (string name) => extras != null && extras.ContainsKey (name);
 
-		public Intent PutExtras (Bundle b) { EnsureExtras ().PutAll (b); return this; }
-
 		public Intent PutExtra (string name, string value) { EnsureExtras ().PutString (name, value); return this; }
 
 		public Intent PutExtra (string name, string [] value) { EnsureExtras ().PutStringArray (name, value); return this; }
@@ -348,27 +271,17 @@ namespace Android.Content {
 
 		public Intent PutExtra (string name, int [] value) { EnsureExtras ().PutIntArray (name, value); return this; }
 
-		public Intent PutExtra (string name, long value) { EnsureExtras ().PutLong (name, value); return this; }
-
 		public Intent PutExtra (string name, bool value) { EnsureExtras ().PutBoolean (name, value); return this; }
 
 		public Intent PutExtra (string name, double value) { EnsureExtras ().PutDouble (name, value); return this; }
-
-		public Intent PutExtra (string name, float value) { EnsureExtras ().PutFloat (name, value); return this; }
-
-		public Intent PutExtra (string name, Bundle value) { EnsureExtras ().PutBundle (name, value); return this; }
 
 		public Intent PutExtra (string name, IParcelable value) { EnsureExtras ().PutParcelable (name, value); return this; }
 
 		public Intent PutParcelableArrayListExtra (string name, IList<IParcelable> value) { EnsureExtras ().PutParcelableArrayList (name, value); return this; }
 
-		public Intent PutStringArrayListExtra (string name, IList<string> value) { EnsureExtras ().PutStringArrayList (name, value); return this; }
-
 		public string GetStringExtra (string name) => extras?.GetString (name);
 
 		public string [] GetStringArrayExtra (string name) => extras?.GetStringArray (name);
-
-		public IList<string> GetStringArrayListExtra (string name) => extras?.GetStringArrayList (name);
 
 		public int GetIntExtra (string name, int defaultValue) => extras == null ? defaultValue : extras.GetInt (name, defaultValue);
 
@@ -378,15 +291,9 @@ namespace Android.Content {
 
 		public Intent PutExtra (string name, double [] value) { EnsureExtras ().PutDoubleArray (name, value); return this; }
 
-		public long GetLongExtra (string name, long defaultValue) => extras == null ? defaultValue : extras.GetLong (name, defaultValue);
-
 		public bool GetBooleanExtra (string name, bool defaultValue) => extras == null ? defaultValue : extras.GetBoolean (name, defaultValue);
 
 		public double GetDoubleExtra (string name, double defaultValue) => extras == null ? defaultValue : extras.GetDouble (name, defaultValue);
-
-		public float GetFloatExtra (string name, float defaultValue) => extras == null ? defaultValue : extras.GetFloat (name, defaultValue);
-
-		public Bundle GetBundleExtra (string name) => extras?.GetBundle (name);
 
 		public Java.Lang.Object GetParcelableExtra (string name) => extras?.GetParcelable (name);
 
@@ -401,21 +308,10 @@ namespace Android.Content {
 	}
 
 	public partial class ActivityNotFoundException : Exception {
-		public ActivityNotFoundException ()
-		{
-		}
-
-		public ActivityNotFoundException (string message) : base (message)
-		{
-		}
 	}
 
 	public partial class IntentFilter : Java.Lang.Object {
 		readonly List<string> actions = new List<string> ();
-
-		public IntentFilter ()
-		{
-		}
 
 		public IntentFilter (string action)
 		{
@@ -425,8 +321,6 @@ namespace Android.Content {
 		public void AddAction (string action) => actions.Add (action);
 
 		public bool HasAction (string action) => actions.Contains (action);
-
-		public int CountActions () => actions.Count;
 	}
 
 	public abstract partial class BroadcastReceiver : Java.Lang.Object {
@@ -434,19 +328,7 @@ namespace Android.Content {
 		{
 		}
 
-		protected BroadcastReceiver (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
 		public abstract void OnReceive (Context context, Intent intent);
-
-		public PendingResult GoAsync () => new PendingResult ();
-
-		public partial class PendingResult : Java.Lang.Object {
-			public void Finish ()
-			{
-			}
-		}
 	}
 
 	public partial interface IServiceConnection : IJavaObject {
@@ -455,20 +337,6 @@ namespace Android.Content {
 	}
 
 	public partial interface IDialogInterface : IJavaObject {
-		void Cancel ();
-		void Dismiss ();
-	}
-
-	public partial interface IDialogInterfaceOnClickListener : IJavaObject {
-		void OnClick (IDialogInterface dialog, int which);
-	}
-
-	public partial interface IDialogInterfaceOnCancelListener : IJavaObject {
-		void OnCancel (IDialogInterface dialog);
-	}
-
-	public partial interface IDialogInterfaceOnDismissListener : IJavaObject {
-		void OnDismiss (IDialogInterface dialog);
 	}
 
 	/// <summary>The value of each of a dialog's buttons, as Android's.</summary>
@@ -488,50 +356,24 @@ namespace Android.Content {
 	}
 
 	public partial interface ISharedPreferences : IJavaObject {
-		IDictionary<string, object> All { get; }
-		bool Contains (string key);
 		ISharedPreferencesEditor Edit ();
 		bool GetBoolean (string key, bool defValue);
-		float GetFloat (string key, float defValue);
 		int GetInt (string key, int defValue);
-		long GetLong (string key, long defValue);
 		string GetString (string key, string defValue);
-		ICollection<string> GetStringSet (string key, ICollection<string> defValues);
-		void RegisterOnSharedPreferenceChangeListener (ISharedPreferencesOnSharedPreferenceChangeListener listener);
-		void UnregisterOnSharedPreferenceChangeListener (ISharedPreferencesOnSharedPreferenceChangeListener listener);
 	}
 
 	public partial interface ISharedPreferencesEditor : IJavaObject {
 		void Apply ();
-		ISharedPreferencesEditor Clear ();
 		bool Commit ();
 		ISharedPreferencesEditor PutBoolean (string key, bool value);
-		ISharedPreferencesEditor PutFloat (string key, float value);
 		ISharedPreferencesEditor PutInt (string key, int value);
-		ISharedPreferencesEditor PutLong (string key, long value);
 		ISharedPreferencesEditor PutString (string key, string value);
-		ISharedPreferencesEditor PutStringSet (string key, ICollection<string> values);
 		ISharedPreferencesEditor Remove (string key);
-	}
-
-	public partial interface ISharedPreferencesOnSharedPreferenceChangeListener : IJavaObject {
-		void OnSharedPreferenceChanged (ISharedPreferences sharedPreferences, string key);
 	}
 
 	/// <summary>Preferences kept in memory for the life of the process; an editor's changes land on Apply or Commit.</summary>
 	sealed partial class SharedPreferences : Java.Lang.Object, ISharedPreferences {
 		readonly Dictionary<string, object> values = new Dictionary<string, object> ();
-		readonly List<ISharedPreferencesOnSharedPreferenceChangeListener> listeners = new List<ISharedPreferencesOnSharedPreferenceChangeListener> ();
-
-		public IDictionary<string, object> All {
-			get { lock (values) return new Dictionary<string, object> (values); }
-		}
-
-		public bool Contains (string key)
-		{
-			lock (values)
-				return values.ContainsKey (key);
-		}
 
 		public ISharedPreferencesEditor Edit () => new Editor (this);
 
@@ -543,33 +385,13 @@ namespace Android.Content {
 
 		public bool GetBoolean (string key, bool defValue) => Get (key, defValue);
 
-		public float GetFloat (string key, float defValue) => Get (key, defValue);
-
 		public int GetInt (string key, int defValue) => Get (key, defValue);
-
-		public long GetLong (string key, long defValue) => Get (key, defValue);
 
 		public string GetString (string key, string defValue) => Get (key, defValue);
 
-		public ICollection<string> GetStringSet (string key, ICollection<string> defValues) => Get (key, defValues);
-
-		public void RegisterOnSharedPreferenceChangeListener (ISharedPreferencesOnSharedPreferenceChangeListener listener)
-		{
-			lock (listeners)
-				listeners.Add (listener);
-		}
-
-		public void UnregisterOnSharedPreferenceChangeListener (ISharedPreferencesOnSharedPreferenceChangeListener listener)
-		{
-			lock (listeners)
-				listeners.Remove (listener);
-		}
-
-		void Apply (bool clear, Dictionary<string, object> changes)
+		void Apply (Dictionary<string, object> changes)
 		{
 			lock (values) {
-				if (clear)
-					values.Clear ();
 				foreach (var change in changes) {
 					if (change.Value == null)
 						values.Remove (change.Key);
@@ -577,18 +399,11 @@ namespace Android.Content {
 						values [change.Key] = change.Value;
 				}
 			}
-			ISharedPreferencesOnSharedPreferenceChangeListener [] snapshot;
-			lock (listeners)
-				snapshot = listeners.ToArray ();
-			foreach (var key in changes.Keys)
-				foreach (var listener in snapshot)
-					listener.OnSharedPreferenceChanged (this, key);
 		}
 
 		sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor {
 			readonly SharedPreferences owner;
 			readonly Dictionary<string, object> changes = new Dictionary<string, object> ();
-			bool clear;
 
 			public Editor (SharedPreferences owner)
 			{
@@ -601,7 +416,7 @@ namespace Android.Content {
 				return this;
 			}
 
-			public void Apply () => owner.Apply (clear, changes);
+			public void Apply () => owner.Apply (changes);
 
 			public bool Commit ()
 			{
@@ -609,23 +424,11 @@ namespace Android.Content {
 				return true;
 			}
 
-			public ISharedPreferencesEditor Clear ()
-			{
-				clear = true;
-				return this;
-			}
-
 			public ISharedPreferencesEditor PutBoolean (string key, bool value) => Put (key, value);
-
-			public ISharedPreferencesEditor PutFloat (string key, float value) => Put (key, value);
 
 			public ISharedPreferencesEditor PutInt (string key, int value) => Put (key, value);
 
-			public ISharedPreferencesEditor PutLong (string key, long value) => Put (key, value);
-
 			public ISharedPreferencesEditor PutString (string key, string value) => Put (key, value);
-
-			public ISharedPreferencesEditor PutStringSet (string key, ICollection<string> values) => Put (key, values == null ? null : new List<string> (values));
 
 			public ISharedPreferencesEditor Remove (string key) => Put (key, null);
 		}
@@ -634,23 +437,10 @@ namespace Android.Content {
 	public abstract partial class ContentProvider : Java.Lang.Object {
 	}
 
-	public partial class ContentResolver : Java.Lang.Object {
-		public System.IO.Stream OpenInputStream (Android.Net.Uri uri) => null;
-
-		public System.IO.Stream OpenOutputStream (Android.Net.Uri uri) => null;
-
-		public string GetType (Android.Net.Uri uri) => null;
-	}
-
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false)]
 	public sealed partial class BroadcastReceiverAttribute : Attribute {
-		public bool Enabled { get; set; }
 		public bool Exported { get; set; }
 		public string Label { get; set; }
-		public string Name { get; set; }
-		public string Permission { get; set; }
-		public string Process { get; set; }
-		public bool DirectBootAware { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
@@ -661,18 +451,7 @@ namespace Android.Content {
 		}
 
 		public string [] Actions { get; }
-		public string [] Categories { get; set; }
-		public string DataScheme { get; set; }
-		public string DataHost { get; set; }
-		public string DataPath { get; set; }
-		public string DataPathPrefix { get; set; }
-		public string DataMimeType { get; set; }
-		public string [] DataSchemes { get; set; }
-		public string [] DataHosts { get; set; }
-		public string [] DataMimeTypes { get; set; }
-		public string Label { get; set; }
 		public int Priority { get; set; }
-		public bool AutoVerify { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]

@@ -14,12 +14,8 @@ namespace Android.Locations {
 		public double Latitude { get; set; }
 		public double Longitude { get; set; }
 		public float Accuracy { get; set; }
-		public double Altitude { get; set; }
-		public float Bearing { get; set; }
-		public float Speed { get; set; }
 		/// <summary>Milliseconds since the Unix epoch.</summary>
 		public long Time { get; set; }
-		public bool HasAccuracy => Accuracy > 0;
 
 		/// <summary>Writes the distance in metres into results[0].</summary>
 		public static void DistanceBetween (double startLatitude, double startLongitude, double endLatitude, double endLongitude, float [] results)
@@ -32,20 +28,6 @@ namespace Android.Locations {
 				Math.Cos (ToRadians (startLatitude)) * Math.Cos (ToRadians (endLatitude)) * Math.Sin (dLon / 2) * Math.Sin (dLon / 2);
 			results [0] = (float) (earthRadius * 2 * Math.Atan2 (Math.Sqrt (a), Math.Sqrt (1 - a)));
 		}
-
-		public float DistanceTo (Location dest)
-		{
-			var results = new float [1];
-			DistanceBetween (Latitude, Longitude, dest.Latitude, dest.Longitude, results);
-			return results [0];
-		}
-	}
-
-	public partial class LocationManager : Java.Lang.Object {
-		public const string GpsProvider = "gps";
-		public const string NetworkProvider = "network";
-
-		public bool IsProviderEnabled (string provider) => false;
 	}
 }
 
@@ -62,8 +44,6 @@ namespace Android.Locations {
 		public Geocoder (Android.Content.Context context)
 		{
 		}
-
-		public static bool IsPresent => false;
 
 		public System.Collections.Generic.IList<Address> GetFromLocationName (string locationName, int maxResults) => new System.Collections.Generic.List<Address> ();
 	}

@@ -7,9 +7,5 @@ namespace Android.Preferences {
 	public partial class PreferenceManager : Java.Lang.Object {
 		public static ISharedPreferences GetDefaultSharedPreferences (Context context) =>
 			context.GetSharedPreferences ((context.PackageName ?? "") + "_preferences", FileCreationMode.Private);
-
-		public static void SetDefaultValues (Context context, int resId, bool readAgain)
-		{
-		}
 	}
 }

@@ -1,6 +1,7 @@
 // Plain stand-in for Android.Text (Mono.Android) and its Style, Format and Method parts: spannable
 // text that keeps its characters (spans are accepted and not drawn), the text-changed event arguments,
-// and the date formats, which follow the .NET culture.
+// and the date formats, which follow the .NET culture. Of Method there is only the movement-method
+// interface, with nothing in it: the app's files name that namespace only.
 using System;
 using System.Text;
 using Android.Runtime;
@@ -9,11 +10,7 @@ namespace Android.Text {
 
 	[Flags]
 	public enum SpanTypes {
-		InclusiveExclusive = 17,
-		InclusiveInclusive = 18,
 		ExclusiveExclusive = 33,
-		ExclusiveInclusive = 34,
-		Paragraph = 51,
 	}
 
 	public partial interface ISpannable : ISpanned {
@@ -37,10 +34,6 @@ namespace Android.Text {
 			this.text = new StringBuilder (text ?? "");
 		}
 
-		public SpannableStringBuilder (Java.Lang.ICharSequence text) : this (text?.ToString ())
-		{
-		}
-
 		public int Length () => text.Length;
 
 		public SpannableStringBuilder Append (string value)
@@ -49,37 +42,9 @@ namespace Android.Text {
 			return this;
 		}
 
-		public SpannableStringBuilder Append (Java.Lang.ICharSequence value)
-		{
-			text.Append (value?.ToString ());
-			return this;
-		}
-
-		public SpannableStringBuilder Append (char value)
-		{
-			text.Append (value);
-			return this;
-		}
-
-		public SpannableStringBuilder Append (string value, Java.Lang.Object what, SpanTypes flags) => Append (value);
-
 		public void SetSpan (Java.Lang.Object what, int start, int end, SpanTypes flags)
 		{
 		}
-
-		public SpannableStringBuilder Insert (int where, string value)
-		{
-			text.Insert (where, value);
-			return this;
-		}
-
-		public SpannableStringBuilder Replace (int start, int end, string value)
-		{
-			text.Remove (start, end - start).Insert (start, value);
-			return this;
-		}
-
-		public void Clear () => text.Clear ();
 
 		public override string ToString () => text.ToString ();
 	}
@@ -92,12 +57,6 @@ namespace Android.Text {
 			this.text = text ?? "";
 		}
 
-		public SpannedString (Java.Lang.ICharSequence text) : this (text?.ToString ())
-		{
-		}
-
-		public int Length () => text.Length;
-
 		public override string ToString () => text;
 	}
 
@@ -107,10 +66,6 @@ namespace Android.Text {
 		public SpannableString (string text)
 		{
 			this.text = text ?? "";
-		}
-
-		public SpannableString (Java.Lang.ICharSequence text) : this (text?.ToString ())
-		{
 		}
 
 		public int Length () => text.Length;
@@ -138,61 +93,17 @@ namespace Android.Text {
 	}
 
 	public partial class AfterTextChangedEventArgs : EventArgs {
-		public AfterTextChangedEventArgs (IEditable editable)
-		{
-			Editable = editable;
-		}
-
-		public IEditable Editable { get; }
-	}
-
-	public partial interface ITextWatcher : IJavaObject {
-	}
-
-	public static partial class Html {
-		public static ISpanned FromHtml (string source) => new Spanned (source);
-
-		public static ISpanned FromHtml (string source, FromHtmlOptions flags) => new Spanned (source);
-
-		sealed class Spanned : Java.Lang.Object, ISpanned {
-			readonly string source;
-
-			public Spanned (string source)
-			{
-				this.source = source ?? "";
-			}
-
-			public override string ToString () => source;
-		}
 	}
 
 	public partial interface ISpanned : Java.Lang.ICharSequence {
 	}
 
 	[Flags]
-	public enum FromHtmlOptions {
-		ModeLegacy = 0,
-		ModeCompact = 63,
-	}
-
-	[Flags]
 	public enum InputTypes {
 		ClassText = 1,
-		ClassNumber = 2,
-		ClassPhone = 3,
-		ClassDatetime = 4,
-		NumberFlagDecimal = 8192,
-		NumberFlagSigned = 4096,
-		TextVariationEmailAddress = 32,
-		TextVariationPassword = 128,
 		TextFlagCapSentences = 16384,
 		TextFlagMultiLine = 131072,
 		TextFlagAutoCorrect = 32768,
-		TextFlagNoSuggestions = 524288,
-	}
-
-	public static partial class TextUtils {
-		public static bool IsEmpty (string str) => string.IsNullOrEmpty (str);
 	}
 }
 
@@ -211,10 +122,6 @@ namespace Android.Text.Style {
 		{
 		}
 
-		public ImageSpan (Android.Content.Context context, int resourceId)
-		{
-		}
-
 		public ImageSpan (Android.Graphics.Drawables.Drawable drawable, SpanAlign verticalAlignment)
 		{
 		}
@@ -226,28 +133,10 @@ namespace Android.Text.Style {
 		}
 	}
 
-	public partial class StyleSpan : CharacterStyle {
-		public StyleSpan (Android.Graphics.TypefaceStyle style)
-		{
-		}
-	}
-
 	public partial class RelativeSizeSpan : CharacterStyle {
 		public RelativeSizeSpan (float proportion)
 		{
 		}
-	}
-
-	public partial class UnderlineSpan : CharacterStyle {
-	}
-
-	public partial class URLSpan : CharacterStyle {
-		public URLSpan (string url)
-		{
-			URL = url;
-		}
-
-		public string URL { get; }
 	}
 }
 
@@ -265,11 +154,6 @@ namespace Android.Text.Format {
 		ShowYear = 4,
 		NoYear = 8,
 		ShowDate = 16,
-		NoMonthDay = 32,
-		AbbrevWeekday = 262144,
-		AbbrevMonth = 65536,
-		AbbrevAll = 524288,
-		NumericDate = 131072,
 	}
 
 	public partial class DateUtils : Java.Lang.Object {
@@ -286,24 +170,11 @@ namespace Android.Text.Format {
 				parts.Add (value.ToString ("t"));
 			return string.Join (", ", parts);
 		}
-
-		public const long SecondInMillis = 1000;
-		public const long MinuteInMillis = 60000;
-		public const long HourInMillis = 3600000;
-		public const long DayInMillis = 86400000;
-		public const long WeekInMillis = 604800000;
 	}
 }
 
 namespace Android.Text.Method {
 
 	public partial interface IMovementMethod : IJavaObject {
-	}
-
-	public partial class LinkMovementMethod : Java.Lang.Object, IMovementMethod {
-		public static IMovementMethod Instance { get; } = new LinkMovementMethod ();
-	}
-
-	public partial class ScrollingMovementMethod : Java.Lang.Object, IMovementMethod {
 	}
 }

@@ -27,9 +27,7 @@ namespace Android.Graphics {
 	public sealed partial class Insets : Java.Lang.Object {
 		public static Insets None { get; } = new Insets ();
 
-		public int Left => 0;
 		public int Top => 0;
-		public int Right => 0;
 		public int Bottom => 0;
 	}
 }

@@ -7,8 +7,6 @@ using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
-using Android.OS;
 using Android.Runtime;
 using Android.Util;
 
@@ -23,18 +21,7 @@ namespace Android.Views {
 	[Flags]
 	public enum GravityFlags {
 		NoGravity = 0,
-		Left = 3,
-		Right = 5,
-		Top = 48,
-		Bottom = 80,
-		CenterVertical = 16,
-		CenterHorizontal = 1,
 		Center = 17,
-		FillHorizontal = 7,
-		FillVertical = 112,
-		Fill = 119,
-		Start = 8388611,
-		End = 8388613,
 	}
 
 	public partial interface IViewParent : IJavaObject {
@@ -45,15 +32,7 @@ namespace Android.Views {
 		{
 		}
 
-		public ContextThemeWrapper (Context @base, int themeResId) : base (@base)
-		{
-		}
-
 		protected ContextThemeWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
-		public virtual void SetTheme (int resid)
 		{
 		}
 	}
@@ -80,8 +59,6 @@ namespace Android.Views {
 
 		public Context Context { get; }
 
-		public Android.Content.Res.Resources Resources => Context?.Resources ?? Android.Content.Res.Resources.System;
-
 		public virtual int Id { get; set; }
 
 		public virtual Java.Lang.Object Tag { get; set; }
@@ -91,8 +68,6 @@ namespace Android.Views {
 		public virtual bool Enabled { get; set; } = true;
 
 		public virtual bool Selected { get; set; }
-
-		public virtual bool Activated { get; set; }
 
 		public virtual bool Focusable { get; set; }
 
@@ -104,21 +79,9 @@ namespace Android.Views {
 
 		public virtual bool Clickable { get; set; }
 
-		public virtual bool LongClickable { get; set; }
-
 		public virtual float Alpha { get; set; } = 1f;
 
-		public virtual float TranslationX { get; set; }
-
-		public virtual float TranslationY { get; set; }
-
-		public virtual int Width { get; set; }
-
-		public virtual int Height { get; set; }
-
 		public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
-
-		public virtual Drawable Background { get; set; }
 
 		public virtual string ContentDescription { get; set; }
 
@@ -140,10 +103,6 @@ namespace Android.Views {
 		public event EventHandler Click;
 
 		public event EventHandler<LongClickEventArgs> LongClick;
-
-		public event EventHandler<FocusChangeEventArgs> FocusChange;
-
-		public event EventHandler<TouchEventArgs> Touch;
 
 		/// <summary>Raises Click as a tap would; false when nothing listens.</summary>
 		public virtual bool PerformClick ()
@@ -180,20 +139,10 @@ namespace Android.Views {
 
 		public View FindViewById (int id) => FindViewById<View> (id);
 
-		public View FindViewWithTag (Java.Lang.Object tag) => null;
-
 		public void SetOnClickListener (IOnClickListener l)
 		{
 			if (l != null)
 				Click += (sender, e) => l.OnClick (this);
-		}
-
-		public void SetOnLongClickListener (IOnLongClickListener l)
-		{
-		}
-
-		public void SetOnTouchListener (IOnTouchListener l)
-		{
 		}
 
 		public virtual void AnnounceForAccessibility (string text)
@@ -204,14 +153,6 @@ namespace Android.Views {
 		{
 		}
 
-		public bool Post (Action action)
-		{
-			action ();
-			return true;
-		}
-
-		public bool PostDelayed (Action action, long delayMillis) => new Handler ().PostDelayed (action, delayMillis);
-
 		public virtual void SetBackgroundColor (Color color)
 		{
 		}
@@ -220,13 +161,7 @@ namespace Android.Views {
 		{
 		}
 
-		public void SetBackgroundDrawable (Drawable background) => Background = background;
-
 		public virtual void SetPadding (int left, int top, int right, int bottom)
-		{
-		}
-
-		public virtual void SetMinimumHeight (int minHeight)
 		{
 		}
 
@@ -240,19 +175,9 @@ namespace Android.Views {
 		{
 		}
 
-		public virtual void RequestLayout ()
-		{
-		}
-
 		public virtual void StartAnimation (Android.Views.Animations.Animation animation)
 		{
 		}
-
-		public virtual void ClearAnimation ()
-		{
-		}
-
-		public virtual ViewPropertyAnimator Animate () => new ViewPropertyAnimator ();
 
 		public void SetOnApplyWindowInsetsListener (IOnApplyWindowInsetsListener listener)
 		{
@@ -270,14 +195,6 @@ namespace Android.Views {
 		{
 		}
 
-		public partial interface IOnLongClickListener : IJavaObject {
-			bool OnLongClick (View v);
-		}
-
-		public partial interface IOnTouchListener : IJavaObject {
-			bool OnTouch (View v, MotionEvent e);
-		}
-
 		public partial interface IOnApplyWindowInsetsListener : IJavaObject {
 			WindowInsets OnApplyWindowInsets (View v, WindowInsets insets);
 		}
@@ -290,65 +207,12 @@ namespace Android.Views {
 
 			public bool Handled { get; set; }
 		}
-
-		public partial class FocusChangeEventArgs : EventArgs {
-			public FocusChangeEventArgs (bool hasFocus)
-			{
-				HasFocus = hasFocus;
-			}
-
-			public bool HasFocus { get; }
-		}
-
-		public partial class TouchEventArgs : EventArgs {
-			public TouchEventArgs (bool handled, MotionEvent e)
-			{
-				Handled = handled;
-				Event = e;
-			}
-
-			public bool Handled { get; set; }
-
-			public MotionEvent Event { get; }
-		}
-	}
-
-	public partial class ViewPropertyAnimator : Java.Lang.Object {
-		public ViewPropertyAnimator Alpha (float value) => this;
-		public ViewPropertyAnimator TranslationX (float value) => this;
-		public ViewPropertyAnimator TranslationY (float value) => this;
-		public ViewPropertyAnimator SetDuration (long duration) => this;
-		public void Start () {}
-		public void Cancel () {}
 	}
 
 	public sealed partial class WindowInsets : Java.Lang.Object {
-		public int SystemWindowInsetTop => 0;
-		public int SystemWindowInsetBottom => 0;
-		public int SystemWindowInsetLeft => 0;
-		public int SystemWindowInsetRight => 0;
-	}
-
-	public sealed partial class MotionEvent : Java.Lang.Object {
-		public MotionEventActions Action { get; set; }
-		public float GetX () => 0f;
-		public float GetY () => 0f;
-	}
-
-	public enum MotionEventActions {
-		Down = 0,
-		Up = 1,
-		Move = 2,
-		Cancel = 3,
 	}
 
 	public partial class KeyEvent : Java.Lang.Object {
-		public KeyEvent (KeyEventActions action, Keycode code)
-		{
-			Action = action;
-			KeyCode = code;
-		}
-
 		public KeyEventActions Action { get; set; }
 
 		public Keycode KeyCode { get; set; }
@@ -366,16 +230,13 @@ namespace Android.Views {
 	public enum KeyEventActions {
 		Down = 0,
 		Up = 1,
-		Multiple = 2,
 	}
 
 	/// <summary>A contextual action bar; it keeps its title and subtitle and shows nothing.</summary>
 	public abstract partial class ActionMode : Java.Lang.Object {
 		public virtual string Title { get; set; }
 		public virtual string Subtitle { get; set; }
-		public virtual Java.Lang.Object Tag { get; set; }
 		public abstract MenuInflater MenuInflater { get; }
-		public abstract IMenu Menu { get; }
 		public abstract void Finish ();
 		public abstract void Invalidate ();
 
@@ -391,10 +252,8 @@ namespace Android.Views {
 		Back = 4,
 		Escape = 111,
 		Enter = 66,
-		Menu = 82,
 		Del = 67,
 		Tab = 61,
-		Space = 62,
 		Num0 = 7,
 		Num1 = 8,
 		Num2 = 9,
@@ -405,24 +264,12 @@ namespace Android.Views {
 		Num7 = 14,
 		Num8 = 15,
 		Num9 = 16,
-		Numpad0 = 144,
-		Numpad9 = 153,
-		A = 29,
-		P = 44,
 	}
 
 	public partial class ViewGroup : View, IViewParent {
 		readonly List<View> children = new List<View> ();
 
 		public ViewGroup (Context context) : base (context)
-		{
-		}
-
-		public ViewGroup (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
-		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
 
@@ -440,12 +287,6 @@ namespace Android.Views {
 		{
 			children.Insert (Math.Max (0, Math.Min (index, children.Count)), child);
 			child.Parent = this;
-		}
-
-		public virtual void AddView (View child, LayoutParams @params)
-		{
-			child.LayoutParameters = @params;
-			AddView (child);
 		}
 
 		public virtual void RemoveView (View view)
@@ -481,19 +322,6 @@ namespace Android.Views {
 			public MarginLayoutParams (int width, int height) : base (width, height)
 			{
 			}
-
-			public int LeftMargin { get; set; }
-			public int TopMargin { get; set; }
-			public int RightMargin { get; set; }
-			public int BottomMargin { get; set; }
-
-			public void SetMargins (int left, int top, int right, int bottom)
-			{
-				LeftMargin = left;
-				TopMargin = top;
-				RightMargin = right;
-				BottomMargin = bottom;
-			}
 		}
 	}
 
@@ -505,8 +333,6 @@ namespace Android.Views {
 		}
 
 		public Context Context { get; }
-
-		public static LayoutInflater From (Context context) => new LayoutInflater (context);
 
 		public View Inflate (int resource, ViewGroup root) => Inflate (resource, root, root != null);
 
@@ -526,64 +352,15 @@ namespace Android.Views {
 	}
 
 	public partial interface IMenu : IJavaObject {
-		IMenuItem Add (int groupId, int itemId, int order, string title);
-		IMenuItem Add (string title);
 		IMenuItem FindItem (int id);
-		int Size ();
-		IMenuItem GetItem (int index);
-		void Clear ();
-		void RemoveItem (int id);
 	}
 
 	public partial interface IMenuItem : IJavaObject {
 		int ItemId { get; }
-		string TitleFormatted { get; }
-		bool IsVisible { get; }
 		bool IsEnabled { get; }
-		bool IsChecked { get; }
 		IMenuItem SetVisible (bool visible);
 		IMenuItem SetEnabled (bool enabled);
-		IMenuItem SetChecked (bool @checked);
-		IMenuItem SetTitle (string title);
-		IMenuItem SetTitle (int title);
-		IMenuItem SetIcon (int iconRes);
-		IMenuItem SetShowAsAction (ShowAsAction actionEnum);
-		IMenuItem SetActionView (View view);
-		View ActionView { get; }
 		Android.Graphics.Drawables.Drawable Icon { get; set; }
-	}
-
-	[Flags]
-	public enum ShowAsAction {
-		Never = 0,
-		IfRoom = 1,
-		Always = 2,
-		WithText = 4,
-		CollapseActionView = 8,
-	}
-
-	/// <summary>Keeps the items added to it; inflating a menu resource adds nothing.</summary>
-	public partial class Menu : Java.Lang.Object, IMenu {
-		readonly List<MenuItem> items = new List<MenuItem> ();
-
-		public IMenuItem Add (int groupId, int itemId, int order, string title)
-		{
-			var item = new MenuItem (itemId) { Title = title };
-			items.Add (item);
-			return item;
-		}
-
-		public IMenuItem Add (string title) => Add (0, 0, 0, title);
-
-		public IMenuItem FindItem (int id) => items.Find (i => i.ItemId == id);
-
-		public int Size () => items.Count;
-
-		public IMenuItem GetItem (int index) => items [index];
-
-		public void Clear () => items.Clear ();
-
-		public void RemoveItem (int id) => items.RemoveAll (i => i.ItemId == id);
 	}
 
 	public partial class MenuItem : Java.Lang.Object, IMenuItem {
@@ -593,22 +370,12 @@ namespace Android.Views {
 		}
 
 		public int ItemId { get; }
-		public string Title { get; set; }
-		public string TitleFormatted => Title;
 		public bool IsVisible { get; private set; } = true;
 		public bool IsEnabled { get; private set; } = true;
-		public bool IsChecked { get; private set; }
-		public View ActionView { get; private set; }
 		public Android.Graphics.Drawables.Drawable Icon { get; set; }
 
 		public IMenuItem SetVisible (bool visible) { IsVisible = visible; return this; }
 		public IMenuItem SetEnabled (bool enabled) { IsEnabled = enabled; return this; }
-		public IMenuItem SetChecked (bool @checked) { IsChecked = @checked; return this; }
-		public IMenuItem SetTitle (string title) { Title = title; return this; }
-		public IMenuItem SetTitle (int title) { Title = title.ToString (); return this; }
-		public IMenuItem SetIcon (int iconRes) => this;
-		public IMenuItem SetShowAsAction (ShowAsAction actionEnum) => this;
-		public IMenuItem SetActionView (View view) { ActionView = view; return this; }
 	}
 
 	public partial class MenuInflater : Java.Lang.Object {
@@ -625,39 +392,23 @@ namespace Android.Views {
 		OptionsPanel = 0,
 		NoTitle = 1,
 		Progress = 2,
-		ActionBar = 8,
 	}
 
 	[Flags]
 	public enum WindowManagerFlags {
 		NotFocusable = 8,
 		AltFocusableIm = 131072,
-		KeepScreenOn = 128,
-		Fullscreen = 1024,
-		DrawsSystemBarBackgrounds = -2147483648,
 	}
 
 	[Flags]
 	public enum SoftInput {
 		StateUnspecified = 0,
-		StateUnchanged = 1,
-		StateHidden = 2,
 		StateAlwaysHidden = 3,
-		StateVisible = 4,
 		StateAlwaysVisible = 5,
 		AdjustUnspecified = 0,
-		AdjustResize = 16,
-		AdjustPan = 32,
-		AdjustNothing = 48,
 	}
 
 	public partial class Window : Java.Lang.Object {
-		public View DecorView { get; set; }
-
-		public void AddFlags (WindowManagerFlags flags)
-		{
-		}
-
 		public void ClearFlags (WindowManagerFlags flags)
 		{
 		}
@@ -667,13 +418,5 @@ namespace Android.Views {
 		}
 
 		public bool RequestFeature (WindowFeatures featureId) => true;
-
-		public void SetStatusBarColor (Color color)
-		{
-		}
-
-		public void SetLayout (int width, int height)
-		{
-		}
 	}
 }

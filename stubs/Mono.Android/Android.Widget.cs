@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
@@ -42,15 +41,11 @@ namespace Android.Widget {
 
 		public virtual Java.Lang.ICharSequence TextFormatted { get; set; }
 
-		public virtual string Hint { get; set; }
-
 		public virtual Color CurrentTextColor { get; private set; }
 
 		public virtual GravityFlags Gravity { get; set; }
 
 		public virtual Android.Text.InputTypes InputType { get; set; }
-
-		public virtual Android.Text.Method.IMovementMethod MovementMethod { get; set; }
 
 		public virtual float TextSize { get; set; }
 
@@ -62,21 +57,11 @@ namespace Android.Widget {
 		{
 		}
 
-		public virtual void SetLines (int lines)
-		{
-		}
-
-		public virtual Typeface Typeface { get; set; }
-
 		public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
 
 		public event EventHandler<Android.Text.AfterTextChangedEventArgs> AfterTextChanged;
 
 		public event EventHandler<EditorActionEventArgs> EditorAction;
-
-		public void SetText (string text, BufferType type) => Text = text;
-
-		public void SetText (int resid) => Text = resid.ToString ();
 
 		public void SetText (Java.Lang.ICharSequence text, BufferType type)
 		{
@@ -94,45 +79,18 @@ namespace Android.Widget {
 		{
 		}
 
-		public virtual void SetTextAppearance (int resId)
-		{
-		}
-
-		public virtual void SetTypeface (Typeface tf, TypefaceStyle style) => Typeface = tf;
-
 		public virtual void SetTextSize (ComplexUnitType unit, float size) => TextSize = size;
-
-		public virtual void SetSingleLine (bool singleLine)
-		{
-		}
-
-		public virtual void SetCompoundDrawablesWithIntrinsicBounds (int left, int top, int right, int bottom)
-		{
-		}
-
-		public virtual void SetCompoundDrawablesWithIntrinsicBounds (Drawable left, Drawable top, Drawable right, Drawable bottom)
-		{
-		}
 
 		public void Append (string text) => Text += text;
 
 		public partial class EditorActionEventArgs : EventArgs {
-			public EditorActionEventArgs (bool handled, Android.Views.InputMethods.ImeAction actionId, KeyEvent e)
-			{
-				Handled = handled;
-				ActionId = actionId;
-				Event = e;
-			}
-
 			public bool Handled { get; set; }
 			public Android.Views.InputMethods.ImeAction ActionId { get; }
-			public KeyEvent Event { get; }
 		}
 
 		public enum BufferType {
 			Normal = 0,
 			Spannable = 1,
-			Editable = 2,
 		}
 	}
 
@@ -153,13 +111,7 @@ namespace Android.Widget {
 		{
 		}
 
-		public string Error { get; set; }
-
 		public void SetSelection (int index)
-		{
-		}
-
-		public void SelectAll ()
 		{
 		}
 	}
@@ -169,35 +121,17 @@ namespace Android.Widget {
 		{
 		}
 
-		public AutoCompleteTextView (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
 		public IListAdapter Adapter { get; set; }
-
-		public int Threshold { get; set; }
 	}
 
 	public partial class Button : TextView {
 		public Button (Context context) : base (context)
 		{
 		}
-
-		public Button (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
-		protected Button (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
 	}
 
 	public abstract partial class CompoundButton : Button {
 		protected CompoundButton (Context context) : base (context)
-		{
-		}
-
-		protected CompoundButton (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
 
@@ -231,18 +165,10 @@ namespace Android.Widget {
 		public CheckBox (Context context) : base (context)
 		{
 		}
-
-		public CheckBox (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
 	}
 
 	public partial class RadioButton : CompoundButton {
 		public RadioButton (Context context) : base (context)
-		{
-		}
-
-		public RadioButton (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
 	}
@@ -251,54 +177,16 @@ namespace Android.Widget {
 		public Switch (Context context) : base (context)
 		{
 		}
-
-		public Switch (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-	}
-
-	public partial class ToggleButton : CompoundButton {
-		public ToggleButton (Context context) : base (context)
-		{
-		}
 	}
 
 	public partial class ImageView : View {
 		public ImageView (Context context) : base (context)
 		{
 		}
-
-		public ImageView (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
-		protected ImageView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
-		public virtual void SetImageResource (int resId)
-		{
-		}
-
-		public virtual void SetImageDrawable (Drawable drawable)
-		{
-		}
-
-		public virtual void SetImageBitmap (Bitmap bm)
-		{
-		}
-
-		public virtual void SetColorFilter (Color color)
-		{
-		}
 	}
 
 	public partial class ImageButton : ImageView {
 		public ImageButton (Context context) : base (context)
-		{
-		}
-
-		public ImageButton (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
 	}
@@ -308,27 +196,11 @@ namespace Android.Widget {
 		{
 		}
 
-		public ProgressBar (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
 		public virtual int Progress { get; set; }
-
-		public virtual int Max { get; set; } = 100;
-
-		public virtual int SecondaryProgress { get; set; }
-
-		public virtual bool Indeterminate { get; set; }
-
-		public Drawable ProgressDrawable { get; set; }
 	}
 
 	public partial class SeekBar : ProgressBar {
 		public SeekBar (Context context) : base (context)
-		{
-		}
-
-		public SeekBar (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
 
@@ -344,15 +216,6 @@ namespace Android.Widget {
 				base.Progress = value;
 				ProgressChanged?.Invoke (this, new ProgressChangedEventArgs (this, value, false));
 			}
-		}
-
-		/// <summary>Raises the touch events and the progress change as a drag to the value would.</summary>
-		public void PerformDrag (int progress)
-		{
-			StartTrackingTouch?.Invoke (this, new StartTrackingTouchEventArgs (this));
-			base.Progress = progress;
-			ProgressChanged?.Invoke (this, new ProgressChangedEventArgs (this, progress, true));
-			StopTrackingTouch?.Invoke (this, new StopTrackingTouchEventArgs (this));
 		}
 
 		public partial class ProgressChangedEventArgs : EventArgs {
@@ -392,10 +255,6 @@ namespace Android.Widget {
 		{
 		}
 
-		public CheckedTextView (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
 		public virtual bool Checked { get; set; }
 
 		public void Toggle () => Checked = !Checked;
@@ -421,34 +280,14 @@ namespace Android.Widget {
 		public Android.App.PendingIntent GetOnClickPendingIntent (int viewId) => clicks.TryGetValue (viewId, out var p) ? p : null;
 
 		public void SetTextViewText (int viewId, string text) => texts [viewId] = text;
-		public void SetTextViewText (int viewId, Java.Lang.ICharSequence text) => texts [viewId] = text?.ToString ();
 		public void SetViewVisibility (int viewId, ViewStates visibility) => visibilities [viewId] = visibility;
 		public void SetOnClickPendingIntent (int viewId, Android.App.PendingIntent pendingIntent) => clicks [viewId] = pendingIntent;
 		public void SetProgressBar (int viewId, int max, int progress, bool indeterminate) {}
-		public void SetImageViewResource (int viewId, int srcId) {}
-		public void SetTextColor (int viewId, Color color) {}
-		public void SetInt (int viewId, string methodName, int value) {}
 	}
 
 	public partial class FrameLayout : ViewGroup {
 		public FrameLayout (Context context) : base (context)
 		{
-		}
-
-		public FrameLayout (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
-		protected FrameLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
-		public new partial class LayoutParams : ViewGroup.MarginLayoutParams {
-			public LayoutParams (int width, int height) : base (width, height)
-			{
-			}
-
-			public GravityFlags Gravity { get; set; }
 		}
 	}
 
@@ -456,36 +295,6 @@ namespace Android.Widget {
 		public LinearLayout (Context context) : base (context)
 		{
 		}
-
-		public LinearLayout (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
-		protected LinearLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
-		public Orientation Orientation { get; set; }
-
-		public new partial class LayoutParams : ViewGroup.MarginLayoutParams {
-			public LayoutParams (int width, int height) : base (width, height)
-			{
-			}
-
-			public LayoutParams (int width, int height, float weight) : base (width, height)
-			{
-				Weight = weight;
-			}
-
-			public float Weight { get; set; }
-
-			public GravityFlags Gravity { get; set; }
-		}
-	}
-
-	public enum Orientation {
-		Horizontal = 0,
-		Vertical = 1,
 	}
 
 	public partial class RelativeLayout : ViewGroup {
@@ -493,37 +302,20 @@ namespace Android.Widget {
 		{
 		}
 
-		public RelativeLayout (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
 		public new partial class LayoutParams : ViewGroup.MarginLayoutParams {
-			readonly Dictionary<LayoutRules, int> rules = new Dictionary<LayoutRules, int> ();
-
 			public LayoutParams (int width, int height) : base (width, height)
 			{
 			}
 
-			public void AddRule (LayoutRules verb) => rules [verb] = -1;
-
-			public void AddRule (LayoutRules verb, int subject) => rules [verb] = subject;
-
-			public bool HasRule (LayoutRules verb) => rules.ContainsKey (verb);
+			public void AddRule (LayoutRules verb)
+			{
+			}
 		}
 	}
 
 	public enum LayoutRules {
 		LeftOf = 0,
-		RightOf = 1,
-		Above = 2,
-		Below = 3,
-		AlignParentLeft = 9,
-		AlignParentTop = 10,
-		AlignParentRight = 11,
-		AlignParentBottom = 12,
 		CenterInParent = 13,
-		CenterHorizontal = 14,
-		CenterVertical = 15,
 	}
 
 	public partial class ScrollView : FrameLayout {
@@ -531,34 +323,17 @@ namespace Android.Widget {
 		{
 		}
 
-		public ScrollView (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
 		public void FullScroll (FocusSearchDirection direction)
-		{
-		}
-
-		public void ScrollTo (int x, int y)
 		{
 		}
 	}
 
 	public enum FocusSearchDirection {
-		Backward = 1,
-		Forward = 2,
-		Left = 17,
-		Up = 33,
-		Right = 66,
 		Down = 130,
 	}
 
 	public partial class RadioGroup : LinearLayout {
 		public RadioGroup (Context context) : base (context)
-		{
-		}
-
-		public RadioGroup (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
 
@@ -573,8 +348,6 @@ namespace Android.Widget {
 			checkedId = id;
 			CheckedChange?.Invoke (this, new CheckedChangeEventArgs (id));
 		}
-
-		public void ClearCheck () => Check (-1);
 
 		public partial class CheckedChangeEventArgs : EventArgs {
 			public CheckedChangeEventArgs (int checkedId)
@@ -591,10 +364,6 @@ namespace Android.Widget {
 		{
 		}
 
-		public ViewAnimator (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
 		public virtual int DisplayedChild { get; set; }
 
 		public View CurrentView => GetChildAt (DisplayedChild);
@@ -607,25 +376,11 @@ namespace Android.Widget {
 		{
 		}
 
-		public void SetInAnimation (Context context, int resourceID)
-		{
-		}
-
-		public void SetOutAnimation (Context context, int resourceID)
-		{
-		}
-
 		public virtual void ShowNext () => DisplayedChild = ChildCount == 0 ? 0 : (DisplayedChild + 1) % ChildCount;
-
-		public virtual void ShowPrevious () => DisplayedChild = ChildCount == 0 ? 0 : (DisplayedChild + ChildCount - 1) % ChildCount;
 	}
 
 	public partial class ViewSwitcher : ViewAnimator {
 		public ViewSwitcher (Context context) : base (context)
-		{
-		}
-
-		public ViewSwitcher (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
 
@@ -639,10 +394,6 @@ namespace Android.Widget {
 			AddView (factory.MakeView ());
 		}
 
-		public void Reset ()
-		{
-		}
-
 		public partial interface IViewFactory : IJavaObject {
 			View MakeView ();
 		}
@@ -650,10 +401,6 @@ namespace Android.Widget {
 
 	public partial class TextSwitcher : ViewSwitcher {
 		public TextSwitcher (Context context) : base (context)
-		{
-		}
-
-		public TextSwitcher (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
 
@@ -668,16 +415,6 @@ namespace Android.Widget {
 		{
 			if (CurrentView is TextView view)
 				view.Text = text;
-		}
-	}
-
-	public partial class ViewFlipper : ViewAnimator {
-		public ViewFlipper (Context context) : base (context)
-		{
-		}
-
-		public ViewFlipper (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
 		}
 	}
 
@@ -704,19 +441,11 @@ namespace Android.Widget {
 		public static Toast MakeText (Context context, Java.Lang.ICharSequence text, ToastLength duration) => new Toast (text?.ToString ());
 
 		public void Show () => LastText = Text;
-
-		public void Cancel ()
-		{
-		}
 	}
 
 	public partial interface IAdapter : IJavaObject {
 		int Count { get; }
-		bool HasStableIds { get; }
-		int ViewTypeCount { get; }
-		Java.Lang.Object GetItem (int position);
 		long GetItemId (int position);
-		int GetItemViewType (int position);
 		View GetView (int position, View convertView, ViewGroup parent);
 	}
 
@@ -724,15 +453,10 @@ namespace Android.Widget {
 	}
 
 	public partial interface ISpinnerAdapter : IAdapter {
-		View GetDropDownView (int position, View convertView, ViewGroup parent);
 	}
 
 	public abstract partial class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter {
 		protected BaseAdapter ()
-		{
-		}
-
-		protected BaseAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
 
@@ -741,10 +465,6 @@ namespace Android.Widget {
 		public virtual bool HasStableIds => false;
 
 		public virtual int ViewTypeCount => 1;
-
-		public virtual bool IsEmpty => Count == 0;
-
-		public abstract Java.Lang.Object GetItem (int position);
 
 		public abstract long GetItemId (int position);
 
@@ -773,39 +493,11 @@ namespace Android.Widget {
 		}
 
 		public abstract T this [int position] { get; }
-
-		public override Java.Lang.Object GetItem (int position) => null;
-	}
-
-	public partial class ArrayAdapter : BaseAdapter {
-		public ArrayAdapter (Context context, int textViewResourceId)
-		{
-			Context = context;
-		}
-
-		public Context Context { get; }
-
-		public override int Count => 0;
-
-		public override Java.Lang.Object GetItem (int position) => null;
-
-		public override long GetItemId (int position) => position;
-
-		public override View GetView (int position, View convertView, ViewGroup parent) => convertView ?? new TextView (Context);
-
-		public void SetDropDownViewResource (int resource)
-		{
-		}
 	}
 
 	/// <summary>Holds its items; each row is a TextView showing the item's text.</summary>
 	public partial class ArrayAdapter<T> : BaseAdapter<T> {
 		readonly List<T> items;
-
-		public ArrayAdapter (Context context, int textViewResourceId)
-			: this (context, textViewResourceId, new List<T> ())
-		{
-		}
 
 		public ArrayAdapter (Context context, int textViewResourceId, T [] objects)
 			: this (context, textViewResourceId, new List<T> (objects ?? new T [0]))
@@ -818,32 +510,15 @@ namespace Android.Widget {
 			items = objects is List<T> list ? list : new List<T> (objects ?? new T [0]);
 		}
 
-		public ArrayAdapter (Context context, int resource, int textViewResourceId, IList<T> objects)
-			: this (context, resource, objects)
-		{
-		}
-
 		public Context Context { get; }
 
 		public override int Count => items.Count;
 
 		public override T this [int position] => items [position];
 
-		public new T GetItem (int position) => items [position];
-
 		public override long GetItemId (int position) => position;
 
 		public int GetPosition (T item) => items.IndexOf (item);
-
-		public void Add (T item) => items.Add (item);
-
-		public void AddAll (ICollection<T> collection) => items.AddRange (collection);
-
-		public void Insert (T item, int index) => items.Insert (index, item);
-
-		public void Remove (T item) => items.Remove (item);
-
-		public void Clear () => items.Clear ();
 
 		public override View GetView (int position, View convertView, ViewGroup parent)
 		{
@@ -862,10 +537,6 @@ namespace Android.Widget {
 		{
 		}
 
-		protected AdapterView (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
 		public const int InvalidPosition = -1;
 
 		public virtual int SelectedItemPosition { get; private set; } = InvalidPosition;
@@ -874,11 +545,7 @@ namespace Android.Widget {
 
 		public event EventHandler<ItemClickEventArgs> ItemClick;
 
-		public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
-
 		public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-
-		public event EventHandler<NothingSelectedEventArgs> NothingSelected;
 
 		public virtual void SetSelection (int position, bool animate) => SetSelection (position);
 
@@ -911,23 +578,6 @@ namespace Android.Widget {
 			public long Id { get; }
 		}
 
-		public partial class ItemLongClickEventArgs : EventArgs {
-			public ItemLongClickEventArgs (bool handled, AdapterView parent, View view, int position, long id)
-			{
-				Handled = handled;
-				Parent = parent;
-				View = view;
-				Position = position;
-				Id = id;
-			}
-
-			public bool Handled { get; set; }
-			public AdapterView Parent { get; }
-			public View View { get; }
-			public int Position { get; }
-			public long Id { get; }
-		}
-
 		public partial class ItemSelectedEventArgs : EventArgs {
 			public ItemSelectedEventArgs (AdapterView parent, View view, int position, long id)
 			{
@@ -942,23 +592,10 @@ namespace Android.Widget {
 			public int Position { get; }
 			public long Id { get; }
 		}
-
-		public partial class NothingSelectedEventArgs : EventArgs {
-			public NothingSelectedEventArgs (AdapterView parent)
-			{
-				Parent = parent;
-			}
-
-			public AdapterView Parent { get; }
-		}
 	}
 
 	public abstract partial class AdapterView<T> : AdapterView where T : class, IAdapter {
 		protected AdapterView (Context context) : base (context)
-		{
-		}
-
-		protected AdapterView (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
 
@@ -970,23 +607,15 @@ namespace Android.Widget {
 		{
 		}
 
-		protected AbsListView (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
 		public override IListAdapter Adapter { get; set; }
 
 		public ChoiceMode ChoiceMode { get; set; }
-
-		public bool FastScrollEnabled { get; set; }
 
 		public int CheckedItemPosition { get; private set; } = InvalidPosition;
 
 		public int FirstVisiblePosition => 0;
 
 		public bool IsItemChecked (int position) => checkedPositions.Contains (position);
-
-		public int CheckedItemCount => checkedPositions.Count;
 
 		readonly HashSet<int> checkedPositions = new HashSet<int> ();
 
@@ -1006,18 +635,12 @@ namespace Android.Widget {
 		{
 		}
 
-		public void SmoothScrollToPosition (int position)
-		{
-		}
-
 		public partial interface IMultiChoiceModeListener : IJavaObject {
 		}
 	}
 
 	public enum ChoiceMode {
 		None = 0,
-		Single = 1,
-		Multiple = 2,
 		MultipleModal = 3,
 	}
 
@@ -1026,39 +649,13 @@ namespace Android.Widget {
 		{
 		}
 
-		public ListView (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
-		public Drawable Divider { get; set; }
-
-		public int DividerHeight { get; set; }
-
-		public void AddHeaderView (View v)
-		{
-		}
-
-		public void AddFooterView (View v)
-		{
-		}
-
 		public void AddFooterView (View v, Java.Lang.Object data, bool isSelectable)
-		{
-		}
-	}
-
-	public partial class GridView : AbsListView {
-		public GridView (Context context) : base (context)
 		{
 		}
 	}
 
 	public abstract partial class AbsSpinner : AdapterView<ISpinnerAdapter> {
 		protected AbsSpinner (Context context) : base (context)
-		{
-		}
-
-		protected AbsSpinner (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
 
@@ -1071,25 +668,6 @@ namespace Android.Widget {
 		public Spinner (Context context) : base (context)
 		{
 		}
-
-		public Spinner (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-
-		public string Prompt { get; set; }
-	}
-
-	public partial class NumberPicker : LinearLayout {
-		public NumberPicker (Context context) : base (context)
-		{
-		}
-
-		public int MinValue { get; set; }
-		public int MaxValue { get; set; }
-		public int Value { get; set; }
-		public bool WrapSelectorWheel { get; set; }
-		public string [] GetDisplayedValues () => null;
-		public void SetDisplayedValues (string [] displayedValues) {}
 	}
 
 	public partial class DatePicker : FrameLayout {
@@ -1100,8 +678,6 @@ namespace Android.Widget {
 		public int Year { get; private set; }
 		public int Month { get; private set; }
 		public int DayOfMonth { get; private set; }
-		public long MinDate { get; set; }
-		public long MaxDate { get; set; }
 
 		public void UpdateDate (int year, int month, int dayOfMonth)
 		{
@@ -1109,14 +685,5 @@ namespace Android.Widget {
 			Month = month;
 			DayOfMonth = dayOfMonth;
 		}
-	}
-
-	public partial class TimePicker : FrameLayout {
-		public TimePicker (Context context) : base (context)
-		{
-		}
-
-		public int Hour { get; set; }
-		public int Minute { get; set; }
 	}
 }

@@ -20,7 +20,6 @@ namespace Java.Interop {
 		readonly double d;
 
 		// What a Java method reads of its argument.
-		internal IntPtr Handle => l;
 		internal object Value => JavaSide.ObjectOf (l);
 		internal bool Boolean => j != 0;
 	}

@@ -21,9 +21,7 @@ namespace Java.Interop {
 	public partial struct JniArgumentValue {
 		public JniArgumentValue (bool value) { j = value ? 1 : 0; }
 		public JniArgumentValue (int value) { j = value; }
-		public JniArgumentValue (long value) { j = value; }
 		public JniArgumentValue (float value) { d = value; }
-		public JniArgumentValue (double value) { d = value; }
 		public JniArgumentValue (IntPtr value) { l = value; }
 	}
 

@@ -59,9 +59,6 @@ namespace Java.Lang {
 		public static implicit operator Object (string value) => value == null ? null : new String (value);
 		public static implicit operator Object (int value) => new Boxed<int> (value);
 		public static implicit operator Object (long value) => new Boxed<long> (value);
-		public static implicit operator Object (bool value) => new Boxed<bool> (value);
-		public static implicit operator Object (double value) => new Boxed<double> (value);
-		public static implicit operator Object (float value) => new Boxed<float> (value);
 
 		sealed class Boxed<T> : Object {
 			readonly T value;

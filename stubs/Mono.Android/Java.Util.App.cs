@@ -18,8 +18,6 @@ namespace Java.Util {
 
 		public string Country => culture.Name.Contains ("-") ? culture.Name.Substring (culture.Name.IndexOf ('-') + 1) : "";
 
-		public string Language => culture.TwoLetterISOLanguageName;
-
 		public override string ToString () => culture.Name.Replace ('-', '_');
 	}
 
@@ -27,13 +25,9 @@ namespace Java.Util {
 		Era = 0,
 		Year = 1,
 		Month = 2,
-		WeekOfYear = 3,
-		WeekOfMonth = 4,
-		Date = 5,
 		DayOfMonth = 5,
 		DayOfYear = 6,
 		DayOfWeek = 7,
-		DayOfWeekInMonth = 8,
 		AmPm = 9,
 		Hour = 10,
 		HourOfDay = 11,
@@ -45,11 +39,6 @@ namespace Java.Util {
 	/// <summary>A local date and time; months count from 0 and days of the week from Sunday = 1, as in Java.</summary>
 	public partial class Calendar : Java.Lang.Object {
 		public const int Sunday = 1;
-		public const int Monday = 2;
-		public const int Tuesday = 3;
-		public const int Wednesday = 4;
-		public const int Thursday = 5;
-		public const int Friday = 6;
 		public const int Saturday = 7;
 		public const int Short = 1;
 		public const int Long = 2;
@@ -102,16 +91,6 @@ namespace Java.Util {
 			case CalendarField.Millisecond: value = value.AddMilliseconds (v - value.Millisecond); break;
 			}
 		}
-
-		public void Set (int year, int month, int date)
-		{
-			Set (CalendarField.Year, year);
-			Set (CalendarField.Month, month);
-			Set (CalendarField.DayOfMonth, date);
-		}
-
-		public int GetActualMaximum (CalendarField field) =>
-			field == CalendarField.DayOfMonth ? DateTime.DaysInMonth (value.Year, value.Month) : Get (field);
 
 		public string GetDisplayName (int field, int style, Locale locale)
 		{

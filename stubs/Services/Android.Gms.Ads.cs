@@ -15,19 +15,9 @@ namespace Com.Google.Android.Gms.Ads {
 		{
 		}
 
-		public string AdUnitId { get; set; }
-
 		public AdRequest LastRequest { get; private set; }
 
 		public void LoadAd (AdRequest request) => LastRequest = request;
-
-		public void Pause ()
-		{
-		}
-
-		public void Resume ()
-		{
-		}
 
 		public void Destroy ()
 		{

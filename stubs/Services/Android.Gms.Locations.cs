@@ -37,12 +37,6 @@ namespace Android.Gms.Location {
 
 		/// <summary>Fills the event into the intent, as Play services does when it fires the pending intent.</summary>
 		public Intent PutInto (Intent intent) => intent.PutExtra (ExtraEvent, this);
-
-		public int DescribeContents () => 0;
-
-		public void WriteToParcel (Parcel dest, ParcelableWriteFlags flags)
-		{
-		}
 	}
 
 	public partial class LocationResult : IParcelable {
@@ -56,12 +50,6 @@ namespace Android.Gms.Location {
 
 		/// <summary>Fills the result into the intent, as Play services does for each location update.</summary>
 		public Intent PutInto (Intent intent) => intent.PutExtra (ExtraResult, this);
-
-		public int DescribeContents () => 0;
-
-		public void WriteToParcel (Parcel dest, ParcelableWriteFlags flags)
-		{
-		}
 	}
 
 	public static partial class LocationServices {

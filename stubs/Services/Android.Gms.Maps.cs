@@ -21,8 +21,6 @@ namespace Android.Gms.Maps {
 
 	public sealed partial class UiSettings : Java.Lang.Object {
 		public bool ZoomControlsEnabled { get; set; }
-		public bool CompassEnabled { get; set; }
-		public bool MyLocationButtonEnabled { get; set; }
 	}
 
 	public sealed partial class CameraUpdate : Java.Lang.Object {
@@ -42,11 +40,8 @@ namespace Android.Gms.Maps {
 	}
 
 	public sealed partial class GoogleMap : Java.Lang.Object {
-		public const int MapTypeNone = 0;
 		public const int MapTypeNormal = 1;
 		public const int MapTypeSatellite = 2;
-		public const int MapTypeTerrain = 3;
-		public const int MapTypeHybrid = 4;
 
 		public int MapType { get; set; } = MapTypeNormal;
 		public CameraPosition CameraPosition => new CameraPosition (Camera?.Target, Camera?.Zoom ?? 0f);
@@ -58,8 +53,6 @@ namespace Android.Gms.Maps {
 
 		public event EventHandler<MarkerDragStartEventArgs> MarkerDragStart;
 		public event EventHandler<MarkerDragEndEventArgs> MarkerDragEnd;
-		public event EventHandler<MarkerClickEventArgs> MarkerClick;
-		public event EventHandler<MapClickEventArgs> MapClick;
 		public event EventHandler<InfoWindowClickEventArgs> InfoWindowClick;
 
 		public void MoveCamera (CameraUpdate update) => Camera = update;
@@ -86,12 +79,6 @@ namespace Android.Gms.Maps {
 			return circle;
 		}
 
-		public void Clear ()
-		{
-			Markers.Clear ();
-			Circles.Clear ();
-		}
-
 		public void RaiseMarkerDragStart (Marker marker) => MarkerDragStart?.Invoke (this, new MarkerDragStartEventArgs (marker));
 
 		public void RaiseMarkerDragEnd (Marker marker) => MarkerDragEnd?.Invoke (this, new MarkerDragEndEventArgs (marker));
@@ -111,20 +98,8 @@ namespace Android.Gms.Maps {
 			public Marker Marker { get; }
 		}
 
-		public partial class MarkerClickEventArgs : EventArgs {
-			public MarkerClickEventArgs (bool handled, Marker marker) { Handled = handled; Marker = marker; }
-			public bool Handled { get; set; }
-			public Marker Marker { get; }
-		}
-
 		public partial class InfoWindowClickEventArgs : EventArgs {
-			public InfoWindowClickEventArgs (Marker marker) { Marker = marker; }
 			public Marker Marker { get; }
-		}
-
-		public partial class MapClickEventArgs : EventArgs {
-			public MapClickEventArgs (LatLng point) { Point = point; }
-			public LatLng Point { get; }
 		}
 	}
 }
@@ -157,9 +132,7 @@ namespace Android.Gms.Maps.Model {
 	}
 
 	public sealed partial class BitmapDescriptorFactory : Java.Lang.Object {
-		public static BitmapDescriptor DefaultMarker () => new BitmapDescriptor ();
 		public static BitmapDescriptor DefaultMarker (float hue) => new BitmapDescriptor ();
-		public static BitmapDescriptor FromResource (int resourceId) => new BitmapDescriptor ();
 	}
 
 	public sealed partial class MarkerOptions : Java.Lang.Object {
@@ -194,7 +167,6 @@ namespace Android.Gms.Maps.Model {
 		public bool IsInfoWindowShown { get; private set; }
 
 		public void ShowInfoWindow () => IsInfoWindowShown = true;
-		public void HideInfoWindow () => IsInfoWindowShown = false;
 		public void Remove () => map.Markers.Remove (this);
 	}
 

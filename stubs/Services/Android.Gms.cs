@@ -18,8 +18,6 @@ namespace Android.Gms.Common {
 	public partial class ConnectionResult : Java.Lang.Object {
 		public const int Success = 0;
 		public const int ServiceMissing = 1;
-		public const int ServiceVersionUpdateRequired = 2;
-		public const int ServiceDisabled = 3;
 
 		public ConnectionResult (int statusCode)
 		{
@@ -29,26 +27,18 @@ namespace Android.Gms.Common {
 		public int ErrorCode { get; }
 
 		public bool HasResolution => false;
-
-		public bool IsSuccess => ErrorCode == Success;
 	}
 
 	public partial class GoogleApiAvailability : Java.Lang.Object {
 		public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability ();
 
 		public int IsGooglePlayServicesAvailable (Context context) => Availability;
-
-		public bool IsUserResolvableError (int errorCode) => false;
 	}
 }
 
 namespace Android.Gms.Common.Apis {
 
-	public partial interface IResult : IJavaObject {
-		Statuses Status { get; }
-	}
-
-	public sealed partial class Statuses : Java.Lang.Object, IResult {
+	public sealed partial class Statuses : Java.Lang.Object {
 		public Statuses (int statusCode)
 		{
 			StatusCode = statusCode;
@@ -57,8 +47,6 @@ namespace Android.Gms.Common.Apis {
 		public int StatusCode { get; }
 
 		public bool IsSuccess => StatusCode == 0;
-
-		public Statuses Status => this;
 	}
 
 	public sealed partial class Api : Java.Lang.Object {
@@ -74,8 +62,6 @@ namespace Android.Gms.Common.Apis {
 		}
 
 		public bool IsConnected { get; private set; }
-
-		public bool IsConnecting => false;
 
 		public void Connect ()
 		{
@@ -138,10 +124,8 @@ namespace Android.Gms.Location {
 	}
 
 	public partial class Geofence : Java.Lang.Object {
-		public const int GeofenceTransitionEnter = 1;
 		public const int GeofenceTransitionExit = 2;
 		public const int GeofenceTransitionDwell = 4;
-		public const long NeverExpire = -1;
 	}
 
 	public sealed partial class GeofenceBuilder : Java.Lang.Object {
@@ -208,19 +192,11 @@ namespace Android.Gms.Location {
 		public sealed partial class Builder : Java.Lang.Object {
 			readonly List<IGeofence> geofences = new List<IGeofence> ();
 
-			public Builder AddGeofence (IGeofence geofence)
-			{
-				geofences.Add (geofence);
-				return this;
-			}
-
 			public Builder AddGeofences (IList<IGeofence> geofences)
 			{
 				this.geofences.AddRange (geofences);
 				return this;
 			}
-
-			public Builder SetInitialTrigger (int initialTrigger) => this;
 
 			public GeofencingRequest Build () => new GeofencingRequest (new List<IGeofence> (geofences));
 		}
@@ -228,8 +204,6 @@ namespace Android.Gms.Location {
 
 	public partial class GeofenceStatusCodes : Java.Lang.Object {
 		public const int GeofenceNotAvailable = 1000;
-		public const int GeofenceTooManyGeofences = 1001;
-		public const int GeofenceTooManyPendingIntents = 1002;
 	}
 
 	/// <summary>
@@ -257,7 +231,6 @@ namespace Android.Gms.Location {
 
 	/// <summary>The locations an intent carries (see PutInto); none for an intent that carries none.</summary>
 	public partial class LocationResult : Java.Lang.Object {
-		public static bool HasResult (Intent intent) => ExtractResult (intent) != null;
 		public static LocationResult ExtractResult (Intent intent) => intent?.GetParcelableExtra (ExtraResult) as LocationResult;
 		public Android.Locations.Location LastLocation => Locations.Count == 0 ? null : Locations [Locations.Count - 1];
 		public IList<Android.Locations.Location> Locations { get; } = new List<Android.Locations.Location> ();
@@ -266,8 +239,6 @@ namespace Android.Gms.Location {
 	public partial class LocationRequest : Java.Lang.Object {
 		public const int PriorityHighAccuracy = 100;
 		public const int PriorityBalancedPowerAccuracy = 102;
-		public const int PriorityLowPower = 104;
-		public const int PriorityNoPower = 105;
 
 		public int Priority { get; private set; }
 		public long Interval { get; private set; }
@@ -289,7 +260,6 @@ namespace Android.Gms.Location {
 	public partial interface IGeofencingApi : IJavaObject {
 		Task<Statuses> AddGeofencesAsync (GoogleApiClient client, GeofencingRequest geofencingRequest, PendingIntent pendingIntent);
 		Task<Statuses> RemoveGeofencesAsync (GoogleApiClient client, IList<string> geofenceRequestIds);
-		Task<Statuses> RemoveGeofencesAsync (GoogleApiClient client, PendingIntent pendingIntent);
 	}
 
 	public static partial class LocationServices {
@@ -341,15 +311,6 @@ namespace Android.Gms.Location {
 					foreach (var id in geofenceRequestIds)
 						Geofences.Remove (id);
 				}
-				return Task.FromResult (new Statuses (0));
-			}
-
-			public Task<Statuses> RemoveGeofencesAsync (GoogleApiClient client, PendingIntent pendingIntent)
-			{
-				if (!Available)
-					return Task.FromResult (new Statuses (ApiUnavailable));
-				lock (Geofences)
-					Geofences.Clear ();
 				return Task.FromResult (new Statuses (0));
 			}
 		}

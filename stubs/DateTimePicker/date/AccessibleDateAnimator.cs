@@ -2,7 +2,6 @@
 // picker library (outside code, not in this repository): the animator that switches the picker's
 // views; it keeps the picker's date for accessibility.
 using Android.Content;
-using Android.Util;
 using Android.Widget;
 
 namespace com.android.datetimepicker.date
@@ -10,10 +9,6 @@ namespace com.android.datetimepicker.date
     public class AccessibleDateAnimator : ViewAnimator
     {
         public AccessibleDateAnimator(Context context) : base(context)
-        {
-        }
-
-        public AccessibleDateAnimator(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 

@@ -78,8 +78,6 @@ namespace com.android.datetimepicker.date
 
             public override int Count => _owner.MonthCount;
 
-            public override Java.Lang.Object GetItem(int position) => null;
-
             public override long GetItemId(int position) => position;
 
             public override View GetView(int position, View convertView, ViewGroup parent)

@@ -3,7 +3,6 @@
 // and minute and which face shows, and tells its listener each change of the time. SelectValue plays
 // a touch on the face that shows.
 using Android.Content;
-using Android.Util;
 using Android.Widget;
 
 namespace com.android.datetimepicker.time
@@ -24,10 +23,6 @@ namespace com.android.datetimepicker.time
         private int _currentItemShowing;
 
         public RadialPickerLayout(Context context) : base(context)
-        {
-        }
-
-        public RadialPickerLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
