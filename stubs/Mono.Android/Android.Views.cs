@@ -1,8 +1,8 @@
 // Plain stand-in for Android.Views (Mono.Android): View, ViewGroup, LayoutInflater, menus and windows.
 // Nothing is drawn: properties keep what is set, events can be raised (PerformClick), and
-// FindViewById<T> returns one T per id per root view, created on first lookup. Inflating a layout
-// makes what the app's layout file declares (Android.Views.Layouts.cs), or else an empty FrameLayout;
-// other views are made as they are looked up.
+// FindViewById<T> returns one T per id per root view (or per view looked in before it was added),
+// created on first lookup. Inflating a layout makes what the app's layout file declares
+// (Android.Views.Layouts.cs), or else an empty FrameLayout; other views are made as they are looked up.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -160,10 +160,15 @@ namespace Android.Views {
 			return longClick != null;
 		}
 
-		/// <summary>One T per id under this view's root, made on first lookup.</summary>
+		/// <summary>
+		/// One T per id under this view's root, made on first lookup; a view that was looked in
+		/// before it was added (an inflated row) keeps its own views.
+		/// </summary>
 		public T FindViewById<T> (int id) where T : View
 		{
-			var root = RootView;
+			var root = this;
+			while (root.lookedUp == null && root.Parent is View parent)
+				root = parent;
 			if (root.Id == id && root is T self)
 				return self;
 			var map = root.lookedUp ?? (root.lookedUp = new Dictionary<int, View> ());
