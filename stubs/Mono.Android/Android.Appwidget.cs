@@ -1,7 +1,7 @@
 // Plain stand-in for Android.Appwidget (Mono.Android): the widget manager and provider base. There is
-// no home screen: a widget is placed only by whoever plays the user (PlaceWidget), and the provider is
-// then sent its update as the launcher does; the one manager knows the placed widgets' ids, and updates
-// are only kept.
+// no home screen: a widget is placed or resized only by whoever plays the user (PlaceWidget,
+// ResizeWidget), and the provider is then sent its update or the new size as the launcher does; the one
+// manager knows the placed widgets' ids and sizes, and updates are only kept.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,7 +54,27 @@ namespace Android.Appwidget {
 				placed.Remove (appWidgetId);
 		}
 
-		public Bundle GetAppWidgetOptions (int appWidgetId) => new Bundle ();
+		static readonly Dictionary<int, Bundle> sizes = new Dictionary<int, Bundle> ();
+
+		/// <summary>
+		/// The user resizes a placed widget: its options give the new size, and the provider is told
+		/// of them, as the launcher does.
+		/// </summary>
+		public void ResizeWidget (Context context, int appWidgetId, Bundle newOptions)
+		{
+			ComponentName provider;
+			lock (placed) {
+				provider = placed [appWidgetId];
+				sizes [appWidgetId] = newOptions;
+			}
+			((AppWidgetProvider) Activator.CreateInstance (provider.Type)).OnAppWidgetOptionsChanged (context, this, appWidgetId, newOptions);
+		}
+
+		public Bundle GetAppWidgetOptions (int appWidgetId)
+		{
+			lock (placed)
+				return sizes.TryGetValue (appWidgetId, out var options) ? options : new Bundle ();
+		}
 
 		public void UpdateAppWidget (int appWidgetId, RemoteViews views) => Keep (appWidgetId, views);
 
