@@ -88,14 +88,16 @@ namespace HoursTracker.Tests
         [Fact]
         public void PlayPurchaseResultWithoutAVerifiedSignatureUnlocksNothing()
         {
-            var home = AppHost.Launch<HomeActivity>();
-            home.ShowPersonalUpgradePurchaseDialog();
+            AddJobsUpTo(3);
+            var editJob = OpenNewJobFromHome();
+            var upsell = (UpsellDialogFragment)editJob.FragmentManager.FindFragmentByTag("upsellDialog");
+            upsell.Dialog.FindViewById<View>(Resource.Id.personal_upsell_container).PerformClick();
 
             var result = new Intent();
             result.PutExtra("RESPONSE_CODE", 0);
             result.PutExtra("INAPP_PURCHASE_DATA", "{\"productId\":\"" + PersonalUpgradeSku + "\",\"purchaseToken\":\"unsigned\"}");
             result.PutExtra("INAPP_DATA_SIGNATURE", "not-signed-by-play");
-            home.PerformActivityResult(1002, Result.Ok, result);
+            editJob.PerformActivityResult(1002, Result.Ok, result);
 
             Assert.True(Entitlements.IsTryingPersonal());
             Assert.True(Entitlements.ShouldShowAds());

@@ -72,11 +72,14 @@ namespace HoursTracker.Tests
         }
 
         /// <summary>
-        /// Picks an entry time as the start (0) or end (1) picker does when it is dismissed.
+        /// Picks an entry's start or end on the time picker that its button opens, and taps Done.
         /// </summary>
-        static void PickTime(EditTimeEntryActivity editor, int pickerTag, DateTime time)
+        static void PickTime(EditTimeEntryActivity editor, int buttonId, DateTime time)
         {
-            editor.TimePickerDone(new ValidatedTimePickerDialogFragment { DialogFragmentTag = pickerTag }, time);
+            View<Button>(editor, buttonId).PerformClick();
+            var picker = (EditTimeEntryTimePicker)editor.FragmentManager.FindFragmentByTag(nameof(EditTimeEntryTimePicker));
+            JobsTests.Pick(picker, time);
+            picker.PositiveButton.PerformClick();
         }
 
         static void Done(Activity editor) => editor.OnOptionsItemSelected(new MenuItem(Resource.Id.actionbar_done));
@@ -247,16 +250,16 @@ namespace HoursTracker.Tests
         {
             var job = NewJob("Add entry");
             var editor = OpenEditor(job);
-            PickTime(editor, 0, Day(5, 9));
-            PickTime(editor, 1, Day(5, 17));
+            PickTime(editor, Resource.Id.PickStartButton, Day(5, 9));
+            PickTime(editor, Resource.Id.PickEndButton, Day(5, 17));
             View<EditText>(editor, Resource.Id.EditCommentEditText).Text = "added";
 
-            // A new adjustment takes the kind last chosen, which the screen remembers in a setting.
+            // Each new adjustment's kind is chosen on its own spinner.
             var kinds = new[] { AdjustmentKind.Tip, AdjustmentKind.Mileage, AdjustmentKind.AddTime, AdjustmentKind.SubtractTime };
             foreach (var kind in kinds)
             {
-                AppServices2.UserSettingsProvider.WriteSettingWithName(Payload.StringTable.GetText(11828), ((int)kind).ToString());
                 View<Button>(editor, Resource.Id.AdjustButton).PerformClick();
+                AdjustmentViews(editor).Last().FindViewById<Spinner>(Resource.Id.adjustmentType).SetSelection(Array.IndexOf(Enum.GetValues(typeof(AdjustmentKind)), kind));
             }
             Assert.Equal(4, AdjustmentViews(editor).Length);
             Done(editor);
@@ -278,7 +281,7 @@ namespace HoursTracker.Tests
 
             var editor = OpenEditor(job, entry.TimeWorkedEntryId);
             Assert.Equal(2, AdjustmentViews(editor).Length);
-            Assert.Equal(7m, editor.GetDuration());
+            Assert.Equal(Hours(7m), View<Button>(editor, Resource.Id.PickDurationButton).Text);
             View<EditText>(editor, Resource.Id.EditCommentEditText).Text = "after";
             Done(editor);
 
@@ -290,12 +293,12 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
-        public void AnEntryEndingBeforeItStartsIsNotSaved()
+        public void AnEntryEndingWhenItStartsIsNotSaved()
         {
-            var job = NewJob("Reversed entry");
+            var job = NewJob("Empty entry");
             var editor = OpenEditor(job);
-            PickTime(editor, 0, Day(7, 17));
-            PickTime(editor, 1, Day(7, 9));
+            PickTime(editor, Resource.Id.PickStartButton, Day(7, 17));
+            PickTime(editor, Resource.Id.PickEndButton, Day(7, 17));
             Done(editor);
 
             Assert.False(editor.IsFinishing);
@@ -321,7 +324,7 @@ namespace HoursTracker.Tests
 
             Assert.False(editor.IsFinishing);
             Assert.Equal("unchanged", Stored(job).Single().Comment);
-            Assert.True(View<Button>(editor, Resource.Id.adjustmentStartButton).PaintFlags.HasFlag(PaintFlags.StrikeThruText));
+            Assert.True(AdjustmentViews(editor)[1].FindViewById<Button>(Resource.Id.adjustmentStartButton).PaintFlags.HasFlag(PaintFlags.StrikeThruText));
         }
 
         [Fact]
@@ -330,11 +333,14 @@ namespace HoursTracker.Tests
             var job = NewJob("Duration");
             var entry = NewEntry(job, Day(9, 9), Day(9, 17), null, Adjustment.CreateBreakAdjustment(Day(9, 12), Day(9, 12, 30)));
             var editor = OpenEditor(job, entry.TimeWorkedEntryId);
-            Assert.Equal(7.5m, editor.GetDuration());
 
             View<Button>(editor, Resource.Id.PickDurationButton).PerformClick();
-            Assert.IsType<EditDurationDialogFragment>(editor.FragmentManager.FindFragmentByTag(nameof(EditDurationDialogFragment)));
-            editor.SetDuration(7m);
+            var duration = (DialogFragment)editor.FragmentManager.FindFragmentByTag(nameof(EditDurationDialogFragment));
+            var minutes = duration.Dialog.FindViewById<EditText>(Resource.Id.MinutesEditText);
+            Assert.Equal("7", duration.Dialog.FindViewById<EditText>(Resource.Id.HoursEditText).Text);
+            Assert.Equal("30", minutes.Text);
+            minutes.Text = "0";
+            AppHost.Press(duration, DialogButtonType.Positive);
             Done(editor);
 
             var saved = Stored(job).Single();
@@ -389,10 +395,11 @@ namespace HoursTracker.Tests
             var recent = NewEntry(second, new DateTime(2001, 8, 1, 9, 0, 0), new DateTime(2001, 8, 1, 10, 0, 0));
             var home = AppHost.Launch<HomeActivity>();
 
-            // The date dialog the menu item shows (DeleteOldEntriesFragment) answers through the
-            // home screen; it is not shown here, as it needs the dialog the stand-in lacks.
-            var controller = (IDeleteOldEntriesDialogController)home;
-            controller.DeleteOldEntries(new DateTime(2001, 6, 1));
+            Assert.True(home.OnOptionsItemSelected(new MenuItem(Resource.Id.DeleteOldEntriesAllJobsItem)));
+            var picker = (DeleteOldEntriesFragment)home.FragmentManager.FindFragmentByTag(nameof(DeleteOldEntriesFragment));
+            JobsTests.Pick(picker, new DateTime(2001, 6, 1));
+            picker.PositiveButton.PerformClick();
+            Assert.IsType<AlertDialog>(home.ShownDialogs.Last()).GetButton((int)DialogButtonType.Positive).PerformClick();
 
             Assert.Empty(Stored(first));
             Assert.Equal(new[] { recent.TimeWorkedEntryId }, Stored(second).Select(e => e.TimeWorkedEntryId));

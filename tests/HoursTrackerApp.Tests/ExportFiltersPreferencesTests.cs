@@ -88,6 +88,33 @@ namespace HoursTracker.Tests
         static void Save(EditFilterActivity editor) =>
             editor.ActionBar.CustomView.FindViewById(Resource.Id.SaveFilterBtn).PerformClick();
 
+        /// <summary>
+        /// Picks the job alone in the export's jobs dialog ("all jobs" off) and closes it with its button.
+        /// </summary>
+        static void PickJob(ExportDataActivity export, Job job)
+        {
+            export.FindViewById<Button>(Resource.Id.export_data_jobs_dialog_button).PerformClick();
+            var dialog = export.FragmentManager.FindFragmentByTag("jobs_dialog");
+            var list = DialogView<ListView>(dialog, Resource.Id.PickJobsListView);
+            var rows = (PickJobsListAdapter)list.Adapter;
+            if (rows[0].Selected)
+                list.PerformItemClick(null, 0, 0);
+            var row = Enumerable.Range(1, rows.Count - 1).Single(i => rows[i].Job.JobId == job.JobId);
+            list.PerformItemClick(null, row, row);
+            AppHost.Press(dialog, DialogButtonType.Positive);
+        }
+
+        /// <summary>
+        /// Taps the day on the date picker that the export's date button opens, and taps Done.
+        /// </summary>
+        static void PickDate(ExportDataActivity export, int buttonId, string tag, DateTime day)
+        {
+            export.FindViewById<Button>(buttonId).PerformClick();
+            var picker = (ValidatedDatePickerDialogFragment)export.FragmentManager.FindFragmentByTag(tag);
+            PickersTests.TapDay(picker, day);
+            picker.PositiveButton.PerformClick();
+        }
+
         static ExportDataActivity OpenExport()
         {
             var intent = FromHomeMenu(Resource.Id.ExportData);
@@ -103,9 +130,10 @@ namespace HoursTracker.Tests
             var old = "old " + Guid.NewGuid().ToString("N");
             NewEntry(job, DateTime.Today.AddMinutes(1), 1, today);
             NewEntry(job, DateTime.Today.AddDays(-3).AddHours(9), 2, old);
+            AppContext.SharedDataManager.DeleteExportJobs();
 
             var export = OpenExport();
-            export.SetSelectedJobs(new[] { job });
+            PickJob(export, job);
             export.FindViewById<EditText>(Resource.Id.export_data_email_edit_text).Text = "someone@localhost";
             export.FindViewById<EditText>(Resource.Id.export_data_subject_edit_text).Text = "My hours";
             export.FindViewById<Spinner>(Resource.Id.export_data_date_range_spinner).SetSelection(2); // today
@@ -137,15 +165,7 @@ namespace HoursTracker.Tests
             var export = OpenExport();
             var jobsButton = export.FindViewById<Button>(Resource.Id.export_data_jobs_dialog_button);
 
-            jobsButton.PerformClick();
-            var dialog = (PickJobsDialogFragment)export.FragmentManager.FindFragmentByTag("jobs_dialog");
-            var list = DialogView<ListView>(dialog, Resource.Id.PickJobsListView);
-            var rows = (PickJobsListAdapter)list.Adapter;
-            if (rows[0].Selected)
-                list.PerformItemClick(null, 0, 0); // all jobs off
-            var row = Enumerable.Range(1, rows.Count - 1).Single(i => rows[i].Job.JobId == first.JobId);
-            list.PerformItemClick(null, row, row);
-            AppHost.Press(dialog, DialogButtonType.Positive);
+            PickJob(export, first);
 
             Assert.Equal(new[] { first.JobId }, AppContext.SharedDataManager.GetExportJobs().Select(j => j.JobId).ToArray());
             Assert.Equal(first.JobName, jobsButton.Text);
@@ -153,8 +173,8 @@ namespace HoursTracker.Tests
 
             // The "all jobs" row checks every job and reports all jobs as an empty pick.
             jobsButton.PerformClick();
-            dialog = (PickJobsDialogFragment)export.FragmentManager.FindFragmentByTag("jobs_dialog");
-            list = DialogView<ListView>(dialog, Resource.Id.PickJobsListView);
+            var dialog = export.FragmentManager.FindFragmentByTag("jobs_dialog");
+            var list = DialogView<ListView>(dialog, Resource.Id.PickJobsListView);
             list.PerformItemClick(null, 0, 0);
             Assert.True(Enumerable.Range(0, list.Adapter.Count).All(i => ((PickJobsListAdapter)list.Adapter)[i].Selected));
             AppHost.Press(dialog, DialogButtonType.Positive);
@@ -192,7 +212,7 @@ namespace HoursTracker.Tests
 
                 // Edit: a tapped row opens the editor on that filter.
                 var position = Array.IndexOf(ListedFilterNames(list), name);
-                list.OnListItemClick(list.ListView, null, position, position);
+                list.ListView.PerformItemClick(null, position, position);
                 editor = AppHost.Launch<EditFilterActivity>(list.Activity.StartedIntents.Last());
                 Assert.True(editor.IsEditing);
                 Assert.Equal(name, editor.FindViewById<EditText>(Resource.Id.FilterNameEditText).Text);
@@ -210,7 +230,7 @@ namespace HoursTracker.Tests
 
                 // Delete: the editor's delete item asks, and its yes button deletes.
                 position = Array.IndexOf(ListedFilterNames(list), name + " renamed");
-                list.OnListItemClick(list.ListView, null, position, position);
+                list.ListView.PerformItemClick(null, position, position);
                 editor = AppHost.Launch<EditFilterActivity>(list.Activity.StartedIntents.Last());
                 editor.OnOptionsItemSelected(new MenuItem(Resource.Id.DeleteProjectMenuItem));
                 AppHost.Press(editor.FragmentManager.FindFragmentByTag("DeleteFilterDialogFragment"), DialogButtonType.Positive);
@@ -347,8 +367,8 @@ namespace HoursTracker.Tests
                 if (position == 1)
                 {
                     // Spanning keeps its range only with both dates picked.
-                    export.DatePickerDone(new ValidatedDatePickerDialogFragment { DialogFragmentTag = 0 }, DateTime.Today.AddDays(-10));
-                    export.DatePickerDone(new ValidatedDatePickerDialogFragment { DialogFragmentTag = 1 }, DateTime.Today.AddDays(-2));
+                    PickDate(export, Resource.Id.export_data_spanning_to, "to_dp", DateTime.Today.AddDays(-2));
+                    PickDate(export, Resource.Id.export_data_spanning_from, "from_dp", DateTime.Today.AddDays(-10));
                 }
                 export.PerformPause();
                 var stored = AppContext.SharedDataManager.GetExportConfig();

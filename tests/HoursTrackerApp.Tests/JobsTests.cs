@@ -122,7 +122,7 @@ namespace HoursTracker.Tests
         /// the month and taps the day, then the hours, and touches the hour and minute on the clock
         /// face; on a 12-hour face the half of the day is switched with the AM/PM label.
         /// </summary>
-        static void Pick(DateTimePickerDialog picker, DateTime at)
+        internal static void Pick(DateTimePickerDialog picker, DateTime at)
         {
             picker.View.FindViewById(Resource.Id.pickers).FindViewById(Resource.Id.date_picker_month_and_day).PerformClick();
             var months = (DayPickerView)picker.View.FindViewById<AccessibleDateAnimator>(Resource.Id.date_animator).GetChildAt(0);
@@ -256,7 +256,10 @@ namespace HoursTracker.Tests
             ControlsView(screen, Resource.Id.clockInDetailRelativeLayout).PerformClick();
             var editor = AppHost.Launch<EditClockInActivity>(Started<EditClockInActivity>(screen));
             var earlier = Minute(DateTime.Now.AddHours(-3));
-            editor.TimePickerDone(new ValidatedTimePickerDialogFragment { DialogFragmentTag = 0 }, earlier);
+            editor.FindViewById<Button>(Resource.Id.ClockInDateButton).PerformClick();
+            var picker = Shown<EditTimeEntryTimePicker>(editor, nameof(EditTimeEntryTimePicker));
+            Pick(picker, earlier);
+            picker.PositiveButton.PerformClick();
             editor.FindViewById<EditText>(Resource.Id.jobCommentsEntry).Text = "started early";
             editor.PerformPause();
 

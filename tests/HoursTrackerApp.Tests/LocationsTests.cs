@@ -11,6 +11,7 @@ using Android.Gms.Maps.Model;
 using Android.Views;
 using Android.Widget;
 using HoursTrackerApp.GAndroid;
+using HoursTrackerApp.GAndroid.Jobs;
 using HoursTrackerApp.GAndroid.Jobs.EditJob;
 using HoursTrackerApp.GAndroid.Locations;
 using prinotix.HoursTracker.Csharp.Portable.Business;
@@ -300,7 +301,8 @@ namespace HoursTracker.Tests
             Assert.Equal(here, LocationTrackerReceiver.CurrentLocation.Coordinate);
 
             var learner = NewJob("Learner");
-            SharedJobFacade.SharedInstance.ClockIn(learner, DateTime.UtcNow);
+            var screen = AppHost.Launch<JobItemActivity>(JobItemActivity.CreateIntent(AppHost.Application, learner.JobId));
+            screen.FragmentManager.FindFragmentById(Resource.Id.jobControlsFragment).View.FindViewById(Resource.Id.editclockin_stop_clock).PerformClick();
 
             Assert.True(AppHost.WaitFor(() => Stored(learner.JobId).Coordinate == here));
             Assert.Equal(5d, Stored(learner.JobId).LocationAccuracy);

@@ -288,15 +288,20 @@ namespace HoursTracker.Tests
             var first = NewJob("Narrow widget");
             SharedJobFacade.SharedInstance.ClockIn(first, DateTime.UtcNow.AddMinutes(-10));
             NewJob("Narrow widget idle");
+            var widgets = AppWidgetManager.GetInstance(AppHost.Application);
+            widget = widgets.PlaceWidget(AppHost.Application, new ComponentName(AppHost.Application, typeof(HTWidgetProvider)));
+            Assert.True(AppHost.WaitFor(() => widgets.GetAppWidgetViews(widget)?.GetVisibility(Resource.Id.job_layout_2) == ViewStates.Visible));
             var options = new Bundle();
-            // 79 dp holds one job (each 40 dp is a slot, truncated).
+            // The user narrows it to 79 dp, which holds one job (each 40 dp is a slot, truncated).
             options.PutInt(AppWidgetManager.OptionAppwidgetMinWidth, 79);
 
-            var views = HTWidgetUpdateController.BuildUpdate(AppHost.Application, options).Result;
+            widgets.ResizeWidget(AppHost.Application, widget, options);
+
+            Assert.True(AppHost.WaitFor(() => widgets.GetAppWidgetViews(widget).GetVisibility(Resource.Id.job_layout_2) == ViewStates.Gone));
+            var views = widgets.GetAppWidgetViews(widget);
 
             Assert.Equal(first.JobName, views.GetText(Resource.Id.job_name_textview_1));
             Assert.Equal(ViewStates.Visible, views.GetVisibility(Resource.Id.job_layout_1));
-            Assert.Equal(ViewStates.Gone, views.GetVisibility(Resource.Id.job_layout_2));
         }
 
         [Fact]

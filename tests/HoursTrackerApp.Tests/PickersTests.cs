@@ -40,7 +40,7 @@ namespace HoursTracker.Tests
         /// <summary>
         /// Opens the month of the selected day and taps the day, as on the picker's calendar.
         /// </summary>
-        static void TapDay(DateTimePickerDialog picker, DateTime day)
+        internal static void TapDay(DateTimePickerDialog picker, DateTime day)
         {
             var pickers = picker.View.FindViewById(Resource.Id.pickers);
             pickers.FindViewById<LinearLayout>(Resource.Id.date_picker_month_and_day).PerformClick();
