@@ -1,12 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Filters;
 using HoursTrackerApp.GAndroid.Model;
 
 namespace HoursTrackerApp.GAndroid.Entries
@@ -17,14 +15,9 @@ namespace HoursTrackerApp.GAndroid.Entries
     /// that pass the page's active entry filters count. The list reloads whenever job or time data
     /// changes; a tapped summary, header or row opens those entries in ListOfEntriesDetailActivity.
     /// </summary>
-    public class EntriesFragment : HoursTrackerListFragment, ISetFiltersDialogFragmentController
+    public class EntriesFragment : FilteredEntriesPageFragment<AggregatedTimeWorkedEntryUiView>
     {
-        private const string LogTag = nameof(EntriesFragment);
-
         private AggregationStyle _aggregationStyle = AggregationStyle.DayThenJob;
-        private int[] _selectedFilterIds = new int[0];
-        private Task _lastLoad = Task.CompletedTask;
-        private int _loadCount;
         private AggregatedEntriesSectioningAdapter _sections;
         private SummarizingEntriesListAdapter<AggregatedEntriesSectioningAdapter, AggregatedTimeWorkedEntryUiView> _adapter;
 
@@ -57,26 +50,11 @@ namespace HoursTrackerApp.GAndroid.Entries
             {
                 _aggregationStyle = item.ItemId == Resource.Id.AggregateByDay ? AggregationStyle.DayThenJob
                     : item.ItemId == Resource.Id.AggregateByWeek ? AggregationStyle.WeekThenJob : AggregationStyle.MonthThenJob;
-                LoadEntries();
+                Load();
                 return true;
             }
 
             return base.OnOptionsItemSelected(item);
-        }
-
-        public override void OnResume()
-        {
-            base.OnResume();
-
-            NotificationCenter<AppScope>.DefaultCenter.SubscribeToPosted(this, (sender, e) => LoadEntries());
-            LoadEntries();
-        }
-
-        public override void OnPause()
-        {
-            base.OnPause();
-
-            NotificationCenter<AppScope>.DefaultCenter.Unsubscribe(this);
         }
 
         public override void OnDestroy()
@@ -110,60 +88,16 @@ namespace HoursTrackerApp.GAndroid.Entries
             }
         }
 
-        public void GetFilters(out IEnumerable<IFilter> availableFilters, out IEnumerable<IFilter> selectedFilters)
-        {
-            availableFilters = SharedFilterFacade.SharedInstance.GetEntryFilters().ToList();
-            selectedFilters = SelectedFilters();
-        }
+        protected override FilterType FilterType => FilterType.Entries;
 
-        public void SetSelectedFilterIds(int[] selectedFilterIds)
-        {
-            _selectedFilterIds = selectedFilterIds;
-            LoadEntries();
-        }
+        protected override IEnumerable<EntryFilter> AvailableFilters() => SharedFilterFacade.SharedInstance.GetEntryFilters();
 
-        public void NavigateToManageFilters()
+        protected override Func<IEnumerable<AggregatedTimeWorkedEntryUiView>> ItemsLoader(List<EntryFilter> filters)
         {
-            StartActivity(FiltersListActivity.CreateIntent(Activity, FilterType.Entries));
-        }
-
-        private List<EntryFilter> SelectedFilters()
-        {
-            return SharedFilterFacade.SharedInstance.GetEntryFilters().Where(filter => _selectedFilterIds.Contains(filter.FilterId)).ToList();
-        }
-
-        /// <summary>
-        /// The totals load in the background, each load after the one before it, as the shared cache
-        /// answers one request at a time; the list shows its progress until the last load asked for
-        /// has set its rows, on the UI thread. A failed load is logged and leaves the rows as they
-        /// were.
-        /// </summary>
-        private void LoadEntries()
-        {
-            var load = Interlocked.Increment(ref _loadCount);
-            Activity?.RunOnUiThread(() => SetListShown(false));
             var aggregationStyle = _aggregationStyle;
-            var filters = SelectedFilters();
-            _lastLoad = _lastLoad.ContinueWith(previous =>
-                HoursTrackerUiModel.GetAggregatedTimeEntryViews(aggregationStyle, filters, CancellationToken.None).Result).ContinueWith(task =>
-            {
-                if (task.IsFaulted)
-                {
-                    AndroidLog.Error(LogTag, "Unable to load entries: {0}", task.Exception.GetBaseException());
-                }
-
-                Activity?.RunOnUiThread(() =>
-                {
-                    if (!task.IsFaulted)
-                    {
-                        _adapter?.SetItems(task.Result, true);
-                    }
-                    if (load == _loadCount)
-                    {
-                        SetListShown(true);
-                    }
-                });
-            });
+            return () => HoursTrackerUiModel.GetAggregatedTimeEntryViews(aggregationStyle, filters, CancellationToken.None).Result;
         }
+
+        protected override void ShowItems(IEnumerable<AggregatedTimeWorkedEntryUiView> items) => _adapter?.SetItems(items, true);
     }
 }

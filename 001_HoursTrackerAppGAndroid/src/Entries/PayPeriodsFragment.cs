@@ -1,14 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using HoursTrackerApp.GAndroid.Common;
-using HoursTrackerApp.GAndroid.Filters;
 using HoursTrackerApp.GAndroid.Model;
 
 namespace HoursTrackerApp.GAndroid.Entries
@@ -20,14 +18,9 @@ namespace HoursTrackerApp.GAndroid.Entries
     /// list reloads whenever job or time data changes; a tapped summary, header or row opens those
     /// entries in ListOfEntriesDetailActivity.
     /// </summary>
-    public class PayPeriodsFragment : HoursTrackerListFragment, ISetFiltersDialogFragmentController
+    public class PayPeriodsFragment : FilteredEntriesPageFragment<PayPeriodUiView>
     {
-        private const string LogTag = nameof(PayPeriodsFragment);
-
         private GroupingStyle _groupingStyle = GroupingStyle.Date;
-        private int[] _selectedFilterIds = new int[0];
-        private Task _lastLoad = Task.CompletedTask;
-        private int _loadCount;
         private PayPeriodsSectioningAdapter _sections;
         private SummarizingEntriesListAdapter<PayPeriodsSectioningAdapter, PayPeriodUiView> _adapter;
 
@@ -60,26 +53,11 @@ namespace HoursTrackerApp.GAndroid.Entries
             if (item.ItemId == Resource.Id.GroupByDate || item.ItemId == Resource.Id.GroupByJob)
             {
                 _groupingStyle = item.ItemId == Resource.Id.GroupByJob ? GroupingStyle.Job : GroupingStyle.Date;
-                LoadPayPeriods();
+                Load();
                 return true;
             }
 
             return base.OnOptionsItemSelected(item);
-        }
-
-        public override void OnResume()
-        {
-            base.OnResume();
-
-            NotificationCenter<AppScope>.DefaultCenter.SubscribeToPosted(this, (sender, e) => LoadPayPeriods());
-            LoadPayPeriods();
-        }
-
-        public override void OnPause()
-        {
-            base.OnPause();
-
-            NotificationCenter<AppScope>.DefaultCenter.Unsubscribe(this);
         }
 
         public override void OnDestroy()
@@ -112,61 +90,17 @@ namespace HoursTrackerApp.GAndroid.Entries
             }
         }
 
-        public void GetFilters(out IEnumerable<IFilter> availableFilters, out IEnumerable<IFilter> selectedFilters)
-        {
-            availableFilters = SharedFilterFacade.SharedInstance.GetPayPeriodFilters().ToList();
-            selectedFilters = SelectedFilters();
-        }
+        protected override FilterType FilterType => FilterType.PayPeriods;
 
-        public void SetSelectedFilterIds(int[] selectedFilterIds)
-        {
-            _selectedFilterIds = selectedFilterIds;
-            LoadPayPeriods();
-        }
+        protected override IEnumerable<EntryFilter> AvailableFilters() => SharedFilterFacade.SharedInstance.GetPayPeriodFilters();
 
-        public void NavigateToManageFilters()
+        protected override Func<IEnumerable<PayPeriodUiView>> ItemsLoader(List<EntryFilter> filters)
         {
-            StartActivity(FiltersListActivity.CreateIntent(Activity, FilterType.PayPeriods));
-        }
-
-        private List<EntryFilter> SelectedFilters()
-        {
-            return SharedFilterFacade.SharedInstance.GetPayPeriodFilters().Where(filter => _selectedFilterIds.Contains(filter.FilterId)).ToList();
-        }
-
-        /// <summary>
-        /// The pay periods load in the background, each load after the one before it, as the shared
-        /// cache answers one request at a time; the list shows its progress until the last load asked
-        /// for has set its rows, on the UI thread. A failed load is logged and leaves the rows as they
-        /// were.
-        /// </summary>
-        private void LoadPayPeriods()
-        {
-            var load = Interlocked.Increment(ref _loadCount);
-            Activity?.RunOnUiThread(() => SetListShown(false));
             var groupingStyle = _groupingStyle;
-            var filters = SelectedFilters();
-            _lastLoad = _lastLoad.ContinueWith(previous =>
-                HoursTrackerUiModel.GetGroupedPayPeriodViews(groupingStyle, filters, CancellationToken.None).Result).ContinueWith(task =>
-            {
-                if (task.IsFaulted)
-                {
-                    AndroidLog.Error(LogTag, "Unable to load pay periods: {0}", task.Exception.GetBaseException());
-                }
-
-                Activity?.RunOnUiThread(() =>
-                {
-                    if (!task.IsFaulted)
-                    {
-                        _adapter?.SetItems(task.Result.PayPeriods, true);
-                    }
-                    if (load == _loadCount)
-                    {
-                        SetListShown(true);
-                    }
-                });
-            });
+            return () => HoursTrackerUiModel.GetGroupedPayPeriodViews(groupingStyle, filters, CancellationToken.None).Result.PayPeriods;
         }
+
+        protected override void ShowItems(IEnumerable<PayPeriodUiView> items) => _adapter?.SetItems(items, true);
 
         /// <summary>
         /// One row a pay period: the job's name under a date header, the period's date under a job
