@@ -456,12 +456,9 @@ namespace Android.App {
 				byTag.Remove (fragment.Tag);
 			if (fragment.Id != 0 && FindFragmentById (fragment.Id) == fragment)
 				byId.Remove (fragment.Id);
-			if (!added.Remove (fragment))
+			if (!added.Contains (fragment))
 				return;
-			if (activity.IsResumed)
-				fragment.OnPause ();
-			if (activity.IsStarted)
-				fragment.OnStop ();
+			Detach (fragment);
 			fragment.PerformDestroy ();
 		}
 
@@ -586,12 +583,7 @@ namespace Android.App {
 			OnAttach (Activity);
 			OnAttach ((Context) Activity);
 			OnCreate (null);
-			View = OnCreateView (Activity.LayoutInflater, container, null);
-			if (View != null) {
-				container?.AddView (View);
-				OnViewCreated (View, null);
-			}
-			OnActivityCreated (null);
+			PerformCreateView (container);
 		}
 
 		internal void PerformDestroy ()
