@@ -108,15 +108,23 @@ namespace HoursTracker.Tests
             DataManagerActivity.SynchronizePurchasesAgain();
             var home = AppHost.Launch<HomeActivity>();
 
-            // The device has no billing service: each sync asks for it, it never connects, nothing is restored.
+            // The device has no billing service: each sync asks for it and it never connects.
             Assert.Equal("com.android.vending", BillingServiceRequests(home).Single().Package);
-            home.SendBroadcast(new Intent(MessageConstants.PurchasesListUpdated));
-            Assert.Equal(2, BillingServiceRequests(home).Count());
+            BillingClientManager.Instance.GetProductsAsync().Wait();
+            try
+            {
+                Android.BillingClient.Api.BillingClient.ReportPurchaseForTests(PersonalUpgradeSku, Guid.NewGuid().ToString("N"));
+                Assert.Equal(2, BillingServiceRequests(home).Count());
 
-            home.PerformPause();
-            home.SendBroadcast(new Intent(MessageConstants.PurchasesListUpdated));
-            Assert.Equal(2, BillingServiceRequests(home).Count());
-            Assert.True(Entitlements.IsTryingPersonal());
+                home.PerformPause();
+                Android.BillingClient.Api.BillingClient.ReportPurchaseForTests(PersonalUpgradeSku, Guid.NewGuid().ToString("N"));
+                Assert.Equal(2, BillingServiceRequests(home).Count());
+            }
+            finally
+            {
+                Android.BillingClient.Api.BillingClient.ClearPurchasesForTests();
+                UserSettings.UserSettingsProvider.WriteSettingWithName(PersonalUpgradeTokenSetting, "");
+            }
         }
 
         [Fact]

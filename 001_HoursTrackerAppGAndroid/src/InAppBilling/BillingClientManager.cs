@@ -28,6 +28,8 @@ namespace HoursTrackerApp.GAndroid.InAppBilling
                 if (result.ResponseCode == BillingResponseCode.Ok && purchases != null)
                 {
                     ProcessPurchases(purchases);
+                    // The screen in the foreground loads its purchases again (DataManagerActivity's receiver).
+                    Application.Context.SendBroadcast(new Android.Content.Intent(Payload.MessageConstants.PurchasesListUpdated));
                 }
             }
 
