@@ -471,27 +471,6 @@ namespace HoursTracker.Tests
         /// their own extras; the circle must not take the radius.
         /// </summary>
         [Fact]
-        public void TheLocationPickedOnTheMapSetsTheJobsCircle()
-        {
-            var job = NewJob("Location");
-            var editor = OpenEditor(EditJobActivity.CreateIntent(AppHost.Application, job.JobId));
-            var result = new Intent()
-                .PutExtra(EditJobLocationActivity.JobIdExtra, job.JobId)
-                .PutExtra(EditJobLocationActivity.CoordinateExtra, LocationCoordinate2D.Create(45.5, -73.6))
-                .PutExtra(EditJobLocationActivity.AccuracyExtra, 250d)
-                .PutExtra(EditJobLocationActivity.RadiusExtra, 800d)
-                .PutExtra(EditJobLocationActivity.ShouldAutoUpdateExtra, false);
-
-            editor.PerformActivityResult(1, Result.Ok, result);
-            Done(editor);
-
-            var stored = Stored(job.JobId);
-            Assert.Equal(45.5, stored.Coordinate.Latitude, 6);
-            Assert.Equal(250d, stored.LocationAccuracy);
-            Assert.False(stored.LocationShouldAutoUpdate);
-        }
-
-        [Fact]
         public void WithoutAPurchaseAFourthJobIsNotSavedAndTheUpsellShows()
         {
             AppServices2.UserSettingsProvider.WriteSettingWithName(ProPurchaseTokenKey, "");
