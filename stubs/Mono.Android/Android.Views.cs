@@ -89,15 +89,6 @@ namespace Android.Views {
 
 		public Android.OS.IBinder WindowToken => null;
 
-		public View RootView {
-			get {
-				var view = this;
-				while (view.Parent is View parent)
-					view = parent;
-				return view;
-			}
-		}
-
 		public bool IsShown => Visibility == ViewStates.Visible;
 
 		public event EventHandler Click;
