@@ -14,6 +14,7 @@ using HoursTrackerApp.GAndroid;
 using HoursTrackerApp.GAndroid.Jobs;
 using HoursTrackerApp.GAndroid.Jobs.EditJob;
 using HoursTrackerApp.GAndroid.Locations;
+using HoursTrackerApp.GAndroid.Model;
 using prinotix.HoursTracker.Csharp.Portable.Business;
 using prinotix.HoursTracker.Csharp.Portable.Common;
 using Xunit;
@@ -238,6 +239,8 @@ namespace HoursTracker.Tests
             Assert.True(AppHost.WaitFor(() => Stored(job.JobId).ClockState == JobClockState.ClockedIn));
             Assert.True(Stored(job.JobId).ClockedInDueToLocation);
             Assert.NotNull(Notifications.GetActiveNotification(300000000 + job.JobId));
+            // The user leaves once the app's jobs list, which the leave action reads, shows the clock-in.
+            Assert.True(AppHost.WaitFor(() => HoursTrackerUiModel.JobsAnyOrder.Result.Single(j => j.Job.JobId == job.JobId).IsClockedIn));
 
             FireGeofence(Geofence.GeofenceTransitionExit, job, Fix(51.51, -0.13, 20));
 
