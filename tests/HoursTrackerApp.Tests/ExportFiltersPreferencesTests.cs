@@ -82,6 +82,9 @@ namespace HoursTracker.Tests
         static string[] ListedFilterNames(FiltersListFragment list)
         {
             var adapter = (HoursTrackerApp.GAndroid.Filters.FiltersListAdapter)list.ListAdapter;
+            // The list gets its adapter once the filters have loaded; until then it shows none.
+            if (adapter == null)
+                return new string[0];
             return Enumerable.Range(0, adapter.Count).Select(i => adapter[i].FilterName).ToArray();
         }
 
