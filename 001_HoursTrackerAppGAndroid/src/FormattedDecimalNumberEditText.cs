@@ -117,7 +117,7 @@ namespace HoursTrackerApp.GAndroid
             if (value == 0m && IsFocused)
                 Text = "";
             else
-                Text = string.Format(AppServices.SharedInstance.MoneyFormattingCulture, formatOnFocus, value);
+                Text = value.ToString(formatOnFocus, AppServices.SharedInstance.MoneyFormattingCulture);
 
             SetSelection(Text.Length);
         }

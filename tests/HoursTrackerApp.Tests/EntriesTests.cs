@@ -269,6 +269,7 @@ namespace HoursTracker.Tests
             Assert.Equal(Day(5, 9), saved.DateTimeStarted);
             Assert.Equal(Day(5, 17), saved.DateTimeEnded);
             Assert.Equal("added", saved.Comment);
+            Assert.Equal(job.HourlyRate, saved.EffectiveHourlyRate);
             Assert.Equal(kinds.OrderBy(k => k), saved.Adjustments.Select(a => a.Kind).OrderBy(k => k));
         }
 

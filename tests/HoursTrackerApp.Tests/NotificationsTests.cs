@@ -80,7 +80,8 @@ namespace HoursTracker.Tests
         static string AboutHours(decimal hours) => System.Text.RegularExpressions.Regex.Escape(Hours(hours)).Replace("h", "[0-9]?h");
 
         /// <summary>
-        /// Asks the app to start the service as a change of data does, then plays Android: creates
+        /// Asks the app to start the service as the preferences screen's week start does (a clock
+        /// change does not here, see README), then plays Android: creates
         /// the service from the recorded intent and runs its start command until it stays started.
         /// </summary>
         void StartService()
