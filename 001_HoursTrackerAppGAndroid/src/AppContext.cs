@@ -445,6 +445,7 @@ namespace HoursTrackerApp.GAndroid
                 }
 
                 var databaseFilepath = GetDatabaseFilepath();
+                _firstLaunch = false;
 
                 try
                 {
