@@ -301,7 +301,7 @@ namespace HoursTrackerApp.GAndroid
                         }
                         else
                         {
-                            title = string.Format(string.Format("{0} clocked in", jobItem.JobName));
+                            title = string.Format("{0} clocked in", jobItem.JobName);
                             text = string.Format("{0} - {1}", jobItem.TimeSinceClockIn, ClockInDetailsFormatter.FormatClockInDetails(jobItem, false).First());
                         }
 
