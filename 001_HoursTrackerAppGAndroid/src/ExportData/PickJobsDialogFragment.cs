@@ -77,7 +77,7 @@ namespace HoursTrackerApp.GAndroid.ExportData
             base.OnSaveInstanceState(outState);
 
             outState.PutIntArray(StringTable.GetText(37609), _jobs.Where(j => j.Selected).Select(j => j.Job.JobId).ToArray());
-            outState.PutBoolean(StringTable.GetText(37638), _allJobsSelected = _controller.AllJobsSelected);
+            outState.PutBoolean(StringTable.GetText(37638), _allJobsSelected);
         }
 
         private void Initialize(Bundle savedInstanceState)
