@@ -57,7 +57,7 @@ namespace HoursTrackerApp.GAndroid
             // gives "1.2346".
             var subsequentDigitsFormat = maximumDecimalPlaces - minimumDecimalPlaces;
 
-            formatOnFocus = "0." + new string('0', numberOfDecimalPlaces) + new string('#', subsequentDigitsFormat ?? 0) + ";(0.";
+            formatOnFocus = "0." + new string('0', numberOfDecimalPlaces) + new string('#', subsequentDigitsFormat ?? 0) + ";(0." + new string('0', numberOfDecimalPlaces) + new string('#', subsequentDigitsFormat ?? 0) + ")";
 
             this.assignValue = assignValue;
             this.getStringValue = getStringValue;
