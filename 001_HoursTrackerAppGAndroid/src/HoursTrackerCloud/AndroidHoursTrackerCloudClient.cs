@@ -96,8 +96,8 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         }
 
         /// <summary>
-        /// Only a 401 clears ValidCredentials. Any other exception only clears
-        /// CommmunicationSuccessful, leaves ErrorStatusCode null and keeps Value at its default.
+        /// Only a 401 clears ValidCredentials. Any other exception clears
+        /// CommmunicationSuccessful and IsSuccessful, leaves ErrorStatusCode null and keeps Value at its default.
         /// </summary>
         private async Task<TResult> ExecuteRequest<TResult, T>(Func<Task<T>> getResponse)
             where TResult : CloudResult<T>, new()
@@ -131,7 +131,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 
             return new TResult
             {
-                IsSuccessful = !errorStatusCode.HasValue,
+                IsSuccessful = !errorStatusCode.HasValue && communicationSuccessful,
                 ErrorStatusCode = errorStatusCode,
                 Value = value,
                 CommmunicationSuccessful = communicationSuccessful,
