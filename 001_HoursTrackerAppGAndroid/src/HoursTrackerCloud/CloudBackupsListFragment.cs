@@ -19,7 +19,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 
 		private CloudBackupListAdapter listAdapter;
 
-		private readonly CancellationTokenSource tokenSource
+		private CancellationTokenSource tokenSource
 			= new CancellationTokenSource ();
 
 		public void DialogDidDismiss (int tag, GenericDialogButton buttonType)
@@ -46,6 +46,10 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 		public override async void OnResume ()
 		{
 			base.OnResume ();
+			if (tokenSource.IsCancellationRequested) {
+				tokenSource = new CancellationTokenSource ();
+			}
+			var token = tokenSource.Token;
 
 			if (!hasRetrievedDataSinceLastInvalidatedView) {
 				// Keeps the empty-list message hidden until data has arrived.
@@ -66,9 +70,9 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 				});
 			}).Forget ();
 			var model = await new AndroidHoursTrackerCloudClient ()
-				.GetAllBackups (tokenSource.Token);
+				.GetAllBackups (token);
 			// OnPause cancels the token; a result arriving after pause must not touch the UI.
-			if (tokenSource.Token.IsCancellationRequested) {
+			if (token.IsCancellationRequested) {
 				return;
 			}
 			// On a problem, the dialog's button finishes the activity.
