@@ -18,7 +18,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
     public class CloudRestoreBackupProgressFragment : DialogFragment
     {
         private Uri databaseLocation;
-        private readonly CancellationTokenSource _cancellationTokenSource = new CancellationTokenSource();
+        private CancellationTokenSource _cancellationTokenSource = new CancellationTokenSource();
 
         /// <summary>
         /// Android calls this when it recreates the fragment. databaseLocation is then read back
@@ -64,6 +64,10 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
             base.OnResume();
             // Runs on every resume without being awaited, so OnResume returns while the download
             // is still going.
+            if (_cancellationTokenSource.IsCancellationRequested)
+            {
+                _cancellationTokenSource = new CancellationTokenSource();
+            }
             DownloadBackupAndRestoreData().Forget();
         }
 
@@ -78,10 +82,11 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         private async System.Threading.Tasks.Task DownloadBackupAndRestoreData()
         {
             var client = new AndroidHoursTrackerCloudClient();
-            CloudResult<BackupModel> restoreResult = await client.DownloadDatabaseBackup(databaseLocation, _cancellationTokenSource.Token);
+            CancellationToken token = _cancellationTokenSource.Token;
+            CloudResult<BackupModel> restoreResult = await client.DownloadDatabaseBackup(databaseLocation, token);
 
             // A cancelled download is dropped before any data or UI is touched.
-            if (_cancellationTokenSource.Token.IsCancellationRequested)
+            if (token.IsCancellationRequested)
             {
                 return;
             }
