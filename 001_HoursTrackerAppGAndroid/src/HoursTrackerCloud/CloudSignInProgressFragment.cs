@@ -17,7 +17,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         private string m_password;
         private bool m_signedIn;
         private string m_username;
-        private readonly System.Threading.CancellationTokenSource _cancellationTokenSource = new System.Threading.CancellationTokenSource();
+        private System.Threading.CancellationTokenSource _cancellationTokenSource = new System.Threading.CancellationTokenSource();
 
         /// <summary>
         /// Used by Android when recreating the fragment; the fields are then filled only from
@@ -60,6 +60,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         {
             base.OnResume();
             // The task is not awaited, so each resume starts a new request.
+            _cancellationTokenSource = new System.Threading.CancellationTokenSource();
             SignInAsync().Forget();
         }
 
@@ -78,8 +79,9 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
 
             var client = new AndroidHoursTrackerCloudClient();
 
-            var result = await client.TryAuthenticate(m_username, m_password, _cancellationTokenSource.Token);
-            if (_cancellationTokenSource.Token.IsCancellationRequested) return;
+            var token = _cancellationTokenSource.Token;
+            var result = await client.TryAuthenticate(m_username, m_password, token);
+            if (token.IsCancellationRequested) return;
             var activity = this.Activity;
 
             // Stored credentials are cleared only on an explicit false.
