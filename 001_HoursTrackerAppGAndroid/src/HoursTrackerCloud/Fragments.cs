@@ -81,7 +81,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
     public class CloudManualBackupProgressFragment : DialogFragment
     {
         private string _backupName;
-        private readonly System.Threading.CancellationTokenSource _uploadCancellationTokenSource = new System.Threading.CancellationTokenSource();
+        private System.Threading.CancellationTokenSource _uploadCancellationTokenSource = new System.Threading.CancellationTokenSource();
 
         /// <summary>
         /// Used by Android when it recreates the dialog. The backup name then comes from saved
@@ -125,6 +125,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         {
             base.OnResume();
             // The upload starts on every resume and is not awaited.
+            _uploadCancellationTokenSource = new System.Threading.CancellationTokenSource();
             BackUpData().Forget();
         }
 
@@ -138,11 +139,12 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
         private async Task BackUpData()
         {
             var cloudClient = new AndroidHoursTrackerCloudClient();
-            var cloudResponse = await cloudClient.UploadManualBackup(_backupName, false, _uploadCancellationTokenSource.Token);
+            var uploadToken = _uploadCancellationTokenSource.Token;
+            var cloudResponse = await cloudClient.UploadManualBackup(_backupName, false, uploadToken);
 
             // OnPause cancels this token, so a paused dialog stops here and shows no result or
             // follow-up dialog.
-            if (_uploadCancellationTokenSource.Token.IsCancellationRequested)
+            if (uploadToken.IsCancellationRequested)
                 return;
 
             // Captured here because the button delegates below run after Dismiss(), when this
