@@ -312,7 +312,11 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud
                 {
                     // The body is parsed before the status check, so on a 409 backupModel already
                     // holds whatever the response body deserialized into.
-                    backupModel = await HandleJsonResponse<BackupListItemModel>(response);
+                    try
+                    {
+                        backupModel = await HandleJsonResponse<BackupListItemModel>(response);
+                    }
+                    catch (JsonException) when (!response.IsSuccessStatusCode) { }
                     response.ThrowCloudServiceErrorExceptionIfNotSuccessful();
 
                     result = UploadManualBackupResponse.CreateWithSuccess(backupModel);
