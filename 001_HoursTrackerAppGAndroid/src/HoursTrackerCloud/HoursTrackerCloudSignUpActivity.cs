@@ -82,7 +82,7 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
       
       public override void OnProgressChanged(A::Webkit.WebView view, int newProgress)
       {
-          _activity.SetProgress(newProgress * 1000);
+          _activity.SetProgress(newProgress * 100);
           base.OnProgressChanged(view, newProgress);
       }
       
@@ -100,11 +100,17 @@ namespace HoursTrackerApp.GAndroid.HoursTrackerCloud {
       public ErrorLoggingWebViewClient() {}
       
       /// <summary>
-      /// Returning false keeps every link inside this WebView instead of handing it to another app.
+      /// Returning false keeps links to the cloud site inside this WebView; other links are handed to another app.
       /// </summary>
       public override bool ShouldOverrideUrlLoading(
           A.Webkit.WebView view, string url) {
-        return false;
+        var siteHost = A.Net.Uri.Parse(HoursTrackerCloud.BaseWebSiteUrl).Host;
+        if (String.Equals(A.Net.Uri.Parse(url).Host, siteHost, StringComparison.OrdinalIgnoreCase)) {
+          return false;
+        }
+        view.Context.StartActivity(
+          new A.Content.Intent(A.Content.Intent.ActionView, A.Net.Uri.Parse(url)));
+        return true;
       }
       
       public override void OnReceivedError (
