@@ -47,7 +47,7 @@ namespace HoursTrackerApp.GAndroid
         {
             // At most one ad is held; while one is loading or loaded, further preload calls do
             // nothing.
-            if (interstitialAd != null)
+            if (interstitialAd != null && (interstitialAd.IsLoaded || interstitialAd.IsLoading))
             {
                 return;
             }
@@ -81,6 +81,11 @@ namespace HoursTrackerApp.GAndroid
 
         private void OnSynchronizationContext_Post(object state)
         {
+            if (interstitialAd == null || !interstitialAd.IsLoaded)
+            {
+                return;
+            }
+
             ISharedPreferencesEditor editor = PreferenceManager.GetDefaultSharedPreferences(Application.Context).Edit();
             // Saves a time eight hours ahead of now, e.g. shown at 10:00 UTC stores 18:00 UTC.
             editor.PutDateTime(StringTable.GetText(13280),

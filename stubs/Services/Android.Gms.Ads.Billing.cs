@@ -1,5 +1,5 @@
 // Plain stand-in for the Google Mobile Ads SDK's interstitial ad (Com.Google.Android.Gms.Ads): no ad
-// loads, so IsLoaded stays false and Show shows nothing; the ads asked to load are kept, in order.
+// loads, so IsLoaded and IsLoading stay false and Show shows nothing; the ads asked to load are kept, in order.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
@@ -23,6 +23,8 @@ namespace Com.Google.Android.Gms.Ads {
 		public AdRequest LastRequest { get; private set; }
 
 		public bool IsLoaded => false;
+
+		public bool IsLoading => false;
 
 		public void LoadAd (AdRequest request)
 		{
