@@ -184,7 +184,11 @@ namespace HoursTrackerApp.GAndroid.Jobs
             // again.
             if (_textSwitcher.IsShown)
             {
-                Application.SynchronizationContext.Post(_ => CycleClockInDetails(), null);
+                Application.SynchronizationContext.Post(_ =>
+                {
+                    if (sender == _clockInDetailsLoopTimer)
+                        CycleClockInDetails();
+                }, null);
             }
         }        
     }
