@@ -63,6 +63,11 @@ namespace HoursTrackerApp.GAndroid.Jobs {
             return view;
         }
 
+        public override void OnPause() {
+            base.OnPause();
+            _editCommentText = _editComment.Text;
+        }
+
         public override void OnResume() {
             base.OnResume();
             // Clearing these window flags lets the soft keyboard open for the comment field.
