@@ -448,6 +448,9 @@ namespace HoursTrackerApp.GAndroid.Jobs
         var jobItemAction = (JobItemActivityAction)actionValue;
         var actionDateTime = this.Intent.GetDateTimeExtra(JobItemActivityActionDate);
 
+        // The action is handled once; later resumes must not show the dialog again.
+        this.Intent.RemoveExtra(JobItemActivityActionType);
+
         if (actionDateTime != null)
         {
           // Action values other than these two are ignored.
