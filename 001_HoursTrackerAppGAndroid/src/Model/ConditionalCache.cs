@@ -47,7 +47,7 @@ namespace HoursTrackerApp.GAndroid.Model
             var taskWasStarting = cachedValueTask != null;
             // A completed task whose result is null is never reused and forces a recomputation;
             // only a non-null result reaches the caller's validity check.
-            if (!taskWasStarting || (cachedValueTask.IsCompleted && cachedValueTask.Result == null)) // not started, or has completed but Result is null
+            if (!taskWasStarting || (cachedValueTask.IsCompleted && (cachedValueTask.Status != TaskStatus.RanToCompletion || cachedValueTask.Result == null))) // not started, or has completed without a result or with a null Result
                 return false;
 
             // else Result is not null, so now use custom isValid check
