@@ -59,6 +59,7 @@ namespace HoursTrackerApp.GAndroid
                 // Restores the messages, since the parameterless constructor leaves them null.
                 _DismissWithInvalidSelectionMessage = savedInstanceState.GetString("dismissWithInvalidSelectionMessage");
                 _PromptMessage = savedInstanceState.GetString("promptMessage");
+                _DialogFragmentTag = savedInstanceState.GetInt("dialogFragmentTag");
             }
         }
 
@@ -67,6 +68,7 @@ namespace HoursTrackerApp.GAndroid
             base.OnSaveInstanceState(outState);
             outState.PutString("dismissWithInvalidSelectionMessage", _DismissWithInvalidSelectionMessage);
             outState.PutString("promptMessage", _PromptMessage);
+            outState.PutInt("dialogFragmentTag", _DialogFragmentTag);
         }
 
         public override void OnDismiss(Android.Content.IDialogInterface dialog)
