@@ -69,7 +69,7 @@ namespace TimeTracking
         {
             return _decimalPlaces == 0d
                        ? totalMinutes
-                       : Convert.ToDecimal((int)Math.Round((double)totalMinutes / _decimalPlaces, 10)*_decimalPlaces);
+                       : Convert.ToDecimal((int)Math.Round(Math.Round((double)totalMinutes / _decimalPlaces, 10), MidpointRounding.AwayFromZero)*_decimalPlaces);
         }
 
         #endregion
