@@ -30,7 +30,7 @@ namespace TimeTracking
             }
 
             double t = k.Subtract(i).TotalSeconds;
-            double l = j.Subtract(j).TotalSeconds;
+            double l = j.Subtract(k).TotalSeconds;
             if (t >= l)
             {
                 return g;
