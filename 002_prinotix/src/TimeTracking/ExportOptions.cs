@@ -201,9 +201,9 @@ namespace TimeTracking
         {
             get
             {
-                // Midnight of the current UTC day; every relative preset below counts back from
+                // Midnight of the current local day; every relative preset below counts back from
                 // this value.
-                DateTime now = DateHelper.StartOfDay(System.DateTime.UtcNow);
+                DateTime now = DateHelper.StartOfDay(System.DateTime.Now);
                 switch (this.ComputedDateRange)
                 {
                     // This preset uses the user's fixed dates and may be null if none were stored.
