@@ -118,6 +118,7 @@ namespace TimeTracking
 				{
 					_dateResolver = LocalFormatter.Current.DateResolver;
 					_resolvedDate = _dateResolver.Resolve(this);
+					_resolvedDay = null;
 				}
 
 				return _resolvedDate.Value;
