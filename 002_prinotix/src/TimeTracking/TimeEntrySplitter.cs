@@ -64,7 +64,7 @@ namespace TimeTracking
                                 splitEntry.AddPayRule(newEntry);
                             }
 
-                            else if (nonSplitEntry.Hours > 0 || nonSplitEntry.Minutes > 0)
+                            else
                             {
                                 max = DateHelper.DateMax(splitEntry.DateTimeEnded, nonSplitEntry.DateTimeEnded);
                                 if (max == splitEntry.DateTimeEnded)
