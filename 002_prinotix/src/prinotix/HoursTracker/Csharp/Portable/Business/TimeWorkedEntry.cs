@@ -127,6 +127,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Business
                 if (!_cachedDate.HasValue || _cachedTimeEntryDateAssigner != HoursTrackerBootstrap.SharedInstance.TimeEntryDateAssigner)
                 {
                     _cachedTimeEntryDateAssigner = HoursTrackerBootstrap.SharedInstance.TimeEntryDateAssigner;
+                    _cachedJustDate = null;
                     _cachedDate = _cachedTimeEntryDateAssigner.DateToUseAsDateOfEntry(this);
                 }
                 return _cachedDate.Value;
