@@ -18,7 +18,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Common
                         ? dateTime
                         : Instant
                             .FromDateTimeUtc(
-                                dateTime
+                                DateTime.SpecifyKind(dateTime, DateTimeKind.Utc)
                             )
                             .InZone(m)
                             .ToDateTimeUnspecified(), DateTimeKind.Local);
