@@ -115,11 +115,17 @@ namespace prinotix.HoursTracker.Csharp.Portable.Common
 
         /// <summary>
         /// Handlers run over a snapshot, so a handler may subscribe or unsubscribe during dispatch.
-        /// The snapshot is taken without the lock.
+        /// The snapshot is taken under the lock.
         /// </summary>
         protected void InvokeHandlers(object sender, NotificationCenterEventArgs<T> e)
         {
-            foreach (var tuple in this._uithreadActions.ToArray())
+            Tuple<object, Action<object, NotificationCenterEventArgs<T>>>[] handlers;
+            lock (this._sync)
+            {
+                handlers = this._uithreadActions.ToArray();
+            }
+
+            foreach (var tuple in handlers)
             {
                 tuple.Item2(sender, e);
             }
@@ -127,7 +133,13 @@ namespace prinotix.HoursTracker.Csharp.Portable.Common
 
         protected void InvokeStickyHandlers(object sender, NotificationCenterEventArgs<T> e)
         {
-            foreach (var tuple in this._actions.ToArray())
+            Tuple<object, Action<object, NotificationCenterEventArgs<T>>>[] handlers;
+            lock (this._sync)
+            {
+                handlers = this._actions.ToArray();
+            }
+
+            foreach (var tuple in handlers)
             {
                 tuple.Item2(sender, e);
             }
