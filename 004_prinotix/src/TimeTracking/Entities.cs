@@ -522,6 +522,10 @@ namespace TimeTracking
 
                                     adjustment.Taxable = taxable;
                                 }
+                                else
+                                {
+                                    reader.ReadBytes((int)reader.ReadUInt32());
+                                }
 
                                 break;
                             }
