@@ -112,7 +112,7 @@ namespace App.Contracts
                     ResourceStrings.LookupString(512),
                     (setter) =>
                     {
-                        setter.Set(0, jobId);
+                        setter.Set(1, jobId);
                     },
                     (matchingRecord) =>
                     {
@@ -903,8 +903,8 @@ namespace App.Contracts
             {
                 this.ExecuteCommand(ResourceStrings.LookupString(24026), (setter) =>
                 {
-                    setter.Set(0, jobId);
-                    setter.Set(1, DateTimeUtil.ToUnixTime(lastActivityDate));
+                    setter.Set(1, jobId);
+                    setter.Set(2, DateTimeUtil.ToUnixTime(lastActivityDate));
                 });
             }
         }
@@ -919,7 +919,7 @@ namespace App.Contracts
             {
                 this.ExecuteCommand(ResourceStrings.LookupString(24162), (setter) =>
                 {
-                    setter.Set(0, DateTimeUtil.ToUnixTime(lastSyncDate));
+                    setter.Set(1, DateTimeUtil.ToUnixTime(lastSyncDate));
                 });
             }
         }
