@@ -104,7 +104,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
 			{
 				return ExecSql(
 					@"SELECT id, name, comment, currentHourlyRate, currentDateTimeStarted, paymentFrequency, payPeriodDay, secondPayPeriodDay, netPercentage, biweeklySeedPayPeriodEndDate, payDeductionAmount, durationIncrement, durationRoundingStrategy, dailyOvertimeRate1, dailyOvertimeRate2, weeklyOvertimeRate1, weeklyOvertimeRate2, dailyNumberOfHoursForOvertime1, dailyNumberOfHoursForOvertime2, weeklyNumberOfHoursForOvertime1, weeklyNumberOfHoursForOvertime2, dailyNumberOfMinutesForOvertime1, dailyNumberOfMinutesForOvertime2, weeklyNumberOfMinutesForOvertime1, weeklyNumberOfMinutesForOvertime2, excludeDailyOvertimeFromWeeklyOvertimeCalculations, lastActivityDate, locationLatitude, locationLongitude, locationAccuracy, locationShouldAutoUpdate, locationRadius, clockedInDueToLocation, locationLeaveActionSuppressed FROM Job WHERE id = ?",
-					delegate(ISqliteStatementProxy statement) { statement.BindParameter(0, jobId); },
+					delegate(ISqliteStatementProxy statement) { statement.BindParameter(1, jobId); },
 					delegate(ISqliteCursorProxy statement) { return statement.SingleReadOrDefault(() => CreateJobDataFromStatement(statement)); });
 			}
 		}
@@ -798,8 +798,8 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
 					"delete from TimeWorkedEntry where jobId = ? and dateTimeStarted < ?",
 					delegate(ISqliteStatementProxy command)
 					{
-						command.BindParameter(0, jobId);
-						command.BindParameter(1, olderThanDate.ToUnixTimestamp());
+						command.BindParameter(1, jobId);
+						command.BindParameter(2, olderThanDate.ToUnixTimestamp());
 					});
 			}
 		}
@@ -815,7 +815,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
 					"delete from TimeWorkedEntry where dateTimeStarted < ?",
 					delegate(ISqliteStatementProxy command)
 					{
-						command.BindParameter(0, olderThanDate.ToUnixTimestamp());
+						command.BindParameter(1, olderThanDate.ToUnixTimestamp());
 					});
 			}
 		}
