@@ -51,7 +51,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
                             "locationLatitude, locationLongitude, locationAccuracy, locationShouldAutoUpdate, locationRadius, clockedInDueToLocation, locationLeaveActionSuppressed, TagNames " +
                             "FROM Job " +
                             "WHERE id = ?",
-                            statement => statement.BindParameter(0, jobId),
+                            statement => statement.BindParameter(1, jobId),
                             statement =>
                                 statement.SingleReadOrDefault
                                     (() =>
@@ -1165,7 +1165,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
 			{
 				return
 					ExecSql(string.Format("SELECT Id, Name, DateRange, StartDate, EndDate, TagNames, ExcludeTagNames FROM {0} WHERE Id = ?", filterTable),
-						statement => statement.BindParameter(0, filterId),
+						statement => statement.BindParameter(1, filterId),
 						statement => statement.SingleReadOrDefault(() => CreateFilterDataFromStatement(statement)));
 			}
 		}
