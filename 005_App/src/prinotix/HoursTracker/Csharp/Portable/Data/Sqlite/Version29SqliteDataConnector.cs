@@ -43,10 +43,9 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
                         FROM Job WHERE id = ?",
                     statement =>
                         {
-                            // Bound at index 0, whereas UpdateJobData and InsertJobData start at
-                            // 1; each call must follow the index base BindParameter expects for
-                            // that statement.
-                            statement.BindParameter(0, jobId);
+                            // Bound at index 1, as in UpdateJobData and InsertJobData; each call
+                            // must follow the index base BindParameter expects for that statement.
+                            statement.BindParameter(1, jobId);
                         },
                     statement =>
                         {
