@@ -24,7 +24,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
             lock (_lockObject)
                 return ExecSql(
                     "SELECT id, name, comment, currentHourlyRate, currentDateTimeStarted, paymentFrequency, payPeriodDay, secondPayPeriodDay, netPercentage, biweeklySeedPayPeriodEndDate, payDeductionAmount, durationIncrement, durationRoundingStrategy, dailyOvertimeRate1, dailyOvertimeRate2, weeklyOvertimeRate1, weeklyOvertimeRate2, dailyNumberOfHoursForOvertime1, dailyNumberOfHoursForOvertime2, weeklyNumberOfHoursForOvertime1, weeklyNumberOfHoursForOvertime2, dailyNumberOfMinutesForOvertime1, dailyNumberOfMinutesForOvertime2, weeklyNumberOfMinutesForOvertime1, weeklyNumberOfMinutesForOvertime2, excludeDailyOvertimeFromWeeklyOvertimeCalculations, lastActivityDate, locationLatitude, locationLongitude, locationAccuracy, locationShouldAutoUpdate, locationRadius, clockedInDueToLocation, locationLeaveActionSuppressed, TagNames, ExpectedMinutesWorkedPerDay, CurrentTagNames, CurrentAdjustments, ClockState, CurrentPauseDateTimeStarted FROM Job WHERE id = ?",
-                    statement => { statement.BindParameter(0, jobId); },
+                    statement => { statement.BindParameter(1, jobId); },
                     statement => statement.SingleReadOrDefault(() => CreateJobDataFromStatement(statement)));
         }
 
@@ -588,7 +588,7 @@ namespace prinotix.HoursTracker.Csharp.Portable.Data.Sqlite
             // Returns null through SingleReadOrDefault when no filter has this id.
             lock (_lockObject)
                 return ExecSql($"SELECT Id, Name, DateRange, StartDate, EndDate, TagNames, ExcludeTagNames, SystemTagNames, ExcludeSystemTagNames FROM {filterTable} WHERE Id = ?",
-                    statement => statement.BindParameter(0, filterId),
+                    statement => statement.BindParameter(1, filterId),
                     statement => statement.SingleReadOrDefault(() => CreateFilterDataFromStatement(statement)));
         }
 
