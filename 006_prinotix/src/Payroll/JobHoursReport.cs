@@ -126,7 +126,7 @@ namespace Payroll
             }
             if (Job.ClockState == JobClockState.ClinPaused || Job.ClockState == JobClockState.FreePaused) {
                 // Both times have their seconds removed, so paused time grows in whole minutes.
-                TimeSpan toAdd = DateTimeConverter.WithoutSeconds(convertedNow) - DateTimeConverter.WithoutSeconds(Job.LastPauseTimeUtc.Value);
+                TimeSpan toAdd = DateTimeConverter.WithoutSeconds(convertedNow) - DateTimeConverter.WithoutSeconds(DateCalculator.ConvertToLocal(Job.LastPauseTimeUtc.Value));
                 result.CurrentPausedHours = new decimal?((decimal)toAdd.TotalHours);
             }
             result.CurrentHours = currentHours;
