@@ -121,6 +121,8 @@ namespace Payroll
                         pTotals.StraightTimeHours += straightTimeHours;
                         straightTimeEarnings *= taxPercent;
                         pTotals.StraightTimeEarnings += straightTimeEarnings;
+                        rolled.StraightTimeHours += straightTimeHours;
+                        rolled.StraightTimeEarnings += straightTimeEarnings;
 
                         if (w.IncludesOvertimePay)
                         {
