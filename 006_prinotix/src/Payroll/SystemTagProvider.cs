@@ -39,12 +39,12 @@ namespace Payroll
 
             if (DateCalculator.IsOnOrAfter(h, yearStartUtc))
             {
-                hashSet.Add("This Month");
+                hashSet.Add("This Year");
             }
 
             if (DateCalculator.IsOnOrAfter(h, monthStartUtc))
             {
-                bool ab = hashSet.Add("This Year");
+                bool ab = hashSet.Add("This Month");
             }
 
             return hashSet;
