@@ -422,7 +422,7 @@ namespace Payroll
                                 // so a -0.5 result shows as 0.5 hours.
                                 decimal breakHours = hours * decimal.MinusOne;
                                 breaks.Add(string.Format(StringResources.Get(1090), durationFormatter.DisplayStringFromFractionalHoursDuration(breakHours),
-                                    DateFormatter.FormatTime(adjustment.DateTimeStarted.Value), DateFormatter.FormatTime(adjustment.DateTimeEnded.Value)));
+                                    DateFormatter.FormatTime(adjustment.DateTimeStarted ?? DateTime.UtcNow), DateFormatter.FormatTime(adjustment.DateTimeEnded ?? DateTime.UtcNow)));
                                 break;
                             case AdjustmentType.AddEarnings:
                                 var addedEarnings = string.Format(StringResources.Get(1123), CurrencyFormatter.Format(earnings));
