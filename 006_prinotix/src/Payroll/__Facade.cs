@@ -203,10 +203,10 @@ namespace Payroll
 			// The fractional hours become minutes, for example 1.5 gives iValue 1 and dValue 30,
 			// which formats as "1:30" when the time format uses ':'.
 			decimal dValue = (fractionalHours - Convert.ToDecimal(iValue)) * 10 * 6;
-			string s = dValue.ToString("0");
-			if ( s == "10" )
+			string s = dValue.ToString("00");
+			if ( s == "60" )
 			{
-				s = "0";
+				s = "00";
 				++iValue;
 			}
 			// The separator is the first non-digit character of a formatted time. If there is
@@ -388,21 +388,21 @@ namespace Payroll
 
 		public void SetStartDate(Employee parentJob, DateTime? dateTime = null)
 		{
-			DateTime date = DateCalculator.Truncate(dateTime ?? DateTime.UtcNow);
+			DateTime date = DateCalculator.Truncate(dateTime ?? DateTimeConverter.ToLocal(DateTime.UtcNow));
 			parentJob.ApplyStartDate(date);
 			m_facade.UpdateEmployee(parentJob);
 		}
 
 		public void SetEndDate(Employee parentJob, DateTime? dateTime = null)
 		{
-			DateTime date = DateCalculator.Truncate(dateTime ?? DateTime.UtcNow);
+			DateTime date = DateCalculator.Truncate(dateTime ?? DateTimeConverter.ToLocal(DateTime.UtcNow));
 			parentJob.ApplyEndDate(date);
 			m_facade.UpdateEmployee(parentJob);
 		}
 
 		public void SetActivityDate(Employee parentJob, DateTime? dateTime = null)
 		{
-			DateTime date = DateCalculator.Truncate(dateTime ?? DateTime.UtcNow);
+			DateTime date = DateCalculator.Truncate(dateTime ?? DateTimeConverter.ToLocal(DateTime.UtcNow));
 			parentJob.ApplyActivityDate(date);
 			m_facade.UpdateEmployee(parentJob);
 		}
