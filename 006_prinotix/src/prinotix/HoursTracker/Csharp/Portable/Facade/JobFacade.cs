@@ -161,23 +161,22 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade
         public void PauseJob(Job job, DateTime? dateTime = null)
         {
             // Seconds are dropped so pause, break and resume times line up at minute granularity.
-            // Unlike clock in and out, a missing time here falls back to UtcNow without local
-            // conversion.
-            var noSeconds = (dateTime ?? DateTime.UtcNow).NoSeconds();
+            // As with clock in and out, a missing time here falls back to the current local time.
+            var noSeconds = (dateTime ?? DateTime.UtcNow.ToLocalTimeFast()).NoSeconds();
             job.PauseAsOfDate(noSeconds); //Potential for failure if the job had not started
             _dataManager.Update(job);
         }
 
         public void StartBreakJob(Job job, DateTime? dateTime = null)
         {
-            var noSeconds = (dateTime ?? DateTime.UtcNow).NoSeconds();
+            var noSeconds = (dateTime ?? DateTime.UtcNow.ToLocalTimeFast()).NoSeconds();
             job.BreakAsOfDate(noSeconds); //Potential for failure if the job had not started
             _dataManager.Update(job);
         }
 
         public void ResumeJob(Job job, DateTime? dateTime = null)
         {
-            var noSeconds = (dateTime ?? DateTime.UtcNow).NoSeconds();
+            var noSeconds = (dateTime ?? DateTime.UtcNow.ToLocalTimeFast()).NoSeconds();
             job.ResumeAsOfDate(noSeconds); //Potential for failure if the job had not started
             _dataManager.Update(job);
         }
