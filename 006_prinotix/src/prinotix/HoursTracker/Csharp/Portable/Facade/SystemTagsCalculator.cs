@@ -28,9 +28,9 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade {
                 // The year and month starts are built as local times and then converted, so "This
                 // Year" begins at local midnight on January 1, not at UTC midnight.
                 _startOfYear =
-                    new DateTime(today.Year, 1, 1, 0, 0, 0, 0, DateTimeKind.Local).ToUniversalTime();
+                    new DateTime(today.ToLocalTime().Year, 1, 1, 0, 0, 0, 0, DateTimeKind.Local).ToUniversalTime();
                 _startOfMonth =
-                    new DateTime(today.Year, today.Month, 1, 0, 0, 0, 0, DateTimeKind.Local).ToUniversalTime();
+                    new DateTime(today.ToLocalTime().Year, today.ToLocalTime().Month, 1, 0, 0, 0, 0, DateTimeKind.Local).ToUniversalTime();
             }
 
             var tags = new HashSet<string>();
