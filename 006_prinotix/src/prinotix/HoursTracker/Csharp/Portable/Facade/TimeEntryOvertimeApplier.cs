@@ -161,15 +161,18 @@ namespace prinotix.HoursTracker.Csharp.Portable.Facade {
 
                 decimal hoursUsedByConsecutiveDailyOvertime = ProcessOvertimeForDate(hoursByDateForPayPeriod, timeWorkedEntry.DailyOvertime, view, Decimal.Zero);
 
-				// When set, hours already paid as daily overtime are subtracted from this entry's
-				// duration before the weekly rules run, so they are not paid twice.
+				// Hours already paid as daily overtime are subtracted from this entry's duration
+				// before the weekly rules run, so they are not paid twice. When set, they are also
+				// left out of the weekly total.
 				if(timeWorkedEntry.JobExcludeDailyOvertimeFromWeeklyOvertimeCalculations)
 				{
 					ProcessOvertimeForDate(hoursByDateForWeek, timeWorkedEntry.WeeklyOvertime, view, hoursUsedByConsecutiveDailyOvertime);
 				}
 				else
 				{
-					ProcessOvertimeForDate(hoursByDateForWeek, timeWorkedEntry.WeeklyOvertime, view, Decimal.Zero);
+					ProcessOvertimeForDate(hoursByDateForWeek, timeWorkedEntry.WeeklyOvertime, view, hoursUsedByConsecutiveDailyOvertime);
+					// The daily overtime hours still count toward the weekly total for later entries.
+					hoursByDateForWeek.FractionalHours += Convert.ToDouble(hoursUsedByConsecutiveDailyOvertime);
 				}
 			}
 	    }
