@@ -57,7 +57,7 @@ public sealed partial class NoCoreLibraryDesugaringException : global::Java.Lang
 		try {
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 			// A null cause becomes a Java null, leaving the exception without a cause.
-			__args [0] = new JniArgumentValue ((cause == null) ? IntPtr.Zero : ((global::Java.Lang.Object) cause).Handle);
+			__args [0] = new JniArgumentValue ((cause == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) cause).Handle);
 			var __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Throwable;)V", GetType (), __args);
 			// The handle is bound before the Java constructor runs, and FinishCreateInstance then
 			// completes construction with the same arguments.
