@@ -24,7 +24,7 @@ namespace App.Contracts
             {
                 return QueryValue<JobRecord>(
                     ResourceStrings.LookupString(68589),
-                    (setter) => setter.Set(0, jobId),
+                    (setter) => setter.Set(1, jobId),
                     (rdr) => rdr.Attempt(() => MapJob(rdr)));
             }
         }
@@ -543,7 +543,7 @@ namespace App.Contracts
             {
                 return QueryValue<FilterRecord>(
                     string.Format(ResourceStrings.LookupString(93281), table),
-                    (setter) => setter.Set(0, id),
+                    (setter) => setter.Set(1, id),
                     (rdr) => rdr.Attempt(() => MapFilter(rdr)));
             }
         }
