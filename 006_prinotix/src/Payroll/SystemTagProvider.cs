@@ -31,8 +31,8 @@ namespace Payroll
             {
                 lastComputedUtc = utcNow;
                 // The year and month starts are built as local midnight and then converted to UTC.
-                yearStartUtc = new DateTime(utcNow.Year, 1, 1).ToUniversalTime();
-                monthStartUtc = new DateTime(utcNow.Year, utcNow.Month, 1).ToUniversalTime();
+                yearStartUtc = new DateTime(utcNow.ToLocalTime().Year, 1, 1).ToUniversalTime();
+                monthStartUtc = new DateTime(utcNow.ToLocalTime().Year, utcNow.ToLocalTime().Month, 1).ToUniversalTime();
             }
 
             var hashSet = new HashSet<string>();
