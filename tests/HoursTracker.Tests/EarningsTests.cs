@@ -72,6 +72,27 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
+        public void DailyOvertimeCountedInTheWeekIsNotPaidAgainAsWeeklyOvertime()
+        {
+            using (var db = new TestDatabase())
+            {
+                var job = new Job { JobName = "Both", HourlyRate = 10f, ExcludeDailyOvertimeFromWeeklyOvertimeCalculations = false };
+                job.DailyOvertime = new OvertimeSettings { Rate1 = OvertimeRate.TimeAndAHalf, NumberOfHoursForOvertime1 = 8 };
+                job.WeeklyOvertime = new OvertimeSettings { Rate1 = OvertimeRate.TimeAndAHalf, NumberOfHoursForOvertime1 = 40 };
+                db.DataManager.InsertIntoDatabase(job);
+                for (var day = 0; day < 5; day++)
+                {
+                    Save(db, job, Monday.AddDays(day), 10);
+                }
+
+                var views = new TimeEntryFacade(db.DataManager).GetTimeEntryViewsForJob(db.DataManager.GetJob(job.JobId), CancellationToken.None).ToList();
+                Assert.Equal(50m, views.Sum(v => v.StraightTimeHours + v.TimeAndAHalfHours + v.DoubleTimeHours));
+                Assert.Equal(18m, views.Sum(v => v.TimeAndAHalfHours));
+                Assert.Equal(32 * 10m + 18 * 15m, views.Sum(v => v.MoneyEarned));
+            }
+        }
+
+        [Fact]
         public void AnEntryExcludedFromOvertimeStaysStraightTime()
         {
             using (var db = new TestDatabase())

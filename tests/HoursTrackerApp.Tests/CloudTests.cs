@@ -224,6 +224,9 @@ namespace HoursTracker.Tests
             var list = AppHost.Launch<CloudBackupsListActivity>(cloud.StartedIntents.Last());
             var fragment = (CloudBackupsListFragment)list.FragmentManager.FindFragmentByTag("cloudBackupsListFragment");
             var adapter = (CloudBackupListAdapter)fragment.ListAdapter;
+            // The user switches away before the list arrives and comes back; the list still loads.
+            list.PerformPause();
+            list.PerformResume();
             Assert.True(AppHost.WaitFor(() => adapter.Count == 1));
             var row = adapter.GetView(0, null, fragment.ListView);
             Assert.Equal("Friday evening", row.FindViewById<TextView>(HoursTrackerApp.GAndroid.Resource.Id.textview_item_name).Text);
@@ -293,6 +296,28 @@ namespace HoursTracker.Tests
             Assert.Empty(_service.BackupsOf("leaving-user"));
             Assert.False(AndroidHoursTrackerCloudClient.AreCredentialsAvailable());
             Assert.True(delete.IsFinishing);
+        }
+
+        [Fact]
+        public void DeletingTheAccountWhileTheServiceIsOutOfReachDeletesNothing()
+        {
+            var cloud = SignIn("unreached-user");
+            cloud.FindViewById<TextView>(HoursTrackerApp.GAndroid.Resource.Id.accountUsernameView).PerformClick();
+            var delete = AppHost.Launch<DeleteCloudAccountActivity>(cloud.StartedIntents.Last());
+            delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.cloudAccountInfoUsername).Text = "unreached-user";
+            delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountPasswordEditText).Text = Password;
+            delete.FindViewById<EditText>(HoursTrackerApp.GAndroid.Resource.Id.deleteConfirmEditText).Text = "DELETE";
+            _service.Dispose();
+
+            delete.FindViewById<LinearLayout>(HoursTrackerApp.GAndroid.Resource.Id.deleteAccountLinearLayout).PerformClick();
+            // Signing in again fails, so the one dialog is the failure's, with only its OK.
+            Assert.True(AppHost.WaitFor(() => delete.ShownDialogs.Count == 1));
+            PressFront(delete, DialogButtonType.Positive);
+            Thread.Sleep(500);
+
+            Assert.Empty(delete.ShownDialogs);
+            Assert.True(AndroidHoursTrackerCloudClient.AreCredentialsAvailable());
+            Assert.False(delete.IsFinishing);
         }
 
         [Fact]

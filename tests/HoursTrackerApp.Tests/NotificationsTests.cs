@@ -109,7 +109,7 @@ namespace HoursTracker.Tests
         [Fact]
         public void ClockedInNotificationAndWidgetShowRunningJobsWithTheirButtons()
         {
-            var working = NewJob("Notified running");
+            var working = NewJob("Notified running {day}");
             SharedJobFacade.SharedInstance.ClockIn(working, DateTime.UtcNow.AddMinutes(-90).AddSeconds(-10));
             var paused = NewJob("Notified paused");
             SharedJobFacade.SharedInstance.ClockIn(paused, DateTime.UtcNow.AddMinutes(-30));
