@@ -10,13 +10,5 @@ namespace Payload
         {
             return id.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
-
-        /// <summary>
-        /// The one obfuscated member (AccessibleTextView calls it): a hidden string like the others.
-        /// </summary>
-        public static string c1891faff5a3c18ac53bb8dc0472d15bd(int id)
-        {
-            return GetText(id);
-        }
     }
 }

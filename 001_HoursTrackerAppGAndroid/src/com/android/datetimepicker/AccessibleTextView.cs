@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Android.Content;
 using Android.Util;
 using Android.Views.Accessibility;
@@ -30,10 +29,9 @@ namespace com.android.datetimepicker
 
 		private static string GetButtonClassName()
 		{
-			System.Type typeFromHandle = typeof(Button);
 			// Builds the name from the Button type's lowercased namespace and its name, joined by a
 			// string-table entry.
-			return typeFromHandle.Namespace.ToLower() + StringTable.c1891faff5a3c18ac53bb8dc0472d15bd(350) + ((MemberInfo)typeFromHandle).Name;
+			return typeof(Button).Namespace.ToLower() + StringTable.GetText(350) + typeof(Button).Name;
 		}
 
 		public AccessibleTextView(Context context, IAttributeSet attrs) : base(context, attrs)
