@@ -1,5 +1,5 @@
 // Binding types of the customer center that the generated files name but no file defines, and the
-// Java base and registration of the nested classes that CustomerCenterConfigData.2.cs declares
+// Java base and registration of the nested classes that CustomerCenterConfigData.HelpPathDetails.cs declares
 // without them. Written in the generated style, with only the members that are called.
 using System;
 using Android.Runtime;
