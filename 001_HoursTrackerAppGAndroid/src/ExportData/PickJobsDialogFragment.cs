@@ -33,13 +33,13 @@ namespace HoursTrackerApp.GAndroid.ExportData
             _controller = (IPickJobsDialogFragmentController)Activity;
 
             var builder = new AlertDialog.Builder(Activity);
-            var view = Activity.LayoutInflater.Inflate(2130968600, null);
+            var view = Activity.LayoutInflater.Inflate(Resource.Layout.Dialog_PickJobs, null);
 
             // Must run before the adapter is built because it fills _jobs. _listAdapter is still
             // null here, so MarkJobsAsSelected skips its refresh.
             Initialize(savedInstanceState);
 
-            _listView = view.FindViewById<ListView>(2131493014);
+            _listView = view.FindViewById<ListView>(Resource.Id.PickJobsListView);
             _listAdapter = new PickJobsListAdapter(Activity);
             _listAdapter.SetItems(_jobs, false);
             _listView.Adapter = _listAdapter;

@@ -41,10 +41,10 @@ namespace HoursTrackerApp.GAndroid.ExportData
 
             // see if we have a cached view to hang the text views off of
             if (convertView == null)
-                convertView = _context.LayoutInflater.Inflate(2130968666, parent, false);
+                convertView = _context.LayoutInflater.Inflate(Resource.Layout.PickJobsJob, parent, false);
 
             // and find the holder
-            var viewHolder = GetViewHolderFromTag(convertView, () => new ItemViewHolder(convertView.FindViewById<CheckedTextView>(2131493335)));
+            var viewHolder = GetViewHolderFromTag(convertView, () => new ItemViewHolder(convertView.FindViewById<CheckedTextView>(Resource.Id.PickJobsJobCheckedTextView)));
 
             // now set the text 
             viewHolder.CheckedText.Text = job.Job.JobName;

@@ -474,11 +474,11 @@ namespace HoursTrackerApp.GAndroid.Locations
                         .SetContentTitle(message)
                         .SetContentText(
                             string.Format(StringTable.GetText(7005), job.JobName))
-                        .SetSmallIcon(2130837617)
+                        .SetSmallIcon(Resource.Drawable.SmallIcon_0_departure)
                         .SetContentIntent(contentIntentForNoAction)
-                        .AddAction(2130837768,
+                        .AddAction(Resource.Drawable.stop_clock_white,
                             $"Clock out at {TimeFormatter.ToLongDateTimeString(location.Timestamp)}", actionPendingIntent)
-                        .AddAction(2130837766,
+                        .AddAction(Resource.Drawable.stop_clock_at_white,
                             "Take no action", contentIntentForNoAction)
                         .SetDefaults((int) (NotificationDefaults.All)).Build();
                 //If we use the same id multiple times for some reason it chokes the display of notifications on
@@ -507,7 +507,7 @@ namespace HoursTrackerApp.GAndroid.Locations
                         .SetContentTitle(message)
                         .SetContentText(
                             string.Format(StringTable.GetText(7005), job.JobName))
-                        .SetSmallIcon(2130837617)
+                        .SetSmallIcon(Resource.Drawable.SmallIcon_0_departure)
                         .SetContentIntent(intent)
                         .SetDefaults(hasNotificationId ? 0 : (int)(NotificationDefaults.All))
                         .SetAutoCancel(true)
@@ -533,7 +533,7 @@ namespace HoursTrackerApp.GAndroid.Locations
                         .SetContentTitle(message)
                         .SetContentText(
                             string.Format(StringTable.GetText(7005), job.JobName))
-                        .SetSmallIcon(2130837615)
+                        .SetSmallIcon(Resource.Drawable.SmallIcon_0_arrival)
                         .SetContentIntent(intent)
                         .SetDefaults(hasNotificationId ? 0 : (int)(NotificationDefaults.All))
                         .SetAutoCancel(true)
@@ -574,7 +574,7 @@ namespace HoursTrackerApp.GAndroid.Locations
                     .SetContentTitle(message)
                     .SetContentText(
                         string.Format(StringTable.GetText(7005), job.JobName))
-                    .SetSmallIcon(2130837615)
+                    .SetSmallIcon(Resource.Drawable.SmallIcon_0_arrival)
                     .SetContentIntent(intent)
                     .SetDefaults((int) (NotificationDefaults.All));
 
@@ -583,13 +583,13 @@ namespace HoursTrackerApp.GAndroid.Locations
                 if (leaveButton)
                 {
                     builder = builder
-                        .AddAction(2130837764,
+                        .AddAction(Resource.Drawable.start_clock_white,
                             $"Clock in at {TimeFormatter.ToLongDateTimeString(location.Timestamp)}", actionPendingIntent);
                 }
 
                 if (cancelButton)
                 {
-                    builder = builder.AddAction(2130837762,
+                    builder = builder.AddAction(Resource.Drawable.start_clock_at_white,
                         StringTable.GetText(43105), intent);
                 }
 
