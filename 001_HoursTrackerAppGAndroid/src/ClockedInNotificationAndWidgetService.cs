@@ -380,23 +380,23 @@ namespace HoursTrackerApp.GAndroid
                             // use a clock icon showing the hours worked today (12 hour dial).
                             decimal total = DecimalRounder.Round(jobItem.Status.TotalHoursToday.Value);
                             var hoursPart = (int)total;
-                            // The multiplier is the decimal 60.0, so this is the fraction of an
-                            // hour in whole minutes. For example, 3.75 h gives hoursPart 3 and 45,
-                            // which selects notification_clocked_in_3_45. Math.Round on a decimal
-                            // uses banker's rounding here.
-                            var tenMins = (int)Math.Round((total - Convert.ToDecimal(hoursPart)) * new decimal(600, 0, 0, false, 1), 0);
+                            // This is the fraction of an hour in whole minutes. For example,
+                            // 3.75 h gives hoursPart 3 and 45, which selects
+                            // notification_clocked_in_3_45. Math.Round on a decimal uses banker's
+                            // rounding here.
+                            var minutes = (int)Math.Round((total - Convert.ToDecimal(hoursPart)) * 60.0m, 0);
                             // A fraction like 3.999 h rounds up to 60, which becomes the next hour
                             // at 0 (notification_clocked_in_4_0).
-                            if (tenMins == 60)
+                            if (minutes == 60)
                             {
-                                tenMins = 0;
+                                minutes = 0;
                                 hoursPart++;
                             }
 
                             // The dial has 12 hours, so 13.5 h maps to
                             // notification_clocked_in_1_30.
                             hoursPart %= 12;
-                            clockIdentifier = Application.Context.Resources.GetIdentifier(string.Format("notification_clocked_in_{0}_{1}", hoursPart, tenMins), "drawable", Application.Context.PackageName);
+                            clockIdentifier = Application.Context.Resources.GetIdentifier(string.Format("notification_clocked_in_{0}_{1}", hoursPart, minutes), "drawable", Application.Context.PackageName);
                             break;
                         }
                     case JobClockState.OnBreak:
