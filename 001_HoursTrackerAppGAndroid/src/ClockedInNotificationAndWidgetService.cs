@@ -66,7 +66,7 @@ namespace HoursTrackerApp.GAndroid
                 AndroidLog.Warn("", "Tried to stop service when it was never started before.");
                 return;
             }
-            bool b = Application.Context.StopService(new Intent(Application.Context, typeof(ClockedInNotificationAndWidgetService)));
+            Application.Context.StopService(new Intent(Application.Context, typeof(ClockedInNotificationAndWidgetService)));
             _isStarted = false;
         }
 

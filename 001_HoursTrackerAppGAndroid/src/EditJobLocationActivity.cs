@@ -105,14 +105,14 @@ namespace HoursTrackerApp.GAndroid
             {
                 // Pin and reset are disabled and dimmed to alpha 80 of 255 while there is no
                 // location near a real point.
-                var enabled = pinItem.SetEnabled(!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate));
+                pinItem.SetEnabled(!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate));
                 pinItem.Icon.SetAlpha(pinItem.IsEnabled ? 255 : 80);
             }
 
             var resetItem = menu.FindItem(Resource.Id.menu_reset_location);
             if (resetItem != null)
             {
-                var enabled = resetItem.SetEnabled(!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate));
+                resetItem.SetEnabled(!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate));
                 resetItem.Icon.SetAlpha(resetItem.IsEnabled ? 255 : 80);
             }
 

@@ -43,7 +43,7 @@ namespace HoursTrackerApp.GAndroid
 
             // The binding runs in an intent service, because Android does not allow a broadcast
             // receiver to bind to a service.
-            var msg = context.StartService(new Intent(context, typeof(UpdateClockedInNotificationAndWidgetIntentService)));
+            context.StartService(new Intent(context, typeof(UpdateClockedInNotificationAndWidgetIntentService)));
         }
     }
 

@@ -515,7 +515,7 @@ namespace HoursTrackerApp.GAndroid.DateTimePicker
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var dh = Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
+            Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
             mDateTimePickerView = (LinearLayout)inflater.Inflate(Resource.Layout.datetimepicker_dialog, null);
             int listPosition = -1;
             int listPositionOffset = 0;

@@ -154,14 +154,14 @@ namespace HoursTrackerApp.GAndroid.Entries
 
 		public bool OnPrepareActionMode(ActionMode mode, IMenu menu)
 		{
-			var exportAction = menu.FindItem(Resource.Id.action_export).SetVisible(_selectedEntries.Any());
+			menu.FindItem(Resource.Id.action_export).SetVisible(_selectedEntries.Any());
 
 			var idsVisibleWhenSingleSelection = new[] { 
 				Resource.Id.action_edit,
 			};
 			foreach (var idToSetVisible in idsVisibleWhenSingleSelection)
 			{
-				var action = menu.FindItem(idToSetVisible).SetVisible(_selectedEntries.Count == 1);
+				menu.FindItem(idToSetVisible).SetVisible(_selectedEntries.Count == 1);
 			}
 
 			return true;

@@ -388,8 +388,8 @@ namespace HoursTrackerApp.GAndroid.Jobs
 			inflater.Inflate (Resource.Menu.joblist_clock_in_menu, menu);
 			// Undo and edit appear only while clocked in. Callers invalidate the menu after each
 			// state change so this runs again.
-			var undoMenu = menu.FindItem (Resource.Id.ClockInMenuItemUndo).SetVisible (_JobUiView.IsClockedIn);
-			var editMenu = menu.FindItem (Resource.Id.ClockInMenuItemEdit).SetVisible (_JobUiView.IsClockedIn);
+			menu.FindItem (Resource.Id.ClockInMenuItemUndo).SetVisible (_JobUiView.IsClockedIn);
+			menu.FindItem (Resource.Id.ClockInMenuItemEdit).SetVisible (_JobUiView.IsClockedIn);
 		}
 		
 		public override bool OnOptionsItemSelected (IMenuItem item)
@@ -742,14 +742,14 @@ namespace HoursTrackerApp.GAndroid.Jobs
 				
 				var v2 = activity.LayoutInflater.Inflate(Resource.Layout.unfinished_undupecontrol, null);
 				
-				var alert3 = alert2.SetView(v2);
+				alert2.SetView(v2);
 				
-				var alert4 = alert2.SetNeutralButton("Confirm",(sender3,e3)=>{});
+				alert2.SetNeutralButton("Confirm",(sender3,e3)=>{});
 				
 				alert2.Create().Show();
 			};
 			
-			var dlg = alert.Show ();
+			alert.Show ();
 
 		}
 

@@ -172,7 +172,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 			{
 				using (var intent = new Android.Content.Intent())
 				{
-					var result = intent.SetAction("com.facebook.katana");
+					intent.SetAction("com.facebook.katana");
 					StartActivity(intent);
 				}
 			};

@@ -62,10 +62,10 @@ namespace HoursTrackerApp.GAndroid.Locations
         public static Intent CreateIntentForLocationUpdates()
         {
             var intent = new Intent(StringTable.GetText(14962));
-            var result = intent.SetClass(Application.Context, typeof(LocationTrackerReceiver));
+            intent.SetClass(Application.Context, typeof(LocationTrackerReceiver));
             // IncludeStoppedPackages lets the broadcast reach the app even when it is in the
             // stopped state.
-            var result2 = intent.AddFlags(ActivityFlags.IncludeStoppedPackages);
+            intent.AddFlags(ActivityFlags.IncludeStoppedPackages);
             return intent;
         }
 
@@ -73,8 +73,8 @@ namespace HoursTrackerApp.GAndroid.Locations
         {
             var intent = new Intent(StringTable.GetText(15069));
 
-            var result = intent.SetClass(Application.Context, typeof(LocationTrackerReceiver));
-            var result2 = intent.AddFlags(ActivityFlags.IncludeStoppedPackages);
+            intent.SetClass(Application.Context, typeof(LocationTrackerReceiver));
+            intent.AddFlags(ActivityFlags.IncludeStoppedPackages);
 
             return intent;
         }

@@ -49,7 +49,7 @@ namespace App.Contracts
             SqliteParameter paramater = this._command.CreateParameter();
             paramater.DbType = DbType.Int32;
             paramater.Value = value;
-            int index = this._command.Parameters.Add(paramater);
+            this._command.Parameters.Add(paramater);
         }
 
         /// <summary>   "Adds." </summary>
@@ -60,7 +60,7 @@ namespace App.Contracts
             SqliteParameter paramater = this._command.CreateParameter();
             paramater.DbType = DbType.Double;
             paramater.Value = value;
-            int index = this._command.Parameters.Add(paramater);
+            this._command.Parameters.Add(paramater);
         }
 
         /// <summary>   "Adds." </summary>
@@ -72,7 +72,7 @@ namespace App.Contracts
             // String type binds text; a null string is passed through unchanged as the value.
             paramater.DbType = DbType.String;
             paramater.Value = value;
-            int index = this._command.Parameters.Add(paramater);
+            this._command.Parameters.Add(paramater);
         }
     }
 }
