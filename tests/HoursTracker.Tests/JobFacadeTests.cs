@@ -83,6 +83,28 @@ namespace HoursTracker.Tests
         }
 
         [Fact]
+        public void APauseOfADayOrMoreSubtractsEveryHourOnResumeAndAtClockOut()
+        {
+            using (var db = new TestDatabase())
+            {
+                var facade = new JobFacade(db.DataManager);
+                var resumed = db.NewJob("Resumed next day");
+                facade.ClockIn(resumed, Nine);
+                facade.PauseJob(resumed, Nine.AddHours(1));
+                resumed = facade.GetJob(resumed.JobId);
+                facade.ResumeJob(resumed, Nine.AddDays(1).AddHours(2));
+                facade.ClockOut(resumed, Nine.AddDays(1).AddHours(3));
+                var stillPaused = db.NewJob("Clocked out paused");
+                facade.ClockIn(stillPaused, Nine);
+                facade.PauseJob(stillPaused, Nine.AddHours(1));
+                facade.ClockOut(facade.GetJob(stillPaused.JobId), Nine.AddDays(1).AddHours(3));
+
+                Assert.Equal(25ul, db.DataManager.GetTimeWorkedEntryByJob(resumed, CancellationToken.None).Single().Adjustments.Single().Hours);
+                Assert.Equal(26ul, db.DataManager.GetTimeWorkedEntryByJob(stillPaused, CancellationToken.None).Single().Adjustments.Single().Hours);
+            }
+        }
+
+        [Fact]
         public void UndoClockInLeavesTheJobClockedOutWithNoEntry()
         {
             using (var db = new TestDatabase())

@@ -79,5 +79,17 @@ namespace HoursTracker.Tests
             center.PostNotification(this, new DataManagerChangedJobOrTimeDataNotification());
             Assert.Equal(2, received);
         }
+
+        [Fact]
+        public void AWorkQueueRunsLaterWorkAfterAnActionThrows()
+        {
+            var queue = new Toolkit.SerialWorkQueue(action => System.Threading.Tasks.Task.Run(action));
+            var failed = queue.Enqueue(work => throw new InvalidOperationException());
+            Assert.Throws<AggregateException>(() => failed.Wait());
+
+            var ran = false;
+            Assert.True(queue.Enqueue(work => ran = true).Wait(2000));
+            Assert.True(ran);
+        }
     }
 }

@@ -96,7 +96,20 @@ namespace Toolkit
             {
                 while (this.Operations.TryDequeue(out var operation))
                 {
-                    operation.Run();
+                    try
+                    {
+                        operation.Run();
+                    }
+                    catch
+                    {
+                        // The failing operation ends this pass, so the next enqueue starts a new
+                        // one.
+                        lock (this._sync)
+                        {
+                            this._running = false;
+                        }
+                        throw;
+                    }
                 }
 
                 lock (this._sync)

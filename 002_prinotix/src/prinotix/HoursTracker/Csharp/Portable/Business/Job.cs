@@ -286,9 +286,9 @@ namespace prinotix.HoursTracker.Csharp.Portable.Business
 						TimeSpan pausedTimeSpan = date.ToUniversalTimeFast() - this._currentPauseDateTimeStarted.Value.ToUniversalTimeFast();
 						// Seconds are dropped, so 1h 20m 45s subtracts 1h 20m, and a pause under a
 						// minute subtracts nothing.
-						if (pausedTimeSpan.Hours > 0 || pausedTimeSpan.Minutes > 0)
+						if ((int)pausedTimeSpan.TotalHours > 0 || pausedTimeSpan.Minutes > 0)
 						{
-							Adjustment subtractTimeAdjustment = Adjustment.CreateSubtractTimeAdjustment((ulong)pausedTimeSpan.Hours, (ulong)pausedTimeSpan.Minutes);
+							Adjustment subtractTimeAdjustment = Adjustment.CreateSubtractTimeAdjustment((ulong)pausedTimeSpan.TotalHours, (ulong)pausedTimeSpan.Minutes);
 							subtractTimeAdjustment.Note = "paused";
 							AddAdjustment(subtractTimeAdjustment);
 						}
@@ -345,9 +345,9 @@ namespace prinotix.HoursTracker.Csharp.Portable.Business
 			{
 				TimeSpan pausedTimeSpan = date.ToUniversalTimeFast() - this._currentPauseDateTimeStarted.Value.ToUniversalTimeFast();
 
-				if (pausedTimeSpan.Hours > 0 || pausedTimeSpan.Minutes > 0)
+				if ((int)pausedTimeSpan.TotalHours > 0 || pausedTimeSpan.Minutes > 0)
 				{
-					Adjustment subtractTimeAdjustment = Adjustment.CreateSubtractTimeAdjustment((ulong)pausedTimeSpan.Hours, (ulong)pausedTimeSpan.Minutes);
+					Adjustment subtractTimeAdjustment = Adjustment.CreateSubtractTimeAdjustment((ulong)pausedTimeSpan.TotalHours, (ulong)pausedTimeSpan.Minutes);
 					subtractTimeAdjustment.Note = "paused";
                     timeWorkedEntry.AddAdjustment(subtractTimeAdjustment);
 				}
