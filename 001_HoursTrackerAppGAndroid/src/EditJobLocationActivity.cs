@@ -454,13 +454,13 @@ namespace HoursTrackerApp.GAndroid
             }
 
             EnableMyLocation(true);
+            _googleMap.MarkerDragStart += OnAccuracyMarkerDragStartEventHandler;
+            _googleMap.MarkerDragEnd += OnAccuracyMarkerDragEndEventHandler;
 
             if (!LocationCoordinate2D.IsInvalidCoordinate(_jobCoordinate))
             {
                 UpdateLocationMarker();
                 UpdateLocationAreaCircle();
-                _googleMap.MarkerDragStart += OnAccuracyMarkerDragStartEventHandler;
-                _googleMap.MarkerDragEnd += OnAccuracyMarkerDragEndEventHandler;
                 // move Google window to the lastknown location to start with
                 var location = new LatLng(_jobCoordinate.Latitude, _jobCoordinate.Longitude);
                 // Opens directly at zoom 15 on the stored location, without animating.
@@ -692,9 +692,10 @@ namespace HoursTrackerApp.GAndroid
         private void OnAccuracyMarkerDragEndEventHandler(object sender, GoogleMap.MarkerDragEndEventArgs e)
         {
             _jobCoordinate = GeoPoint.Create(e.Marker.Position.Latitude, e.Marker.Position.Longitude);
-            UpdateMapLocation();
-            // A dragged pin becomes a fixed location, with auto-update turned off.
+            // A dragged pin becomes a fixed location, with auto-update turned off before the
+            // result is rebuilt.
             _jobShouldAutoUpdate = false;
+            UpdateMapLocation();
             e.Marker.Draggable = true; 
         }
 

@@ -207,8 +207,8 @@ namespace Android.Gms.Location {
 	}
 
 	/// <summary>
-	/// The event an intent carries (see PutInto). An intent that carries a location result gives an
-	/// event with no transition whose triggering location is the result's last location; an intent
+	/// The event an intent carries (see PutInto). An intent that carries a location result holds no
+	/// geofence data: its event has no error, no transition and no triggering location; an intent
 	/// that carries neither reports an error.
 	/// </summary>
 	public partial class GeofencingEvent : Java.Lang.Object {
@@ -216,9 +216,8 @@ namespace Android.Gms.Location {
 		{
 			if (intent?.GetParcelableExtra (ExtraEvent) is GeofencingEvent ev)
 				return ev;
-			var result = LocationResult.ExtractResult (intent);
-			if (result != null)
-				return new GeofencingEvent (-1, null, result.LastLocation);
+			if (LocationResult.ExtractResult (intent) != null)
+				return new GeofencingEvent (-1, null, null);
 			return new GeofencingEvent ();
 		}
 

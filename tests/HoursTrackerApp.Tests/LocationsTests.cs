@@ -148,6 +148,7 @@ namespace HoursTracker.Tests
             map.RaiseMarkerDragStart(marker);
             marker.Position = new LatLng(47.61, -122.34);
             map.RaiseMarkerDragEnd(marker);
+            Assert.False(screen.ResultData.GetBooleanExtra(EditJobLocationActivity.ShouldAutoUpdateExtra, true));
             var seekBar = screen.FindViewById<SeekBar>(Resource.Id.editlocation_seekbar);
             Assert.Equal(ViewStates.Visible, seekBar.Visibility);
             seekBar.PerformTouchDown(100);
@@ -168,6 +169,28 @@ namespace HoursTracker.Tests
             Assert.True(AppHost.WaitFor(() => Stored(job.JobId).Coordinate == LocationCoordinate2D.Create(47.61, -122.34)));
             Assert.Equal(25d, Stored(job.JobId).LocationAccuracy);
             Assert.False(Stored(job.JobId).LocationShouldAutoUpdate);
+        }
+
+        [Fact]
+        public void AJobWithoutAPlaceGetsOneAtTheCrosshairAndItsPinCanThenBeDragged()
+        {
+            var job = NewJob("Unplaced");
+            var editor = AppHost.Launch<EditJobActivity>(EditJobActivity.CreateIntent(AppHost.Application, job.JobId));
+            editor.FindViewById<Button>(Resource.Id.editJobLocationButton).PerformClick();
+            var screen = AppHost.Launch<EditJobLocationActivity>(editor.StartedIntents.Last(i => i.Component.Type == typeof(EditJobLocationActivity)));
+            var map = new GoogleMap();
+            screen.OnMapReady(map);
+
+            // The user pans the map under the crosshair, sets the place there, then drags the pin.
+            map.MoveCamera(CameraUpdateFactory.NewLatLng(new LatLng(51.50, -0.12)));
+            screen.OnOptionsItemSelected(new MenuItem(Resource.Id.menu_update_crosshair));
+            var marker = map.Markers.Single();
+            map.RaiseMarkerDragStart(marker);
+            marker.Position = new LatLng(51.51, -0.13);
+            map.RaiseMarkerDragEnd(marker);
+
+            Assert.Equal(new[] { 51.51, -0.13 }, screen.ResultData.GetDoubleArrayExtra(EditJobLocationActivity.CoordinateExtra));
+            Assert.Equal(51.51, map.Circles.Single().Center.Latitude);
         }
 
         [Fact]

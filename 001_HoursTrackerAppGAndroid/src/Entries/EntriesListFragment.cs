@@ -246,9 +246,9 @@ namespace HoursTrackerApp.GAndroid.Entries
 					_selectedEntries.Clear();
 					// Saved values are entry ids, not list positions, so the join matches them
 					// against TimeWorkedEntryId. Ids no longer present are dropped, and an id
-					// shared by several rows adds each of them. This blocks on the controller's
-					// entries during OnCreate.
-					_selectedEntries.AddRange(_controller.GetEntries().Result.Join(savedSelectedPositions, k => k.TimeWorkedEntryView.TimeWorkedEntryId, k => k, (timeWorkedEntryUiView, j) => timeWorkedEntryUiView));
+					// shared by several rows adds the first of them, as a tap does. This blocks on
+					// the controller's entries during OnCreate.
+					_selectedEntries.AddRange(_controller.GetEntries().Result.Join(savedSelectedPositions, k => k.TimeWorkedEntryView.TimeWorkedEntryId, k => k, (timeWorkedEntryUiView, j) => timeWorkedEntryUiView).GroupBy(k => k.TimeWorkedEntryView.TimeWorkedEntryId).Select(g => g.First()));
 				}
 			}
 

@@ -123,10 +123,7 @@ namespace HoursTrackerApp.GAndroid.Jobs
 
             PositiveButton.Text = m_positiveButtonText;
 
-            PositiveButton.Click += (object sender, EventArgs e) => 
-            {
-                m_controller.DateTimeWasSelected(GetSelectedDateTime(), m_desiredClockState);
-            };
+            PositiveButton.Click += HandlePositiveButtonClick;
          
             // Subscribed only while resumed and removed in OnPause, so ticks refresh only a
             // visible dialog.
@@ -138,6 +135,12 @@ namespace HoursTrackerApp.GAndroid.Jobs
             base.OnPause();
 
             RunningJobsUpdateTimerManager.TimerTicked -= HandleTimerTicked;
+            PositiveButton.Click -= HandlePositiveButtonClick;
+        }
+
+        void HandlePositiveButtonClick(object sender, EventArgs e)
+        {
+            m_controller.DateTimeWasSelected(GetSelectedDateTime(), m_desiredClockState);
         }
 
         private IStartStopClockAtDialogController m_controller;

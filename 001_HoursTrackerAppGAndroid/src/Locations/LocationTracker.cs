@@ -104,7 +104,7 @@ namespace HoursTrackerApp.GAndroid.Locations
 								JobUiView job;
 								if (jobsById.TryGetValue(jobId, out job))
 								{
-									_jobLocationRecords.Add(jobId, new JobLocationRecord(job.Job.Coordinate, job.Job.LocationRadius));
+									_jobLocationRecords.Add(jobId, new JobLocationRecord(job.Job.Coordinate, job.Job.LocationRadius, fenceId));
 								}
 							}
 						}
@@ -548,10 +548,10 @@ namespace HoursTrackerApp.GAndroid.Locations
 					foreach (var record in _jobLocationRecords)
 					{
 						// Recorded jobs that are no longer among the listed jobs are also queued
-						// for removal.
+						// for removal, under the id their geofence was added with.
 						if (!jobs.Select(j => j.Job.JobId).Contains(record.Key))
 						{
-							jobIdsToRemove.Add(GetGeofenceIdForJob(record.Key, "?"));
+							jobIdsToRemove.Add(record.Value.GeofenceId);
 						}
 					}
 				}
@@ -574,7 +574,8 @@ namespace HoursTrackerApp.GAndroid.Locations
 					}
 				}
 			})
-				.ContinueWith(p => {});
+				// A failure disconnects, which releases the Wait in SetUp.
+				.ContinueWith(p => Disconnect(), TaskContinuationOptions.OnlyOnFaulted);
 		}
 
 		private void locationTrackingEnabledChangedHandler(object sender, NotificationCenterEventArgs<LocationPreferencesChangedNotification> notification)

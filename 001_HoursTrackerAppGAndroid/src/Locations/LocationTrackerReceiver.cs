@@ -89,6 +89,14 @@ namespace HoursTrackerApp.GAndroid.Locations
                     return;
                 }
 
+                // A location update carries a location result, not a geofence event.
+                var locationResult = LocationResult.ExtractResult(intent);
+                if (locationResult != null)
+                {
+                    CurrentLocation = locationResult.LastLocation.ToLocation();
+                    return;
+                }
+
                 var ev = GeofencingEvent.FromIntent(intent);
                 if (ev.HasError)
                 {
