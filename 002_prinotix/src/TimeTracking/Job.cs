@@ -278,14 +278,14 @@ namespace TimeTracking
                         break;
                     case JobClockState.Paused:
                         // Paused time is measured from whole minutes at both ends, so 10:00:50 to
-                        // 10:05:10 counts as 10:00 to 10:05, five minutes. Only the Hours and
-                        // Minutes parts are used, so a span of a day or more loses its Days part.
+                        // 10:05:10 counts as 10:00 to 10:05, five minutes. A span of a day or more
+                        // keeps its days in the hours.
                         TimeSpan timeSpan = DateTimeHelper.TruncateSeconds(value) - DateTimeHelper.TruncateSeconds(_breakStartTime.Value);
-                        if (timeSpan.Hours > 0 || timeSpan.Minutes > 0)
+                        if ((int)timeSpan.TotalHours > 0 || timeSpan.Minutes > 0)
                         {
                             // A pause becomes a duration-only segment with no start and end times,
                             // while a break keeps its date range.
-                            TimeEntry2 jobSegment = TimeEntry2.CreateRoundedDuration((ulong)timeSpan.Hours, (ulong)timeSpan.Minutes);
+                            TimeEntry2 jobSegment = TimeEntry2.CreateRoundedDuration((ulong)timeSpan.TotalHours, (ulong)timeSpan.Minutes);
                             jobSegment.Note = EmbeddedStrings.ReadString(191);
                             AddTimeEntry(jobSegment);
                         }
@@ -341,9 +341,9 @@ namespace TimeTracking
             if (_state == JobClockState.Paused)
             {
                 TimeSpan timeSpan = (DateTimeHelper.TruncateSeconds(value) - DateTimeHelper.TruncateSeconds(_breakStartTime.Value));
-                if (timeSpan.Hours > 0 || timeSpan.Minutes > 0)
+                if ((int)timeSpan.TotalHours > 0 || timeSpan.Minutes > 0)
                 {
-                    TimeEntry2 jobSegment = TimeEntry2.CreateRoundedDuration((ulong)timeSpan.Hours, (ulong)timeSpan.Minutes);
+                    TimeEntry2 jobSegment = TimeEntry2.CreateRoundedDuration((ulong)timeSpan.TotalHours, (ulong)timeSpan.Minutes);
                     jobSegment.Note = EmbeddedStrings.ReadString(191);
                     breakLog.AddPayRule(jobSegment);
                 }
